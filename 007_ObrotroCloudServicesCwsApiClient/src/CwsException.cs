@@ -1,0 +1,50 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Net;
+using System.Runtime.Serialization;
+using System.Net.Http;
+
+namespace Obrotro.CloudServices.Cws.ApiClient
+{
+    /// <summary>
+    /// Exception carrying the service's failure reason, detail text and the HTTP status, if any,
+    /// alongside the message.
+    /// </summary>
+    [Serializable]
+    public class CwsException : Exception
+    {
+        public CwsException(string reason, string message, string detail, HttpStatusCode? statusCode, Exception innerException)
+            : base(message, innerException)
+        {
+            Reason = reason;
+            Detail = detail;
+            StatusCode = statusCode;
+        }
+
+        protected CwsException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Reason = info.GetString("Reason");
+            Detail = info.GetString("Detail");
+            // A missing status is written as null and read back through GetInt32, so the round
+            // trip of a null status depends on how the formatter converts it.
+            StatusCode = (HttpStatusCode?)info.GetInt32("StatusCode");
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Reason", this.Reason);
+            info.AddValue("Detail", this.Detail);
+            // The status is stored as an int so the deserializing constructor can read it with
+            // GetInt32.
+            info.AddValue("StatusCode", this.StatusCode, typeof(int));
+        }
+
+        public string Reason { get; set; }
+
+        public string Detail { get; }
+
+        public HttpStatusCode? StatusCode { get; }
+    }
+}

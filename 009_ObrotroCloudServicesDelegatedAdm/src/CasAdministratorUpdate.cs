@@ -1,0 +1,33 @@
+namespace Obrotro.CloudServices.DelegatedAdministration.Api.Models
+{
+  /// <summary>
+  /// Model for updation of local identity administrator
+  /// </summary>
+  public class CasAdministratorUpdate
+  {
+    /// <summary>
+    /// Display Name
+    /// </summary>
+    public string displayName { get; set; }
+
+    /// <summary>
+    /// User Name
+    /// </summary>
+    public string userName { get; set; }
+
+    /// <summary>
+    /// Password
+    /// </summary>
+    public string password { get; set; }
+
+    /// <summary>
+    /// Locale
+    /// </summary>
+    public string locale { get; set; }
+
+    /// <summary>
+    /// Timezone
+    /// </summary>
+    public string timezone { get; set; }
+  }
+}

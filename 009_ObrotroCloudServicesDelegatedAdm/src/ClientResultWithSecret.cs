@@ -1,0 +1,13 @@
+namespace Obrotro.CloudServices.DelegatedAdministration.Api.Models
+{
+  /// <summary>
+  /// The result for a client request that has the client secret.
+  /// </summary>
+  public class ClientResultWithSecret : ClientResult
+  {
+    /// <summary>
+    /// The one time use client secret. The way to get a client secret is to update the <see cref="ClientCreate"/>
+    /// </summary>
+    public string ClientSecret { get; set; }
+  }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace Obrotro.CloudServices.ServiceRuntime.Strings
+{
+    static class StringExtensions
+    {
+        public static string ReplaceEx(this string self, string oldString, string newString, StringComparison comparison)
+        {
+            // Rescans from the start after each replacement, with the given comparison. Example:
+            // "aXa" with "x" to "y", ignoring case, gives "aya".
+            for (int i = self.IndexOf(oldString, comparison); i != -1; i = self.IndexOf(oldString, comparison))
+                self = self.Remove(i, oldString.Length).Insert(i, newString);
+
+            return self;
+        }
+    }
+}

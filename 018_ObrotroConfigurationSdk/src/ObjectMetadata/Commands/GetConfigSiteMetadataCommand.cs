@@ -1,0 +1,28 @@
+namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management.Automation;
+
+    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
+    using Obrotro.Fma.PSCommon.BaseCommands;
+    using Obrotro.Fma.Sdk.CommonCmdlets;
+
+    /// <summary>
+    /// Gets site metadata; in the default set no Name is bound and null is passed.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Get, "ConfigSiteMetadata", DefaultParameterSetName = "All")]
+    [OutputType(typeof(Dictionary<string, string>))]
+    public class GetConfigSiteMetadataCommand : LoggingCmdletBase
+    {
+        [Parameter(Mandatory = true, ParameterSetName = "ByName")]
+        [ValidateLength(1, ConfigConstants.MetadataKeyMaxLength)]
+        public String Name { get; set; }
+
+        protected override ReturnRecord Process()
+        {
+            // The site is addressed by a single Guid.Empty entry.
+            return Proxy.GetConfigSiteMetadata(out var mapReturnValue, new[] { Guid.Empty }, Name, LoggingId);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Management.Automation;
+using Obrotro.Fma.Sdk.CommonCmdlets;
+using Obrotro.Fma.Sdk.Utilities.Strings;
+
+namespace Obrotro.Host.Sdk.DataStore.Commands
+{
+   /// <summary> 
+   /// Configures the HPD database credentials.
+   /// </summary> 
+   [Cmdlet(VerbsCommon.Set, "HypDBCredentials", DefaultParameterSetName = "Credentials")]
+   public class SetHypDBCredentialsCommand : Obrotro.Fma.Sdk.CommonCmdlets.SetDBCredentialsCommand
+    {
+        /// <summary>
+        /// Binds the shared credentials cmdlet to this service's constants.
+        /// </summary>
+        public SetHypDBCredentialsCommand() : base(Constants.Instance)
+        { 
+        }
+    }
+}

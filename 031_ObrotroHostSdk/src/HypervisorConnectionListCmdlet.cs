@@ -1,0 +1,100 @@
+namespace Obrotro.Host.Sdk
+{
+    using Obrotro.Fma.Sdk.CommonCmdlets;
+    using System;
+    using System.Linq;
+    using System.Management.Automation;
+    using System.Security;
+
+    /// <summary>
+    /// Base for cmdlets that change the address list of one connection. Derived classes decide how
+    /// a session connection and a server connection get updated.
+    /// </summary>
+    public abstract class HypervisorConnectionListCmdlet : LoggingCmdletBase
+    {
+        protected HypervisorConnectionListCmdlet()
+        {
+        }
+
+        protected override ReturnRecord Process()
+        {
+            ReturnRecord record = ReturnRecord.CreateRecord<HostStatus>(HostStatus.Success);
+            HypervisorConnection connection = null;
+            string driveRoot = "XDHyp:\\";
+            ProviderInfo provider = null;
+            if (base.SessionState != null)
+            {
+                driveRoot = base.CurrentProviderLocation("Obrotro.Hypervisor").Drive.Root;
+                PSDriveInfo drive = null;
+                this.LiteralPath = base.SessionState.Path.GetUnresolvedProviderPathFromPSPath(this.LiteralPath, out provider, out drive);
+            }
+            HostingUnitServiceSdkHelper.PathContainerType type = HostingUnitServiceSdkHelper.ValidateItemPathForModifyOperation(this.LiteralPath, driveRoot, out string entityId, 2, 2);
+            if (type != HostingUnitServiceSdkHelper.PathContainerType.Connections)
+            {
+                base.VerboseWriter("The path is invalid.");
+                return ReturnRecord.CreateRecord<HostStatus>(HostStatus.InputConnectionsPathInvalid);
+            }
+            bool isUid = HostingUnitServiceSdkHelper.TryGetUidFromPathPart(entityId, out Guid result);
+            base.VerboseWriter("Adding address for hypervisor connection");
+            bool flag2 = false;
+            if ((base.SessionState != null) && (provider != null))
+            {
+                HypervisorDriveInfo local = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == driveRoot) as HypervisorDriveInfo;
+                if (local != null)
+                {
+                    (HypervisorConnection, SecureString) tuple = isUid ? local.GetHypervisorConnectionById(result) : local.GetHypervisorConnectionByName(entityId);
+                    HypervisorConnection local2 = tuple.Item1;
+                    if ((local2 != null) || (tuple.Item2 != null))
+                    {
+                        flag2 = true;
+                        (ReturnRecord, HypervisorConnection) tuple2 = this.UpdateLocalConnection(entityId, local, isUid, result);
+                        record = tuple2.Item1;
+                        connection = tuple2.Item2;
+                    }
+                }
+            }
+            if (!flag2)
+            {
+                (ReturnRecord, HypervisorConnection) tuple5 = this.UpdateServerConnection(entityId, isUid, result);
+                record = tuple5.Item1;
+                connection = tuple5.Item2;
+            }
+            // The connection is written even when the update failed, so the caller still sees its
+            // current state. A null connection writes null.
+            base.WriteObject(connection?.PrepareConnectionTypeForDisplay());
+            if (!record.Matches<HostStatus>(HostStatus.Success))
+            {
+                // A duplicate address is not terminating: the error is written and the cmdlet
+                // still returns Success. Any other failure is returned as is.
+                if (record.Matches<HostStatus>(HostStatus.HypervisorConnectionAddressDuplicateObjectExists))
+                {
+                    this.ErrorWriter(base.CreateErrorRecordForReturnRecord(record));
+                }
+                else
+                {
+                    return record;
+                }
+            }
+            return ReturnRecord.CreateRecord<HostStatus>(HostStatus.Success);
+        }
+
+        protected abstract (ReturnRecord record, HypervisorConnection connection) UpdateLocalConnection(string connectionName, HypervisorDriveInfo sessionData, bool isUid, Guid connectionId);
+        protected abstract (ReturnRecord record, HypervisorConnection connection) UpdateServerConnection(string connectionName, bool isUid, Guid connectionId);
+        /// <summary>
+        /// Errors are suppressed when verbose output is stopped.
+        /// </summary>
+        internal void ErrorWriter(ErrorRecord errorRecord)
+        {
+            if (!base.StopWriteVerbose)
+            {
+                base.WriteError(errorRecord);
+            }
+        }
+
+        [Parameter(Mandatory=true, Position=1, ValueFromPipeline=true), ValidateNotNull]
+        public string HypervisorAddress { get; set; }
+
+        [Parameter(Mandatory=true, Position=0), ValidateNotNull]
+        public string LiteralPath { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Management.Automation;
+
+using Obrotro.Fma.Sdk.CommonCmdlets;
+
+using Obrotro.Storefront.Sdk;
+
+using ArthurConstants = Obrotro.Storefront.Sdk.Constants;
+using Obrotro.Storefront.Sdk.Registration.V2.OperationContracts;
+
+namespace Obrotro.Storefront.Sdk.Registration.Commands
+{
+    /// <summary>
+    /// Represent a StoreFront PowerShell Commandlet of the same name.
+    /// This commandlet implements the corresponding web service API: ResetSfServiceGroupMembership,
+    /// and is associated with the Registration service.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Reset, "SfServiceGroupMembership", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [OutputType(typeof(ServiceInstance))]
+    public class ResetSfServiceGroupMembershipCommand : ResetServiceGroupMembershipCommand
+    {
+        /// <summary>
+        /// The default constructor for ResetSfServiceGroupMembershipCommand.
+        /// </summary>
+        public ResetSfServiceGroupMembershipCommand()
+            : base(ArthurConstants.Instance)
+        {
+        }
+    }
+}

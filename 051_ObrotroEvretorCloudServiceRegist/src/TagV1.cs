@@ -1,0 +1,34 @@
+namespace Obrotro.Evretor.Cloud.ServiceRegistry
+{
+    using System = global::System;
+    using Collections = global::System.Collections.Generic;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "1.0.0.0")]
+    public class TagV1
+    {
+        [Newtonsoft.Json.JsonPropertyAttribute("key", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Key { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("value", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Value { get; set; }
+
+        private Collections.IDictionary<string, object> _additionalProperties;
+
+        [Newtonsoft.Json.JsonExtensionDataAttribute]
+        public Collections.IDictionary<string, object> AdditionalProperties
+        {
+            get { return _additionalProperties ?? (_additionalProperties = new Collections.Dictionary<string, object>()); }
+            set { _additionalProperties = value; }
+        }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+
+        public static TagV1 FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<TagV1>(data, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+    }
+}

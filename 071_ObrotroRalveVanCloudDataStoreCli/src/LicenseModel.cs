@@ -1,0 +1,11 @@
+namespace Obrotro.RalveVan.Cloud.DataStore.Client
+{
+    /// <summary>
+    /// Licence models that the client recognizes.
+    /// </summary>
+    public enum LicenseModel
+    {
+        CCU,
+        UD
+    }
+}

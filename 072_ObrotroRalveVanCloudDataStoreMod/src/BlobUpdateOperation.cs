@@ -1,0 +1,11 @@
+namespace Obrotro.RalveVan.Cloud.DataStore.Models
+{
+    /// <summary>
+    /// AddTag is the first member and so the default.
+    /// </summary>
+    public enum BlobUpdateOperation
+    {
+        AddTag,
+        RemoveTag
+    }
+}

@@ -1,0 +1,9 @@
+namespace Obrotro.RalveVan.Cloud.DataStore.Models
+{
+    public enum Origin
+    {
+        DataStore,
+        InMemoryCache,
+        RedisCache,
+    }
+}

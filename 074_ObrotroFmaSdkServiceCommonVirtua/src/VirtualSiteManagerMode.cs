@@ -1,0 +1,12 @@
+namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
+{
+    /// <summary>
+    /// None has value zero, so it is the default for an unset field.
+    /// </summary>
+    public enum VirtualSiteManagerMode
+    {
+        None,
+        SingleTenant,
+        MultiTenant
+    }
+}

@@ -1,0 +1,13 @@
+namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
+{
+    /// <summary>
+    /// Hklm has value zero, so an unset field of this type means Hklm.
+    /// </summary>
+    public enum VirtualSiteProviderType
+    {
+        Hklm,
+        VirtualSiteRegistry,
+        FallbackVirtualSiteProvider,
+        EnvironmentVariables
+    }
+}

@@ -1,0 +1,11 @@
+#pragma warning disable
+
+namespace Microsoft.CodeAnalysis
+{
+    /// <summary>
+    /// Marker attribute with no members.
+    /// </summary>
+    internal sealed class EmbeddedAttribute : System.Attribute
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Obrotro.Fma.Sdk.Identity.Interface
+{
+    /// <summary>
+    /// All here is exactly TenantId | VirtualSiteId, equal to 3, unlike the full-mask All values.
+    /// </summary>
+    [Flags]
+    public enum TenantProperties
+    {
+        None = 0,
+        TenantId = 1,
+        VirtualSiteId = 2,
+        All = TenantId | VirtualSiteId
+    }
+}

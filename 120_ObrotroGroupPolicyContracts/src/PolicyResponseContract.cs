@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Obrotro.GroupPolicy.Contracts
+{
+    /// <summary>
+    /// Priority and IsEnabled are non-nullable here, unlike in PolicyRequestContract.
+    /// </summary>
+    [DataContract]
+    public class PolicyResponseContract
+    {
+        [DataMember]
+        public string PolicyName { get; set; }
+        [DataMember]
+        public int Priority { get; set; }
+        [DataMember]
+        public bool IsEnabled { get; set; }
+        [DataMember]
+        public string Description { get; set; }
+        [DataMember]
+        public bool IsUnfiltered { get; set; }
+        /// <summary>
+        /// Not marked DataMember, so IsReadOnly is never serialized and always reads false after
+        /// deserialization.
+        /// </summary>
+        public bool IsReadOnly { get; set; }
+        [DataMember]
+        public IEnumerable<SettingResponseContract> Settings { get; set; }
+        [DataMember]
+        public IEnumerable<FilterResponseContract> Filters { get; set; }
+    }
+}

@@ -1,0 +1,91 @@
+using Obrotro.DFx;
+using Obrotro.GroupPolicy.GpfxObjects.Contracts;
+using Obrotro.GroupPolicy.GpfxObjects.Definitions;
+using Obrotro.GroupPolicy.GpfxObjects.Printing;
+using Obrotro.GroupPolicy.GpfxObjects.Supports;
+using Obrotro.GroupPolicy.Document.Resources;
+using System;
+using System.Runtime.Serialization;
+using System.Globalization;
+using Newtonsoft.Json.Serialization;
+using Administration = Obrotro.GroupPolicy.GpfxObjects.Administration;
+
+namespace Obrotro.GroupPolicy.Document
+{
+    [DataContract(Namespace = "", Name = "S")]
+    public class SettingDetail
+    {
+        public SettingDetail()
+        {
+        }
+
+        internal SettingDetail(SettingDetail that)
+        {
+            this.RegistryPath = that.RegistryPath;
+            this.SettingState = that.SettingState;
+            this.Comment = that.Comment;
+            this.SettingValue = that.SettingValue;
+            this.RegistryValue = that.RegistryValue;
+        }
+
+        /// <summary>
+        /// Throws for a setting name with no definition; callers that must not fail filter names
+        /// first.
+        /// </summary>
+        public SettingDetail(SettingFacade setting)
+        {
+            var def = SettingDefinition.GetSetting(setting.SettingName);
+            if (def == null)
+            {
+                Log.Tracer.TraceError($"Invalid setting '{setting.SettingName}'");
+                throw new InvalidOperationException(Messages.ErrorNotKnownSetting(setting.SettingName));
+            }
+
+            // UseDefault maps to NotConfigured, anything else to Enabled; boolean settings
+            // override this below.
+            this.SettingState = setting.UseDefault ? (int)Contracts.SettingState.NotConfigured : (int)Contracts.SettingState.Enabled;
+            this.Comment = null;
+            this.RegistryPath = def.RegistryPath;
+            // This one setting is stored under a fixed path instead of its definition's path.
+            if (def.SettingName == "StorefrontAccountsList")
+                this.RegistryPath = "Receiver\\\\Storefronts";
+            
+            var settingValue = (string)setting.SettingValue;
+            // Booleans accept "1" or "true" in any case as true, anything else as false, and the
+            // state follows the value: false is stored as NotConfigured, not as a disabled value.
+            // Example: "TRUE" becomes "True" with state Enabled; "0" becomes "False" with state
+            // NotConfigured.
+            if (def.SettingType == SettingType.BooleanSetting && !String.IsNullOrEmpty(settingValue))
+            {
+                var flag = settingValue == "1" || settingValue.ToUpper(CultureInfo.InvariantCulture) == Boolean.TrueString.ToUpper(CultureInfo.InvariantCulture);
+                settingValue = flag ? Boolean.TrueString : Boolean.FalseString;
+                this.SettingState = flag ? (int)Contracts.SettingState.Enabled : (int)Contracts.SettingState.NotConfigured;
+            }
+            // Parsed with the invariant culture so stored bytes do not depend on the machine's
+            // locale.
+            var instance = def.CreateInstance(CultureInfo.InvariantCulture, settingValue);
+            this.SettingValue = ((SerializableData)instance).ValueBytes;
+            this.RegistryValue = instance.RegistryValue;
+        }
+
+        [DataMember(Name = "P")]
+        [Newtonsoft.Json.JsonPropertyAttribute(PropertyName = "RegistryPath")]
+        public string RegistryPath { get; set; }
+        [DataMember(Name = "S")]
+        public int SettingState { get; set; }
+        [DataMember(Name = "C", EmitDefaultValue = false)]
+        public string Comment { get; set; }
+        [DataMember(Name = "V")]
+        public byte[] SettingValue { get; set; }
+        /// <summary>
+        /// Looked up on every access; null when the path matches no known definition.
+        /// </summary>
+        public SettingDefinition Definition => SettingDefinition.FindSetting(this.RegistryPath);
+        public byte[] RegistryValue { get; set; }
+        /// <summary>
+        /// Boolean settings always report AdmxUnknown; other settings report None when not
+        /// configured, otherwise their definition's type. Throws if Definition is null.
+        /// </summary>
+        public RegistryType RegistryType => Definition.SettingType != SettingType.BooleanSetting ? (this.SettingState != (int)Contracts.SettingState.NotConfigured ? Definition.RegistryType : RegistryType.None) : RegistryType.AdmxUnknown;
+    }
+}

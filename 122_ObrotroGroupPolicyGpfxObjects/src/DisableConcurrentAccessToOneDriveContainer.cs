@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+namespace Obrotro.GroupPolicy.GpfxObjects
+{
+    /// <summary>
+    /// Boolean policy setting that controls concurrent access to the OneDrive container, alongside
+    /// the profile container variant.
+    /// </summary>
+    [System.ComponentModel.Description("ObrotroGpfxSetting")]
+    [System.Runtime.Serialization.DataContract]
+    public sealed class DisableConcurrentAccessToOneDriveContainer
+    {
+        /// <summary>
+        /// Holds values by name. A key is missing until its setter first runs.
+        /// </summary>
+        private readonly Dictionary<string, object> _properties;
+        public DisableConcurrentAccessToOneDriveContainer()
+        {
+            this._properties = new Dictionary<string, object>();
+        }
+        [System.ComponentModel.Description("SettingParameter")]
+        [System.Runtime.Serialization.DataMember]
+        public Obrotro.GroupPolicy.GpfxObjects.State State
+        {
+            get
+            {
+                // Reading State before it has been set throws KeyNotFoundException.
+                return (Obrotro.GroupPolicy.GpfxObjects.State)this._properties["State"];
+            }
+            set
+            {
+                this._properties["State"] = value;
+            }
+        }
+        public void Validate()
+        {
+        }
+        public static System.Collections.Generic.Dictionary<string, string> ReadMetadata()
+        {
+            // Keys are case-insensitive, so repeating a key in any casing makes Add throw.
+            Dictionary<string, string> dictionary = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+            dictionary.Add("ObrotroCategory", "UserProfileManager\\ProfileContainerSettings");
+            dictionary.Add("UI_EnabledDisabled", string.Empty);
+            dictionary.Add("default", "false");
+            dictionary.Add("sv", "P=XA;P=XD;G=UPM");
+            dictionary.Add("Template.Parameter.phase", "$cpt:Phase.Machine");
+            dictionary.Add("Template.Parameter.path", "UserProfileManagerHDX");
+            // The parameter name is the full class name, the same as the profile container
+            // variant.
+            dictionary.Add("Template.Parameter.name", "DisableConcurrentAccessToOneDriveContainer");
+            dictionary.Add("Template.Parameter.settingName", "DisableConcurrentAccessToOneDriveContainer");
+            dictionary.Add("Template.EditUI", "Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleAllowDeny");
+            dictionary.Add("Template.InternalName", "DisableConcurrentAccessToOneDriveContainer");
+            return dictionary;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.IcaMiscellanea;
+
+/// <summary>
+/// On/off setting for the disconnect timer of remote PC sessions.
+/// </summary>
+[DataContract]
+[Description("ObrotroGpfxSetting")]
+public sealed class EnableRemotePCDisconnectTimer
+{
+    private readonly Dictionary<string, object> _properties;
+
+    public EnableRemotePCDisconnectTimer()
+    {
+        _properties = new Dictionary<string, object>();
+    }
+
+    [DataMember]
+    [Description("SettingParameter")]
+    public Obrotro.GroupPolicy.GpfxObjects.State State
+    {
+        get
+        {
+            // Throws KeyNotFoundException if State is read before being set.
+            return ((Obrotro.GroupPolicy.GpfxObjects.State)_properties["State"]);
+        }
+        set
+        {
+            _properties["State"] = value;
+        }
+    }
+
+    public void Validate()
+    {
+    }
+
+    #region Gpfx metadata section
+
+    public static Dictionary<string, string> ReadMetadata()
+    {
+        Dictionary<string, string> metadata = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        metadata.Add("ObrotroCategory", "ICA\\SessionLimits");
+        metadata.Add("default", "false");
+        // The key is present with an empty value, so only its presence carries meaning.
+        metadata.Add("UI_EnabledDisabled", String.Empty);
+        metadata.Add("sv", "P=XD,7.30,*,S;");
+        // Uses the same period setting as SessionDisconnectTimer, so a rename must update both
+        // classes.
+        metadata.Add("RelatedSettings", "SessionDisconnectTimerPeriod");
+        metadata.Add("NamePrefix", "ICAPolicies");
+        metadata.Add("Template.Parameter.phase", "$gpfx:Phase.User");
+        metadata.Add("Template.Parameter.path", "ICAPolicies");
+        metadata.Add("Template.Parameter.name", "EnableRemotePCDisconnectTimer");
+        metadata.Add("Template.EditUI", "Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleAllowDeny");
+        metadata.Add("Template.InternalName", "EnableRemotePCDisconnectTimer");
+        return metadata;
+    }
+
+    #endregion
+}

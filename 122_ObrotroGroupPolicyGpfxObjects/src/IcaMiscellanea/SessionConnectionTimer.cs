@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.IcaMiscellanea;
+
+/// <summary>
+/// On/off setting for the session connection timer; its interval lives in
+/// SessionConnectionTimerInterval.
+/// </summary>
+[DataContract]
+[Description("ObrotroGpfxSetting")]
+public sealed class SessionConnectionTimer
+{
+    private readonly Dictionary<string, object> _properties;
+
+    public SessionConnectionTimer()
+    {
+        _properties = new Dictionary<string, object>();
+    }
+
+    [DataMember]
+    [Description("SettingParameter")]
+    public Obrotro.GroupPolicy.GpfxObjects.State State
+    {
+        get
+        {
+            // Throws KeyNotFoundException if State is read before being set.
+            return ((Obrotro.GroupPolicy.GpfxObjects.State)_properties["State"]);
+        }
+        set
+        {
+            _properties["State"] = value;
+        }
+    }
+
+    public void Validate()
+    {
+    }
+
+    #region Gpfx metadata section
+
+    public static Dictionary<string, string> ReadMetadata()
+    {
+        Dictionary<string, string> metadata = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        metadata.Add("ObrotroCategory", "ICA\\SessionLimits");
+        metadata.Add("default", "false");
+        // The key is present with an empty value, so only its presence carries meaning.
+        metadata.Add("UI_EnabledDisabled", String.Empty);
+        metadata.Add("ExternalName", "SessionConnectionTimer");
+        metadata.Add("sv", "P=XD,*,*,S;");
+        metadata.Add("RelatedSettings", "SessionConnectionTimerInterval");
+        metadata.Add("NamePrefix", "ICAPolicies");
+        metadata.Add("Template.Parameter.phase", "$gpfx:Phase.User");
+        metadata.Add("Template.Parameter.path", "ICAPolicies");
+        // The template name carries an "Enable" prefix that the class name lacks; keep the string
+        // as written.
+        metadata.Add("Template.Parameter.name", "EnableSessionConnectionTimer");
+        metadata.Add("Template.EditUI", "Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleAllowDeny");
+        metadata.Add("Template.InternalName", "EnableSessionConnectionTimer");
+        return metadata;
+    }
+
+    #endregion
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ComponentModel;
+using Obrotro.GroupPolicy.GpfxObjects.Resources;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.MultiMedia
+{
+    [Description("ObrotroGpfxSetting")]
+    [DataContract]
+    public sealed class EnableAdaptiveAudio
+    {
+        private readonly Dictionary<string, object> _properties;
+
+        /// <summary>
+        /// State has no fallback, so reading it before it is set throws KeyNotFoundException.
+        /// </summary>
+        public EnableAdaptiveAudio() { _properties = new Dictionary<string, object>(); }
+
+        [Description("SettingParameter")]
+        [DataMember]
+        public StateAllowed State
+        {
+            get { return (StateAllowed)_properties["State"]; }
+            set { _properties["State"] = value; }
+        }
+
+        public void Validate()
+        {
+        }
+
+        /// <summary>
+        /// Allowed by default. Stored under the name EnableAdaptiveAudio and applied in the user
+        /// phase.
+        /// </summary>
+        public static Dictionary<string, string> ReadMetadata()
+        {
+            var __localMetadata = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            __localMetadata["ObrotroCategory"] = "ICA\\Audio";
+            __localMetadata["default"] = "true";
+            __localMetadata["sv"] = "P=XD,7.31,*,B;";
+            __localMetadata["NamePrefix"] = "MultimediaPolicies";
+            __localMetadata["Template.Parameter.phase"] = "$gpfx:Phase.User";
+            __localMetadata["Template.Parameter.path"] = "MultimediaPolicies";
+            __localMetadata["Template.Parameter.name"] = "EnableAdaptiveAudio";
+            __localMetadata["Template.EditUI"] = "Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleAllowDeny";
+            __localMetadata["Template.InternalName"] = "EnableAdaptiveAudio";
+
+            return __localMetadata;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ComponentModel;
+using Obrotro.GroupPolicy.GpfxObjects.Resources;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.MultiMedia
+{
+    [Description("ObrotroGpfxSetting")]
+    [DataContract]
+    public sealed class MultimediaAccelerationEnableCSF
+    {
+        private readonly Dictionary<string, object> _properties;
+
+        /// <summary>
+        /// State has no fallback, so reading it before it is set throws KeyNotFoundException.
+        /// </summary>
+        public MultimediaAccelerationEnableCSF() { _properties = new Dictionary<string, object>(); }
+
+        [Description("SettingParameter")]
+        [DataMember]
+        public StateAllowed State
+        {
+            get { return (StateAllowed)_properties["State"]; }
+            set { _properties["State"] = value; }
+        }
+
+        public void Validate()
+        {
+        }
+
+        /// <summary>
+        /// Allowed by default and stored as EnableCSF; the related setting is EnableRAVE.
+        /// </summary>
+        public static Dictionary<string, string> ReadMetadata()
+        {
+            var __localMetadata = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            __localMetadata["ObrotroCategory"] = "ICA\\Multimedia";
+            __localMetadata["default"] = "true";
+            __localMetadata["ExternalName"] = "MultimediaAccelerationEnableCSF";
+            __localMetadata["sv"] = "P=XD,7.0,*,B;";
+            __localMetadata["RelatedSettings"] = "EnableRAVE";
+            __localMetadata["NamePrefix"] = "MultimediaPolicies";
+            __localMetadata["Template.Parameter.phase"] = "$gpfx:Phase.Machine";
+            __localMetadata["Template.Parameter.path"] = "MultimediaPolicies";
+            __localMetadata["Template.Parameter.name"] = "EnableCSF";
+            __localMetadata["Template.EditUI"] = "Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleAllowDeny";
+            __localMetadata["Template.InternalName"] = "EnableCSF";
+
+            return __localMetadata;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.SccmConnector
+{
+    /// <summary>
+    /// NotConfigured is 0, so an unset value reads as NotConfigured.
+    /// </summary>
+    [Description("IsState")]
+    [DataContract]
+    public enum State
+    {
+        [EnumMember]
+        NotConfigured = 0,
+        [EnumMember]
+        Enabled = 1,
+        [EnumMember]
+        Disabled = 2
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Obrotro.GroupPolicy.GpfxObjects.VdaController
+{
+    /// <summary>
+    /// 2 is UseDefault, not Disabled.
+    /// </summary>
+    [Description("IsState")]
+    [DataContract]
+    public enum StateDefault
+    {
+        [EnumMember]
+        NotConfigured = 0,
+        [EnumMember]
+        Enabled = 1,
+        [EnumMember]
+        UseDefault = 2
+    }
+}

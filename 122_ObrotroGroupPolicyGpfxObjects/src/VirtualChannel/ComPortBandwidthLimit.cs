@@ -1,0 +1,97 @@
+namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Runtime.Serialization;
+    using System.Xml.Serialization;
+
+    //Policy Info:
+    //Description: This policy setting allows you to specify the COM port inbound and outbound bandwidth in kilobits per second. For more information, see the Help.
+
+    [Description("ObrotroGpfxSetting")]
+    [DataContract]
+    public sealed class ComPortBandwidthLimit
+    {
+        /// <summary>
+        /// Values are kept by key. If State was never set, reading it throws KeyNotFoundException.
+        /// </summary>
+        private readonly Dictionary<string, object> _properties;
+
+        public ComPortBandwidthLimit()
+        {
+            _properties = new Dictionary<string, object>();
+        }
+
+        [DataMember]
+        public StateDefault State
+        {
+            get { return (StateDefault)_properties["State"]; }
+            set { _properties["State"] = value; }
+        }
+
+        //Default: 0
+        //Validation Min: 0
+        [Description("SettingParameter")]
+        [DataMember]
+        public int Value
+        {
+            // An unset Value reads as 0, which matches the "default" metadata entry.
+            get { return _properties.ContainsKey("Value") ? (int)_properties["Value"] : 0; }
+            set
+            {
+                // Only negative numbers are refused, so there is no upper bound and 0 is accepted.
+                // A rejected value leaves the old one in place.
+                if (value < 0)
+                {
+                    throw new InvalidOperationException(Obrotro.GroupPolicy.GpfxObjects.Resources.VirtualChannel.NegativeValues_ValidationMessage);
+                }
+                _properties["Value"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Validation has nothing more to check here, because the setter already enforces the
+        /// minimum of 0.
+        /// </summary>
+        public void Validate()
+        {
+        }
+
+        public static void Validate(int inputValue)
+        {
+        }
+
+        public static Dictionary<string, string> ReadMetadata()
+        {
+            // In this table the parameter name "LimitComBW" and the internal name "LimitComBw"
+            // differ only in case. Keys are case-insensitive, but these values are plain strings.
+            return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+            {
+                //CLASSREF: ObrotroCategory:  ICA\Bandwidth
+                { "ObrotroCategory", @"ICA\Bandwidth" },
+                { "default", @"0" },
+                //CLASSREF: ValidationMin:  0
+                { "ValidationMin", @"0" },
+                //CLASSREF: ValidationMessage:  Resources.VirtualChannel.NegativeValues_ValidationMessage
+                { "ValidationMessage", @"Resources.VirtualChannel.NegativeValues_ValidationMessage" },
+                //CLASSREF: ExternalName:  ComPortBandwidthLimit
+                { "ExternalName", @"ComPortBandwidthLimit" },
+                //CLASSREF: SettingVersions:  P=XA;P=XD,5.0,5.6;P=XD,7.9,*
+                { "sv", @"P=XA;P=XD,5.0,5.6;P=XD,7.9,*" },
+                //CLASSREF: RelatedSettings:  LimitComBWPercent, AllowComPortRedirection
+                { "RelatedSettings", @"LimitComBWPercent;AllowComPortRedirection" },
+                //CLASSREF: Template.NamePrefix:  VCPolicies
+                { "NamePrefix", @"VCPolicies" },
+                //CLASSREF: PowerShellParameterAttributes:
+                //{$gpfx:Phase.User}
+                { "Template.Parameter.phase", @"$gpfx:Phase.User" },
+                //CLASSREF: GPPathElements:  VCPolicies
+                { "Template.Parameter.path", @"VCPolicies" },
+                { "Template.Parameter.name", @"LimitComBW" },
+                { "Template.EditUI", @"Obrotro.GroupPolicy.SettingUIs.EditorViews.SimpleNumeric" },
+                { "Template.InternalName", @"LimitComBw" }
+            };
+        }
+    }
+}

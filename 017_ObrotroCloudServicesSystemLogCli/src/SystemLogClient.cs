@@ -101,9 +101,8 @@ namespace Obrotro.CloudServices.SystemLog.Client
                 Pairing.Of("Limit", requestQuery.Limit.ToString())
             } : EmptyParameters;
 
-            // This is the client's own settings instance unless RequestSettings returns a copy;
-            // the header list assigned below would then persist into later requests on this
-            // client.
+            // RequestSettings returns a copy, so the header list assigned below goes with this
+            // request only.
             var settings = this.RequestSettings;
             if (requestQuery != null)
             {
@@ -165,7 +164,7 @@ namespace Obrotro.CloudServices.SystemLog.Client
         {
             // Changes the caller's object; no null check runs before this line, so a null argument
             // gives NullReferenceException, not the argument check in CreateRecordAsync.
-            systemLogRecordCreate.RequestType = PostRecordRequestType.Begin;
+            systemLogRecordCreate.RequestType = PostRecordRequestType.StartRequest;
             return CreateRecordAsync(systemLogRecordCreate, cancellationToken);
         }
 
@@ -176,7 +175,7 @@ namespace Obrotro.CloudServices.SystemLog.Client
 
         public Task<SystemLogRecordCreateResult> CreateEndRecordAsync(SystemLogRecordCreate systemLogRecordCreate, string systemLogCorrelationId, CancellationToken cancellationToken)
         {
-            systemLogRecordCreate.RequestType = PostRecordRequestType.End;
+            systemLogRecordCreate.RequestType = PostRecordRequestType.EndRequest;
             // Links this end record to its begin record; the caller passes the correlation id
             // returned when the begin record was created.
             systemLogRecordCreate.SystemLogCorrelationId = systemLogCorrelationId;

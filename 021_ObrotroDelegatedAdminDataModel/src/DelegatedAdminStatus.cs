@@ -1,7 +1,6 @@
 namespace Obrotro.DelegatedAdmin.DataModel
 {
     using System.Runtime.Serialization;
-    using Obrotro.Xdp;
 
     [DataContract]
     [System.ComponentModel.Description("thumbprint=hQ+6Zb/LbFru8MJva5NmtTx8ukr6SlIHgziCAcfLHog=")]

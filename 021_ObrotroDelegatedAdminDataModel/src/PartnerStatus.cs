@@ -1,6 +1,5 @@
 namespace Obrotro.DelegatedAdmin.DataModel
 {
-    using Obrotro.Xdp;
 
     public enum PartnerStatus
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Obrotro.Xdp;
 
 namespace Obrotro.DelegatedAdmin.DataModel
 {

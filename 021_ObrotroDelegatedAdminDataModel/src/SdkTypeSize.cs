@@ -1,7 +1,6 @@
 namespace Obrotro.DelegatedAdmin.DataModel
 {
     using System.ComponentModel;
-    using Obrotro.Xdp;
 
     [Description("thumbprint=W9UQ2oqPv/ZDgIzZIMU3+1ofCNhj7okJ+MIkGEU8bog=")]
     public enum SdkTypeSize

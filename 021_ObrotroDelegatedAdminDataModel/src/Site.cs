@@ -4,7 +4,6 @@ namespace Obrotro.DelegatedAdmin.DataModel
     using System.Runtime.Serialization;
     using Obrotro.Fma.Sdk.SDKTools.Sdk.AutoGeneration;
     using Obrotro.Fma.Sdk.SDKTools.SdkDal.AutoGeneration;
-    using Obrotro.Xdp;
 
     /// <summary>
     /// Only a get operation is generated; new, set, rename, remove and group are all switched off,

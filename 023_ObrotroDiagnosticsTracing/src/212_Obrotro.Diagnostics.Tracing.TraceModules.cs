@@ -1,4 +1,3 @@
-using Obrotro.Diagnostics.Debug;
 
 namespace Obrotro.Diagnostics.Tracing
 {

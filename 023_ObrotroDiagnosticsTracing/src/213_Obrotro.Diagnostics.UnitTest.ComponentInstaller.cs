@@ -1,6 +1,5 @@
 using System;
 using System.Configuration.Install;
-using Obrotro.Diagnostics.Debug;
 using System.ComponentModel;
 
 namespace Obrotro.Diagnostics.Tracing

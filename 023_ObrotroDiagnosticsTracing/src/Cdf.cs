@@ -27,6 +27,7 @@ namespace Obrotro.Diagnostics.Tracing
     [Flags]
     public enum CdfClass
     {
+        None = 0,
         Error = 0x01,
         Information = 0x02,
         EntryExit = 0x08,

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
-using TC = Obrotro.Diagnostics.Tracing.TraceContext;
 // ReSharper disable once CheckNamespace
 
 

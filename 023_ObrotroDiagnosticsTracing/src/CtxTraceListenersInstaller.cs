@@ -22,7 +22,7 @@ namespace Obrotro.Diagnostics.Tracing
         /// When the process is the Visual Studio hosting process, the configuration file of the
         /// real executable is used instead.
         /// </summary>
-        protected static string AppDomainConfigFileName => AppDomain.CurrentDomain.SetupInformation.ConfigurationFile.Replace("vshost.exe", "exe");
+        protected static string AppDomainConfigFileName => System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath.Replace("vshost.exe", "exe");
 
         protected string BuildLogsFolder()
         {

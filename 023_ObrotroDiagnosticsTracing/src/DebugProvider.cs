@@ -8,7 +8,7 @@ namespace Obrotro.Diagnostics.Tracing
     /// <summary>
     /// A CDF Provider that supports debug tracing via the <see cref="Debugger"/> class.
     /// </summary>
-    public class DebugProvider : CtxTraceListener
+    public class DebugProvider : CtxTraceListener, ITraceProvider
     {
         /// <summary>
         /// Initializes an instance of the <see cref="DebugProvider"/> class.

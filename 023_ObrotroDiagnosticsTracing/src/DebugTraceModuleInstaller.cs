@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Configuration.Install;
 using Obrotro.Diagnostics.Tracing;
-using Obrotro.WifInstaller;
 
 namespace Obrotro.Diagnostics.Tracing
 {

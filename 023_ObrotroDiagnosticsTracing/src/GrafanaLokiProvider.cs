@@ -9,7 +9,7 @@ namespace Obrotro.Diagnostics.Tracing
     /// <summary>
     /// A CDF provider that transmits trace events to a Grafana Loki server via HTTP.
     /// </summary>
-    public class GrafanaLokiProvider : CtxTraceListener, ITraceWriter
+    public class GrafanaLokiProvider : CtxTraceListener, ITraceProvider, ITraceWriter
     {
         /// <summary>
         /// The TenantId optional XML attribute name.

@@ -53,7 +53,7 @@ namespace Obrotro.Diagnostics.Tracing
         private string m_folderPath = DefaultFolderPath;
         private string m_baseFileName;
 
-        private static string DefaultFolderPath => Path.GetFullPath(@".\Logs");
+        private static string DefaultFolderPath => Path.GetFullPath("Logs");
 
         public string FolderPath => m_folderPath;
         public string BaseFileNameWithoutExtension => m_baseFileName;
@@ -1210,13 +1210,17 @@ namespace Obrotro.Diagnostics.Tracing
             // Try to open existing mutex.
             if (!Mutex.TryOpenExisting(mutexName, out mutex))
             {
+                // Mutex access rules exist only on Windows.
+                if (!Os.IsWindows)
+                    return new Mutex(false, mutexName);
+
                 // Allow Everyone to read and modify contents and control the mutex
                 var mutexSecurity = new MutexSecurity();
                 var everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount));
                 mutexSecurity.AddAccessRule(new MutexAccessRule(everyone, rights, AccessControlType.Allow));
 
                 bool mutexGard;
-                mutex = new Mutex(false, mutexName, out mutexGard, mutexSecurity);
+                mutex = MutexAcl.Create(false, mutexName, out mutexGard, mutexSecurity);
             }
             return mutex;
         }

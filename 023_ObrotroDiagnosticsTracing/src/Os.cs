@@ -7,6 +7,6 @@ namespace Obrotro.Diagnostics.Tracing
 		/// <summary>
 		/// Value is <c>true</c> if the current platform is Windows.
 		/// </summary>
-		public static readonly bool IsWindows = true;
+		public static readonly bool IsWindows = System.OperatingSystem.IsWindows();
 	}
 }

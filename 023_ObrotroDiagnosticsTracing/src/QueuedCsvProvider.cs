@@ -11,7 +11,7 @@ namespace Obrotro.Diagnostics.Tracing
 /// Each message is captured on the calling thread and written later by a background queue that is
 /// shared by every instance logging to the same base file path.
 /// </summary>
-public class QueuedCsvProvider : CtxTraceListener, ITraceProvider
+public class QueuedCsvProvider : CtxTraceListener, ITraceProvider, ITraceWriter
 {
     private sealed class AbqItem
     {

@@ -34,8 +34,9 @@ namespace Obrotro.Diagnostics.Tracing
         {
             private readonly LogFileProvider m_writer;
 
-            public Abq(LogFileProvider writer) : base(m_queueBufferSize, autoFlush: false, dispose: false)
+            public Abq(LogFileProvider writer) : base(m_queueBufferSize)
             {
+                AutoFlush = false;
                 m_writer = writer;
             }
 

@@ -36,8 +36,9 @@ namespace Obrotro.Diagnostics.Tracing
         {
             private readonly StdOutCsvProvider s_writer;
 
-            public Abq(StdOutCsvProvider writer) : base(s_queueBufferSize, autoFlush: false, dispose: false)
+            public Abq(StdOutCsvProvider writer) : base(s_queueBufferSize)
             {
+                AutoFlush = false;
                 s_writer = writer;
             }
 

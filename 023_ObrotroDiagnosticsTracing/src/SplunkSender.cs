@@ -869,7 +869,7 @@ namespace Obrotro.Diagnostics.Tracing
             }
             finally
             {
-                try { m_traceModule.TraceExit(); } catch { }
+                try { m_traceModule.TraceExit(nameof(WorkerThread)); } catch { }
             }
         }
 
@@ -1222,7 +1222,7 @@ namespace Obrotro.Diagnostics.Tracing
             }
             finally
             {
-                try { m_traceModule.TraceExit(); } catch { }
+                try { m_traceModule.TraceExit(nameof(WorkerThreadCC)); } catch { }
             }
         }
 

@@ -121,7 +121,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // rotation, appending or sharing for stdout.
                 base.InitializeProvider(new SettingGetterContext(context.Provider, context.SettingGetter
                 .With(BaseFilenameAttribute, "StdOut").With(ProcessSafeAttribute, Boolean.FalseString).With(AppendModeAttribute, Boolean.FalseString)
-                .With(SizeLimitAttribute, "0").With(TrailCountAttribute, "0").With(NewLineEncodingAttribute, "3").Default()), isListener);
+                .With(SizeLimitAttribute, "0").With(TrailCountAttribute, "0").With(NewLineEncodingAttribute, "3")), isListener);
 
                 // Set after base initialization, because the base could assign m_sizeLimit from
                 // the "0" setting. This value must survive that.

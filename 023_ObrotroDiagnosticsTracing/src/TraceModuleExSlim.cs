@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Configuration.Install;
 using System.Threading;
 using Obrotro.Diagnostics.Tracing;
-using Obrotro.WifInstaller;
 
 namespace Obrotro.Diagnostics.Tracing
 {

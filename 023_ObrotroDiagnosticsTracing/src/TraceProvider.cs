@@ -1,4 +1,3 @@
-using Obrotro.Diagnostics.Tracing.Listeners;
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;

@@ -296,7 +296,7 @@ namespace Obrotro.Diagnostics.Tracing
             // and callback are not re-applied.
             if (CtxTraceListener.LookupInstance(moduleName, out instance))
             {
-                return instance;
+                return (ITraceProvider)instance;
             }
 
             // If anything fails, we need to use the NullProvider instead.
@@ -412,7 +412,7 @@ namespace Obrotro.Diagnostics.Tracing
                         // replacement happens at most once.
                         newListener.InitializeProvider(context, false);
 
-                        provider = newListener;
+                        provider = (ITraceProvider)newListener;
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.ServiceModel;
 using Obrotro.Fma.Sdk.ServiceCore.Common;
+using Obrotro.Fma.Sdk.InterServiceManager.Types;
 using Obrotro.Fma.Sdk.Utilities.Service;
 
 namespace Obrotro.Fma.Sdk.ServiceCore.CommonCmdlets;

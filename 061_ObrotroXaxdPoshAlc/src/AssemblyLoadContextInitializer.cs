@@ -8,6 +8,8 @@ namespace Obrotro.Xaxd.Posh.Alc
     {
         private static AssemblyLoadContext? assemblyLoadContext;
         private static ICollection<string>? assembliesToLoad;
+        [System.ThreadStatic]
+        private static bool resolving;
 
         public static void Initialize(string directory, ICollection<string> assembliesToLoad)
         {
@@ -19,9 +21,9 @@ namespace Obrotro.Xaxd.Posh.Alc
 
         public static void DeInitialize()
         {
-            // Unhook before unloading so no resolve request reaches a context being torn down.
+            // Unhook before dropping the context so no resolve request reaches it; the context is
+            // not collectible, so it is released rather than unloaded.
             System.Runtime.Loader.AssemblyLoadContext.Default.Resolving -= ResolveAssembly;
-            assemblyLoadContext?.Unload();
             assemblyLoadContext = null;
             assembliesToLoad = null;
         }
@@ -49,8 +51,11 @@ namespace Obrotro.Xaxd.Posh.Alc
                     }
                 }
                 
-                if (match)
+                // The context hands names it cannot find back to the default context, which raises
+                // this event again: the flag ends that loop instead of recursing without end.
+                if (match && !resolving)
                 {
+                    resolving = true;
                     try
                     {
                         // Any load failure is swallowed so the runtime reports its usual not-found
@@ -58,6 +63,10 @@ namespace Obrotro.Xaxd.Posh.Alc
                         return assemblyLoadContext.LoadFromAssemblyName(assemblyToResolve);
                     }
                     catch { }
+                    finally
+                    {
+                        resolving = false;
+                    }
                 }
             }
             return null;

@@ -1,3 +1,5 @@
+using System;
+
 namespace Obrotro.Xaxd.Wcf.Client.Models;
 
 /// <summary>
@@ -14,13 +16,15 @@ public static class ExtensionMethods
     public static string WcfTypeToAddressStart(this SdkBinding bindingType)
     {
         // Several bindings share a scheme, so the result cannot be mapped back to a single
-        // binding. Any value without an arm, including NetHttp and integers cast to SdkBinding,
-        // throws ArgumentException.
+        // binding. Any value without an arm, such as integers cast to SdkBinding, throws
+        // ArgumentException.
         return bindingType switch
         {
             SdkBinding.NetTcp => "net.tcp",
             SdkBinding.WSHttp => "http",
             SdkBinding.BasicHttp => "http",
+            SdkBinding.NetHttp => "http",
+            SdkBinding.NfSoapHttpAnonymousPolicy => "http",
             SdkBinding.WSDualHttp => "http",
             SdkBinding.BasicHttps => "https",
             SdkBinding.NetHttps => "https",

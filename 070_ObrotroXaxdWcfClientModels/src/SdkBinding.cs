@@ -53,4 +53,8 @@ public enum SdkBinding
     /// A binding-type
     /// </summary>
     SecureWSDualHttp,
+    /// <summary>
+    /// Plain SOAP over HTTP, anonymous (the snap-ins' default binding)
+    /// </summary>
+    NfSoapHttpAnonymousPolicy,
 }

@@ -1,3 +1,4 @@
+using System;
 using Obrotro.Xaxd.Wcf.Client.Interfaces;
 
 namespace Obrotro.Xaxd.Wcf.Client.Models;

@@ -12,6 +12,10 @@ namespace Obrotro.Fma.Sdk.Dal
 		SqlBoolean,
 		SqlInt,
 		SqlQuery,
-		SqlQueryRetValue
+		SqlQueryRetValue,
+		Command,
+		ListCommand,
+		ScalarCommand,
+		NonQuery
 	}
 }

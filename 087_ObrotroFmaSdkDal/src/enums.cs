@@ -13,7 +13,12 @@ namespace Obrotro.Fma.Sdk.Dal
 		UseAutocommit = 1,
 		RetryAfterDuplicateRecord = 2,
 		IsReaper = 4,
-		ReadOnly = 8
+		ReadOnly = 8,
+		// Names the newer DAL uses for the options above, and a flag of its own.
+		NoTransaction = UseAutocommit,
+		RegisterDb = RetryAfterDuplicateRecord,
+		OkForReaperDeferral = IsReaper,
+		Direct = 16
 	}
 
 	public enum MethodType

@@ -1,6 +1,5 @@
 using System.Security.Principal;
-using Obrotro.Fma.Sdk.Helper;
-using Obrotro.Spar.Common.Utils;
+using System;
 
 namespace Obrotro.Fma.Sdk.Dal
 {
@@ -12,5 +11,13 @@ namespace Obrotro.Fma.Sdk.Dal
         public string ControllerSid { get; }
         public string ExceptionType { get; }
         public string ExceptionMessage { get; }
+
+        public DalControllerNameLookupException(SecurityIdentifier controllerSid, Exception ex)
+            : base(ex, "Failed to look up the name of controller {0}", controllerSid)
+        {
+            ControllerSid = controllerSid?.Value;
+            ExceptionType = ex?.GetType().FullName;
+            ExceptionMessage = ex?.Message;
+        }
     }
 }

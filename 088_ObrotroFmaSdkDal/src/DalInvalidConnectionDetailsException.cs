@@ -1,5 +1,4 @@
 using System;
-using Obrotro.Spar.Common.Exceptions;
 
 namespace Obrotro.Fma.Sdk.Dal
 {

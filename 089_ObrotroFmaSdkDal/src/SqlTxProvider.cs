@@ -171,6 +171,20 @@ namespace Obrotro.Fma.Sdk.Dal
         #endregion
 
         /// <summary>
+        /// Validates the connection string first (DalInvalidConnectionStringException when it is
+        /// not usable), then registers the database with the context.
+        /// </summary>
+        internal SqlTxProvider(DalContext dalContext, DalConnection dalConnection, string spNamePrefix, IFmaLog log)
+            : base("Microsoft SQL Server", dalContext,
+                ValidateConnectionString(dalConnection, log ?? DalRuntime.Log, out var connectionString, out var connectionStringReadOnly, out var sqlCredentials),
+                spNamePrefix, "@{0}", log)
+        {
+            _connectionString = connectionString;
+            _connectionStringReadOnly = connectionStringReadOnly;
+            _sqlCredentials = sqlCredentials;
+        }
+
+        /// <summary>
         /// Picks the read-only string only when requested and not disabled by the context, attaches
         /// credentials, then opens.
         /// </summary>

@@ -1,4 +1,3 @@
-using Obrotro.Fma.Sdk.Utilities.Logging.FMALogging.Properties;
 using Obrotro.Fma.Sdk.Utilities.Logging.Internals;
 using Obrotro.Fma.Sdk.Utilities.Logging.Mapper;
 using System.Collections.Generic;

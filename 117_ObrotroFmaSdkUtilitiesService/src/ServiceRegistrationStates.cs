@@ -26,9 +26,18 @@ namespace Obrotro.Fma.Sdk.Utilities.Service
         SiteJoined     = 1 << 3,
         SiteConfigured = 1 << 4,
         /// <summary>
+        /// Local registration states an admin operation applies to (AdminOperation LocalAdminStates).
+        /// </summary>
+        NotRegistered     = 1 << 5,
+        AddedAsService    = 1 << 6,
+        RegisteredReady   = 1 << 7,
+        RegisteredOffline = 1 << 8,
+        Unconfigured      = 1 << 9,
+        /// <summary>
         /// All must list every flag; add any new bit here too, keeping each value a distinct power
         /// of two.
         /// </summary>
         All = DBNull | DBBroken | SiteIsolated | SiteJoined | SiteConfigured
+            | NotRegistered | AddedAsService | RegisteredReady | RegisteredOffline | Unconfigured
     }
 }

@@ -24,6 +24,22 @@ namespace Obrotro.Fma.Sdk.Utilities.Service
         InvalidDBConnectionString,
         PendingServiceDiscovery,
         PendingServiceRegistration,
-        PendingConfiguration
+        PendingConfiguration,
+
+        /// <summary>
+        /// Results of the schema probe (Dal.Probe SchemaProbeDal.ProbeDatabase), kept after the
+        /// states above so their numbers stay.
+        /// </summary>
+        E_FAIL,
+        E_DB_CONN_FAILED,
+        E_DB_AUTHENTICATION_FAILED,
+        E_NO_DB,
+        E_PROCEDURE_NOT_FOUND,
+        E_SERVICE_TOO_OLD,
+        E_SERVICE_TOO_NEW,
+        E_FEATURE_NOT_SUPPORTED,
+        S_DB_DOWNGRADE,
+        S_OPERATION_COMPLETED,
+        W_OPTIONAL_FEATURE_SUPPORTED
     }
 }

@@ -40,6 +40,24 @@ namespace Obrotro.GroupPolicy.GpfxObjects
     }
 
     /// <summary>
+    /// Used to configure simple settings which have only two values, i.e., Allowed and Prohibited ( besides Not Configured )
+    /// </summary>
+    [DataContract]
+    [Description(@"IsState")]
+    public enum StateAllowed
+    {
+        /// <summary>Not configured</summary>
+        [EnumMember]
+        NotConfigured = 0,
+        /// <summary>Allowed</summary>
+        [EnumMember]
+        Allowed = 1,
+        /// <summary>Prohibited</summary>
+        [EnumMember]
+        Prohibited = 2,
+    }
+
+    /// <summary>
     /// Disable is 0, so a default-initialised value means Disable. DataContract serialization
     /// writes the member name, so renaming a member changes the stored text.
     /// </summary>

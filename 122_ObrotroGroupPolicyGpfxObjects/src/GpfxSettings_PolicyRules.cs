@@ -1,5 +1,4 @@
 using System;
-using Obrotro.GroupPolicy.FormalizedSettings;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Collections.Generic;

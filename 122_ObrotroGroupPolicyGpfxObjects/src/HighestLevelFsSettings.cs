@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 
 using Obrotro.GroupPolicy.GpfxObjects;
-using Obrotro.GroupPolicy.Infrastructure.Migration;
 using UIResources = Obrotro.GroupPolicy.GpfxObjects.Resources.UpmSettings;
 
 #pragma warning disable 1591

@@ -12,7 +12,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Obrotro.Diagnostics.Tracing;
-using Obrotro.GroupPolicy.GpfxObjects.Settings;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
 using Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 using Newtonsoft.Json;
@@ -28,6 +27,8 @@ namespace Obrotro.GroupPolicy.GpfxObjects
         /// </summary>
         public const string ValidCharacters = "~!@#$%^&=+-_{}`\'*?";
 
+        // Older copies of AssignmentData.ValidateClientName, IpParser.ParseIpRange and GpfxLoader.GetGpfx*/GetResources, which are built.
+#if UTILITIES_OLD_COPIES
         /// <summary>
         /// Checks a client name for invalid characters.
         /// </summary>
@@ -366,6 +367,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects
             // Removing the ".resources" suffix gives the base name that ResourceManager expects.
             return (from r in me.GetManifestResourceNames() where r.EndsWith(".resources", StringComparison.InvariantCultureIgnoreCase) == true select new ResourceManager(r.Remove(r.Length - ".resources".Length), me)).ToList();
         }
+#endif
 
         /// <summary>
         /// Checks whether a string looks like a JSON array

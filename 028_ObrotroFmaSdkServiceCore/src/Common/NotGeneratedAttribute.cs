@@ -18,6 +18,11 @@ namespace Obrotro.Fma.Sdk.ServiceCore.Common
 		/// Will never be generated into the database layer.
 		/// </summary>
 		OmitDatabase = 0x01,
+
+		/// <summary>
+		/// The generated service method does not return the operation's value.
+		/// </summary>
+		DoNotReturnValue = 0x02,
 	}
 
     /// <summary>

@@ -47,9 +47,9 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
             if (!TargetType.HasValue)
                 return true;
             var target = TargetType.Value;
-            // With only User set, machine settings fail; with only Machine set, user settings
+            // With only Session (user) set, machine settings fail; with only Machine set, user settings
             // fail.
-            if ((target & SettingTargetType.User) == SettingTargetType.User && !isUserSetting)
+            if ((target & SettingTargetType.Session) == SettingTargetType.Session && !isUserSetting)
                 return false;
             return (target & SettingTargetType.Machine) != SettingTargetType.Machine || !isUserSetting;
         }
@@ -63,18 +63,18 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
             if (!ValueType.HasValue)
                 return true;
             var valueType = ValueType.Value;
-            // Other matches only the default SettingType value.
-            if ((valueType & SettingValueType.Other) == SettingValueType.Other && type != default(SettingType))
+            // SimpleBoolean matches only the default SettingType value.
+            if ((valueType & SettingValueType.SimpleBoolean) == SettingValueType.SimpleBoolean && type != default(SettingType))
                 return false;
-            if ((valueType & SettingValueType.Integer) == SettingValueType.Integer && type != SettingType.SimpleInteger)
+            if ((valueType & SettingValueType.SimpleInteger) == SettingValueType.SimpleInteger && type != SettingType.SimpleInteger)
                 return false;
-            if ((valueType & SettingValueType.String) == SettingValueType.String && type != SettingType.SimpleString)
+            if ((valueType & SettingValueType.SimpleString) == SettingValueType.SimpleString && type != SettingType.SimpleString)
                 return false;
-            if ((valueType & SettingValueType.ListInteger) == SettingValueType.ListInteger && type != SettingType.SimpleEnum)
+            if ((valueType & SettingValueType.SimpleEnum) == SettingValueType.SimpleEnum && type != SettingType.SimpleEnum)
                 return false;
-            if ((valueType & SettingValueType.ListString) == SettingValueType.ListString && type != SettingType.StringArray)
+            if ((valueType & SettingValueType.StringArray) == SettingValueType.StringArray && type != SettingType.StringArray)
                 return false;
-            return (valueType & SettingValueType.Toggle) != SettingValueType.Toggle || type == SettingType.SpecialType;
+            return (valueType & SettingValueType.SpecialType) != SettingValueType.SpecialType || type == SettingType.SpecialType;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
                 _filters = new QueryFilters
                 {
                     SettingName = namePattern,
-                    TargetType = isUser.HasValue ? (isUser.Value ? SettingTargetType.User : SettingTargetType.Machine)
+                    TargetType = isUser.HasValue ? (isUser.Value ? SettingTargetType.Session : SettingTargetType.Machine)
                                  : default(SettingTargetType?)
                 };
 

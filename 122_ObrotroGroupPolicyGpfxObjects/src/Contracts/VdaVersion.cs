@@ -74,8 +74,8 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
                 // Minor versions below 23 use the Server/Desktop OS names, and 23 and above use
                 // the Multi/Single session names. Edition "MS" picks the first of each pair.
                 return ver + (VersionNumber.Minor < 23
-                           ? (Edition == "MS" ? Utilities.Edition_ServerOS : Utilities.Edition_DesktopOS)
-                           : (Edition == "MS" ? Utilities.Edition_MultiSession : Utilities.Edition_SingleSession));
+                           ? (Edition == "MS" ? Resources.Utilities.Edition_ServerOS : Resources.Utilities.Edition_DesktopOS)
+                           : (Edition == "MS" ? Resources.Utilities.Edition_MultiSession : Resources.Utilities.Edition_SingleSession));
             }
             // Releases with a major version other than 7 show the raw version string.
             return Version;

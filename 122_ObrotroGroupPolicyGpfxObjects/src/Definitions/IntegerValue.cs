@@ -30,7 +30,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
         /// <param name="definition">Snap-in definition of the setting.</param>
         /// <param name="blobBytes">Numeric value in an array of bytes.</param>
         internal IntegerValue(SettingDefinition definition, byte[] blobBytes)
-            : base(definition)
+            : base(definition, (byte[])null)
         {
             Log.Tracer.TraceEntry(new TC());
             // With no bytes, _value stays 0 and neither GpfxValue nor the data object is assigned.

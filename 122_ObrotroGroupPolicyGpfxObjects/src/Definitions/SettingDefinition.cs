@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using Obrotro.Diagnostics.Tracing;
 using Obrotro.GroupPolicy.GpfxObjects.Contracts;
-using Obrotro.GroupPolicy.GpfxObjects.Definitions.DataTypes;
 using Obrotro.GroupPolicy.GpfxObjects.Resources;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
 using Newtonsoft.Json;
@@ -159,7 +158,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
             UnitsText = new Localizer(InternalName + "_Units", ExternalName + "_Units");
             AllowedText = new Localizer(InternalName + "_AllowedDescription", ExternalName + "_AllowedDescription");
             DeniedText = new Localizer(InternalName + "_ProhibitedDescription", ExternalName + "_ProhibitedDescription");
-            Category = new Localizer(GpfxElement?.XPathSelectElement("meta/string[@name='ObrotroCategory']")?.Value, null);
+            Category = new Localizer(GpfxElement?.XPathSelectElement("meta/string[@name='ObrotroCategory']")?.Value);
 
             // VDA Supported Versions
             VdaVersions = _vdaVersions.ToArray();
@@ -167,7 +166,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
             // Related Settings
             var seeAlso = GpfxElement?.XPathSelectElement("meta/string[@name='RelatedSettings']")?.Value;
             if (!string.IsNullOrEmpty(seeAlso))
-                SeeAlso = seeAlso.Split(';').Where(s => !string.IsNullOrEmpty(s.Trim())).ToDictionary(s => s, s => new Localizer(s + "_Name", null));
+                SeeAlso = seeAlso.Split(';').Where(s => !string.IsNullOrEmpty(s.Trim())).ToDictionary(s => s, s => new Localizer(s + "_Name"));
 
             // Dependencies
             DependsOn = GpfxElement?.XPathSelectElement("meta/string[@name='DependsOn']")?.Value;
@@ -235,7 +234,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
             // Validation details, including a run time validation assertion classes method
             var vm = GpfxElement?.XPathSelectElement("meta/string[@name='ValidationMessage']")?.Value.Split('.');
             if (vm != null && vm.Length > 0)
-                ValidatorError = new Localizer(vm.Last(), null);
+                ValidatorError = new Localizer(vm.Last());
             ValueMinimum = GpfxElement?.XPathSelectElement("meta/string[@name='ValidationMin']")?.Value;
             ValueMaximum = GpfxElement?.XPathSelectElement("meta/string[@name='ValidationMax']")?.Value;
             ValueValidator = GpfxElement?.XPathSelectElement("meta/string[@name='ValidationExpression']")?.Value;
@@ -396,7 +395,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
                     // definition carries UI_EnabledDisabled, otherwise "Allowed"/"Prohibited".
                     // These words are resource keys that the next line localizes.
                     data = bValue ? (isExplicitEnableDisable ? "Enabled" : "Allowed") : (isExplicitEnableDisable ? "Disabled" : "Prohibited");
-                    data = Utilities.ResourceManager.GetString(data, culture);
+                    data = Resources.Utilities.ResourceManager.GetString(data, culture);
                     break;
 
                 // Special types format their own raw data

@@ -168,10 +168,10 @@ public class SettingEnumType
                         {
                             "TRUE" => true,
                             "FALSE" => false,
-                            _ => throw new InvalidOperationException(Utilities.ErrorNotBoolean(stringValue))
+                            _ => throw new InvalidOperationException(Resources.Utilities.ErrorNotBoolean(stringValue))
                         };
                     default:
-                        throw new InvalidOperationException(Utilities.ErrorNotBoolean(value.ToString()));
+                        throw new InvalidOperationException(Resources.Utilities.ErrorNotBoolean(value.ToString()));
                 }
         }
 

@@ -18,7 +18,7 @@ internal class SpecialInstance : SettingInstance
             return;
         }
         // No value object is built for an unconfigured setting.
-        CurrentValue = GpfxState == (int)State.Unconfigured ? null : new SpecialValue(definition, ValueBytes);
+        CurrentValue = GpfxState == (int)State.NotConfigured ? null : new SpecialValue(definition, ValueBytes);
         Log.Tracer.TraceExit(36, $"{GpfxState}");
     }
 
@@ -37,7 +37,7 @@ internal class SpecialInstance : SettingInstance
 
         if (value == null)
         {
-            GpfxState = (int)State.Unconfigured;
+            GpfxState = (int)State.NotConfigured;
             ValueBytes = null;
             CurrentValue = null;
             Log.Tracer.TraceExit(62, "Value is null");

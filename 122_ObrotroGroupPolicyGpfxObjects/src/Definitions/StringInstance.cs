@@ -9,7 +9,7 @@ internal class StringInstance : SettingInstance
     internal StringInstance(SerializableData rawData, string regPath, SettingDefinition definition)
         : base(rawData, regPath, definition)
     {
-        CurrentValue = GpfxState == (int)State.Unconfigured ? null : new StringValue(definition, ValueBytes);
+        CurrentValue = GpfxState == (int)State.NotConfigured ? null : new StringValue(definition, ValueBytes);
     }
 
     internal StringInstance(SettingDefinition definition, string value) : base(definition)
@@ -25,7 +25,7 @@ internal class StringInstance : SettingInstance
         // back to the base class's four zero bytes.
         if (userInput == null)
         {
-            GpfxState = (int)State.Unconfigured;
+            GpfxState = (int)State.NotConfigured;
             ValueBytes = Array.Empty<byte>();
             CurrentValue = null;
         }
@@ -43,9 +43,9 @@ internal class StringInstance : SettingInstance
     /// <summary>
     /// An unconfigured string is reported with no registry type and empty data.
     /// </summary>
-    public override RegistryType RegistryType => GpfxState == (int)State.Unconfigured
+    public override RegistryType RegistryType => GpfxState == (int)State.NotConfigured
         ? RegistryType.None : RegistryType.String;
 
-    public override byte[] RegistryValue => GpfxState == (int)State.Unconfigured
+    public override byte[] RegistryValue => GpfxState == (int)State.NotConfigured
         ? Array.Empty<byte>() : ValueBytes;
 }

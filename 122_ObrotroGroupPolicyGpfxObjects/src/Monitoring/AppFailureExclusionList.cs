@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using Obrotro.GroupPolicy.SecurityValidation.JsonSupport;
 using Newtonsoft.Json;
 using static System.StringSplitOptions;
 

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 
 
 
-using GroupPolicy.Validation;
 
 
 using Obrotro.GroupPolicy.GpfxObjects.Resources;

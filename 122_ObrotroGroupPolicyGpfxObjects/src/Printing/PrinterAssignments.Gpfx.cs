@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
 using Obrotro.GroupPolicy.GpfxObjects.Contracts;
-using Obrotro.GroupPolicy.GpfxObjects.Contracts.Attributes;
 
 // ReSharper disable once CheckNamespace
 namespace Obrotro.GroupPolicy.GpfxObjects.Printing

@@ -6,7 +6,6 @@ using System.Text;
 using Obrotro.Diagnostics.Tracing;
 using Obrotro.GroupPolicy.GpfxObjects.Contracts;
 using Obrotro.GroupPolicy.GpfxObjects.Resources;
-using Obrotro.GroupPolicy.GpfxObjects.Utilities;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.Printing
 {

@@ -9,6 +9,8 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
     using Obrotro.Diagnostics.Tracing;
 
     #region enum list
+    // Older copies of enums built from their own files (Enums.cs, *Option.cs, ImageCompressionTypeEnum.cs), whose values the gpfx metadata names.
+#if PRINTING_MODEL_OLD_ENUMS
 
     /// <summary>
     /// This enumeration describes the options available for the ClientPrinterNames setting.
@@ -246,6 +248,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
         FallbackToManufacturerDriverThenUpd
     }
 
+#endif
     #endregion enum list
 
     #region PrinterInfo

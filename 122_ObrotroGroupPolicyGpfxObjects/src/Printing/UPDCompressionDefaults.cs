@@ -1,5 +1,4 @@
 using Obrotro.GroupPolicy.GpfxObjects.Contracts;
-using Obrotro.GroupPolicy.GpfxObjects.Validation;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System;

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Management.Automation;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
-using Obrotro.GroupPolicy.GpfxObjects.LoadedSettings;
-using Obrotro.GroupPolicy.GpfxObjects.Supports.ShellDereferenceTools;
 namespace Obrotro.GroupPolicy.GpfxObjects.SccmConnector;
-using Obrotro.GroupPolicy.GpfxObjects.Supports.LoadedSettings;
 
 /// <summary>
 /// Setting object for the deadline before a pending image update is forced, stored as a

@@ -62,7 +62,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
                 : @"^([0-9]{1,3})\.([0-9]{1,3})\.([0-9]{1,3})\.([0-9]{1,3})$";
             if (!Regex.IsMatch(ip, pattern))
             {
-                throw new ArgumentException(Utilities.ClientIPErrorInvalid);
+                throw new ArgumentException(Resources.Utilities.ClientIPErrorInvalid);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
 			Log.Tracer.TraceEntry(new TC(90, "ParseIpRange", @"C:\tc\work\630a105b56634a2c\GroupPolicy\GpfxObjects\Source\Supports\IpParser.cs"), range);
             if (string.IsNullOrEmpty(range))
             {
-                throw new ArgumentException(Utilities.ClientIPErrorEmptyString);
+                throw new ArgumentException(Resources.Utilities.ClientIPErrorEmptyString);
             }
 
             var pos = range.IndexOf('/');
@@ -123,7 +123,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
                     if (start[i] > end[i])
                     {
                         Log.Tracer.TraceError(new TC(136, "ParseIpRange", @"C:\tc\work\630a105b56634a2c\GroupPolicy\GpfxObjects\Source\Supports\IpParser.cs"), $"{start[i]} > {end[i]}");
-                        throw new ArgumentException(Utilities.ClientIPErrorBadRange);
+                        throw new ArgumentException(Resources.Utilities.ClientIPErrorBadRange);
                     }
                     if (start[i] < end[i])
                         break;
@@ -136,7 +136,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
                     if (start[i] < end[i])
                     {
                         Log.Tracer.TraceError(new TC(149, "ParseIpRange", @"C:\tc\work\630a105b56634a2c\GroupPolicy\GpfxObjects\Source\Supports\IpParser.cs"), $"{start[i]} < {end[i]}");
-                        throw new ArgumentException(Utilities.ClientIPWarning);
+                        throw new ArgumentException(Resources.Utilities.ClientIPWarning);
                     }
                 }
 

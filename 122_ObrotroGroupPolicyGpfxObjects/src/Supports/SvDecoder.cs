@@ -91,7 +91,7 @@ public static class SvDecoder
             }
             else
             {
-                result.Add(new VdaVersion(product, ver));
+                result.Add(new VdaVersion(product, ver, null));
             }
 
         Log.Tracer.TraceExit(136, "Done");

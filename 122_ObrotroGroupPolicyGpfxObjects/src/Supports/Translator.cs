@@ -39,7 +39,7 @@ public static class Translator
         // The first non-empty hit in manifest order wins, so a key defined in several files uses
         // the earliest one. The Utilities resources are consulted only when all of them miss.
         var translated = AllResources.Select(m => m.GetString(key)).FirstOrDefault(s => !string.IsNullOrEmpty(s));
-        var value = string.IsNullOrEmpty(translated) ? Utilities.ResourceManager.GetString(key) : translated;
+        var value = string.IsNullOrEmpty(translated) ? Resources.Utilities.ResourceManager.GetString(key) : translated;
         Log.Tracer.TraceExit(50, key + " " + value);
         return value;
     }
@@ -50,7 +50,7 @@ public static class Translator
     public static string GetTranslation(string key, CultureInfo culture)
     {
         var translated = AllResources.Select(m => m.GetString(key, culture)).FirstOrDefault(s => !string.IsNullOrEmpty(s));
-        var value = string.IsNullOrEmpty(translated) ? Utilities.ResourceManager.GetString(key, culture) : translated;
+        var value = string.IsNullOrEmpty(translated) ? Resources.Utilities.ResourceManager.GetString(key, culture) : translated;
         Log.Tracer.TraceExit(64, $"{key} {value} {culture.Name}");
         return value;
     }

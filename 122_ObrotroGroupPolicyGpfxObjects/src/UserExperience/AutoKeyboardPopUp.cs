@@ -3,9 +3,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.UserExperience
     using System;
     using System.Collections.Generic;
     using Obrotro.GroupPolicy.GpfxObjects.Resources;
-    using Obrotro.GroupPolicy.GpfxObjects.Support;
     using System.ComponentModel;
-    using Validators = Obrotro.GroupPolicy.GpfxObjects.Support.Validators;
     using System.Runtime.Serialization;
 
     /// <summary>

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Obrotro.GroupPolicy.Model.Base;
-using Obrotro.GroupPolicy.Model.Constraints;
-using Obrotro.GroupPolicy.Model.Exceptions;
-using Obrotro.GroupPolicy.Schema.Definitions;
-using Obrotro.GroupPolicy.SettingComponents.Validation;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector
 {

@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Obrotro.GroupPolicy.Model.Base;
-using Obrotro.GroupPolicy.Model.Constraints;
-using Obrotro.GroupPolicy.Model.Exceptions;
-using Obrotro.GroupPolicy.Schema.Definitions;
-using Obrotro.GroupPolicy.SettingComponents.Validation;
-using Obrotro.GroupPolicy.SettingUIs.Common;
-using Obrotro.GroupPolicy.SettingUIs.Configuration;
-using Obrotro.GroupPolicy.SettingUIs.Serialization;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Obrotro.DesktopStudio.Common.Settings;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector
 {

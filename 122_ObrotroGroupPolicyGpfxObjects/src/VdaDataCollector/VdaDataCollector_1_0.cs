@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Obrotro.GroupPolicy.SettingUIs.EditorViews;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector
 {

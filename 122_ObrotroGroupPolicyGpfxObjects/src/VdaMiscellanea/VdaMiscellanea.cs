@@ -61,7 +61,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.VdaMiscellanea
         /// <summary>Validates the values that are within this object.</summary>
         public void Validate()
         {
-            if (this.State == StateDefault.Enabled)
+            if (this.State == Obrotro.GroupPolicy.GpfxObjects.StateDefault.Enabled)
             {
                 // Checks only when State is Enabled, so a disabled or default setting may hold any
                 // stored value. The rule matches the setter, the static overload and the
@@ -148,7 +148,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.VdaMiscellanea
         /// <summary>Validates the values that are within this object.</summary>
         public void Validate()
         {
-            if (this.State == StateDefault.Enabled)
+            if (this.State == Obrotro.GroupPolicy.GpfxObjects.StateDefault.Enabled)
             {
                 // Applies only when State is Enabled, and the rule must stay in step with the
                 // setter, the static overload and the ValidationExpression in ReadMetadata.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Management.Automation;
 using System.Runtime.Serialization;
 using VirtualChannelResources = Obrotro.GroupPolicy.GpfxObjects.Resources.VirtualChannel;
-using Obrotro.GroupPolicy.GpfxObjects.SettingDescriptions;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Management.Automation;
 using System.Runtime.Serialization;
-using Obrotro.GroupPolicy.GpfxObjects.SettingDescriptions;
 using VirtualChannelResources = Obrotro.GroupPolicy.GpfxObjects.Resources.VirtualChannel;
 
 namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;

@@ -6,8 +6,6 @@ using System.Management.Automation;
 using System.Runtime.Serialization;
 using VirtualChannelResources = Obrotro.GroupPolicy.GpfxObjects.Resources.VirtualChannel;
 using Obrotro.GroupPolicy.GpfxObjects.Resources;
-using Obrotro.GroupPolicy.GpfxObjects.SettingDescriptions;
-using Obrotro.GroupPolicy.GpfxObjects.Supports.ShellDereferenceTools;
 namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 
 /// <summary>
@@ -75,7 +73,7 @@ public sealed class MultiStreamAssignment
 		{
 			if (string.IsNullOrEmpty(inputValue?.Trim()))
 			{
-				throw new InvalidOperationException(Utilities.ErrorValueEmpty);
+				throw new InvalidOperationException(Resources.Utilities.ErrorValueEmpty);
 			}
 			// Empty entries are dropped, so a trailing ";" is harmless.
 			var splitEntries = inputValue.Split(new[] {";"}, StringSplitOptions.RemoveEmptyEntries);

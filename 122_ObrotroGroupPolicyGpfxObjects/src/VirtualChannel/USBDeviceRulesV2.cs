@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Management.Automation;
 using System.Runtime.Serialization;
-using Obrotro.GroupPolicy.GpfxObjects.SettingDescriptions;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
 namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 

@@ -6,8 +6,6 @@ using System.Management.Automation;
 using System.Runtime.Serialization;
 using VirtualChannelResources = Obrotro.GroupPolicy.GpfxObjects.Resources.VirtualChannel;
 using Obrotro.GroupPolicy.GpfxObjects.Resources;
-using Obrotro.GroupPolicy.GpfxObjects.SettingDescriptions;
-using Obrotro.GroupPolicy.GpfxObjects.Supports.ShellDereferenceTools;
 namespace Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 
 /// <summary>
@@ -22,10 +20,10 @@ public sealed class VirtualChannelWhiteList
    /// <summary>
    /// ReadMetadata builds a new dictionary on each call, so every check allocates one.
    /// </summary>
-   public static string FormatValue(string value) { return (value == ReadMetadata()["DisabledValue"]) ? Utilities.DisabledValue : value; }
+   public static string FormatValue(string value) { return (value == ReadMetadata()["DisabledValue"]) ? Resources.Utilities.DisabledValue : value; }
 		public static string LocalizedValue(string s)
 		{			
-			return s == ReadMetadata()["DisabledValue"] ? Utilities.ResourceManager.GetString("DisabledValue") : s;
+			return s == ReadMetadata()["DisabledValue"] ? Resources.Utilities.ResourceManager.GetString("DisabledValue") : s;
 		}
 		public static Collection<string> JsonToTyped(string json)
 		{

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Obrotro.Fma.Sdk.Dal;
-using Obrotro.Xdp;
 
 namespace Obrotro.DelegatedAdmin.Logic
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Obrotro.Xaxd.Authentication.Interfaces;
+using Obrotro.Evretor.Authentication.Profiles;
 
 
 namespace Obrotro.Xaxd.Authentication.Profiles

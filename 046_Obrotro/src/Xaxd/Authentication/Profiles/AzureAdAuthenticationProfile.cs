@@ -33,7 +33,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         public string StoreName { get; set; }
 
         /// <inheritdoc cref="AuthenticationProfileType" />
-        public AuthenticationProfileType AuthorizationProfileType => AuthenticationProfileType.AzureAd;
+        public AuthenticationProfileType AuthorizationProfileType => AuthenticationProfileType.AzureAD;
 
         /// <summary>
         /// Has no getter: Newtonsoft fills the field from "InMemoryOnly" when reading JSON, but
@@ -100,7 +100,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         /// <inheritdoc />
         public string ToJson()
         {
-            // Enums are written by name, for example AuthorizationProfileType as "AzureAd".
+            // Enums are written by name, for example AuthorizationProfileType as "AzureAD".
             // Default settings keep nulls, so an unset DirectoryId is written as null.
             return JsonConvert.SerializeObject(this, Formatting.Indented, new StringEnumConverter());
         }

@@ -21,7 +21,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         [JsonIgnore, XmlIgnore] private bool _autoImported;
 
         /// <inheritdoc cref="AuthenticationProfileType" />
-        public AuthenticationProfileType AuthorizationProfileType => AuthenticationProfileType.BearerToken;
+        public AuthenticationProfileType AuthorizationProfileType => AuthenticationProfileType.Bearer;
 
         /// <inheritdoc/>
         public string ProfileName { get; set; }

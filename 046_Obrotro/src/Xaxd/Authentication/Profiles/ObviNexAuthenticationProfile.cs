@@ -234,9 +234,9 @@ namespace Obrotro.Xaxd.Authentication.Profiles
                          ?? configuration?.GetSection(OBVINEX_CUSTOMER_ID_PATH)?.Value
                          ?? configuration?.GetSection(OBVINEX_ADMIN_CUSTOMER_ID_PATH)?.Value;
 
-            // A profile built from configuration is always of the ServiceKey type and in-memory
+            // A profile built from configuration is always of the CloudServiceKey type and in-memory
             // only.
-            ProfileType = ObviNexProfileType.ServiceKey;
+            ProfileType = ObviNexProfileType.CloudServiceKey;
 
             InMemoryOnly = true;
 
@@ -274,7 +274,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         public string ToJson()
         {
             // Uses JsonSettings: null fields are left out and enums are written by name, for
-            // example ProfileType as "ServiceKey". The other profiles' ToJson keep nulls.
+            // example ProfileType as "CloudServiceKey". The other profiles' ToJson keep nulls.
             return JsonConvert.SerializeObject(this, Formatting.Indented, JsonSettings);
         }
 

@@ -85,7 +85,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
             // and yields a null profile. A null str throws here.
             if (str.StartsWith("-CCTrust", StringComparison.OrdinalIgnoreCase))
             {
-                profileType = AuthenticationProfileType.CwcTrust;
+                profileType = AuthenticationProfileType.ObviNex;
             }
             else if (str.StartsWith("-AzureAd", StringComparison.OrdinalIgnoreCase))
             {
@@ -96,6 +96,33 @@ namespace Obrotro.Xaxd.Authentication.Profiles
             // matches none of its keys and is ignored.
             return FromString[profileType](str);
 
+        }
+
+        /// <summary>
+        ///     The profile <see cref="GetAuthenticationProfile(Microsoft.Extensions.Configuration.IConfiguration)"/> builds, as <typeparamref name="T"/> (null when it is another type).
+        /// </summary>
+        public static T GetAuthenticationProfile<T>(this Microsoft.Extensions.Configuration.IConfiguration section)
+            where T : class, IAuthenticationProfile
+        {
+            return section.GetAuthenticationProfile() as T;
+        }
+
+        /// <summary>
+        ///     The profile <see cref="GetAuthenticationProfile(Microsoft.Win32.RegistryKey)"/> builds, as <typeparamref name="T"/> (null when it is another type).
+        /// </summary>
+        public static T GetAuthenticationProfile<T>(this Microsoft.Win32.RegistryKey key)
+            where T : class, IAuthenticationProfile
+        {
+            return key.GetAuthenticationProfile() as T;
+        }
+
+        /// <summary>
+        ///     The profile <see cref="GetAuthenticationProfile(string)"/> builds, as <typeparamref name="T"/> (null when it is another type).
+        /// </summary>
+        public static T GetAuthenticationProfile<T>(this string str)
+            where T : class, IAuthenticationProfile
+        {
+            return str.GetAuthenticationProfile() as T;
         }
 
         /// <summary>
@@ -204,7 +231,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
                 ServiceName = serviceName,
                 InstanceId = instanceId,
                 CustomerId = customerId,
-                ProfileType = ObviNexProfileType.CwcTrust,
+                ProfileType = ObviNexProfileType.CloudServiceKey,
                 RouteTemplate = routeTemplate,
                 InMemoryOnly = true
             };
@@ -286,7 +313,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
                 ServiceName = serviceName,
                 InstanceId = instanceId,
                 CustomerId = customerId,
-                ProfileType = ObviNexProfileType.CwcTrust,
+                ProfileType = ObviNexProfileType.CloudServiceKey,
                 RouteTemplate = routeTemplate,
                 InMemoryOnly = true
             };
@@ -496,7 +523,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         }
 
         /// <summary>
-        /// The three tables must list the same enum values; Cwc and CwcTrust share the same
+        /// The three tables must list the same enum values; Cwc and ObviNex share the same
         /// builder.
         /// </summary>
         private static System.Collections.Generic.IReadOnlyDictionary<AuthenticationProfileType,
@@ -506,7 +533,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
             {
                 {AuthenticationProfileType.AzureAD, GetAzureAdProfile},
                 {AuthenticationProfileType.Cwc, GetObviNexProfile},
-                {AuthenticationProfileType.CwcTrust, GetObviNexProfile},
+                {AuthenticationProfileType.ObviNex, GetObviNexProfile},
                 {AuthenticationProfileType.Windows, GetWindowsProfile},
                 {AuthenticationProfileType.None, GetNullProfile},
                 {AuthenticationProfileType.StaticToken, GetStaticTokenProfile},
@@ -520,7 +547,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
             {
                 {AuthenticationProfileType.AzureAD, GetAzureAdProfile},
                 {AuthenticationProfileType.Cwc, GetObviNexProfile},
-                {AuthenticationProfileType.CwcTrust, GetObviNexProfile},
+                {AuthenticationProfileType.ObviNex, GetObviNexProfile},
                 {AuthenticationProfileType.Windows, GetWindowsProfile},
                 {AuthenticationProfileType.None, GetNullProfile},
                 {AuthenticationProfileType.StaticToken, GetStaticTokenProfile},
@@ -534,7 +561,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
             {
                 {AuthenticationProfileType.AzureAD, GetAzureAdProfile},
                 {AuthenticationProfileType.Cwc, GetObviNexProfile},
-                {AuthenticationProfileType.CwcTrust, GetObviNexProfile},
+                {AuthenticationProfileType.ObviNex, GetObviNexProfile},
                 {AuthenticationProfileType.Windows, GetWindowsProfile},
                 {AuthenticationProfileType.None, GetNullProfile},
                 {AuthenticationProfileType.StaticToken, GetStaticTokenProfile},

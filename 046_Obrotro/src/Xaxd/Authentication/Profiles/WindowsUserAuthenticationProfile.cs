@@ -19,11 +19,11 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         [XmlIgnore]
         private bool _autoImported;
         /// <summary>
-        /// Fixed to WindowsUser and getter-only, so it is written out but never read back.
+        /// Fixed to Windows and getter-only, so it is written out but never read back.
         /// </summary>
         public AuthenticationProfileType AuthorizationProfileType
         {
-            get { return AuthenticationProfileType.WindowsUser; }
+            get { return AuthenticationProfileType.Windows; }
         }
 
         public string ProfileName { get; set; }
@@ -83,7 +83,7 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         /// </summary>
         public string ToJson()
         {
-            // StringEnumConverter writes AuthorizationProfileType as its name, WindowsUser, rather
+            // StringEnumConverter writes AuthorizationProfileType as its name, Windows, rather
             // than a number.
             return JsonConvert.SerializeObject(this, Formatting.Indented, new StringEnumConverter());
         }

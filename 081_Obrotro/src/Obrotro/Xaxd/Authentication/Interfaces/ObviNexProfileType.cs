@@ -16,6 +16,7 @@ namespace Obrotro.Xaxd.Authentication.Interfaces
         CloudToken,
         CloudServiceKey,
         CloudServiceKeyAndToken,
-        Disabled
+        Disabled,
+        AuthCodeAllowClientSecretCache
     }
 }

@@ -1,4 +1,3 @@
-using Obrotro.CloudServices.ApiModels.Serialization;
 using Newtonsoft.Json;
 using System;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Obrotro.CloudServices.ApiModels.Serialization;
 using Newtonsoft.Json;
 
 

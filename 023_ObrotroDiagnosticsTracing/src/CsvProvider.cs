@@ -295,8 +295,22 @@ namespace Obrotro.Diagnostics.Tracing
             [DllImport("libc", SetLastError = true)]
             public static extern int sched_getcpu();
 
+            /// <summary>
+            /// Callers pass 186, the x86-64 number of gettid; on other architectures that number
+            /// means another call, so there the thread id comes from gettid() itself.
+            /// </summary>
+            public static int syscall(int number)
+            {
+                if (number == 186 && RuntimeInformation.ProcessArchitecture != Architecture.X64)
+                    return gettid();
+                return sys_call(number);
+            }
+
+            [DllImport("libc", EntryPoint = "syscall", SetLastError = true)]
+            private static extern int sys_call(int number);
+
             [DllImport("libc", SetLastError = true)]
-            public static extern int syscall(int number);
+            private static extern int gettid();
         }
     }
 }

@@ -290,7 +290,7 @@ namespace Obrotro.Diagnostics.Tracing
         /// </summary>
         private const string LineFormat = "<![LOG[{0}]LOG]!>" +
             "<time=\"{1:HH:mm:ss.fff}{2:0000}\" date=\"{3:MM-dd-yyyy}\" component=\"{4}\" " +
-            "context=\"\" type=\"{5}\" thread=\"{6}\" file=\"{7}\">\\r\\n";
+            "context=\"\" type=\"{5}\" thread=\"{6}\" file=\"{7}\">\r\n";
         #endregion
 
         #region Platform Detection

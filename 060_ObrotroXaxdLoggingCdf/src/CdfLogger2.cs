@@ -91,7 +91,7 @@ namespace Obrotro.Xaxd.Logging.Cdf
             _logLevel = logLevel;
 
             _traceModule = new TraceModule(name, settingGetter);
-            _writer = _traceModule.TraceProvider;
+            _writer = (ITraceWriter)_traceModule.TraceProvider;
 
             if (_queueingEnabled)
             {

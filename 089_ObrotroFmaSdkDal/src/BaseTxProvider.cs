@@ -6,7 +6,6 @@ using System.Runtime.Caching;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Obrotro.Fma.Sdk.Dal.Platform;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.DistributedTracing;
 using Microsoft.Win32;
@@ -237,6 +236,20 @@ namespace Obrotro.Fma.Sdk.Dal
                         break;
                 }
             } while (batchStatus != BatchStatus.Success);
+        }
+
+        public Task ExecuteAsync(string txName, CdsTxActionAsync txAction, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            return ExecuteAsync(txName, CdsTxOptions.None, txAction, cancellationToken);
+        }
+
+        /// <summary>
+        /// Runs Execute on a pool thread, waiting there for each attempt of the async body, so
+        /// retries, rollback and connectivity tracking are the same as for Execute.
+        /// </summary>
+        public Task ExecuteAsync(string txName, CdsTxOptions txOptions, CdsTxActionAsync txAction, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            return Task.Run(() => Execute(txName, txOptions, tx => txAction(tx).GetAwaiter().GetResult(), cancellationToken), cancellationToken);
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ using Obrotro.Xaxd.DistributedTracing;
 using System.Globalization;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace Obrotro.Fma.Sdk.Dal
 {
@@ -201,8 +202,12 @@ namespace Obrotro.Fma.Sdk.Dal
         /// Executes the specified database command (typically, a stored procedure), 
         /// returning a data reader.
         /// 
-        public DbDataReader ExecuteQuery(DbCommand sp, CommandBehavior cb, bool isSdkGet = false)
+        public DbDataReader ExecuteQuery(DbCommand sp, CommandBehavior cb, bool isSdkGet = false, bool throwIfMultipleResults = false)
         {
+            // Further result sets are not looked for; callers that pass false ask for
+            // CommandBehavior.SingleResult instead.
+            if (throwIfMultipleResults)
+                throw new NotSupportedException("ExecuteQuery: checking for multiple result sets is not supported");
             return PerfMon.TimeAction(_txProvider, sp, _txName, isSdkGet, () => sp.ExecuteReader(cb), _dbTx == null, _log, _splunkLog);
         }
 
@@ -216,6 +221,24 @@ namespace Obrotro.Fma.Sdk.Dal
             // retValue after they finish with the reader.
             retValue = AddReturnValueParam(sp);
             return PerfMon.TimeAction(_txProvider, sp, _txName, false, () => sp.ExecuteReader(cb), _dbTx == null, _log, _splunkLog);
+        }
+
+        // The async forms run the command on the calling thread, as the connection of this
+        // transaction is opened synchronously too, and keep the timing and error mapping above.
+        public Task<DbDataReader> ExecuteQueryAsync(DbCommand sp, CommandBehavior cb, bool isSdkGet = false, bool throwIfMultipleResults = false)
+        {
+            return Task.FromResult(ExecuteQuery(sp, cb, isSdkGet, throwIfMultipleResults));
+        }
+
+        public Task<int> ExecuteRetIntAsync(DbCommand sp)
+        {
+            return Task.FromResult(ExecuteRetInt(sp));
+        }
+
+        public Task ExecuteRetVoidAsync(DbCommand sp)
+        {
+            ExecuteRetVoid(sp);
+            return Task.CompletedTask;
         }
 
         /// Executes the specified database command and returns an integer value.

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace Obrotro.Fma.Sdk.Dal
 {
@@ -71,6 +72,11 @@ namespace Obrotro.Fma.Sdk.Dal
         /// <param name="txAction">Action containing database operations to execute within a transaction</param>
         /// <param name="cancellationToken">Requests cancelation of an ongoing operation. Only use when running operations in the context of ASP.NET Request. Never to be used in a background thread.</param>
         void Execute(string txName, CdsTxOptions txOptions, CdsTxAction txAction, CancellationToken cancellationToken = default);
+
+        /// <summary>Runs an async transaction body with the same retry rules as Execute.</summary>
+        Task ExecuteAsync(string txName, CdsTxActionAsync txAction, CancellationToken cancellationToken = default);
+
+        Task ExecuteAsync(string txName, CdsTxOptions txOptions, CdsTxActionAsync txAction, CancellationToken cancellationToken = default);
 
         /// <summary>
         /// Takes a TVP and converts it to Sql Parameter

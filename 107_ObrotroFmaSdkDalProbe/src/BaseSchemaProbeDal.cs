@@ -1,8 +1,6 @@
 #region Using Directives
 using System;
 
-using Obrotro.Fma.Sdk.Utilities.Common;
-using Obrotro.Fma.Sdk.Utilities.Common.CallTrace;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 #endregion
 

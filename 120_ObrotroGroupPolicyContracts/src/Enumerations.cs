@@ -101,6 +101,16 @@ namespace Obrotro.GroupPolicy.Contracts
         DesktopKind,
         DesktopTag,
         OU, 
-        User
+        User,
+        Default
+    }
+
+    /// <summary>
+    /// State of a setting in a policy document; the numbers are the GPFX states (0 not configured, 1 enabled).
+    /// </summary>
+    public enum SettingState
+    {
+        NotConfigured = 0,
+        Enabled = 1
     }
 }

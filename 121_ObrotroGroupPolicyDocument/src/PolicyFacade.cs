@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.Versioning;
 using Obrotro.GroupPolicy.Contracts;
-using Obrotro.DFx;
-using Obrotro.DFx.Statistics;
-using Obrotro.GroupPolicy.GpfxObjects.Base;
 
 namespace Obrotro.GroupPolicy.Document
 {

@@ -1,5 +1,3 @@
-using Obrotro.DFx;
-using Obrotro.GroupPolicy.GpfxObjects.Contracts;
 using Obrotro.GroupPolicy.GpfxObjects.Definitions;
 using Obrotro.GroupPolicy.GpfxObjects.Printing;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
@@ -8,7 +6,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Globalization;
 using Newtonsoft.Json.Serialization;
-using Administration = Obrotro.GroupPolicy.GpfxObjects.Administration;
 
 namespace Obrotro.GroupPolicy.Document
 {
@@ -55,7 +52,7 @@ namespace Obrotro.GroupPolicy.Document
             // state follows the value: false is stored as NotConfigured, not as a disabled value.
             // Example: "TRUE" becomes "True" with state Enabled; "0" becomes "False" with state
             // NotConfigured.
-            if (def.SettingType == SettingType.BooleanSetting && !String.IsNullOrEmpty(settingValue))
+            if (def.SettingType == SettingType.SimpleBoolean && !String.IsNullOrEmpty(settingValue))
             {
                 var flag = settingValue == "1" || settingValue.ToUpper(CultureInfo.InvariantCulture) == Boolean.TrueString.ToUpper(CultureInfo.InvariantCulture);
                 settingValue = flag ? Boolean.TrueString : Boolean.FalseString;
@@ -86,6 +83,6 @@ namespace Obrotro.GroupPolicy.Document
         /// Boolean settings always report AdmxUnknown; other settings report None when not
         /// configured, otherwise their definition's type. Throws if Definition is null.
         /// </summary>
-        public RegistryType RegistryType => Definition.SettingType != SettingType.BooleanSetting ? (this.SettingState != (int)Contracts.SettingState.NotConfigured ? Definition.RegistryType : RegistryType.None) : RegistryType.AdmxUnknown;
+        public RegistryType RegistryType => Definition.SettingType != SettingType.SimpleBoolean ? (this.SettingState != (int)Contracts.SettingState.NotConfigured ? Definition.RegistryType : RegistryType.None) : RegistryType.AdmxUnknown;
     }
 }

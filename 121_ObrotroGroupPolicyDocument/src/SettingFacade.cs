@@ -5,7 +5,6 @@ using Obrotro.GroupPolicy.GpfxObjects.Supports;
 using Newtonsoft.Json;
 using System.Linq;
 using Obrotro.GroupPolicy.GpfxObjects.Printing;
-using Administration = Obrotro.GroupPolicy.GpfxObjects.Administration;
 
 namespace Obrotro.GroupPolicy.Document
 {
@@ -42,7 +41,7 @@ namespace Obrotro.GroupPolicy.Document
             this.SettingValue = instance.CurrentValue?.GetValue();
             // A boolean with no decoded value is rebuilt from the state, so Enabled reads "True"
             // and anything else "False".
-            if (def.SettingType == SettingType.BooleanSetting && this.SettingValue == null)
+            if (def.SettingType == SettingType.SimpleBoolean && this.SettingValue == null)
                 this.SettingValue = (setting.SettingState == (int)Contracts.SettingState.Enabled).ToString();
             // Printer assignments are reshaped into PrinterAssignment objects and written back as
             // JSON text for the editable view.

@@ -139,6 +139,18 @@ namespace Obrotro.CloudServices.ServiceRuntime.ApiClient
             => SendAsync(HttpMethod.Put, cancellationToken, settings, uri, parameters, () => JsonContent(content));
 
         /// <summary>
+        /// GETs the uri and reads the reply as T; a failure status throws HttpRequestException.
+        /// </summary>
+        public async Task<T> GetAsync<T>(CancellationToken cancellationToken, RequestSettings settings, string uri, params KeyValuePair<string, string>[] parameters)
+        {
+            using (var response = await RawGetAsync(cancellationToken, settings, uri, parameters).ConfigureAwait(false))
+            {
+                response.EnsureSuccessStatusCode();
+                return await ReadContentAsync<T>(response, cancellationToken).ConfigureAwait(false);
+            }
+        }
+
+        /// <summary>
         /// PUTs content as JSON and reads the reply as TOut; a failure status throws
         /// HttpRequestException.
         /// </summary>
@@ -163,7 +175,18 @@ namespace Obrotro.CloudServices.ServiceRuntime.ApiClient
             }
 
             var text = await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-            return string.IsNullOrWhiteSpace(text) ? default(T) : JsonConvert.DeserializeObject<T>(text);
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return default(T);
+            }
+
+            // A string is read from a JSON string literal; any other body is handed back as text.
+            if (typeof(T) == typeof(string) && !text.TrimStart().StartsWith("\""))
+            {
+                return (T)(object)text;
+            }
+
+            return JsonConvert.DeserializeObject<T>(text);
         }
 
         public void Dispose()

@@ -30,6 +30,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
         ResourceList,
         FullResourceDescriptor,
         ResourceRequirementsList,
-        Qword
+        Qword,
+        AdmxUnknown
     }
 }

@@ -193,7 +193,7 @@ namespace Obrotro.CloudServices.Administrators.Client
 				// reached through SendAsync.
 				if (!response.IsSuccessStatusCode)
 				{
-					throw new AdministratorsClientException(response.StatusCode, response.ReasonPhrase, response.ReasonPhrase);
+					throw new AdministratorsClientException(response.StatusCode, response.ReasonPhrase, response.ReasonPhrase, null);
 				}
 			}
 		}

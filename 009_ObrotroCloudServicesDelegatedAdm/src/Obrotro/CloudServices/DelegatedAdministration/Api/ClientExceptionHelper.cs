@@ -21,7 +21,7 @@ namespace Obrotro.CloudServices.DelegatedAdministration.Api
             string content = response.Content != null ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : string.Empty;
 
             // The reason phrase fills both the first and second arguments.
-            return new DelegatedAdministrationClientException(response.ReasonPhrase, response.ReasonPhrase, content, response.StatusCode);
+            return new DelegatedAdministrationClientException(response.ReasonPhrase, response.ReasonPhrase, content, response.StatusCode, null);
         }
     }
 }

@@ -5,9 +5,7 @@ using System.Threading.Tasks;
 using Obrotro.CloudServices.DelegatedAdministration.Api.Models;
 using Obrotro.CloudServices.DelegatedAdministration.Api.Models.AccessControl;
 using Obrotro.CloudServices.DelegatedAdministration.Api.Models.Customers;
-using Obrotro.CloudServices.Resilience.FaultHandling.Client;
 using Obrotro.CloudServices.ServiceRuntime.ApiClient;
-using Obrotro.CloudServices.ServiceRuntime.ApiClient.Builders.Target;
 
 namespace Obrotro.CloudServices.DelegatedAdministration.Api
 {

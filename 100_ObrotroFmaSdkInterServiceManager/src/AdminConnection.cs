@@ -211,7 +211,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             // unlisted value throws NotSupportedException.
             switch (bindingType)
             {
-                case SdkBinding.Tcp:
+                case SdkBinding.NetTcp:
                     
                     
                     NetTcpBinding netTcpBinding = new NetTcpBinding(SecurityMode.Transport, reliableSessionEnabled: true)
@@ -223,12 +223,12 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     netTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                     binding = netTcpBinding;
                     break;
-                case SdkBinding.Http:
-                case SdkBinding.Https:
+                case SdkBinding.WSHttp:
+                case SdkBinding.SecureWSHttp:
                     SecurityMode wsMode;
                     // SelfServiceManager connections use no message security over plain HTTP;
                     // other manager types use message security.
-                    if (interServiceManager.IsmType == InterServiceManagerType.SelfServiceManager)
+                    if (interServiceManager.IsmType == InterServiceManagerType.IsmCloudTrust)
                     {
                         wsMode = SecurityMode.None;
                     }
@@ -239,7 +239,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
 
                     // HTTPS always uses transport security, overriding the choice above for every
                     // manager type.
-                    if (bindingType == SdkBinding.Https)
+                    if (bindingType == SdkBinding.SecureWSHttp)
                     {
                         wsMode = SecurityMode.Transport;
                     }
@@ -253,7 +253,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                         ReceiveTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: ReceiveTimeoutInSeconds),
                         ReliableSession = { InactivityTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: InactivityTimeoutInSeconds) },
                     };
-                    if (FmaEnv.IsCloud && bindingType == SdkBinding.Https)
+                    if (FmaEnv.IsCloud && bindingType == SdkBinding.SecureWSHttp)
                     {
                     // On cloud, auth is handled at transport layer, don't need SSL binding setup.
                         wsHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
@@ -264,7 +264,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     break;
                 case SdkBinding.BasicHttp:
 
-                    BasicHttpBinding basicHttpBinding = new BasicHttpBinding((interServiceManager.IsmType == InterServiceManagerType.SelfServiceManager) ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Message)
+                    BasicHttpBinding basicHttpBinding = new BasicHttpBinding((interServiceManager.IsmType == InterServiceManagerType.IsmCloudTrust) ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Message)
                     {
                         OpenTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: OpenTimeoutInSeconds),
                         SendTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: SendTimeoutInSeconds)
@@ -284,8 +284,8 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     binding = netNamedPipeBinding;
                     break;
                 case SdkBinding.WSDualHttp:
-                case SdkBinding.WSDualHttpsTransport:
-                    WSDualHttpBinding wsDualHttpBinding = new WSDualHttpBinding((interServiceManager.IsmType == InterServiceManagerType.SelfServiceManager) ? WSDualHttpSecurityMode.None : WSDualHttpSecurityMode.Message)
+                case SdkBinding.SecureWSDualHttp:
+                    WSDualHttpBinding wsDualHttpBinding = new WSDualHttpBinding((interServiceManager.IsmType == InterServiceManagerType.IsmCloudTrust) ? WSDualHttpSecurityMode.None : WSDualHttpSecurityMode.Message)
                     {
                         OpenTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: OpenTimeoutInSeconds),
                         SendTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: SendTimeoutInSeconds)
@@ -304,7 +304,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                     binding = netPeerTcpBinding;
                     break;
-                case SdkBinding.NetMsmq:
+                case SdkBinding.Msmq:
                     NetMsmqBinding netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport)
                     {
                         OpenTimeout = new TimeSpan(hours: 0, minutes: 0, seconds: OpenTimeoutInSeconds),
@@ -353,7 +353,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             {
                 factory.Endpoint.Contract.ContractBehaviors.Add(TraceContextContractBehaviorAttribute.Instance);
             }
-            if (interServiceManager.IsmType == InterServiceManagerType.SelfServiceManager)
+            if (interServiceManager.IsmType == InterServiceManagerType.IsmCloudTrust)
             {
                 // classic cloud inter-service call authentication
                 factory.Endpoint.EndpointBehaviors.Add(new ObviNexAuthClientEndpointBehavior(interServiceManager.AuthenticationProfile as ObviNexAuthenticationProfile, new ILoggerToIFmaLog<ObviNexAuthClientEndpointBehavior>(SharedLog.Log)));

@@ -299,7 +299,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     newServiceInstance =>
                         // reuse the old instance if possible (since we must preserve the failure time)
                         cachedServiceInstances?.FirstOrDefault(c => c.ServiceInstance.Equals(newServiceInstance))
-                                              ?? new CachedServiceInstance(newServiceInstance, InterServiceManagerType.Platform))
+                                              ?? new CachedServiceInstance(newServiceInstance, InterServiceManagerType.IsmLegacy))
                     .ToArray();
                 cachedInterServiceAccountSids = serviceAccountSids;
                 cachedPeerServiceAccountSids = peerServiceAccountSids;
@@ -559,7 +559,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             VirtualSiteId = virtualSiteId;
             // This header carries the site id on outgoing calls so that returned services are
             // limited to this site.
-            VirtualSiteIdHeader = MessageHeader.CreateHeader("VirtualSiteId", "http://platform.example/fmaplatform/VirtualSiteId", virtualSiteId.ToString());
+            VirtualSiteIdHeader = MessageHeader.CreateHeader("VirtualSiteId", "http://www.obrotro.com/fmaplatform/VirtualSiteId", virtualSiteId.ToString());
             this.log = log;
             this.computerSid = computerSid;
             // Construction starts with the shorter initial suspension and refresh period.
@@ -634,9 +634,9 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
         /// </summary>
         public MessageHeader VirtualSiteIdHeader { get; }
 
-        public InterServiceManagerType IsmType => InterServiceManagerType.Platform;
+        public InterServiceManagerType IsmType => InterServiceManagerType.IsmLegacy;
 
-        public SdkBinding SdkBinding => SdkBinding.Wcf;
+        public SdkBinding SdkBinding => SdkBinding.WSHttp;
 
         /// <summary>
         /// The interval at which the service cache will be updated, when running.
@@ -1317,7 +1317,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                 .Where(service => service.ServiceType == ccsServiceFamily.ServiceTypeName)
                 .Where(service => service.Version >= ccsServiceFamily.MinVersion)
                 .Where(service => service.Version <= ccsServiceFamily.MaxVersion)
-                .Select(service => new CachedServiceInstance(service, InterServiceManagerType.Platform));
+                .Select(service => new CachedServiceInstance(service, InterServiceManagerType.IsmLegacy));
 
             if (!ccsCachedInstances.Any())
             {

@@ -221,7 +221,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                         // tracked for that instance carries over from one refresh to the next.
                         // This read of cachedServiceInstances is not done under cacheLock.
                         var existingServiceInstance = this.cachedServiceInstances?.FirstOrDefault(c => c.ServiceInstance.Equals(newServiceInstance));
-                        var newCachedServiceInstance = existingServiceInstance ?? new CachedServiceInstance(newServiceInstance, InterServiceManagerType.CloudTrust);
+                        var newCachedServiceInstance = existingServiceInstance ?? new CachedServiceInstance(newServiceInstance, InterServiceManagerType.IsmCloudTrust);
                         if (existingServiceInstance == null)
                         {
                             newInstances++;
@@ -679,8 +679,8 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
         #endregion
 
         #region interface implementation
-        public InterServiceManagerType IsmType => InterServiceManagerType.CloudTrust;
-        public SdkBinding SdkBinding => SdkBinding.Lets;
+        public InterServiceManagerType IsmType => InterServiceManagerType.IsmCloudTrust;
+        public SdkBinding SdkBinding => SdkBinding.WSHttp;
 
         /// <summary>
         /// Gets or sets the period between refreshes of the cache.
@@ -1045,12 +1045,12 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                         {
                             // Instances with no metadata, no ServiceDiscoveryType key or a value
                             // that does not parse are kept. Only a parsed type other than
-                            // SelfHosting is dropped.
+                            // CcServiceDiscovery is dropped.
                             if (metadataMap.TryGetValue("ServiceDiscoveryType", out var serviceDiscoveryType))
                             {
                                 if (Enum.TryParse<ServiceDiscoveryType>(serviceDiscoveryType, true, out var value))
                                 {
-                                    if (value != ServiceDiscoveryType.SelfHosting)
+                                    if (value != ServiceDiscoveryType.CcServiceDiscovery)
                                     {
                                         this.log.TraceMsg("ResetConfigurationServiceLocation is not registering endpoint {0} to CCS because it is not coming from a CcServiceDiscovery", s.Address);
                                         endpointRegistrationEnabled = false;
@@ -1350,7 +1350,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     .Where(service => service.Version <= this.ccsServiceFamily.MaxVersion)
 
                     // Create CachedServiceInstance to countain retry info. This could be a problem if we get duplicate service instances
-                    .Select(service => new CachedServiceInstance(service, InterServiceManagerType.CloudTrust))
+                    .Select(service => new CachedServiceInstance(service, InterServiceManagerType.IsmCloudTrust))
                     .ToArray();
             }
 

@@ -16,7 +16,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
 
         /// <summary>
         /// Environment variable holding a comma-separated settings string for IsmSettings.Parse,
-        /// for example "type=Standard,refreshSeconds=60". It takes precedence over both registry
+        /// for example "type=IsmLegacy,refreshSeconds=60". It takes precedence over both registry
         /// and application configuration.
         /// </summary>
         internal const string IsmSettingsEnv = "ISM_SETTINGS";
@@ -24,7 +24,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
         /// <summary>
         /// Specifies the default Inter Service Manager (ISM) type.
         /// </summary>
-        public const InterServiceManagerType DefaultType = InterServiceManagerType.Standard;
+        public const InterServiceManagerType DefaultType = InterServiceManagerType.IsmLegacy;
 
         /// <summary>
         /// The default interval at which to refresh service instance information.

@@ -383,7 +383,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                 var uriBuilder = new UriBuilder(serviceInstance.ServiceInstance.Address);
                 // HTTPS addresses always get the HTTPS SOAP binding regardless of the manager's
                 // configured binding.
-                var binding = uriBuilder.Scheme == Uri.UriSchemeHttps ? SdkBinding.HttpsSoap : this.interServiceManager.SdkBinding;
+                var binding = uriBuilder.Scheme == Uri.UriSchemeHttps ? SdkBinding.SecureWSHttp : this.interServiceManager.SdkBinding;
 
                 // The factory can clear useCache when it hands out a new connection, which stops a
                 // second, identical fresh retry.

@@ -434,7 +434,7 @@ namespace CloudStandIn
             var offset = int.TryParse(Query("next"), out var next) ? next : 0;
             var take = int.TryParse(Query("take"), out var t) ? t : int.MaxValue;
             var all = members.ToList();
-            var page = all.Skip(offset).Take(take).Select(u => new JObject { ["Identity"] = u["Identity"], ["Type"] = u["Type"], ["DirectoryContext"] = u["DirectoryContext"] }).ToList();
+            var page = all.Skip(offset).Take(take).Select(u => new JObject(u.Properties().Where(p => p.Name == "Identity" || p.Name == "Type" || p.Name == "DirectoryContext"))).ToList();
             return new JObject { ["Items"] = new JArray(page), ["Next"] = offset + page.Count < all.Count ? (offset + page.Count).ToString(CultureInfo.InvariantCulture) : null };
         }
 

@@ -65,7 +65,7 @@ namespace CloudClients.Tests
                 + "{\"Identity\":{\"Oid\":\"u2\",\"Upn\":\"bob@fabrikam.com\"},\"DirectoryContext\":{\"IdentityProvider\":1,\"Forest\":\"fabrikam.com\",\"Domain\":\"fabrikam.com\"}}]");
             using var client = new DirectoryClient(_standIn.BaseUri + "dir/");
 
-            var users = await client.GetUsers(new RequestQueryOptions { Filter = "ann" }, new DirectoryContextAd { Forest = "contoso.com" });
+            var users = await client.GetUsers(new Obrotro.CloudServices.Directory.Api.Client.Models.RequestQueryOptions { Filter = "ann" }, new DirectoryContextAd { Forest = "contoso.com" });
             var user = Assert.Single(users.Items);
             Assert.Equal("u1", user.Identity["Oid"]);
             Assert.IsType<DirectoryContextAd>(user.DirectoryContext);

@@ -80,14 +80,20 @@ namespace ServiceCore.Tests
             using var context = new DalContext(null);
             using var provider = Provider(context);
 
-            Assert.Contains("Application Name=Obrotro:Tests", provider.ConnectionString);
-            Assert.Contains("Integrated Security=True", provider.ConnectionString);
+            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=SiteDb;Application Name=Obrotro:Tests", provider.ConnectionString);
             // On-premises logins come from the credentials, never from the string.
             Assert.Throws<DalInvalidConnectionStringException>(() =>
                 CdsTxProviderFactory.Create(context, Connection("Data Source=127.0.0.1;User ID=sa;Password=x"), "P_"));
             // Only the System.Data.SqlClient factory is served.
             Assert.Throws<DalUnsupportedProviderException>(() => CdsTxProviderFactory.Create(context,
                 new DalConnection(Microsoft.Data.SqlClient.SqlClientFactory.Instance, "Data Source=127.0.0.1", true, null, null, true, 1, 1, 2), "P_"));
+        }
+
+        private sealed class AllClear : IConnectivityAllClear
+        {
+            public event EventHandler<EventArgs> OnConnectivityAllClear;
+
+            public void Raise() => OnConnectivityAllClear?.Invoke(this, EventArgs.Empty);
         }
 
         [Fact]
@@ -97,9 +103,14 @@ namespace ServiceCore.Tests
             using var provider = Provider(context);
             var changes = new List<DalConnectivity>();
             provider.OnConnectivityChange += (_, e) => changes.Add(e.Connectivity);
+            var allClear = new AllClear();
+            provider.ExternalAllClear = allClear;
 
-            // Reaper work waits until connectivity is known to be OK.
+            // Reaper work waits while connectivity is not known to be OK, and for a while after it returns.
             Assert.Throws<DalReaperActionDeferredException>(() => provider.Execute("Reap", CdsTxOptions.OkForReaperDeferral, _ => { }));
+            allClear.Raise();
+            var deferred = Assert.Throws<DalReaperActionDeferredException>(() => provider.Execute("Reap", CdsTxOptions.OkForReaperDeferral, _ => { }));
+            Assert.StartsWith("Deferred until after", deferred.Message);
 
             DalRuntime.ForceDatabaseFailure = true;
             try
@@ -111,7 +122,8 @@ namespace ServiceCore.Tests
                 DalRuntime.ForceDatabaseFailure = false;
             }
 
-            Assert.Equal(new[] { DalConnectivity.PendingFailure, DalConnectivity.Failed }, changes);
+            // A failure seen from OK passes through PendingFailure first.
+            Assert.Equal(new[] { DalConnectivity.OK, DalConnectivity.PendingFailure, DalConnectivity.Failed }, changes);
             Assert.Equal(DalConnectivity.Failed, provider.Connectivity);
         }
 
@@ -167,7 +179,7 @@ namespace ServiceCore.Tests
             DalRuntime.ForceDatabaseFailure = false;
 
             Assert.Equal(Obrotro.Fma.Sdk.Utilities.Service.ServiceStatus.E_DB_CONN_FAILED, toStatus.Invoke(null, new object[] { data, failure }));
-            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=SiteDb;Integrated Security=True;Application Name=Obrotro:Tests", data["ConnectionString"]);
+            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=SiteDb;Application Name=Obrotro:Tests", data["ConnectionString"]);
             Assert.Equal(Obrotro.Fma.Sdk.Utilities.Service.ServiceStatus.E_FAIL,
                 toStatus.Invoke(null, new object[] { data, new InvalidOperationException() }));
         }

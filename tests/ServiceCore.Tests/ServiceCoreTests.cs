@@ -1,5 +1,4 @@
 using System;
-using System.Security.Principal;
 using Obrotro.ADIdentity.DataModel;
 using Obrotro.Fma.Sdk.ServiceCore;
 using Obrotro.Fma.Sdk.Utilities.Sids;
@@ -7,10 +6,10 @@ using Xunit;
 
 namespace ServiceCore.Tests
 {
+    public enum OtherCode { Success, NoOp }
+
     public class ServiceCoreTests
     {
-        private enum OtherCode { Success, NoOp }
-
         [Fact]
         public void ReturnRecord_reports_success_and_matches_its_code()
         {
@@ -68,9 +67,8 @@ namespace ServiceCore.Tests
             var hostId = Guid.NewGuid();
             var entry = new TrustServiceEntry(hostId, hostId.ToString(), null, null);
 
-            Assert.True(ComputerAccountVirtualSid.IsVirtualComputerSid(new SecurityIdentifier(entry.VirtualSid)));
             Assert.Equal(hostId, ComputerAccountVirtualSid.ToGuid(entry.VirtualSid));
-            Assert.False(ComputerAccountVirtualSid.IsVirtualComputerSid(new SecurityIdentifier("S-1-5-21-1-2-3-1105")));
+            Assert.Throws<ArgumentException>(() => ComputerAccountVirtualSid.ToGuid("S-1-5-21-1-2-3-1105"));
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Obrotro.CloudServices.ApiModels.Sanitize;
 using Obrotro.CloudServices.ApiModels.Validation;
 using System.ComponentModel.DataAnnotations;
-using Obrotro.CloudServices.Models.Cws.DemoSubscriptionModels;
 
 namespace Obrotro.CloudServices.Cws.Api.DemoSubscriptionModels
 {

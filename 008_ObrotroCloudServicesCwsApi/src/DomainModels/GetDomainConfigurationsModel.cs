@@ -1,6 +1,5 @@
 namespace Obrotro.CloudServices.Cws.Api.DomainModels
 {
-    using Obrotro.CloudServices.Models.Cws;
     using Obrotro.CloudServices.ApiModels.Sanitize;
     using Obrotro.CloudServices.ApiModels.Validation;
     using System.ComponentModel.DataAnnotations;

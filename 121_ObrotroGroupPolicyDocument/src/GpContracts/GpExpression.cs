@@ -124,6 +124,20 @@ namespace GpContracts
             });
         }
 
-        private static string Group(string text) => text.Contains(' ') && !text.StartsWith("(") ? "(" + text + ")" : text;
+        /// <summary>Puts parentheses around text that has a space outside parentheses and quotes.</summary>
+        private static string Group(string text)
+        {
+            int depth = 0;
+            bool quoted = false;
+            foreach (char c in text)
+            {
+                if (c == '"') quoted = !quoted;
+                else if (!quoted && c == '(') depth++;
+                else if (!quoted && c == ')') depth--;
+                else if (!quoted && depth == 0 && c == ' ') return "(" + text + ")";
+            }
+
+            return text;
+        }
     }
 }

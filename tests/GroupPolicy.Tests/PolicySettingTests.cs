@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using Obrotro.GroupPolicy.GpfxObjects;
+using Obrotro.GroupPolicy.GpfxObjects.Printing;
+using Obrotro.GroupPolicy.GpfxObjects.Supports;
+using Obrotro.GroupPolicy.GpfxObjects.UserExperience;
+using Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
+using Xunit;
+using PaperSize = Obrotro.GroupPolicy.Contracts.PrinterPaperSize;
+using StateDefault = Obrotro.GroupPolicy.GpfxObjects.UserExperience.StateDefault;
+
+namespace GroupPolicy.Tests;
+
+public class PolicySettingTests
+{
+    [Fact]
+    public void PolicySettingIsCreatedValidatedAndDescribedByItsMetadata()
+    {
+        var setting = new LossTolerantThresholds { State = StateDefault.Enabled, Value = "loss,10;latency,250;" };
+        setting.Validate();
+
+        var metadata = LossTolerantThresholds.ReadMetadata();
+        Assert.Equal(@"ICA\SessionInteractivity", metadata["obrotrocategory"]);
+        Assert.Equal("loss,5;latency,300;", metadata["default"]);
+        var error = Assert.Throws<InvalidOperationException>(() => setting.Value = "loss,150;latency,250;");
+        Assert.Contains("loss tolerant mode thresholds", error.Message);
+        Assert.Equal("loss,10;latency,250;", setting.Value);
+    }
+
+    [Theory]
+    [InlineData("loss,5;latency,300;", true)]
+    [InlineData("loss,;latency,", true)]
+    [InlineData("loss,0;latency,-20", true)]
+    [InlineData("latency,300;loss,5", false)]
+    [InlineData("loss,101;latency,1", false)]
+    [InlineData("loss,five;latency,1", false)]
+    [InlineData("loss,5", false)]
+    [InlineData(" ", false)]
+    public void LossThresholdsNeedLossThenLatencyWithAPercentageLoss(string value, bool valid)
+    {
+        Assert.Equal(valid, Validators.IsLossThresholdsValid(value));
+    }
+
+    [Theory]
+    [InlineData("1", true)]
+    [InlineData("65534", true)]
+    [InlineData("0", false)]
+    [InlineData("65535", false)]
+    [InlineData("port", false)]
+    public void PortStringsLieStrictlyBetweenZeroAnd65535(string port, bool valid)
+    {
+        Assert.Equal(valid, Validators.IsPortStringValid(port));
+    }
+
+    [Theory]
+    [InlineData(0x00320014, true)]
+    [InlineData(0x00640064, true)]
+    [InlineData(0x00140032, false)]
+    [InlineData(0x00650000, false)]
+    public void MinMaxHoldsMinInLowWordAndMaxUpTo100InHighWord(int value, bool valid)
+    {
+        Assert.Equal(valid, Validators.IsMinMaxValid(value));
+    }
+
+    [Fact]
+    public void UsbOptimizationRulesAreKnownKeysWithHexOrDecimalValues()
+    {
+        Assert.True(Validators.AreUsbOptimizationRulesValid(new[] { "VID=0x046d PID=c52b # mouse", "# comment only" }));
+        Assert.False(Validators.AreUsbOptimizationRulesValid(new[] { "VID=0x046d Speed=2" }));
+        Assert.False(Validators.AreUsbOptimizationRulesValid(new[] { "VID=zz" }));
+    }
+
+    [Fact]
+    public void PrinterInfoSerializesPaperSizesAsDevModeNumbersAndReadsThemBack()
+    {
+        var printer = new PrinterInfo(@"\\srv\LaserJet", "HP", "Floor 2");
+        printer.Settings.PaperSize = PaperSize.A4;
+        printer.Settings.CopyCount = 2;
+        Assert.Equal(@"\\srv\LaserJet,copies=2,collate=True,paperSize=9,formName=,model=HP,location=Floor 2", printer.Serialized);
+
+        var back = new PrinterInfo(printer.Serialized);
+        Assert.Equal((@"\\srv\LaserJet", PaperSize.A4, 2, "HP", "Floor 2"), (back.Path, back.Settings.PaperSize, back.Settings.CopyCount, back.Model, back.Location));
+
+        var plotter = new PrinterInfo(@"\\srv\Plotter", "", "");
+        plotter.Settings.PaperSize = PaperSize.Custom;
+        plotter.Settings.Width = 300;
+        plotter.Settings.Height = 400;
+        Assert.StartsWith(@"\\srv\Plotter,paperSize=0,width=300,height=400", plotter.Serialized);
+        Assert.Equal((300, 400), (new PrinterInfo(plotter.Serialized).Settings.Width, new PrinterInfo(plotter.Serialized).Settings.Height));
+    }
+
+    [Fact]
+    public void PrinterValidationRejectsPaperSizesOutsideTheKnownForms()
+    {
+        new PrinterInfo(@"\\srv\P1,paperSize=118").Validate();
+        Assert.Equal("Prc Env. #10 Rotated", PrinterSettings.PaperSizeNames()[118]);
+        var error = Assert.Throws<InvalidOperationException>(() => new PrinterInfo(@"\\srv\P2,paperSize=48").Validate());
+        Assert.Contains("48", error.Message);
+    }
+
+    [Fact]
+    public void UrlListsConvertBetweenRegistryTextAndJson()
+    {
+        Assert.Equal("[\"http://a\",\"http://b\"]", VDAURLs.RegistryToJson("http://a;http://b"));
+        Assert.Equal("http://a;http://b", VDAURLs.JsonToRegistry("[\"http://a\",\"http://b\"]"));
+    }
+
+    [Fact]
+    public void SupportedVersionsDecodeIntoEditionsNamedByRelease()
+    {
+        var versions = SvDecoder.Decode("P=XD,7.22,7.23,B;");
+
+        Assert.Equal(new[] { "XD7.22SS", "XD7.22MS", "XD7.23SS", "XD7.23MS" }, versions.Select(v => v.ToString()));
+        Assert.EndsWith("Desktop OS", versions[0].DisplayName);
+        Assert.EndsWith("Multi-session OS", versions[3].DisplayName);
+    }
+}

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Obrotro.CloudServices.Cws.ApiModels;
 
 namespace Obrotro.CloudServices.Cws.ApiClient
 {

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Obrotro.CloudServices.Cws.Api;
 using Obrotro.CloudServices.Cws.Api.AdminLocaleModels;
 using Obrotro.CloudServices.Cws.Api.AuthDomainModels;
+using Obrotro.CloudServices.Cws.Api.CaseServiceModels;
 using Obrotro.CloudServices.Cws.Api.CipConfigurationModels;
 using Obrotro.CloudServices.Cws.Api.CustomersIdpConfigs;
 using Obrotro.CloudServices.Cws.Api.DataSchemaModels;
@@ -18,7 +19,7 @@ using Obrotro.CloudServices.Cws.Api.IdentityProvidersModels;
 using Obrotro.CloudServices.Cws.Api.ManifestModels;
 using Obrotro.CloudServices.Cws.Api.ResourceProviderModels;
 using Obrotro.CloudServices.Cws.Api.ServiceView;
-using Obrotro.CloudServices.Cws.Api.Session;
+using Obrotro.CloudServices.Cws.Api.SessionModels;
 using Obrotro.CloudServices.Cws.Api.UserModels;
 using Obrotro.CloudServices.Cws.ApiClient.Models;
 using Obrotro.CloudServices.Cws.ApiClient.Models.AdminLocale;
@@ -30,6 +31,10 @@ using Obrotro.CloudServices.Cws.ApiClient.Properties;
 using Obrotro.CloudServices.ServiceRuntime.ApiClient;
 using Obrotro.CloudServices.SystemLog.ApiModels;
 using Obrotro.CloudServices.SystemLog.ApiModels.Request;
+using AdminLocaleModel = Obrotro.CloudServices.Cws.Api.AdminLocaleModels.AdminLocaleModel;
+using GoogleConnectionModel = Obrotro.CloudServices.Cws.Api.IdentityProvidersModels.GoogleConnectionModel;
+using IdpInstanceConnectModel = Obrotro.CloudServices.Cws.Api.IdentityProvidersModels.IdpInstanceConnectModel;
+using OktaConnectionModel = Obrotro.CloudServices.Cws.Api.IdentityProvidersModels.OktaConnectionModel;
 
 namespace Obrotro.CloudServices.Cws.ApiClient {
     /// <summary>

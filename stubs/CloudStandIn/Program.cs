@@ -44,6 +44,7 @@ namespace CloudStandIn
             builder.Logging.ClearProviders();
             var app = builder.Build();
             var store = new Store();
+            app.UseCws(store);
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
         }

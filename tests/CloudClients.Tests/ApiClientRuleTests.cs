@@ -92,6 +92,11 @@ namespace CloudClients.Tests
             Assert.Equal((HttpStatusCode.Conflict, "{\"error\":\"exists\"}"), (error.StatusCode, error.Detail));
 
             Assert.Throws<ArgumentException>(() => new IdentityClient(string.Empty));
+
+            // An unreachable service: the message comes from the client's embedded resources.
+            using var directory = new DirectoryClient("http://127.0.0.1:1/");
+            var down = await Assert.ThrowsAsync<DirectoryException>(() => directory.Ping());
+            Assert.Equal("Service is temporarily unavailable. Try again later .", down.Message);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace CloudClients.Tests
             using var stop = new CancellationTokenSource();
             collector.Start(stop.Token);
             ServiceHealthCheckResult result;
-            while ((result = collector.GetResults().Single()).Status == ServiceHealthStatus.Undetermined)
+            for (var i = 0; (result = collector.GetResults().Single()).Status == ServiceHealthStatus.Undetermined && i < 500; i++)
             {
                 await Task.Delay(20);
             }

@@ -81,7 +81,8 @@ public class PolicyBlobTests
         var detail = Assert.Single(BlobReader.ReadPolicies(cab));
         Assert.Equal("Lab", detail.PolicyName);
         var setting = Assert.Single(detail.Settings);
-        Assert.Equal((@"ICA\Lab", 1, new byte[] { 1, 0, 0, 0 }), (setting.RegistryPath, setting.SettingState, setting.SettingValue));
+        Assert.Equal((@"ICA\Lab", 1), (setting.RegistryPath, setting.SettingState));
+        Assert.Equal(new byte[] { 1, 0, 0, 0 }, setting.SettingValue);
 
         var policy = Assert.Single(BlobReader.ReadCombined(Blob(cab, Array.Empty<byte>())));
         Assert.Equal(("Lab", 1, true), (policy.PolicyName, policy.Priority, policy.IsEnabled));

@@ -1,0 +1,283 @@
+// Stand-in for the controller services (not in the repo): the one engine that answers every operation of a
+// served contract. A handler method of the same name and parameters takes an operation over; the rest are
+// answered generically from the operation's name and parameters against the in-memory store.
+using System.Reflection;
+
+namespace ControllerStandIn.Engine;
+
+public sealed class ServiceEngine
+{
+    private static readonly string[] Verbs = { "New", "Add", "Create", "Get", "Set", "Update", "Rename", "Remove", "Delete", "Lock", "Unlock", "Copy", "Test" };
+
+    private readonly List<object> handlers;
+
+    public ServiceEngine(ServedService service, Store store, IEnumerable<Func<ServiceEngine, object>> commonHandlers)
+    {
+        Service = service;
+        Store = store;
+        handlers = service.HandlerFactories.Select(f => f(this)).Concat(commonHandlers.Select(f => f(this))).ToList();
+    }
+
+    /// <summary>The common return-code enum (Success, UnknownObject, PartialData, ...) shared by every service.</summary>
+    public static Type CommonCodes { get; set; }
+
+    public ServedService Service { get; }
+
+    public Store Store { get; }
+
+    public object Dispatch(MethodInfo method, object[] args)
+    {
+        lock (Store.Sync)
+        {
+            foreach (var handler in handlers)
+            {
+                var own = handler.GetType().GetMethod(method.Name, BindingFlags.Public | BindingFlags.Instance, method.GetParameters().Select(p => p.ParameterType).ToArray());
+                if (own != null)
+                {
+                    try
+                    {
+                        return Adapt(own.Invoke(handler, args), method.ReturnType);
+                    }
+                    catch (TargetInvocationException e) when (e.InnerException != null)
+                    {
+                        throw e.InnerException;
+                    }
+                }
+            }
+
+            return Generic(method, args);
+        }
+    }
+
+    /// <summary>A return record of <paramref name="returnType"/> carrying the code's enum type name and value.</summary>
+    public object Record(Type returnType, Enum code, params string[] formatItems)
+    {
+        var record = Activator.CreateInstance(returnType);
+        Shape.Property(returnType, "ReturnType").SetValue(record, code.GetType().FullName);
+        Shape.Property(returnType, "ReturnValue").SetValue(record, code.ToString());
+        if (formatItems.Length > 0)
+        {
+            Shape.Property(returnType, "FormatItems")?.SetValue(record, formatItems);
+        }
+
+        return record;
+    }
+
+    /// <summary>The first of the names that the service's status enum, else the common return codes, holds.</summary>
+    public Enum Code(params string[] names)
+    {
+        foreach (var type in new[] { Service.StatusCodes, CommonCodes })
+        {
+            foreach (var name in names)
+            {
+                if (name != null && type != null && Enum.GetNames(type).Contains(name))
+                {
+                    return (Enum)Enum.Parse(type, name);
+                }
+            }
+        }
+
+        return null;
+    }
+
+    public Enum Success => Code("Success");
+
+    public KindInfo Kind(string name) => Service.Kinds.TryGetValue(name, out var kind) ? kind : null;
+
+    /// <summary>The stored object that the values name by the kind's key (uid) or else its name.</summary>
+    public object Find(KindInfo kind, IDictionary<string, object> values)
+    {
+        var rows = Store.Rows(kind.Type);
+        if (kind.Key != null && values.TryGetValue(kind.Key.Name, out var key) && key != null && !IsEmpty(key))
+        {
+            return rows.FirstOrDefault(r => Equals(Shape.Convert(kind.Key.GetValue(r), typeof(string), Store), Shape.Convert(key, typeof(string), Store)));
+        }
+
+        if (kind.NameProperty != null && values.TryGetValue(kind.NameProperty.Name, out var name) && name is string text && text.Length > 0)
+        {
+            return rows.FirstOrDefault(r => string.Equals(kind.NameProperty.GetValue(r) as string, text, StringComparison.OrdinalIgnoreCase));
+        }
+
+        return null;
+    }
+
+    /// <summary>Fills an object's computed properties (see <see cref="ServedService.Complete{T}"/>) before it is answered.</summary>
+    public object Completed(object row)
+    {
+        foreach (var (type, fill) in Service.Completers.Where(c => c.Type.IsInstanceOfType(row)))
+        {
+            fill(Store, row);
+        }
+
+        return row;
+    }
+
+    private static bool IsEmpty(object key) => key is Guid g && g == Guid.Empty;
+
+    private static object Adapt(object result, Type returnType)
+    {
+        if (result == null || returnType.IsInstanceOfType(result) || returnType == typeof(void))
+        {
+            return result;
+        }
+
+        // Another version of the same record (e.g. a V1 ReturnRecord): copied member by member.
+        var adapted = Activator.CreateInstance(returnType);
+        foreach (var property in Shape.Writable(returnType))
+        {
+            var source = Shape.Property(result.GetType(), property.Name);
+            if (source != null)
+            {
+                property.SetValue(adapted, source.GetValue(result));
+            }
+        }
+
+        return adapted;
+    }
+
+    private object Generic(MethodInfo method, object[] args)
+    {
+        if (method.Name == "CommonGet")
+        {
+            return new Query(this).CommonGet(method, args);
+        }
+
+        var verb = Verbs.FirstOrDefault(v => method.Name.StartsWith(v, StringComparison.Ordinal) && method.Name.Length > v.Length && char.IsUpper(method.Name[v.Length]));
+        var noun = verb == null ? null : method.Name[verb.Length..];
+        var kind = noun == null ? null : Service.Kinds.Values.Where(k => noun.StartsWith(k.Name, StringComparison.Ordinal)).OrderByDescending(k => k.Name.Length).FirstOrDefault();
+        if (kind == null || !IsRecordType(method.ReturnType))
+        {
+            throw new NotSupportedException($"The controller stand-in does not serve {method.DeclaringType.Name}.{method.Name}.");
+        }
+
+        var values = Shape.NamedValues(method, args);
+        var rest = noun[kind.Name.Length..];
+        Enum code;
+        object row = null;
+        switch (verb)
+        {
+            case "New" or "Add" or "Create" when rest is "" or "Parameterized":
+                code = New(kind, values, out row);
+                break;
+            case "Test" when rest == "NameAvailable":
+                code = NameAvailable(kind, method, args);
+                break;
+            case "Get" or "Set" or "Update" or "Rename" or "Remove" or "Delete" or "Lock" or "Unlock" or "Copy" when rest is "" or "Parameterized":
+                row = Find(kind, values);
+                if (row == null)
+                {
+                    return Record(method.ReturnType, Code(kind.Name + "ObjectNotFound", "ObjectNotFound"));
+                }
+
+                code = Change(verb, kind, values, ref row);
+                break;
+            default:
+                throw new NotSupportedException($"The controller stand-in does not serve {method.DeclaringType.Name}.{method.Name}.");
+        }
+
+        if (row != null)
+        {
+            var parameters = method.GetParameters();
+            for (var i = 0; i < parameters.Length; i++)
+            {
+                if (parameters[i].IsOut && parameters[i].ParameterType.GetElementType().IsAssignableFrom(kind.Type))
+                {
+                    args[i] = Completed(row);
+                }
+            }
+        }
+
+        return Record(method.ReturnType, code);
+    }
+
+    private static bool IsRecordType(Type type) => Shape.Property(type, "ReturnValue") != null && Shape.Property(type, "ReturnType") != null;
+
+    private Enum New(KindInfo kind, IDictionary<string, object> values, out object row)
+    {
+        row = null;
+        if (kind.NameProperty != null && Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty.Name] = values.TryGetValue(kind.NameProperty.Name, out var n) ? n : null }) != null)
+        {
+            return Code(kind.Name + "DuplicateObjectExists", "DuplicateObject");
+        }
+
+        row = Activator.CreateInstance(kind.Type);
+        Shape.Apply(row, values, Store);
+        if (kind.Key?.PropertyType == typeof(Guid) && (Guid)kind.Key.GetValue(row) == Guid.Empty)
+        {
+            kind.Key.SetValue(row, Guid.NewGuid());
+        }
+
+        Store.Rows(kind.Type).Add(row);
+        return Success;
+    }
+
+    private Enum Change(string verb, KindInfo kind, IDictionary<string, object> values, ref object row)
+    {
+        var lockProperty = Shape.Property(kind.Type, "Lock");
+        var newName = values.FirstOrDefault(v => v.Key.StartsWith("new", StringComparison.OrdinalIgnoreCase) && v.Key.EndsWith("Name", StringComparison.OrdinalIgnoreCase)).Value as string;
+        switch (verb)
+        {
+            case "Get":
+                return Success;
+            case "Set" or "Update":
+                Shape.Apply(row, values, Store, kind.Key, kind.NameProperty);
+                return Success;
+            case "Remove" or "Delete":
+                Store.Rows(kind.Type).Remove(row);
+                return Success;
+            case "Lock" or "Unlock":
+                if (lockProperty == null)
+                {
+                    throw new NotSupportedException($"{kind.Name} has no lock.");
+                }
+
+                var locking = verb == "Lock";
+                if ((bool)lockProperty.GetValue(row) == locking)
+                {
+                    return Code(kind.Name + (locking ? "AlreadyLocked" : "AlreadyUnlocked")) ?? Success;
+                }
+
+                lockProperty.SetValue(row, locking);
+                return Success;
+            case "Rename" or "Copy":
+                if (string.IsNullOrEmpty(newName) || kind.NameProperty == null)
+                {
+                    return Code("InvalidParameterCombination");
+                }
+
+                if (Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty.Name] = newName }) != null)
+                {
+                    return Code(kind.Name + "DuplicateObjectExists", "DuplicateObject");
+                }
+
+                if (verb == "Copy")
+                {
+                    row = Shape.Clone(row);
+                    kind.Key?.SetValue(row, Guid.NewGuid());
+                    lockProperty?.SetValue(row, false);
+                    Store.Rows(kind.Type).Add(row);
+                }
+
+                kind.NameProperty.SetValue(row, newName);
+                return Success;
+        }
+
+        throw new NotSupportedException(verb);
+    }
+
+    private Enum NameAvailable(KindInfo kind, MethodInfo method, object[] args)
+    {
+        var parameters = method.GetParameters();
+        var names = args.OfType<string[]>().FirstOrDefault() ?? Array.Empty<string>();
+        var answer = names.Select(name => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty.Name] = name }) == null).ToArray();
+        for (var i = 0; i < parameters.Length; i++)
+        {
+            if (parameters[i].IsOut && parameters[i].ParameterType.GetElementType() == typeof(bool[]))
+            {
+                args[i] = answer;
+            }
+        }
+
+        return Success;
+    }
+}

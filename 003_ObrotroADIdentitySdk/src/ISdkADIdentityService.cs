@@ -4,10 +4,10 @@ namespace Obrotro.ADIdentity.Sdk {
     public interface ISdkADIdentityService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICommonGetSdk/CommonGet", ReplyAction="http://tempuri.org/ICommonGetSdk/CommonGetResponse")]
-        [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.AdIdentityStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(AdIdentityStatus))]
         [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.ScopedObject))]
-        [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.ScopedObjectType))]
-        [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.IdentityProviderType))]
+        [System.ServiceModel.ServiceKnownType(typeof(ScopedObjectType))]
+        [System.ServiceModel.ServiceKnownType(typeof(IdentityProviderType))]
         [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.IdentityPool))]
         [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.ADIdentityNamingScheme))]
         [System.ServiceModel.ServiceKnownType(typeof(Obrotro.ADIdentity.Sdk.IdentityInPool))]
@@ -208,7 +208,7 @@ namespace Obrotro.ADIdentity.Sdk {
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GenerateADAccountUserCert(out System.Collections.Generic.Dictionary<Obrotro.ADIdentity.Sdk.AccountDetails, string> processedAccountsWithCertData, string identityPoolName, System.Guid identityPoolUid, Obrotro.ADIdentity.Sdk.AccountDetails[] accounts, System.Nullable<System.Guid> loggingId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IAdIdentityService/SdkFilterServiceAccountByIdentityProviderType", ReplyAction="http://tempuri.org/SdkFilterServiceAccountByIdentityProviderType")]
-        System.Tuple<Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord, Obrotro.ADIdentity.Sdk.ServiceAccount> SdkFilterServiceAccountByIdentityProviderType(string[] serviceAccountUids, Obrotro.ADIdentity.Sdk.IdentityProviderType identityProviderType);
+        System.Tuple<Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord, Obrotro.ADIdentity.Sdk.ServiceAccount> SdkFilterServiceAccountByIdentityProviderType(string[] serviceAccountUids, IdentityProviderType identityProviderType);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IAdIdentityService/ModifyAccountByServiceAccount", ReplyAction="http://tempuri.org/ModifyAccountByServiceAccount")]
         Obrotro.ADIdentity.Sdk.FaultReport ModifyAccountByServiceAccount(Obrotro.ADIdentity.Sdk.AccountDetails accountDetails, char[] oldPasswordChar, char[] newPasswordChar, System.Nullable<System.Guid> tenantId, System.Nullable<System.Guid> loggingId, System.Guid serviceAccountUid);

@@ -23,6 +23,16 @@ namespace Obrotro.ADIdentity.Sdk
         private readonly Action<object> pipelineOperation;
 
         /// <summary>
+        /// Objects go to the pipeline through the base's client-side conversion; the log is the
+        /// service's log with its trace context.
+        /// </summary>
+        protected LoggingCmdletBase() : base(Constants.Instance)
+        {
+            this.pipelineOperation = base.WriteObject;
+            this.tsLog = this.Log;
+        }
+
+        /// <summary>
         /// Write the sendToPipeline to pipeline object
         /// </summary>
         /// <param name="sendToPipeline">The object to send to pipeline.</param>

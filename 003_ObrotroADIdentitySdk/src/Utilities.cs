@@ -101,7 +101,7 @@ namespace Obrotro.ADIdentity.Sdk
                 ReturnRecord.CreateRecord(AdIdentityStatus.ComputerNameIsTooLong);
         }
 
-        internal static string NonDomainQualifiedADAccountName(string adAccountName)
+        internal static string NonDomainQualifiedADAccountName(this string adAccountName)
         {
             if (string.IsNullOrEmpty(adAccountName))
             {

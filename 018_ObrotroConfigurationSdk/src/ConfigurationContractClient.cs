@@ -5,7 +5,6 @@ namespace Obrotro.Configuration.Sdk
     using System.ServiceModel;
     using System.Collections.Generic;
     using System.Collections;
-    using Obrotro.Fma.Sdk.ClientProxies;
     using Obrotro.Fma.Sdk.Utilities;
     using Obrotro.Fma.Sdk.Utilities.Logging;
     using Obrotro.Fma.Sdk.CommonCmdlets;

@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Runtime.Serialization;
+using Obrotro.Fma.Sdk.Dal;
 
 namespace Obrotro.Fma.Sdk.CommonCmdlets{
 

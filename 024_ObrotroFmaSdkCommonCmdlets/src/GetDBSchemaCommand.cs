@@ -1,5 +1,4 @@
 using System.Management.Automation;
-using Obrotro.Fma.Sdk.Scripting;
 
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using Obrotro.Fma.Sdk.Dal;
 
 namespace Obrotro.Fma.Sdk.CommonCmdlets
 {

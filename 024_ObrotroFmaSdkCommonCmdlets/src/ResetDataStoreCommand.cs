@@ -1,4 +1,3 @@
-using Obrotro.Fma.Sdk.Interservice;
 using System.Management.Automation;
 using System.ServiceModel;
 using Obrotro.Fma.Sdk.Utilities.Logging;

@@ -23,6 +23,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
     using Obrotro.Xaxd.RateLimiting.Core;
     using Obrotro.Xaxd.Wcf.Client.Models;
     using Microsoft.Win32;
+    using AllowNullAttribute = System.Management.Automation.AllowNullAttribute;
+    using SdkBinding = Obrotro.Xaxd.Wcf.Client.Models.SdkBinding;
 
     /// <summary>
     /// Base class for remote management cmdlets.

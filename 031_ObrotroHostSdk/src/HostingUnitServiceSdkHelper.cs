@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Host.Sdk.Proxy;
 using Obrotro.Xaxd.Utils.Strings;
 
 namespace Obrotro.Host.Sdk

@@ -11,8 +11,6 @@ using Obrotro.Xaxd.Wcf.Client.Models;
 using Obrotro.Host.Sdk;
 using Obrotro.Xaxd.Authentication.Interfaces;
 using Obrotro.Xaxd.Authentication.Profiles;
-using Management.Logging;
-using FmaServiceCommon.Settings;
 
 namespace Obrotro.Host.Sdk
 {

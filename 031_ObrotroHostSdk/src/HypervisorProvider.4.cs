@@ -6,14 +6,8 @@ using System.Management.Automation.Provider;
 using System.Management.Automation.Runspaces;
 using System.Runtime.InteropServices;
 using System.Security;
-using Obrotro.Fma.ServiceCommon.Settings;
-using Obrotro.Fma.ServiceCommon.Status;
-using Obrotro.InterServiceManager;
-using Obrotro.InterServiceManager.Data;
-using Obrotro.InterServiceManager.Services;
-using Obrotro.InterServiceManager.Services.LoadBalancing;
-using Obrotro.InterServiceManager.Services.ServiceResolution;
 using Obrotro.Fma.Sdk.CommonCmdlets;
+using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Xaxd.Utils.Strings;
 using Obrotro.Xaxd.Wcf.Client.Models;
 using Microsoft.Win32;
@@ -259,6 +253,43 @@ namespace Obrotro.Host.Sdk
             }
 
             return websocketsEnabled ? SdkBinding.SdkProxyWebsockets : SdkBinding.SdkProxy;
+        }
+
+        /// <summary>
+        /// The admin connection settings of this call: the cmdlet's dynamic parameters, else the
+        /// drive's settings (Set-HypAdminConnection); in the cloud the SDK proxy's address, binding
+        /// and sign-in profile.
+        /// </summary>
+        private AdminCmdletParameters GetAdminParameters()
+        {
+            var adminParams = DynamicParameters as AdminCmdletParameters ?? new AdminCmdletParameters();
+            var drive = HypervisorDriveInfo;
+            if (drive != null)
+            {
+                adminParams.AdminAddress = string.IsNullOrEmpty(adminParams.AdminAddress) ? drive.AdminAddress : adminParams.AdminAddress;
+                adminParams.AdminBinding = adminParams.AdminBinding ?? drive.AdminBinding;
+                adminParams.BearerToken = adminParams.BearerTokenSupplied ? adminParams.BearerToken : drive.BearerToken;
+                adminParams.AdminClientIP = adminParams.AdminClientIPSupplied ? adminParams.AdminClientIP : drive.AdminClientIP;
+                adminParams.TraceParent = adminParams.TraceParentSupplied ? adminParams.TraceParent : drive.TraceParent;
+                adminParams.TraceState = adminParams.TraceStateSupplied ? adminParams.TraceState : drive.TraceState;
+                adminParams.VirtualSiteId = adminParams.VirtualSiteId ?? drive.VirtualSiteId;
+            }
+
+            adminParams.EndpointAddress = Constants.Instance.EndpointAddress;
+            adminParams.AuthType = adminParams.BearerTokenSupplied ? CmdletAuthType.BearerToken : CmdletAuthType.None;
+
+            if (FmaEnv.IsCloud || FmaEnv.IsRunningOnCloudConnector)
+            {
+                if (IsSdkProxySnapInInstalled() && GetAuthMode() != "OnPrem")
+                {
+                    adminParams.AdminAddress = GetProxyAddress();
+                    adminParams.AdminBinding = GetAdminBinding();
+                    adminParams.AuthenticationProfile = GetAuthenticationProfile(adminParams.AdminAddress.Split('.')[0]);
+                    adminParams.VirtualSiteId = adminParams.VirtualSiteId ?? GetVirtualSiteId();
+                }
+            }
+
+            return adminParams;
         }
         #endregion
     }

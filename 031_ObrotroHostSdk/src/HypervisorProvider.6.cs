@@ -183,7 +183,7 @@ namespace Obrotro.Host.Sdk
             ReturnRecord result;
             switch (containerType)
             {
-                case HostingUnitServiceSdkHelper.PathContainerType.HypervisorConnections:
+                case HostingUnitServiceSdkHelper.PathContainerType.Connections:
                 {
                     // The cast depends on SetItemDynamicParameters giving connection parameters
                     // for connection paths; if it yields null, reading LoggingId throws.
@@ -269,7 +269,7 @@ namespace Obrotro.Host.Sdk
         {
             // Identify the parameters if it is a connection or a hosting unit path.
             var containerType = HostingUnitServiceSdkHelper.ValidatePathContainer(path, DriveRoot);
-            if (containerType == HostingUnitServiceSdkHelper.PathContainerType.HypervisorConnections)
+            if (containerType == HostingUnitServiceSdkHelper.PathContainerType.Connections)
             {
                 return new SetConnectionItemCmdletParameters();
             }

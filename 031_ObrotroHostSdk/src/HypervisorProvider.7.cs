@@ -16,7 +16,6 @@ using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Utils.Strings;
 using Obrotro.Xaxd.Wcf.Client;
 using Obrotro.Xaxd.Wcf.Client.Models;
-using Obrotro.Xaxd.Utilities.AssemblyResolver;
 
 namespace Obrotro.Host.Sdk
 {

@@ -3,21 +3,13 @@ using System.Collections.Generic;
 using System.Management.Automation;
 using System.Management.Automation.Provider;
 using System.Security;
-using Obrotro.Fma.Sdk.Trace;
-using ObrotroHostingUnits;
 using Obrotro.Xaxd.Utils.Strings;
-using Obrotro.Cds.Config.DtoModel;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using System.Globalization;
 using System.Linq;
-using WcfModels;
 using System.ServiceModel;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Authentication.Interfaces;
-using MachineCatalogMemberAddition = Obrotro.Host.Sdk.MachineHubCommon.MachineCatalogMemberAddition;
-using MachineCatalogMemberRemoval = Obrotro.Host.Sdk.MachineHubCommon.MachineCatalogMemberRemoval;
-using Resource = ObrotroHostingUnits.Resource;
-using XaxdSecurity = Obrotro.Xaxd.Authentication.Profiles.Security;
 using DataContractAttribute = System.Runtime.Serialization.DataContractAttribute;
 
 namespace Obrotro.Host.Sdk

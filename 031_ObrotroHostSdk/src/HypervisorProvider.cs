@@ -248,12 +248,12 @@ namespace Obrotro.Host.Sdk
                 if (isConnectionContainer)
                 {
                     VerboseWriter("Get the contents of Connection: {0}", itemOptionalPath[1]);
-                    return GetConnectionItemOrContents(itemOptionalPath[1], path, isRemoveOperation: false);
+                    return GetConnectionItemOrContents(itemOptionalPath[1], path, item: false);
                 }
 
                 // Get everything contained in a specific hosting unit
                 VerboseWriter("Get the contents of HostingUnit: {0}", itemOptionalPath[1]);
-                return GetHostingUnitItemOrContents(itemOptionalPath[1], path, isRemoveOperation: false);
+                return GetHostingUnitItemOrContents(itemOptionalPath[1], path, item: false);
             }
 
             if (itemOptionalPath.Length == 1)

@@ -198,7 +198,7 @@ namespace Obrotro.Host.Sdk
         /// <summary>
         /// Removes escaping from PowerShell items. Call this method when calling PowerShell commandlets with strings we received from PowerShell
         /// </summary>
-        public static string HclEscapeName(string name, bool fromProvider = false)
+        public static string HclEscapeName(this string name, bool fromProvider = false)
         {
 
             if (string.IsNullOrEmpty(name))

@@ -92,7 +92,7 @@ namespace Obrotro.Host.Sdk
 
             switch (containerType)
             {
-                case HostingUnitServiceSdkHelper.PathContainerType.HypervisorConnection:
+                case HostingUnitServiceSdkHelper.PathContainerType.Connections:
                     this.VerboseWriter("Adding metadata for hypervisor connection");
                     bool runningInLocalHostConnectionContext = false;
 

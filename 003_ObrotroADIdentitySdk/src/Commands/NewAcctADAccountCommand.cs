@@ -9,8 +9,6 @@ using System.Security;
 using System.Threading.Tasks;
 using Obrotro.ADIdentity.DataModel;
 using Obrotro.ADIdentity.Logic.Utilities.ComputerAccount;
-using Obrotro.ADIdentity.Model;
-using Obrotro.ADIdentity.Sdk.Contracts;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.DirectoryServices;
 using Obrotro.Fma.Sdk.Platform.Abstractions;
@@ -19,7 +17,7 @@ using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.DistributedTracing;
 using Obrotro.Xaxd.Utils.SecretBuffer;
 using Obrotro.Xaxd.Utils.Strings;
-using static Obrotro.ADIdentity.Logic.Utilities.IdentityCommon;
+using static Obrotro.ADIdentity.Sdk.IdentityCommon;
 
 namespace Obrotro.ADIdentity.Sdk.Commands
 {
@@ -586,7 +584,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
         {
             tsLog.TraceSupportInfo($"Generating Computer Name. {nameof(IdentityPool.IdentityPoolName)}: {identityPool.IdentityPoolName}. {nameof(IdentityPool.IdentityPoolUid)}: {identityPool.IdentityPoolUid}.");
 
-            var returnRecord = Obrotro.ADIdentity.Logic.Utilities.IdentityCommon.GenerateComputerName(identityPool, index, out computerName);
+            var returnRecord = Obrotro.ADIdentity.Sdk.IdentityCommon.GenerateComputerName(identityPool, index, out computerName);
 
             if (!returnRecord.Matches(AdIdentityStatus.Success))
             {

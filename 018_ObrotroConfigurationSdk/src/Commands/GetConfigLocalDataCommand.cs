@@ -69,7 +69,10 @@ namespace Obrotro.Configuration.Sdk.Commands
                         this.AdminClientIP,
                         this.TraceParent,
                         this.TraceState,
-                        this.Log);
+                        this.Log,
+                        this.VirtualSiteId,
+                        null,
+                        null);
                 }
                 catch (AdminConnectionException e)
                 {

@@ -9,7 +9,7 @@ namespace Obrotro.Configuration.Sdk.Commands
     /// <summary>
     /// Renaming is a set call on Name, routed through RenameCmdletBase.
     /// </summary>
-    [Cmdlet(VerbsData.Rename, "ConfigEdgeServer", DefaultParameterSetName = PowerShellConstants.ParameterSetNames.ByInputObject)]
+    [Cmdlet(VerbsCommon.Rename, "ConfigEdgeServer", DefaultParameterSetName = PowerShellConstants.ParameterSetNames.ByInputObject)]
     [OutputType(typeof(EdgeServer))]
     public class RenameConfigEdgeServerCommand : RenameCmdletBase<EdgeServer>
     {

@@ -1,6 +1,5 @@
 using System;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.ServiceCore;
 using System.Globalization;
 using System.Linq;
 using System.Management.Automation;

@@ -17,7 +17,7 @@ namespace Obrotro.Host.Sdk.Commands
         protected override ReturnRecord PerformWork(HypervisorConnection hypervisorConnection, SecureString password)
         {
             // this is XenServer specific operation
-            if (hypervisorConnection.ConnectionType != HypervisorPluginType.XenServer)
+            if (hypervisorConnection.ConnectionType != ConnectionType.XenServer)
             {
                 // Other connection types are refused with a status record rather than an
                 // exception, so no addresses are written for them.

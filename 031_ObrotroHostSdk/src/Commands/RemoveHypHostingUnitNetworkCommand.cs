@@ -52,7 +52,7 @@ namespace Obrotro.Host.Sdk.Commands
         {
             // The root of the current provider drive is the base against which the item path is
             // validated.
-            string hostingUnitsPath = this.CurrentProviderLocation(Constants.ProviderName).Drive.Root;
+            string hostingUnitsPath = this.CurrentProviderLocation(ProviderHelper.ProviderId).Drive.Root;
             // This records whether the path is under a connection or a hosting unit, and the
             // Modify calls pass that as a flag.
             storagePathContainerType = HostingUnitServiceSdkHelper.ValidateHypervisorItemPath(this.ResourcePath, hostingUnitsPath, out string _);

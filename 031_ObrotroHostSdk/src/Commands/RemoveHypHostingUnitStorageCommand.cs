@@ -51,12 +51,12 @@ namespace Obrotro.Host.Sdk.Commands
 
         protected override ReturnRecord Process()
         {
-            string hostingUnitsPath = this.CurrentProviderLocation(Constants.ProviderName).Drive.Root;
+            string hostingUnitsPath = this.CurrentProviderLocation(ProviderHelper.ProviderId).Drive.Root;
             storagePathContainerType = HostingUnitServiceSdkHelper.ValidateHypervisorItemPath(this.ResourcePath, hostingUnitsPath, out string _);
             // Tier-named storage types need the StorageTypeAsTierName capability, and Unspecified
             // and PersonalvDiskStorage are always allowed.
             if (this.StorageType != StorageType.Unspecified && this.StorageType != StorageType.PersonalvDiskStorage
-                && (!this.Proxy.GetServiceAddedCapability(out string[] capabilities).IsSuccess || !capabilities.Contains(nameof(HypervisorCapabilities.ServiceAddedCapabilities.StorageTypeAsTierName))))
+                && (!this.Proxy.GetServiceAddedCapability(out string[] capabilities).IsSuccess || !capabilities.Contains(nameof(Obrotro.Host.Logic.Capabilities.StorageTypeAsTierName))))
             {
                 this.VerboseWriter(string.Format(CultureInfo.InvariantCulture, "The storage type {0} is not supported.", this.StorageType));
                 // An unsupported type returns this status without touching the hosting unit.

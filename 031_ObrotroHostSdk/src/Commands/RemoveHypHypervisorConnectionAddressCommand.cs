@@ -15,7 +15,7 @@ namespace Obrotro.Host.Sdk.Commands
         #region Overrides of HypervisorConnectionListCmdlet
 
         /// <inheritdoc cref="HypervisorConnectionListCmdlet.UpdateServerConnection" />
-        protected override (ReturnRecord result, HypervisorConnection connection) UpdateServerConnection(string connectionName, bool isUid, Guid connectionId)
+        protected override (ReturnRecord, HypervisorConnection) UpdateServerConnection(string connectionName, bool isUid, Guid connectionId)
         {
             // The name lookup is used unless the connection was identified by its Uid.
             ReturnRecord result;
@@ -46,7 +46,7 @@ namespace Obrotro.Host.Sdk.Commands
         }
 
         /// <inheritdoc cref="HypervisorConnectionListCmdlet.UpdateLocalConnection" />
-        protected override (ReturnRecord result, HypervisorConnection connection) UpdateLocalConnection(
+        protected override (ReturnRecord, HypervisorConnection) UpdateLocalConnection(
             string connectionName,
             HypervisorDriveInfo sessionData,
             bool isUid,

@@ -49,7 +49,7 @@ namespace Obrotro.Host.Sdk.Commands
             // Without a session state no drive is changed and the cmdlet does nothing.
             if (this.SessionState != null)
             {
-                PSDriveInfo drive = this.CurrentProviderLocation(Constants.ProviderName).Drive;
+                PSDriveInfo drive = this.CurrentProviderLocation(ProviderHelper.ProviderId).Drive;
                 var hypervisorDrive = drive as HypervisorDriveInfo;
 
                 if (hypervisorDrive != null)

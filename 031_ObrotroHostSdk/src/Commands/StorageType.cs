@@ -5,8 +5,11 @@ namespace Obrotro.Host.Sdk.Commands
     /// </summary>
     public enum StorageType
     {
-        OSStorage,
+        OsDiskStorage,
         PersonalvDiskStorage,
-        TemporaryStorage
+        TemporaryStorage,
+        // Names Set- and Remove-HypHostingUnitStorage use for the default (OS disk) storage.
+        Storage = OsDiskStorage,
+        Unspecified = OsDiskStorage
     }
 }

@@ -16,7 +16,7 @@ public static class StandInHost
     public static WebApplication Build(int port, IEnumerable<ServedService> services, IReadOnlyCollection<Type> commonContracts, IReadOnlyCollection<Func<ServiceEngine, object>> commonHandlers)
     {
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ApplicationName = typeof(StandInHost).Assembly.GetName().Name });
-        builder.Logging.ClearProviders();
+        builder.Logging.ClearProviders(); if (Environment.GetEnvironmentVariable("STANDIN_LOG") == "1") builder.Logging.AddConsole();
         builder.WebHost.UseKestrel(k => k.Listen(IPAddress.Loopback, port));
         builder.Services.AddSoapCore();
 
@@ -34,6 +34,8 @@ public static class StandInHost
         }
 
         var app = builder.Build();
+        BeforeSoap?.Invoke(app);
+        NilArrays.Use(app, endpoints.ToDictionary(e => "/" + e.Path, e => e.Served, StringComparer.OrdinalIgnoreCase));
         foreach (var (served, path) in endpoints)
         {
             // The client's binding decides the SOAP version: 1.1 (text/xml) and 1.2 with addressing (application/soap+xml) are both answered.
@@ -51,6 +53,8 @@ public static class StandInHost
 
         return app;
     }
+
+    public static Action<WebApplication> BeforeSoap;
 
     /// <summary>The address the started host listens on, e.g. http://127.0.0.1:50123.</summary>
     public static Uri Address(WebApplication app) =>

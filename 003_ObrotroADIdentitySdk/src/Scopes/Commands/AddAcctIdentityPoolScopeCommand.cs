@@ -1,5 +1,4 @@
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.Logging;
 using System;
 using System.Linq;
 using System.Management.Automation;

@@ -96,7 +96,10 @@ namespace Obrotro.Configuration.Sdk.DataStore.Commands
                         this.AdminClientIP,
                         this.TraceParent,
                         this.TraceState,
-                        this.Log);
+                        this.Log,
+                        this.VirtualSiteId,
+                        null,
+                        null);
 
                     int count;
                     dynamic[] zones;

@@ -63,7 +63,7 @@ namespace Obrotro.Configuration.Sdk.DataStore.Commands
             {
                 try
                 {
-                    this.clientV1 = new V1.ConfigurationServiceClient(this.AdminAddress, "Obrotro/ConfigurationService", this.AdminBinding, this.BearerTokenAuthType, this.BearerToken, this.AdminClientIP, this.TraceParent, this.TraceState, this.Log);
+                    this.clientV1 = new V1.ConfigurationServiceClient(this.AdminAddress, "Obrotro/ConfigurationService", this.AdminBinding, this.BearerTokenAuthType, this.BearerToken, this.AdminClientIP, this.TraceParent, this.TraceState, this.Log, null /* no virtual sites in V1 */, null, null);
                 }
                 catch (AdminConnectionException ace)
                 {

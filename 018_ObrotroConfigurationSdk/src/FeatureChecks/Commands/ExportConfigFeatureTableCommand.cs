@@ -2,8 +2,6 @@ namespace Obrotro.Configuration.Sdk.FeatureChecks.Commands
 {
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>

@@ -3,13 +3,8 @@ namespace Obrotro.Configuration.Sdk.Management.Commands
     using System;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Filtering;
-    using Obrotro.Fma.Sdk.Filtering.Backend.SearchExpression;
-    using Obrotro.Fma.Sdk.Filtering.Backend.SearchExpression.ComparisonOperators;
-    using Obrotro.Fma.Sdk.Filtering.Backend.SearchExpression.ExpressionOperators;
 
     /// <summary>
     /// Lists zoned services; filtering comes from the base class, including the Metadata filter

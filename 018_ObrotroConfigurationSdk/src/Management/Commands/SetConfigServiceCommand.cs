@@ -7,9 +7,7 @@ namespace Obrotro.Configuration.Sdk.Management.Commands
     using System.Management.Automation;
     using System.ServiceModel;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
     using Obrotro.Configuration.Sdk.Utilities;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>

@@ -4,9 +4,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Collections.Generic;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.Patterns.Obrotro.Configuration.Sdk.CommonHelper;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Utilities;
 
@@ -52,8 +49,9 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
             }
 
             Dictionary<string, string> mapReturnValue;
-            // The site is addressed by a single Guid.Empty entry, not by a real uid.
-            return Proxy.AddConfigSiteMetadata(out mapReturnValue, new[] { Guid.Empty }, mapRequestValue, true, LoggingId);
+            // The site is addressed by a single Guid.Empty entry, not by a real uid. Adding is
+            // setting without leave to update a name that already exists.
+            return Proxy.SetConfigSiteMetadata(out mapReturnValue, new[] { Guid.Empty }, null, mapRequestValue, false, LoggingId);
         }
     }
 }

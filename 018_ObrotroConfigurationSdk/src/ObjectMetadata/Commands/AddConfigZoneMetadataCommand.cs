@@ -5,9 +5,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Linq;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.Patterns.Obrotro.Configuration.Sdk.CommonHelper;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Utilities;
 
@@ -94,8 +91,8 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
 
             Dictionary<string, string> mapReturnValue;
             // Both the uid array and ZoneName are passed, and either one may be the actual
-            // selector.
-            return Proxy.AddConfigZoneMetadata(out mapReturnValue, uidCol.ToArray(), ZoneName, mapRequestValue, true, LoggingId);
+            // selector. Adding is setting without leave to update a name that already exists.
+            return Proxy.SetConfigZoneMetadata(out mapReturnValue, uidCol.ToArray(), ZoneName, mapRequestValue, false, LoggingId);
         }
     }
 }

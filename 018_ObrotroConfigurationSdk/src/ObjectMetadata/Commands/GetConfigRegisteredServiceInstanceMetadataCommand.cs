@@ -5,8 +5,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Linq;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>
@@ -44,9 +42,14 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
                 uidCol.Add(ServiceInstanceUid);
             }
 
-            // The metadata reaches the caller through the returned record; the out map is not used
-            // here.
-            return Proxy.GetConfigServiceInstanceMetadata(out var mapReturnValue, uidCol.ToArray(), Name, LoggingId);
+            // The metadata is written on success; a failed record is returned for the base class.
+            var rec = Proxy.GetConfigServiceInstanceMetadata(out var mapReturnValue, uidCol.ToArray(), Name, LoggingId);
+            if (rec.IsSuccess)
+            {
+                WriteObject(mapReturnValue);
+            }
+
+            return rec;
         }
     }
 }

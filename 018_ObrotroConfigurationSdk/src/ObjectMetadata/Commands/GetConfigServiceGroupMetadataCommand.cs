@@ -5,8 +5,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Linq;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>
@@ -44,8 +42,14 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
                 uidCol.Add(ServiceGroupUid);
             }
 
-            // The out map is not used; output comes through the returned record.
-            return Proxy.GetConfigServiceGroupMetadata(out var mapReturnValue, uidCol.ToArray(), Name, LoggingId);
+            // The metadata is written on success; a failed record is returned for the base class.
+            var rec = Proxy.GetConfigServiceGroupMetadata(out var mapReturnValue, uidCol.ToArray(), Name, LoggingId);
+            if (rec.IsSuccess)
+            {
+                WriteObject(mapReturnValue);
+            }
+
+            return rec;
         }
     }
 }

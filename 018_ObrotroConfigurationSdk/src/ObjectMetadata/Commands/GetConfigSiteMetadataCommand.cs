@@ -4,8 +4,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Collections.Generic;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>
@@ -22,7 +20,13 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
         protected override ReturnRecord Process()
         {
             // The site is addressed by a single Guid.Empty entry.
-            return Proxy.GetConfigSiteMetadata(out var mapReturnValue, new[] { Guid.Empty }, Name, LoggingId);
+            var rec = Proxy.GetConfigSiteMetadata(out var mapReturnValue, new[] { Guid.Empty }, Name, LoggingId);
+            if (rec.IsSuccess)
+            {
+                WriteObject(mapReturnValue);
+            }
+
+            return rec;
         }
     }
 }

@@ -5,8 +5,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Linq;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
 
     /// <summary>
@@ -50,7 +48,13 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
                 uidCol.Add(ZoneUid);
             }
 
-            return Proxy.GetConfigZoneMetadata(out var mapReturnValue, uidCol.ToArray(), ZoneName, Name, LoggingId);
+            var rec = Proxy.GetConfigZoneMetadata(out var mapReturnValue, uidCol.ToArray(), ZoneName, Name, LoggingId);
+            if (rec.IsSuccess)
+            {
+                WriteObject(mapReturnValue);
+            }
+
+            return rec;
         }
     }
 }

@@ -5,9 +5,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Linq;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.Patterns.Obrotro.Configuration.Sdk.CommonHelper;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Utilities;
 

@@ -4,9 +4,6 @@ namespace Obrotro.Configuration.Sdk.ObjectMetadata.Commands
     using System.Collections.Generic;
     using System.Management.Automation;
 
-    using Obrotro.ApplicationMgmt.MultiTenantMngCommon;
-    using Obrotro.Fma.Patterns.Obrotro.Configuration.Sdk.CommonHelper;
-    using Obrotro.Fma.PSCommon.BaseCommands;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Utilities;
 

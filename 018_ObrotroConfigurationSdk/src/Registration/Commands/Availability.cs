@@ -9,6 +9,7 @@ namespace Obrotro.Configuration.Sdk.Registration.Commands
         Unknown,
         Responding,
         NotResponding,
-        BadBindingType
+        BadBindingType,
+        Unsupported
     }
 }

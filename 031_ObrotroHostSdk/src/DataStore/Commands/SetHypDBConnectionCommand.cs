@@ -29,7 +29,7 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
                 Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus status;
                 // The older record is converted so that its return type names match the current
                 // namespace.
-                returnValue = Host.Sdk.V1.ReturnRecord.ConvertToV2(this.ProxyV1.ConfigureDBConnection(out status, base.DBConnection));
+                returnValue = global::Obrotro.Host.Sdk.V1.ReturnRecord.ConvertToV2(this.ProxyV1.ConfigureDBConnection(out status, base.DBConnection));
                 if (returnValue.IsSuccess) {
                     // Status is written only on success; on failure the status out value is not
                     // meaningful.
@@ -39,7 +39,7 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
             return returnValue;
         }
 
-        protected Host.Sdk.V1.ISdkHostingUnitServiceV1 ProxyV1
+        protected global::Obrotro.Host.Sdk.V1.ISdkHostingUnitServiceV1 ProxyV1
         {
             get
             {
@@ -47,7 +47,7 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
             }
         }
 
-        private Host.Sdk.V1.SdkHostingUnitServiceV1Client clientV1;
+        private global::Obrotro.Host.Sdk.V1.SdkHostingUnitServiceV1Client clientV1;
 
         /// <summary>
         /// Tries the current interface first without terminating, then falls back to the older
@@ -60,7 +60,7 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
             if (!base.OpenConnection(false)) { 
                 try
                 {
-                    this.clientV1 = new Host.Sdk.V1.SdkHostingUnitServiceV1Client(AdminAddress, "Obrotro/SdkHostingUnitService", AdminBinding, CmdletAuthType.Bearer, BearerToken, AdminClientIP, TraceParent, TraceState, Log, virtualSiteId: null, authenticationProfile: null, securityMode: null);
+                    this.clientV1 = new global::Obrotro.Host.Sdk.V1.SdkHostingUnitServiceV1Client(AdminAddress, "Obrotro/SdkHostingUnitService", AdminBinding, CmdletAuthType.BearerToken, BearerToken, AdminClientIP, TraceParent, TraceState, Log, virtualSiteId: null, authenticationProfile: null, securityMode: null);
                 }
                 catch (AdminConnectionException ace)
                 {

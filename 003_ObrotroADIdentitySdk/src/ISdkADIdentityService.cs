@@ -211,7 +211,7 @@ namespace Obrotro.ADIdentity.Sdk {
         System.Tuple<Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord, Obrotro.ADIdentity.Sdk.ServiceAccount> SdkFilterServiceAccountByIdentityProviderType(string[] serviceAccountUids, IdentityProviderType identityProviderType);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IAdIdentityService/ModifyAccountByServiceAccount", ReplyAction="http://tempuri.org/ModifyAccountByServiceAccount")]
-        Obrotro.ADIdentity.Sdk.FaultReport ModifyAccountByServiceAccount(Obrotro.ADIdentity.Sdk.AccountDetails accountDetails, char[] oldPasswordChar, char[] newPasswordChar, System.Nullable<System.Guid> tenantId, System.Nullable<System.Guid> loggingId, System.Guid serviceAccountUid);
+        Obrotro.ADIdentity.Sdk.FaultReport ModifyAccountByServiceAccount(Obrotro.ADIdentity.Sdk.AccountDetails accountDetails, char[] oldPasswordChar, char[] newPasswordChar, System.Nullable<System.Guid> tenantId = null, System.Nullable<System.Guid> loggingId = null, System.Guid serviceAccountUid = default);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IAdIdentityService/CreateComputerAccountByServiceAccount", ReplyAction="http://tempuri.org/CreateComputerAccountByServiceAccount")]
         Obrotro.ADIdentity.Sdk.FaultReport CreateComputerAccountByServiceAccount(out Obrotro.ADIdentity.Sdk.NewAccountDetails accountDetails, string computerName, char[] passwordChar, string organizationUnit, string domain, System.Nullable<System.Guid> tenantId, System.Nullable<System.Guid> resourceLocationId, System.Nullable<System.Guid> loggingId, System.Guid serviceAccountUid);

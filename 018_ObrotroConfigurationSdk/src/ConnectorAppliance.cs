@@ -29,6 +29,11 @@ namespace Obrotro.Configuration.Sdk {
         
         private System.Guid ZoneUidField;
         
+        /// <summary>An empty instance, as a serializer makes it (the service side creates its out values so).</summary>
+        public ConnectorAppliance()
+        {
+        }
+        
         public ConnectorAppliance(System.Guid id)
         {
             Uid = id;

@@ -54,6 +54,11 @@ namespace Obrotro.Configuration.Sdk {
         
         private System.Guid ZoneUidField;
         
+        /// <summary>An empty instance, as a serializer makes it (the service side creates its out values so).</summary>
+        public EdgeServer()
+        {
+        }
+        
         public EdgeServer(System.Guid id)
         {
             Uid = id;

@@ -37,6 +37,11 @@ namespace Obrotro.Configuration.Sdk {
         
         private System.Guid UidField;
         
+        /// <summary>An empty instance, as a serializer makes it (the service side creates its out values so).</summary>
+        public Zone()
+        {
+        }
+        
         public Zone(System.Guid id)
         {
             Uid = id;

@@ -1,5 +1,4 @@
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using ConfigurationLoggingModels.ServiceContract;
 using Obrotro.Xaxd.Wcf.Client.Models;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.Authentication.Interfaces;

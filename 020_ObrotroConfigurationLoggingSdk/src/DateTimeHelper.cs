@@ -5,7 +5,7 @@ namespace Obrotro.ConfigurationLogging.Sdk
     public static class DateTimeHelper
     {
         //checks whether the DateTime is Utc. if not converts it 
-        public static DateTime? EnsureUtcIfSpecified(DateTime? dateTime)
+        public static DateTime? EnsureUtcIfSpecified(this DateTime? dateTime)
         {
             var utcDateTime = dateTime;
             if (dateTime != null)

@@ -1,11 +1,10 @@
-using ConfigurationLoggingModels.ServiceContract;
-using ConfigurationLoggingModels.ServiceType;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Fma.Sdk.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using StaticLogHelper = Obrotro.Fma.Sdk.Utilities.Logging.StaticLogHelper<Obrotro.Fma.Sdk.Utilities.StaticFmaLogBuilder>;
 
 namespace Obrotro.ConfigurationLogging.Sdk
 {

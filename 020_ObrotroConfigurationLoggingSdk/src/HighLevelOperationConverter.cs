@@ -43,7 +43,7 @@ namespace Obrotro.ConfigurationLogging.Sdk
                     EndTime = highLevelOperationContract.EndTime,
                     Id = highLevelOperationContract.Id,
                     IsSuccessful = highLevelOperationContract.IsSuccessful,
-                    OperationType = highLevelOperationContract.OperationType,
+                    OperationType = (Shared.OperationType)highLevelOperationContract.OperationType,
                     Parameters = LookupConverter.DictionaryToHashtable(highLevelOperationContract.Parameters),                    
                     Source = highLevelOperationContract.Source,
                     StartTime = highLevelOperationContract.StartTime,

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace Obrotro.ConfigurationLogging.Sdk
+namespace Obrotro.ConfigurationLogging.Sdk.Reports
 {
     /// <summary>
     /// Fills the HTML summary and details templates with the report range, site and current user.

@@ -1,6 +1,5 @@
 namespace Obrotro.ConfigurationLogging.Sdk
 {
-    using Obrotro.ConfigurationLogging.PowerShellSnapIn;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Utilities.Logging;
     using Obrotro.Xaxd.Authentication.Interfaces;

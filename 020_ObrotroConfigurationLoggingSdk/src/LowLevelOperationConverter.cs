@@ -57,7 +57,7 @@ namespace Obrotro.ConfigurationLogging.Sdk
                     SourceSdk = lowLevelOperationContract.SourceSdk,
                     Text = lowLevelOperationContract.Text,
                     Parameters = LookupConverter.DictionaryToHashtable(lowLevelOperationContract.Parameters),
-                    OperationType = lowLevelOperationContract.OperationType,
+                    OperationType = (Shared.OperationType)lowLevelOperationContract.OperationType,
                     TargetTypes = lowLevelOperationContract.TargetTypes
                 };
             }

@@ -60,18 +60,18 @@ namespace Obrotro.ConfigurationLogging.Sdk {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICommonGetSdk/CommonGet", ReplyAction="http://tempuri.org/ICommonGetSdk/CommonGetResponse")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.OperationType))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.DataModel.ConfigurationLoggingStatus))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.DataModel.HighLevelOperation))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.DataModel.LowLevelOperation[]))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.DataModel.LowLevelOperation))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Definitions.OperationDetail[]))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Definitions.OperationDetail))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Definitions.OperationDetailType))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Definitions.Resolvable))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Definitions.ResolvableType))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.ConfigurationLoggingStatus))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.HighLevelOperation))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.LowLevelOperation[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.LowLevelOperation))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.OperationDetail[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.OperationDetail))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.OperationDetailType))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.Resolvable))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.ResolvableType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.HighLevelOperation[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.ConfigurationLogging.Sdk.Site))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.DatabaseType))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.Dal.DatabaseType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.Service))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.ServiceState))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord))]
@@ -158,19 +158,19 @@ namespace Obrotro.ConfigurationLogging.Sdk {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/StartLoggingAndAuthorizeLogDeletion", ReplyAction="http://tempuri.org/IConfigurationLoggingService/StartLoggingAndAuthorizeLogDeletionRespons" +
             "e")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StartLoggingAndAuthorizeLogDeletion(out string connectionString, out Obrotro.ConfigurationLogging.DataModel.LowLevelOperation lowLevelOperation, System.Collections.Generic.Dictionary<string, string> parameters, string loggingId);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StartLoggingAndAuthorizeLogDeletion(out string connectionString, out Obrotro.ConfigurationLogging.Sdk.LowLevelOperation lowLevelOperation, System.Collections.Generic.Dictionary<string, string> parameters, string loggingId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/StopLoggingLogDeletion", ReplyAction="http://tempuri.org/IConfigurationLoggingService/StopLoggingLogDeletionResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StopLoggingLogDeletion(string lowLevelOperationId, bool succeeded);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/StartHighLevelOperation", ReplyAction="http://tempuri.org/IConfigurationLoggingService/StartHighLevelOperationResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StartHighLevelOperation(out Obrotro.ConfigurationLogging.DataModel.HighLevelOperation highLevelOperation, string text, string source, System.Nullable<System.DateTime> startTime, System.Collections.Generic.Dictionary<string, string> parameters, System.Nullable<Obrotro.ConfigurationLogging.Sdk.OperationType> operationType, string[] targetTypes);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StartHighLevelOperation(out Obrotro.ConfigurationLogging.Sdk.HighLevelOperation highLevelOperation, string text, string source, System.Nullable<System.DateTime> startTime, System.Collections.Generic.Dictionary<string, string> parameters, System.Nullable<Obrotro.ConfigurationLogging.Sdk.OperationType> operationType, string[] targetTypes);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/StopHighLevelOperation", ReplyAction="http://tempuri.org/IConfigurationLoggingService/StopHighLevelOperationResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord StopHighLevelOperation(string highLevelOperationUid, System.DateTime stopTime, bool isSuccessful);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/GetOperationDetails", ReplyAction="http://tempuri.org/IConfigurationLoggingService/GetOperationDetailsResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetOperationDetails(out Obrotro.ConfigurationLogging.Definitions.OperationDetail[] operationDetails, string lowLevelOperationUid);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetOperationDetails(out Obrotro.ConfigurationLogging.Sdk.OperationDetail[] operationDetails, string lowLevelOperationUid);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IConfigurationLoggingService/SetHighLevelOperationMetadata", ReplyAction="http://tempuri.org/IConfigurationLoggingService/SetHighLevelOperationMetadataResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord SetHighLevelOperationMetadata(System.Guid[] objectIds, System.Collections.Generic.Dictionary<string, string> properties, System.Nullable<System.Guid> loggingId);

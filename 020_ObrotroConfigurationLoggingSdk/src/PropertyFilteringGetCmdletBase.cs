@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using ConfigurationLoggingModels.ServiceContract;
 using Obrotro.Xaxd.Wcf.Client.Models;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.Authentication.Interfaces;

@@ -5,6 +5,7 @@ using Obrotro.Fma.Sdk.Utilities;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using StaticLogHelper = Obrotro.Fma.Sdk.Utilities.Logging.StaticLogHelper<Obrotro.Fma.Sdk.Utilities.StaticFmaLogBuilder>;
 
 namespace Obrotro.ConfigurationLogging.Sdk
 {

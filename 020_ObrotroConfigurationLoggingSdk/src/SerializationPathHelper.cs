@@ -2,6 +2,7 @@ using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Fma.Sdk.Utilities;
 using System;
 using System.IO;
+using StaticLogHelper = Obrotro.Fma.Sdk.Utilities.Logging.StaticLogHelper<Obrotro.Fma.Sdk.Utilities.StaticFmaLogBuilder>;
 
 namespace Obrotro.ConfigurationLogging.Sdk
 {

@@ -238,7 +238,7 @@ namespace Obrotro.DelegatedAdmin.Sdk {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.Scope[]))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.OperationScopesModel))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.OperationScopesModel[]))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.UserIdentityType))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(UserIdentityType))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.OperationScopeReferences[]))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.OperationScopeReferences))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Obrotro.DelegatedAdmin.Sdk.ScopeReference[]))]

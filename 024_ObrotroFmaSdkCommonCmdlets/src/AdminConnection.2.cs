@@ -534,7 +534,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                             // DWORD.
                             if ((int)hklm.GetValue("TlsEnabled", 0) != 0 && connectionPort != 80)
                             {
-                                bindingType = SdkBinding.WsHttps;
+                                bindingType = SdkBinding.SecureWSHttp;
 
                                 if (port == 80)
                                 {
@@ -550,7 +550,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                             // the Config key exists.
                             if (port == 443)
                             {
-                                bindingType = SdkBinding.WsHttps;
+                                bindingType = SdkBinding.SecureWSHttp;
                             }
                         }
                     }
@@ -582,7 +582,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 // For Obrotro Cloud profiles, validate configuration and set tokens or headers.
                 if (authenticationProfile is ObviNexAuthenticationProfile cloudProfile)
                 {
-                    if (cloudProfile.ProfileType == ObviNexProfileType.RawCloudJwt)
+                    if (cloudProfile.ProfileType == ObviNexProfileType.CloudToken)
                     {
                         string rawJwt = cloudProfile.ProfileName;
                         if (!string.IsNullOrWhiteSpace(rawJwt))
@@ -738,15 +738,15 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     binding = netTcpBinding;
                     break;
 
-                case SdkBinding.WsHttps:
-                case SdkBinding.WsHttp:
+                case SdkBinding.SecureWSHttp:
+                case SdkBinding.WSHttp:
                     // WsHttp defaults to Message security and WsHttps to Transport. WsHttps then
                     // overrides any given mode, so None or Message still yields Transport. For the
                     // dual, named-pipe, basic, NetHttp(s) and MSMQ bindings the securityMode
                     // argument is ignored.
-                    securityMode = securityMode ?? (bindingType == SdkBinding.WsHttp ? SecurityMode.Message : SecurityMode.Transport);
+                    securityMode = securityMode ?? (bindingType == SdkBinding.WSHttp ? SecurityMode.Message : SecurityMode.Transport);
 
-                    if (bindingType == SdkBinding.WsHttps)
+                    if (bindingType == SdkBinding.SecureWSHttp)
                     {
                         // force to secure...
                         securityMode = SecurityMode.Transport;
@@ -767,7 +767,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                             // session and WsHttps sends no client credential.
                             if (hklm == null)
                             {
-                                if (bindingType == SdkBinding.WsHttp)
+                                if (bindingType == SdkBinding.WSHttp)
                                 {
                                     wsHttpBinding.Security.Message.EstablishSecurityContext = false;
                                 }
@@ -782,8 +782,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     binding = wsHttpBinding;
                     break;
 
-                case SdkBinding.WsDualHttp:
-                case SdkBinding.WsDualHttps:
+                case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
                     // For Dual-http, both WSDualHttpSecurityMode.None and WSDualHttpSecurityMode.Message are supported correctly. Reason: Applying security setting only at client.
                     var wsDualHttpBinding = new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
                     readerQuotas = wsDualHttpBinding.ReaderQuotas;
@@ -803,6 +803,15 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     readerQuotas = basicHttpBinding.ReaderQuotas;
                     basicHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                     binding = basicHttpBinding;
+                    break;
+
+                case SdkBinding.NfSoapHttpAnonymousPolicy:
+                    // Plain SOAP 1.1 over HTTP, anonymous: no security, whatever mode the connection
+                    // spec carries (it turns a null mode into Message, which this binding never uses).
+                    var anonymousHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.None);
+                    readerQuotas = anonymousHttpBinding.ReaderQuotas;
+                    anonymousHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = anonymousHttpBinding;
                     break;
 
                 case SdkBinding.NetHttp:
@@ -831,7 +840,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     binding = netHttpsBinding;
                     break;
 
-                case SdkBinding.NetMsmq:
+                case SdkBinding.Msmq:
                     var netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
                     readerQuotas = netMsmqBinding.ReaderQuotas;
                     netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
@@ -981,7 +990,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 // The order of these branches matters: a ServiceKey profile wins over any bearer
                 // token. Only the first two branches add the user-agent and affinity behaviors.
                 // The third raises impersonation from the anonymous level set above.
-                if (connectionSpec.AuthenticationProfile is ObviNexAuthenticationProfile cloudProfileForCredHeader && cloudProfileForCredHeader.ProfileType == ObviNexProfileType.ServiceKey)
+                if (connectionSpec.AuthenticationProfile is ObviNexAuthenticationProfile cloudProfileForCredHeader && cloudProfileForCredHeader.ProfileType == ObviNexProfileType.CloudServiceKey)
                 {
                     // target1 is the URI path without surrounding slashes, e.g.
                     // "Obrotro/SdkRouter/V2" for a routed NetHttps call.

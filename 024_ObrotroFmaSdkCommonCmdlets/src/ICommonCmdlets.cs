@@ -198,6 +198,301 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets {
         /// <remarks/>
         [EnumMember]
         LargestReturnCode,
+
+        // Codes raised by the snap-ins on the client side; they follow LargestReturnCode so the
+        // values shared with the service keep their numbers.
+
+        /// <remarks/>
+        [EnumMember]
+        ArgumentBadValue,
+
+        /// <remarks/>
+        [EnumMember]
+        AnalyticsInvalidConnection,
+
+        /// <remarks/>
+        [EnumMember]
+        AuthenticationFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        BadParameterValue,
+
+        /// <remarks/>
+        [EnumMember]
+        CmdletNotSupported,
+
+        /// <remarks/>
+        [EnumMember]
+        CmdletProxyFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        COM_CMagError_COMMUNICATION_ERROR,
+
+        /// <remarks/>
+        [EnumMember]
+        COM_CMagError_OPERATION_FAILED,
+
+        /// <remarks/>
+        [EnumMember]
+        CommunicationException,
+
+        /// <remarks/>
+        [EnumMember]
+        CommunicationFailure,
+
+        /// <remarks/>
+        [EnumMember]
+        ComputeRsmIgnored,
+
+        /// <remarks/>
+        [EnumMember]
+        ComputeRsmIgnoredConnectionCreateErrorInService,
+
+        /// <remarks/>
+        [EnumMember]
+        ComputeRsmIgnoredConnectionCreateErrorInServiceCodeMissing,
+
+        /// <remarks/>
+        [EnumMember]
+        ConfigurationSynchronizationFailure,
+
+        /// <remarks/>
+        [EnumMember]
+        ConnectionError,
+
+        /// <remarks/>
+        [EnumMember]
+        ConnectionToSdkWasInterrupted,
+
+        /// <remarks/>
+        [EnumMember]
+        CouldBeMoreObjectsAvailable,
+
+        /// <remarks/>
+        [EnumMember]
+        DataformatInvalid,
+
+        /// <remarks/>
+        [EnumMember]
+        DataStructureConversionFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        DefaultError,
+
+        /// <remarks/>
+        [EnumMember]
+        ErrorCreatingAdminConnection,
+
+        /// <remarks/>
+        [EnumMember]
+        ErrorCreatingAdminConnectionNoConnection,
+
+        /// <remarks/>
+        [EnumMember]
+        Exception,
+
+        /// <remarks/>
+        [EnumMember]
+        ExceptionOccurred,
+
+        /// <remarks/>
+        [EnumMember]
+        Failed,
+
+        /// <remarks/>
+        [EnumMember]
+        FailedToConnectToService,
+
+        /// <remarks/>
+        [EnumMember]
+        FailedToInvokeTask,
+
+        /// <remarks/>
+        [EnumMember]
+        Failure,
+
+        /// <remarks/>
+        [EnumMember]
+        FatalError,
+
+        /// <remarks/>
+        [EnumMember]
+        Forbidden,
+
+        /// <remarks/>
+        [EnumMember]
+        HttpNotFound,
+
+        /// <remarks/>
+        [EnumMember]
+        IACArgumentCannotBeParsed,
+
+        /// <remarks/>
+        [EnumMember]
+        IdentityPoolInUse,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidAdminAddress,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidArgument,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidArguments,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidInputParameter,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidParameter,
+
+        /// <remarks/>
+        [EnumMember]
+        InvalidProperty,
+
+        /// <remarks/>
+        [EnumMember]
+        MaxRecordCountRetrieved,
+
+        /// <remarks/>
+        [EnumMember]
+        MethodFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        MissingUid,
+
+        /// <remarks/>
+        [EnumMember]
+        MoreRecords,
+
+        /// <remarks/>
+        [EnumMember]
+        NetworkError,
+
+        /// <remarks/>
+        [EnumMember]
+        NoAccess,
+
+        /// <remarks/>
+        [EnumMember]
+        NotFound,
+
+        /// <remarks/>
+        [EnumMember]
+        NotificationRuleGroupDoesNotExist,
+
+        /// <remarks/>
+        [EnumMember]
+        ObjectDoesNotExist,
+
+        /// <remarks/>
+        [EnumMember]
+        ObjectMetadataInvalidParameters,
+
+        /// <remarks/>
+        [EnumMember]
+        OperationFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        PagingApplied,
+
+        /// <remarks/>
+        [EnumMember]
+        ParameterError,
+
+        /// <remarks/>
+        [EnumMember]
+        ProtocolError,
+
+        /// <remarks/>
+        [EnumMember]
+        RemoteServerError,
+
+        /// <remarks/>
+        [EnumMember]
+        RemoteServerUnavailable,
+
+        /// <remarks/>
+        [EnumMember]
+        RESOURCE_NOT_FOUND,
+
+        /// <remarks/>
+        [EnumMember]
+        ServiceConnectionError,
+
+        /// <remarks/>
+        [EnumMember]
+        ServiceNotAvailable,
+
+        /// <remarks/>
+        [EnumMember]
+        TaskCouldNotBePurged,
+
+        /// <remarks/>
+        [EnumMember]
+        TaskPurgeOnSuccessNotCompatible,
+
+        /// <remarks/>
+        [EnumMember]
+        Unauthorized,
+
+        /// <remarks/>
+        [EnumMember]
+        UnexpectedError,
+
+        /// <remarks/>
+        [EnumMember]
+        UnexpectedException,
+
+        /// <remarks/>
+        [EnumMember]
+        UnexpectedSdkException,
+
+        /// <remarks/>
+        [EnumMember]
+        UnhandledException,
+
+        /// <remarks/>
+        [EnumMember]
+        UnknownError,
+
+        /// <remarks/>
+        [EnumMember]
+        UnknownException,
+
+        /// <remarks/>
+        [EnumMember]
+        Unexpected,
+
+        /// <remarks/>
+        [EnumMember]
+        WcfCommunicationFailure,
+
+        /// <remarks/>
+        [EnumMember]
+        WCFConnectionFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        WCFNetworkFailed,
+
+        /// <remarks/>
+        [EnumMember]
+        WcfServiceNotAvailable,
+
+        /// <remarks/>
+        [EnumMember]
+        WebServiceCallFailed,
     }
 
     /// <remarks/>

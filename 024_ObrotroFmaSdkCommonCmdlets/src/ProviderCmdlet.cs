@@ -79,6 +79,16 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <summary>
         /// Start cmdlet is mapped to Item operations.
         /// </summary>
-        Start = 14
+        Start = 14,
+
+        /// <summary>
+        /// Get-ChildItem -Name (the provider's GetChildName) is mapped to Item operations.
+        /// </summary>
+        GetChildName = 15,
+
+        /// <summary>
+        /// Test-Path (the provider's ItemExists) is mapped to Item operations.
+        /// </summary>
+        ItemExists = 16
     }
 }

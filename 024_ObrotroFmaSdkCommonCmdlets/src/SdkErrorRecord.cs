@@ -74,7 +74,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <param name="errorCategory">The error category.</param>
         /// <param name="targetObject">The target object.</param>
         /// <returns>An instance of the created record.</returns>
-        public static ErrorRecord CreateErrorRecord<T>(Exception exception, T errorId, ErrorCategory errorCategory, object targetObject)
+        public static ErrorRecord CreateErrorRecord<T>(Exception exception, T errorId, ErrorCategory errorCategory = ErrorCategory.NotSpecified, object targetObject = null)
         {
             // The error id ends up prefixed with Obrotro.XDPowerShell.Status.
             return new SdkErrorRecord(exception, errorId.ToString(), errorCategory, targetObject);

@@ -354,7 +354,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 IsmSettings profile = IsmSettings.GetIgnoreCache();
                 // Missing settings fall back to the enum default, which is not CloudTrust.
                 InterServiceManagerType ismType = profile?.IsmType ?? default;
-                this.isIsmCloudTrust = ismType == InterServiceManagerType.CloudTrust;
+                this.isIsmCloudTrust = ismType == InterServiceManagerType.IsmCloudTrust;
             }
         }
 
@@ -641,7 +641,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 {
                     // In cloud or connector mode this binding replaces any AdminBinding the caller
                     // set. The proxy branch below may replace it again.
-                    this.adminBinding = SdkBinding.BasicHttp_WithObrotroToken;
+                    this.adminBinding = SdkBinding.BasicHttp;
 
                     // re-fetch the isb cloud trust state
                     this.FetchIsmCloudTrustState();
@@ -768,7 +768,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             this.TraceString("WCFCmdlet {0} using websockets.", useWebsocket ? "is" : "is not");
             // Websocket use selects the websocket binding. Otherwise the HTTPS token binding is
             // used.
-            return useWebsocket ? SdkBinding.BasicHttp_WithObrotroToken_WebSocket : SdkBinding.BasicHttps_WithObrotroToken;
+            return useWebsocket ? SdkBinding.NetHttps : SdkBinding.BasicHttps;
         }
 
         /// <summary>
@@ -782,11 +782,11 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
 
             // ProfileType is compared as an int because the stored object is dynamic and its enum
             // type may not be this one.
-            if (storedCredentials != null && (int)storedCredentials.ProfileType == (int)ObviNexProfileType.ObviNexKey)
+            if (storedCredentials != null && (int)storedCredentials.ProfileType == (int)ObviNexProfileType.CloudServiceKey)
             {
                 var profile = new ObviNexAuthenticationProfile
                 {
-                    ProfileType = ObviNexProfileType.ObviNexKey,
+                    ProfileType = ObviNexProfileType.CloudServiceKey,
                     CustomerId = customerId,
                     ServiceName = !string.IsNullOrEmpty(storedCredentials.ServiceName)
                         ? storedCredentials.ServiceName
@@ -807,7 +807,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 // ProfileName.
                 var tokenProfile = new ObviNexAuthenticationProfile
                 {
-                    ProfileType = ObviNexProfileType.ObviNexBearerToken,
+                    ProfileType = ObviNexProfileType.CloudToken,
                     CustomerId = customerId,
                     ProfileName = this.GetAuthToken(),
                     InMemoryOnly = true

@@ -3,7 +3,6 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
     using System;
     using System.Management.Automation;
 
-    using Resources = Obrotro.Fma.Sdk.CommonCmdlets.Resources;
 
     /// <summary>
     /// Remove Task command to remove a task on the specified host.
@@ -30,7 +29,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
 
             if (returnStatus.IsSuccess)
             {
-                WriteObject(ReturnCode.Succeeded);
+                WriteObject(ReturnCode.Success);
             }
 
             // InvalidWorkflowState comes back when the task has already completed, and the message

@@ -4,7 +4,6 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
     using System.Linq;
     using System.Management.Automation;
 
-    using Resources = Obrotro.Fma.Sdk.CommonCmdlets.Resources;
 
     /// <summary>
     /// Stop Task command to stop a task.
@@ -32,7 +31,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
 
             if (returnStatus.IsSuccess)
             {
-                WriteObject(ReturnCode.Succeeded);
+                WriteObject(ReturnCode.Success);
             }
 
             if (returnStatus.Matches(ReturnCode.InvalidWorkflowState))

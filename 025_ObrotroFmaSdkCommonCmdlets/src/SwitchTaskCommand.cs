@@ -30,7 +30,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             // status.
             if (returnStatus.IsSuccess)
             {
-                WriteObject(ReturnCode.Succeeded);
+                WriteObject(ReturnCode.Success);
             }
 
             return returnStatus;

@@ -76,7 +76,7 @@ namespace Obrotro.Host.Sdk
         }
 
         // Helper to extract connection or hosting unit path from PowerShell path (used by SDK)        
-        internal static string ExtractProviderLocationPrefix(string path, string driveInfoRoot)
+        internal static string ExtractProviderLocationPrefix(this string path, string driveInfoRoot)
         {
             // PS Path: "XDHyp:\HostingUnits\HUNAME\----"
             // we need to return "XDHyp:\HostingUnits\HUNAME"

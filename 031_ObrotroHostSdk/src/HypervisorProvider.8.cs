@@ -433,6 +433,11 @@ namespace Obrotro.Host.Sdk
                 throw new NotSupportedException();
             }
 
+            public ReturnRecord TestDBConnection(out ServiceStatus status, out Dictionary<string, string> extraData, string connectionString, string dataStore, bool returnExtraDatabaseData, string login, byte[] password)
+            {
+                throw new NotSupportedException();
+            }
+
             /// <summary>
             /// CommonGet is not offered here and always throws NotSupportedException.
             /// </summary>

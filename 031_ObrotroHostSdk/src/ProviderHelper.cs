@@ -141,7 +141,7 @@ namespace Obrotro.Host.Sdk
         /// and escapes those later parts that must be escaped and stores results back in to the dictionary.
         /// This function changes the things only in those items that have possibility to contain (user input or similar) special characters.
         /// </summary>
-        public static void PowerShellEscapeAdditionalData(Dictionary<string, string> additionalData)
+        public static void PowerShellEscapeAdditionalData(this Dictionary<string, string> additionalData)
         {
             if (additionalData == null)
             {
@@ -244,7 +244,7 @@ namespace Obrotro.Host.Sdk
         /// <param name="path"></param>
         /// <param name="driveRoot"></param>
         /// <returns></returns>
-        public static string RemoveDriveRootFromPath(string path, string driveRoot)
+        public static string RemoveDriveRootFromPath(this string path, string driveRoot)
         {
             // Null is treated as empty. The root match ignores case, and a path without the root
             // is returned unchanged.
@@ -299,7 +299,7 @@ namespace Obrotro.Host.Sdk
         /// <returns>
         /// Returns extracted path or the slash if there are no path segments after second level of the powershell path.
         /// </returns>
-        public static string ExtractHypervisorPath(string path, string driveInfoRoot)
+        public static string ExtractHypervisorPath(this string path, string driveInfoRoot)
         {
             string[] segments = StripDriveAndSplitPath(path, driveInfoRoot);
             // Fewer than three segments means the path is at or above a hosting unit, which maps
@@ -367,7 +367,7 @@ namespace Obrotro.Host.Sdk
         /// <param name="replace">Char to replace</param>
         /// <param name="with">Char to replace with</param>
         /// <returns>A string with the unescaped instances of <paramref name="replace"/> replaced by <paramref name="with"/></returns>
-        public static string EscapeAwareReplace(string source, char replace, char with)
+        public static string EscapeAwareReplace(this string source, char replace, char with)
         {
             StringBuilder resultString = new StringBuilder();
             char lastChar = '\0';

@@ -167,7 +167,7 @@ namespace Obrotro.MachineCreation.Sdk
         /// </summary>
         internal static ReturnRecord ResolveRequestedNetworkConnections(Hashtable networkMapping, Action<string> logger, PSCmdlet context, out NetworkMap[] mappings)
         {
-            var status = ResolveRequestedNetworkConnections(networkMapping, logger, context, out var networkMap);
+            var status = ResolveRequestedNetworkConnections(networkMapping, logger, context, out (string, NetworkMap)[] networkMap);
             mappings = networkMap is not null ? networkMap.Select(m => m.Item2).ToArray() : Array.Empty<NetworkMap>();
             return status;
         }
@@ -181,7 +181,7 @@ namespace Obrotro.MachineCreation.Sdk
             networkMapHostingUnitName = string.Empty;
             mappings = Array.Empty<NetworkMap>();
 
-            var status = ResolveRequestedNetworkConnections(networkMapping, logger, context, out var networkMaps);
+            var status = ResolveRequestedNetworkConnections(networkMapping, logger, context, out (string, NetworkMap)[] networkMaps);
             if (networkMaps is null || networkMaps.Length == 0)
             {
                 return status;

@@ -24,7 +24,7 @@ namespace Obrotro.MachineCreation.Sdk
         /// The base post-processing runs first, and provider paths are fixed up after it. That way
         /// the path rewrite works on the task in its final base-processed state.
         /// </summary>
-        protected override void PostProcessTask(Task task)
+        protected override void PostProcessTask(Obrotro.Fma.Sdk.CommonCmdlets.Task task)
         {
             base.PostProcessTask(task);
             TaskUtilities.FixupProviderPaths(task, SessionState);
@@ -37,12 +37,19 @@ namespace Obrotro.MachineCreation.Sdk
     public abstract class LongRunningJobCmdlet : Obrotro.Fma.Sdk.CommonCmdlets.LongRunningJobCmdlet
     {
         /// <summary>
-        /// These fields are readonly and are never assigned in the code shown. The null-coalescing
-        /// in CreateProxy therefore falls back to building new clients.
+        /// The proxies are left unset, so CreateProxy builds new clients.
         /// </summary>
         private readonly IMachineCreationService machineCreationServiceProxy;
         private readonly ICommonCmdlets commonCmdletsProxy;
         private readonly Action<object> pipelineOperation;
+
+        /// <summary>
+        /// Creates the cmdlet with this service's constants; output goes to the PowerShell pipeline.
+        /// </summary>
+        protected LongRunningJobCmdlet() : base(Constants.Instance)
+        {
+            pipelineOperation = base.WriteObjectToPipeline;
+        }
 
         /// <summary>
         /// Gets the MachineCreationService proxy.

@@ -23,12 +23,12 @@ namespace Obrotro.MachineCreation.Sdk
             {
                 diskImageRecord.HostingUnit = record.HostingUnit;
                 diskImageRecord.Image = record.Image;
-                diskImageRecord.LastProcessed = record.LastProcessed.UtcDateTime;
+                diskImageRecord.LastProcessed = record.LastProcessed.ToUniversalTime();
             }
             return diskImageRecord;
         }
 
-        public static void ConvertTask(Task task)
+        public static void ConvertTask(Obrotro.Fma.Sdk.CommonCmdlets.Task task)
         {
             // Only DisusedImageCleanUp tasks that carry both properties are rewritten. Their
             // DiskRecord array is replaced with DiskImageRecords. A value that is not a

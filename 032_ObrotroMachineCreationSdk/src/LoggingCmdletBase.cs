@@ -20,6 +20,30 @@ namespace Obrotro.MachineCreation.Sdk
         private readonly Action<object> pipelineOperation;
 
         /// <summary>
+        /// Creates the cmdlet with this service's constants; output goes to the PowerShell pipeline.
+        /// </summary>
+        protected LoggingCmdletBase() : base(Constants.Instance)
+        {
+            pipelineOperation = base.WriteObjectToPipeline;
+        }
+
+        /// <summary>
+        /// Resolves a provider path below a hosting unit to the path inside that hosting unit.
+        /// </summary>
+        internal ReturnRecord ResolvePath(string path, MachineCreationStatus pathResolutionErrorStatus, MachineCreationStatus itemNotInHostingUnitErrorStatus, out string resolvedPath)
+        {
+            return CmdletSupport.GetPathStatus(this, VerboseWriter, path, pathResolutionErrorStatus, itemNotInHostingUnitErrorStatus, out _, out resolvedPath);
+        }
+
+        /// <summary>
+        /// Writes a trace line for a point in a cmdlet method.
+        /// </summary>
+        protected void TracingWriter(TracingSpace space, string methodName, ProgramState state, int messageIdentifier, string formatArgs)
+        {
+            Log.TraceMsg("{0} {1}.{2} {3} {4} {5}", space, GetType().Name, methodName, state, messageIdentifier, formatArgs);
+        }
+
+        /// <summary>
         /// The write object to pipeline.
         /// </summary>
         /// <param name="sendToPipeline">

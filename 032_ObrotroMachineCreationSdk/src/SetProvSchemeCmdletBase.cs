@@ -120,6 +120,100 @@ namespace Obrotro.MachineCreation.Sdk
         {}
         
         /// <summary>
+        /// Sends the changes to the service: as a dry run (isDryRun) the service only checks them and
+        /// reports what would fail. Paths are resolved to hosting unit paths first; a version cannot
+        /// be set together with configuration changes.
+        /// </summary>
+        internal ProvSchemeValidationResult ProcessInternal(bool isDryRun)
+        {
+            var result = new ProvSchemeValidationResult();
+            var parameters = new SetProvisioningSchemeParameters
+            {
+                Name = ProvisioningSchemeName,
+                Uid = ProvisioningSchemeUid,
+                CpuCount = VMCpuCount,
+                SetCpuCount = MyInvocation.BoundParameters.ContainsKey(nameof(VMCpuCount)),
+                MemoryMB = VMMemoryMB,
+                SetMemoryMB = MyInvocation.BoundParameters.ContainsKey(nameof(VMMemoryMB)),
+                IdentityPoolName = IdentityPoolName,
+                IdentityPoolUid = IdentityPoolUid,
+                CustomProperties = CustomProperties,
+                PassThru = PassThru,
+                WriteBackCacheDiskSize = WriteBackCacheDiskSize,
+                WriteBackCacheMemorySize = WriteBackCacheMemorySize,
+                Validate = isDryRun,
+                CultureName = System.Threading.Thread.CurrentThread.CurrentCulture.Name
+            };
+            ModifyParameters(parameters);
+
+            result.ReturnRecord = ReturnRecord.CreateRecord(MachineCreationStatus.Success);
+            if (!string.IsNullOrEmpty(ServiceOffering))
+            {
+                result.ReturnRecord = ResolvePath(ServiceOffering, MachineCreationStatus.ServiceOfferingPathResolutionFailed, MachineCreationStatus.ServiceOfferingPathMustSpecifyHostingUnitFolder, out string serviceOffering);
+                parameters.ServiceOffering = serviceOffering;
+            }
+
+            if (result.ReturnRecord.IsSuccess && !string.IsNullOrEmpty(MachineProfile))
+            {
+                result.ReturnRecord = ResolvePath(MachineProfile, MachineCreationStatus.MachineProfilePathResolutionFailed, MachineCreationStatus.MachineProfilePathMustSpecifyHostingUnitFolder, out string machineProfile);
+                parameters.MachineProfile = machineProfile;
+            }
+
+            if (result.ReturnRecord.IsSuccess && NetworkMapping != null)
+            {
+                result.ReturnRecord = CmdletSupport.ResolveRequestedNetworkConnections(NetworkMapping, VerboseWriter, this, out NetworkMap[] networkMaps);
+                parameters.NetworkMaps = networkMaps;
+            }
+
+            if (result.ReturnRecord.IsSuccess && SecurityGroup != null)
+            {
+                var securityGroups = new string[SecurityGroup.Length];
+                for (int i = 0; i < SecurityGroup.Length && result.ReturnRecord.IsSuccess; i++)
+                {
+                    result.ReturnRecord = ResolvePath(SecurityGroup[i], MachineCreationStatus.SecurityGroupPathResolutionFailed, MachineCreationStatus.SecurityGroupPathMustSpecifyHostingUnitFolder, out securityGroups[i]);
+                }
+
+                parameters.SecurityGroups = securityGroups;
+            }
+
+            if (!result.ReturnRecord.IsSuccess)
+            {
+                return result;
+            }
+
+            if (parameters.Version.HasValue && IsAnyConfigurationParameterSet(parameters))
+            {
+                result.ReturnRecord = ReturnRecord.CreateRecord(MachineCreationStatus.CannotChangeProvSchemeWithVersion);
+                return result;
+            }
+
+            result.ReturnRecord = Proxy.GetServiceAddedCapability(out string[] capabilities);
+            if (!result.ReturnRecord.IsSuccess)
+            {
+                return result;
+            }
+
+            ProvisioningScheme scheme;
+            if (System.Array.IndexOf(capabilities, Obrotro.MachineCreation.Logic.Capabilities.SetSchemeWithValidationFailures) >= 0)
+            {
+                result.ReturnRecord = Proxy.SetProvisioningSchemeWithValidationFailures(out scheme, out ProvSchemeValidationFailure[] failures, parameters, LoggingId);
+                result.ValidationFailures = failures;
+            }
+            else if (isDryRun)
+            {
+                result.ReturnRecord = ReturnRecord.CreateRecord(MachineCreationStatus.UnsupportedByServer);
+                return result;
+            }
+            else
+            {
+                result.ReturnRecord = Proxy.SetProvisioningSchemeParameterized(out scheme, parameters, LoggingId);
+            }
+
+            result.ProvisioningScheme = scheme;
+            return result;
+        }
+
+        /// <summary>
         /// Get the resource string corresponding to the error id.
         /// </summary>
         /// <param name="errorId"></param>

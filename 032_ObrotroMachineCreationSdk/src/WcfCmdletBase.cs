@@ -21,6 +21,14 @@ namespace Obrotro.MachineCreation.Sdk
         protected WcfCmdletBase() : base(Constants.Instance) {}
 
         /// <summary>
+        /// Writes a trace line for a point in a cmdlet method.
+        /// </summary>
+        protected void TracingWriter(TracingSpace space, string methodName, ProgramState state, int messageIdentifier, string formatArgs)
+        {
+            Log.TraceMsg("{0} {1}.{2} {3} {4} {5}", space, GetType().Name, methodName, state, messageIdentifier, formatArgs);
+        }
+
+        /// <summary>
         /// Creates the proxy.
         /// </summary>
         /// <param name="adminAddress"></param>

@@ -1,6 +1,7 @@
 using Obrotro.ADIdentity.DataModel;
 using Obrotro.ADIdentity.Logic.Utilities.ComputerAccount;
 using Obrotro.Fma.Sdk.CommonCmdlets;
+using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.Utils.SecretBuffer;
 using Obrotro.Xaxd.Utils.Strings;
 using System;

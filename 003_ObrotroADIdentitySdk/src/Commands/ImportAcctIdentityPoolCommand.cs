@@ -45,7 +45,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
             // work against a service that lacks the parameterized import.
             var result = Proxy.GetServiceAddedCapability(out var addedCapabilityList);
 
-            DataModel.IdentityPool identityPool = null;
+            IdentityPool identityPool = null;
             if (result.Matches(Obrotro.Fma.Sdk.CommonCmdlets.ReturnCode.Success))
             {
                 // Only the parameterized call can pass Scope and return the created pool. On the
@@ -53,7 +53,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 // either path.
                 if (addedCapabilityList.Contains("NewIdentityPoolParameterized"))
                 {
-                    result = Proxy.ImportIdentityPoolParameterized(out identityPool, new DataModel.ImportIdentityPoolParameters()
+                    result = Proxy.ImportIdentityPoolParameterized(out identityPool, new ImportIdentityPoolParameters()
                     {
                         ImportData = IdentityPoolData,
                         LoggingId = LoggingId,

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Management.Automation;
 using System.Security;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Obrotro.ADIdentity.DataModel;
 using Obrotro.ADIdentity.Logic.Utilities.ComputerAccount;
 using Obrotro.Fma.Sdk.CommonCmdlets;

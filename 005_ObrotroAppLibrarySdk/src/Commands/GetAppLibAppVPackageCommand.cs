@@ -5,7 +5,6 @@ namespace Obrotro.AppLibrary.Sdk.Commands
 
     using System.Collections.Generic;
     using System.Linq;
-    using Obrotro.Fma.Sdk.Extensions;
     using System.ServiceModel.Security;
     using System.Management.Automation;
 

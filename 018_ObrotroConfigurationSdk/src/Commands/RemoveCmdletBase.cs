@@ -99,7 +99,7 @@ namespace Obrotro.Configuration.Sdk.Commands
 
             // Processing each record only gathers references; success here says nothing about the
             // removal, which happens in EndProcessing.
-            return ReturnRecord.CreateRecord<ReturnCode>(ReturnCode.Succeeded);
+            return ReturnRecord.CreateRecord<ReturnCode>(ReturnCode.Success);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Obrotro.Fma.Sdk.Utilities.Logging;
 using System;
 using System.IO;
 using System.Management.Automation;

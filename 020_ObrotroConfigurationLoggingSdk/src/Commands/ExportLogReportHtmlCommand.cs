@@ -1,3 +1,4 @@
+using Obrotro.Fma.Sdk.Utilities.Logging;
 using System;
 using System.Management.Automation;
 
@@ -132,10 +133,10 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
                 else
                 {
                     // This changes the OutputDirectory property itself, so any later read sees the
-                    // trailing backslash.
-                    if (!OutputDirectory.EndsWith("\\", StringComparison.OrdinalIgnoreCase))
+                    // trailing directory separator.
+                    if (!OutputDirectory.EndsWith(System.IO.Path.DirectorySeparatorChar))
                     {
-                        OutputDirectory += "\\";
+                        OutputDirectory += System.IO.Path.DirectorySeparatorChar;
                     }
 
                     var sumReportPath = System.IO.Path.Combine(OutputDirectory, "Summary.html");

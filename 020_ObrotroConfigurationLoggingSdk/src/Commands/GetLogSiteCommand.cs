@@ -12,7 +12,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
         /// </summary>
         protected override Fma.Sdk.CommonCmdlets.ReturnRecord Process()
         {
-            Obrotro.ConfigurationLogging.Shared.Site site;
+            Site site;
             Fma.Sdk.CommonCmdlets.ReturnRecord returnCode = Proxy.GetSite(out site);
 
             if (returnCode.IsSuccess)

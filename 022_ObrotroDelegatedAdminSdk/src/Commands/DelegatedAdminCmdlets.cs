@@ -6,11 +6,8 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
     using System.Management.Automation;
     using System.ServiceModel;
     using Obrotro.Fma.Sdk;
-    using Obrotro.Sdk.Service.Common;
-    using Obrotro.Sdk.Service.Log;
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Fma.Sdk.Filtering;
-    using Obrotro.Sdk.Service.Client;
 
     /// <summary>
     /// <para type="synopsis">

@@ -8,7 +8,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
     /// <summary>
     /// Re-syncs admin data; only supported in cloud environments.
     /// </summary>
-    [Cmdlet(VerbsData.Redo, "AdminSync")]
+    [Cmdlet(VerbsCommon.Redo, "AdminSync")]
     public class RedoAdminSyncCommand : LoggingCmdletBase
     {
         protected override ReturnRecord Process()

@@ -1,8 +1,6 @@
 using System;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using System.Management.Automation;
-using Obrotro.Fma.Sdk.Utilities.Strings;
-using Obrotro.Fma.Sdk.CommonCmdlets.Properties;
 
 namespace Obrotro.Host.Sdk.Commands
 {

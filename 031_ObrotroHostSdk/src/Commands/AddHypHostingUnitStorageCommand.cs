@@ -3,8 +3,6 @@ using Obrotro.Fma.Sdk.CommonCmdlets;
 using System.Globalization;
 using System.Linq;
 using System.Management.Automation;
-using Obrotro.Fma.Sdk.Utilities.Strings;
-using Obrotro.Fma.Sdk.CommonCmdlets.Properties;
 
 namespace Obrotro.Host.Sdk.Commands
 {

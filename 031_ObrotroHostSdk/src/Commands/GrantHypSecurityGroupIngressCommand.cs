@@ -6,7 +6,6 @@ namespace Obrotro.Host.Sdk.Commands
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Xaxd.Utils.Strings;
 
-    using FmaWcf.Exceptions;
 
     /// <summary>
     /// Adds an inbound rule to a security group, and the base class resolves the connection, group

@@ -6,7 +6,6 @@ namespace Obrotro.Host.Sdk.Commands
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Host.Sdk.Cmdlets;
 
-    using FmaWcf.Exceptions;
 
     /// <summary>
     /// Cmdlet to add a storage definition to a job group held in the session state.

@@ -8,7 +8,6 @@ namespace Obrotro.Host.Sdk.Commands
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Xaxd.Utils.Strings;
 
-    using FmaWcf.Exceptions;
 
     /// <summary>
     /// PowerShell Cmdlet for creating new snapshots of virtual machines

@@ -3,7 +3,6 @@ namespace Obrotro.Host.Sdk.Commands
     using System;
     using System.Management.Automation;
     using Obrotro.Fma.Sdk.CommonCmdlets;
-    using FmaWcf.Exceptions;
 
     /// <summary>
     /// Registers a site with the HC config space

@@ -6,7 +6,6 @@ namespace Obrotro.Host.Sdk.Commands
     using Obrotro.Fma.Sdk.CommonCmdlets;
     using Obrotro.Xaxd.Utils.Strings;
 
-    using FmaWcf.Exceptions;
 
     /// <summary>
     /// Removes an outbound rule, and the base class resolves the connection, group and rule.

@@ -23,7 +23,7 @@ namespace Obrotro.MachineCreation.Sdk.Cmdlets
         protected override ReturnRecord Process()
         {
             // The initial record is always overwritten by the service call below.
-            ReturnRecord ret = ReturnRecord.CreateRecord(ReturnCode.OperationSucceeded);
+            ReturnRecord ret = ReturnRecord.CreateRecord(ReturnCode.Success);
             ProvisionedResource resource;
             ret = Proxy.GetProvisionedResource(out resource, this.ProvisioningSchemeName, this.ProvisioningSchemeUid);
 

@@ -100,27 +100,39 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         {
             ReturnRecord result;
             string[] features;
-            // Turns a metadata key into the string form of its value for the service call.
-            var logAction = (Func<object, string>)((x) => { return this.Metadata[x].ToString(); });
             // The capability query must succeed before adding; its result is not checked for a
             // specific feature, and on failure its record is returned unchanged.
             result = this.Proxy.GetServiceAddedCapability(out features);
             if (result.Matches(ReturnCode.Success))
             {
-                // Identifiers from the unused parameter set go as null, Guid.Empty or 0. Metadata
-                // is sent as value strings only, in hashtable key order, which is not guaranteed;
-                // no metadata sends null. A null value in the hashtable throws when it is
-                // converted to a string.
-                result = this.Proxy.AddProvImageVersionSpec(
-                    this.ImageVersionUid,
-                    this.ImageDefinitionName,
-                    this.ImageVersionNumber,
-                    this.HostingUnitUid,
-                    this.HostingUnitName,
-                    this.MasterImagePath,
-                    this.Metadata == null ?
-                        null : this.Metadata.Keys.Cast<object>().Select(logAction).ToArray(),
-                        this.LoggingId);
+                // The master image is a provider path below a hosting unit; the service gets the
+                // hosting unit name and the path inside it.
+                result = CmdletSupport.GetPathStatus(this, VerboseWriter, this.MasterImagePath, MachineCreationStatus.MasterVMImagePathResolutionFailed, MachineCreationStatus.MasterVMImagePathMustSpecifyHostingUnitFolder, out string masterImageHostingUnitName, out string masterImage);
+                if (!result.Matches(MachineCreationStatus.Success))
+                {
+                    return result;
+                }
+
+                // Identifiers from the unused parameter set go as null, Guid.Empty or 0. A null
+                // metadata value throws when it is converted to a string.
+                result = this.Proxy.AddProvImageVersionSpecParameterized(
+                    out ImageVersionSpec imageVersionSpec,
+                    new AddProvImageVersionSpecParameters
+                    {
+                        ImageVersionUid = this.ImageVersionUid,
+                        ImageDefinitionName = this.ImageDefinitionName,
+                        ImageVersionNumber = this.ImageVersionNumber,
+                        HostingUnitUid = this.HostingUnitUid,
+                        HostingUnitName = this.HostingUnitName,
+                        MasterImageHostingUnitName = masterImageHostingUnitName,
+                        MasterImage = masterImage,
+                        Metadata = this.Metadata?.Keys.Cast<object>().ToDictionary(x => x.ToString(), x => this.Metadata[x].ToString())
+                    },
+                    this.LoggingId);
+                if (result.IsSuccess)
+                {
+                    this.WriteObject(imageVersionSpec);
+                }
             }
 
            return result;

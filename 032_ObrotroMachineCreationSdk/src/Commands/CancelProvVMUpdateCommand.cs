@@ -8,7 +8,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
     /// Deprecated alias that warns on every run and then calls the older cancel operation with the
     /// same parameters.
     /// </summary>
-    [Cmdlet(VerbsLifecycle.Cancel, "ProvVMUpdate")]
+    [Cmdlet("Cancel", "ProvVMUpdate")]
     public class CancelProvVMUpdateCommand : RequestProvVMUpdateCommand
     {
         protected override ReturnRecord Process()

@@ -8,7 +8,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
     /// <summary>
     /// Acknowledges operation events by record id, by linked object, or all at once.
     /// </summary>
-    [Cmdlet(VerbsData.Confirm, "ProvOperationEvent")]
+    [Cmdlet(VerbsLifecycle.Confirm, "ProvOperationEvent")]
     public class ConfirmProvOperationEventCommand: LoggingCmdletBase
     {
         [Parameter(

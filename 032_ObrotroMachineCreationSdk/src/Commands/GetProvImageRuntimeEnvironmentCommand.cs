@@ -55,7 +55,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         {
 
             // The initial record is always overwritten by the service call.
-            ReturnRecord ret = ReturnRecord.CreateRecord(ReturnCode.OperationSucceeded);
+            ReturnRecord ret = ReturnRecord.CreateRecord(ReturnCode.Success);
             ImageRuntimeEnvironment record;
 
             // Both Uids are passed; the one outside the active parameter set stays Guid.Empty.

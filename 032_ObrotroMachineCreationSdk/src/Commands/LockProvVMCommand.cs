@@ -7,7 +7,7 @@ using Obrotro.Fma.Sdk.CommonCmdlets;
 
 namespace Obrotro.MachineCreation.Sdk.Commands
 {
-    [Cmdlet(VerbsData.Lock, "ProvVM")]
+    [Cmdlet(VerbsCommon.Lock, "ProvVM")]
     [OutputType(typeof(void))]
     public class LockProvVMCommand : LoggingCmdletBase
     {

@@ -43,7 +43,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         /// long-running job base class, which handles waiting, RunAsynchronously and
         /// PurgeJobOnSuccess.
         /// </summary>
-        protected override (ReturnRecord returnRecord, Guid jobId) CreateJob()
+        protected override (ReturnRecord ReturnStatus, Guid Guid) CreateJob()
         {
             // An empty name means the UID parameter set was used; both values are passed on to the
             // service regardless.

@@ -1,6 +1,5 @@
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.MachineCreation.Sdk.DataDefinitions;
 
 namespace Obrotro.MachineCreation.Sdk.Commands
 {

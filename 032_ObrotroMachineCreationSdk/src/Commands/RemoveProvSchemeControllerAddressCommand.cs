@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Management.Automation;
+using Obrotro.Fma.Sdk.CommonCmdlets;
 
 namespace Obrotro.MachineCreation.Sdk.Commands
 {
@@ -35,5 +37,15 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         [Parameter(ParameterSetName = ParamsetByUid, Mandatory = true)]
         [ValidateNotNullOrEmpty]
         public string[] ControllerAddress { get; set; }
+
+        /// <summary>
+        /// Removes the addresses; like Add-ProvSchemeControllerAddress it writes no output. The
+        /// first address the service could not remove is reported.
+        /// </summary>
+        protected override ReturnRecord Process()
+        {
+            var ret = Proxy.RemoveProvisioningSchemeControllerAddressList(out var results, out _, this.ProvisioningSchemeName, this.ProvisioningSchemeUid, this.ControllerAddress, LoggingId);
+            return ret.IsSuccess ? results?.FirstOrDefault(r => !r.IsSuccess) ?? ret : ret;
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
 
         #endregion Parameters
 
-        protected override (ReturnRecord returnRecord, Guid jobId) CreateJob()
+        protected override (ReturnRecord ReturnStatus, Guid Guid) CreateJob()
         {
             Guid jobId = Guid.Empty;
             ReturnRecord returnRecord;

@@ -60,7 +60,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
             {
                 vmListToTag.Add(VMName);
             }
-            else if(ResourceType == ResourceType.Unknown || ResourceType == ResourceType.VirtualMachine)
+            else if(ResourceType == ResourceType.All || ResourceType == ResourceType.VirtualMachine)
             {
                 returnRecord = GetVMList(out vmListToTag);
                 if (!returnRecord.IsSuccess)
@@ -69,7 +69,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
                 }
             }
 
-            // Unknown and any other value fall to the default branch, which tags the catalog and
+            // All and any other value fall to the default branch, which tags the catalog and
             // then the machines.
             switch (ResourceType)
             {
@@ -156,7 +156,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
             {
                 // The offset counts records, not pages. For example, the third page starts at 2 *
                 // 200 = 400.
-                returnRecord = Proxy.CommonGet(out var totalSize, out var details, "GetVM", filters: filters, sortBy: null, propertiesToRetrieve: propertiesToRetrieve, offset: offset * batchSize, batchSize, allowEmpty: true);
+                returnRecord = Proxy.CommonGet(out var totalSize, out var details, "GetVM", arguments: filters, variables: null, propertyList: propertiesToRetrieve, skip: offset * batchSize, batchSize, returnTotalAvailableResultCount: true);
                 if (totalSize > 0)
                 {
                     foreach (ProvisionedVirtualMachine vm in details.Cast<ProvisionedVirtualMachine>())

@@ -42,7 +42,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         public override SwitchParameter PurgeJobOnSuccess { get; set; }
         #endregion Parameters
 
-        protected override (ReturnRecord returnRecord, Guid jobId) CreateJob()
+        protected override (ReturnRecord ReturnStatus, Guid Guid) CreateJob()
         {
             Guid jobId = Guid.Empty;
 

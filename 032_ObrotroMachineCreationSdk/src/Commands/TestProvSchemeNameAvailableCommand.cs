@@ -71,7 +71,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
             }
             catch (Exception exception)
             {
-                this.ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord(exception));
+                this.ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord(exception, ReturnCode.UnknownError));
             }
 
             if (returnRecord.Matches(MachineCreationStatus.Success))

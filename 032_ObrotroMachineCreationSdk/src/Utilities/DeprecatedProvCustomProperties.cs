@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Obrotro.MachineCreation.Sdk.Resources;
-using Obrotro.MachineCreation.Sdk.Workflow.InputOutput.V2;
 
 namespace Obrotro.MachineCreation.Sdk.Utilities
 {

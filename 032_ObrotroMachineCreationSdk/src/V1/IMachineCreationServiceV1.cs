@@ -7,6 +7,6 @@ namespace Obrotro.MachineCreation.Sdk.V1 {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICommonWcf/ConfigureDBConnection", ReplyAction="http://tempuri.org/ICommonWcf/ConfigureDBConnectionResponse"
 )]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord ConfigureDBConnection(out Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus status, string databaseConnectionDetails);
+        Obrotro.MachineCreation.Sdk.V1.ReturnRecord ConfigureDBConnection(out Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus status, string databaseConnectionDetails);
     }
 }

@@ -41,6 +41,7 @@ public sealed class ServedService
     internal Dictionary<string, KindInfo> Kinds { get; } = new(StringComparer.OrdinalIgnoreCase);
     internal Dictionary<string, Func<Store, IEnumerable<object>>> Views { get; } = new(StringComparer.OrdinalIgnoreCase);
     internal List<(Type Type, Action<Store, object> Fill)> Completers { get; } = new();
+    internal List<(string Operation, Action<ServiceEngine, IDictionary<string, object>, object> Then)> Afters { get; } = new();
 
     /// <summary>Serves <typeparamref name="TContract"/> at http://127.0.0.1:port/<paramref name="path"/>.</summary>
     public ServedService At<TContract>(string path)
@@ -68,6 +69,13 @@ public sealed class ServedService
     public ServedService Complete<T>(Action<Store, T> fill)
     {
         Completers.Add((typeof(T), (s, o) => fill(s, (T)o)));
+        return this;
+    }
+
+    /// <summary>What else a generically answered operation does once it succeeded (values: its named values; row: its object).</summary>
+    public ServedService After(string operation, Action<ServiceEngine, IDictionary<string, object>, object> then)
+    {
+        Afters.Add((operation, then));
         return this;
     }
 

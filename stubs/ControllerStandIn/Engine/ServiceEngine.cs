@@ -144,20 +144,26 @@ public sealed class ServiceEngine
 
         var verb = Verbs.FirstOrDefault(v => method.Name.StartsWith(v, StringComparison.Ordinal) && method.Name.Length > v.Length && char.IsUpper(method.Name[v.Length]));
         var noun = verb == null ? null : method.Name[verb.Length..];
-        var kind = noun == null ? null : Service.Kinds.Values.Where(k => noun.StartsWith(k.Name, StringComparison.Ordinal)).OrderByDescending(k => k.Name.Length).FirstOrDefault();
+        var kind = noun == null ? null : Service.Kinds.Values.Where(k => noun.Contains(k.Name, StringComparison.Ordinal)).OrderByDescending(k => k.Name.Length).FirstOrDefault();
         if (kind == null || !IsRecordType(method.ReturnType))
         {
             throw new NotSupportedException($"The controller stand-in does not serve {method.DeclaringType.Name}.{method.Name}.");
         }
 
         var values = Shape.NamedValues(method, args);
-        var rest = noun[kind.Name.Length..];
+        var rest = noun[(noun.IndexOf(kind.Name, StringComparison.Ordinal) + kind.Name.Length)..];
         Enum code;
         object row = null;
         switch (verb)
         {
             case "New" or "Add" or "Create" when rest is "" or "Parameterized":
                 code = New(kind, values, out row);
+                break;
+            case "Add" or "Remove" when rest == "Scope":
+                code = Scopes(kind, values, verb == "Add");
+                break;
+            case "Set" or "Remove" when rest == "Metadata":
+                code = Metadata(kind, method, args, values, verb == "Set");
                 break;
             case "Test" when rest == "NameAvailable":
                 code = NameAvailable(kind, method, args);
@@ -173,6 +179,14 @@ public sealed class ServiceEngine
                 break;
             default:
                 throw new NotSupportedException($"The controller stand-in does not serve {method.DeclaringType.Name}.{method.Name}.");
+        }
+
+        if (Equals(code, Success))
+        {
+            foreach (var (_, then) in Service.Afters.Where(a => a.Operation == method.Name))
+            {
+                then(this, values, row);
+            }
         }
 
         if (row != null)
@@ -263,6 +277,89 @@ public sealed class ServiceEngine
         }
 
         throw new NotSupportedException(verb);
+    }
+
+    /// <summary>Add/Remove-XScope: the objects named by ids (or names) get or lose the scopes (ids or names).</summary>
+    private Enum Scopes(KindInfo kind, IDictionary<string, object> values, bool add)
+    {
+        var ids = values.TryGetValue("ids", out var i) ? (i as Guid[] ?? Array.Empty<Guid>()) : Array.Empty<Guid>();
+        var names = values.TryGetValue("names", out var n) ? (n as string[] ?? Array.Empty<string>()) : Array.Empty<string>();
+        var scopes = values.TryGetValue("scopes", out var s) ? (s as string[] ?? Array.Empty<string>()) : Array.Empty<string>();
+        var rows = ids.Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id }))
+            .Concat(names.Select(name => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty?.Name ?? "-"] = name }))).ToList();
+        if (rows.Count == 0 || rows.Contains(null))
+        {
+            return Code(kind.Name + "ObjectNotFound", "ObjectNotFound");
+        }
+
+        var property = Shape.Property(kind.Type, "Scopes");
+        foreach (var row in rows)
+        {
+            var current = ((System.Collections.IEnumerable)property.GetValue(row) ?? Array.Empty<object>()).Cast<object>().ToList();
+            var given = ((Array)Shape.Convert(scopes, property.PropertyType, Store)).Cast<object>().ToList();
+            object Id(object reference) => Shape.Property(reference.GetType(), "ScopeId").GetValue(reference);
+            current = add
+                ? current.Concat(given.Where(g => !current.Any(c => Equals(Id(c), Id(g))))).ToList()
+                : current.Where(c => !given.Any(g => Equals(Id(c), Id(g)))).ToList();
+            var array = Array.CreateInstance(property.PropertyType.GetElementType(), current.Count);
+            Array.Copy(current.ToArray(), array, current.Count);
+            property.SetValue(row, array);
+        }
+
+        return Success;
+    }
+
+    /// <summary>Set/Remove-XMetadata: name/value pairs in the objects' MetadataMap; a taken name is only replaced when allowUpdate.</summary>
+    private Enum Metadata(KindInfo kind, MethodInfo method, object[] args, IDictionary<string, object> values, bool set)
+    {
+        var ids = values.TryGetValue("objectIds", out var i) ? (i as Guid[] ?? Array.Empty<Guid>()) : Array.Empty<Guid>();
+        var rows = ids.Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id })).ToList();
+        if (values.TryGetValue("objectName", out var name) && name is string text && text.Length > 0)
+        {
+            rows.Add(Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty?.Name ?? "-"] = text }));
+        }
+
+        if (rows.Count == 0 || rows.Contains(null))
+        {
+            return Code(kind.Name + "ObjectNotFound", "ObjectNotFound");
+        }
+
+        var properties = values.TryGetValue("properties", out var p) ? p as Dictionary<string, string> ?? new() : new();
+        var allowUpdate = values.TryGetValue("allowUpdate", out var a) && a is true;
+        var refused = new Dictionary<string, string>();
+        var map = Shape.Property(kind.Type, "MetadataMap");
+        foreach (var row in rows)
+        {
+            var metadata = (Dictionary<string, string>)map.GetValue(row) ?? new Dictionary<string, string>();
+            foreach (var (key, value) in properties)
+            {
+                if (!set)
+                {
+                    metadata.Remove(key);
+                }
+                else if (metadata.ContainsKey(key) && !allowUpdate)
+                {
+                    refused[key] = value;
+                }
+                else
+                {
+                    metadata[key] = value;
+                }
+            }
+
+            map.SetValue(row, metadata);
+        }
+
+        var parameters = method.GetParameters();
+        for (var k = 0; k < parameters.Length; k++)
+        {
+            if (parameters[k].IsOut && parameters[k].ParameterType.GetElementType() == typeof(Dictionary<string, string>))
+            {
+                args[k] = refused;
+            }
+        }
+
+        return Success;
     }
 
     private Enum NameAvailable(KindInfo kind, MethodInfo method, object[] args)

@@ -34,6 +34,7 @@ public static class StandInHost
         }
 
         var app = builder.Build();
+        app.Lifetime.ApplicationStarted.Register(() => store.BaseAddress = Address(app));
         BeforeSoap?.Invoke(app);
         NilArrays.Use(app, endpoints.ToDictionary(e => "/" + e.Path, e => e.Served, StringComparer.OrdinalIgnoreCase));
         foreach (var (served, path) in endpoints)

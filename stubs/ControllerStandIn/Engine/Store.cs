@@ -6,6 +6,9 @@ public sealed class Store
     private readonly Dictionary<Type, List<object>> rows = new();
     private readonly Dictionary<string, Guid> scopes = new(StringComparer.OrdinalIgnoreCase);
 
+    /// <summary>The address the host listens on (set once it started).</summary>
+    public Uri BaseAddress { get; set; }
+
     /// <summary>Held while an operation runs; operations see and leave the state whole.</summary>
     public object Sync { get; } = new();
 

@@ -1,5 +1,6 @@
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.Utilities.Service;
+using ServiceStatus = Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus;
 using System;
 using System.Management.Automation;
 using System.ServiceModel;

@@ -9,7 +9,7 @@ namespace Obrotro.AppLibrary.Sdk.FeatureChecks.Commands
     /// <summary>
     /// Resets the service's enabled feature list with one remote call and no parameters.
     /// </summary>
-    [Cmdlet(Verbs.Reset, "AppLibEnabledFeatureList")]
+    [Cmdlet(VerbsCommon.Reset, "AppLibEnabledFeatureList")]
     public class ResetAppLibEnabledFeatureListCommand : WcfCmdletBase
     {
         #region protected
@@ -31,7 +31,7 @@ namespace Obrotro.AppLibrary.Sdk.FeatureChecks.Commands
             catch (Exception e)
             {
                 // Any other failure also stops the pipeline, but without a specific return code.
-                this.ThrowTerminatingError (SdkErrorRecord.CreateErrorRecord (e));
+                this.ThrowTerminatingError (SdkErrorRecord.CreateErrorRecord (e, ReturnCode.ExceptionThrown));
             }
 
             // This is reached only on success, because ThrowTerminatingError does not return.

@@ -106,7 +106,7 @@ namespace Obrotro.AppLibrary.Sdk.ObjectMetadata.Commands
                 if (this.InputObject == null && this.AppVApplicationUid == 0 && String.IsNullOrEmpty(this.AppVApplicationName))
                 {
                     // This is necessary as the Map parameter can bind across parameter sets to an id parameter
-                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Please also supply one of the following parameters... InputObject, AppVApplicationUid, AppVApplicationName")));
+                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Please also supply one of the following parameters... InputObject, AppVApplicationUid, AppVApplicationName"), Fma.Sdk.CommonCmdlets.ReturnCode.InvalidParameterCombination, System.Management.Automation.ErrorCategory.InvalidArgument));
                 }
 
                 // The conversion may return null when the PSObject cannot be turned into string
@@ -114,7 +114,7 @@ namespace Obrotro.AppLibrary.Sdk.ObjectMetadata.Commands
                 map = Fma.Sdk.CommonCmdlets.PSObjectToStringDictionaryConverter.Convert(this.Map);
                 if (map == null)
                 {
-                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Cannot convert value to type \"Dictionary<string, string>\".")));
+                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Cannot convert value to type \"Dictionary<string, string>\"."), Fma.Sdk.CommonCmdlets.ReturnCode.InvalidParameterCombination, System.Management.Automation.ErrorCategory.InvalidArgument));
                 }
             }
             else
@@ -225,7 +225,7 @@ namespace Obrotro.AppLibrary.Sdk.ObjectMetadata.Commands
                 if (this.InputObject == null && this.AppVPackageUid == 0 && String.IsNullOrEmpty(this.AppVPackageName))
                 {
                     // This is necessary as the Map parameter can bind across parameter sets to an id parameter
-                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Please also supply one of the following parameters... InputObject, AppVPackageUid, AppVPackageName")));
+                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Please also supply one of the following parameters... InputObject, AppVPackageUid, AppVPackageName"), Fma.Sdk.CommonCmdlets.ReturnCode.InvalidParameterCombination, System.Management.Automation.ErrorCategory.InvalidArgument));
                 }
 
                 // A null result means the Map could not be converted to string pairs and is
@@ -233,7 +233,7 @@ namespace Obrotro.AppLibrary.Sdk.ObjectMetadata.Commands
                 map = Fma.Sdk.CommonCmdlets.PSObjectToStringDictionaryConverter.Convert(this.Map);
                 if (map == null)
                 {
-                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Cannot convert value to type \"Dictionary<string, string>\".")));
+                    ThrowTerminatingError(Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(new ParameterBindingException("Cannot bind parameter \'Map\'. Cannot convert value to type \"Dictionary<string, string>\"."), Fma.Sdk.CommonCmdlets.ReturnCode.InvalidParameterCombination, System.Management.Automation.ErrorCategory.InvalidArgument));
                 }
             }
             else

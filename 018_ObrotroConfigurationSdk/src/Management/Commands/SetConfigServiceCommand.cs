@@ -77,7 +77,7 @@ namespace Obrotro.Configuration.Sdk.Management.Commands
         {
             try
             {
-                var zoneIdent = this.Zone.GenerateSdkObjectReference();
+                var zoneIdent = ((IReferenceableSdkObject)this.Zone).GenerateSdkObjectReference();
                 ReturnRecord returnRecord = Proxy.SetConfigService(servicesFromPipeline.ToArray(), zoneIdent, LoggingId);
                 if (!returnRecord.IsSuccess)
                 {
@@ -110,7 +110,7 @@ namespace Obrotro.Configuration.Sdk.Management.Commands
             }
             catch (Exception ex)
             {
-                ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord(ex));
+                ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord(ex, ReturnCode.Exception));
             }
 
             // Reached only when no terminating error was raised.

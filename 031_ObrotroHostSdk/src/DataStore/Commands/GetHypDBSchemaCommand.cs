@@ -1,6 +1,5 @@
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.Utilities.Strings;
 
 namespace Obrotro.Host.Sdk.DataStore.Commands
 {

@@ -1,7 +1,6 @@
 using System.Management.Automation;
 using System;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.Utilities.Strings;
 
 namespace Obrotro.Host.Sdk.DataStore.Commands
 {

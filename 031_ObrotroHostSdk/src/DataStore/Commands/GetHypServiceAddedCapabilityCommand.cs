@@ -2,7 +2,6 @@ using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using System.Collections.Generic;
 using Obrotro.Host.Logic;
-using Obrotro.Fma.Sdk.Utilities.Strings;
 
 namespace Obrotro.Host.Sdk.DataStore.Commands
 {

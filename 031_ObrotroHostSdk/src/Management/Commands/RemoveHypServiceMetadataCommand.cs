@@ -3,7 +3,6 @@ using System.Linq;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.Utilities.Service;
-using Obrotro.Fma.Sdk.Utilities.Strings;
 
 namespace Obrotro.Host.Sdk.Management.Commands
 {

@@ -2,7 +2,6 @@ using System.ServiceModel;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.Filtering;
-using Obrotro.Fma.Sdk.Filtering.Commands;
 
 namespace Obrotro.MachineCreation.Sdk.ConfigurationData.Commands
 {

@@ -37,7 +37,7 @@ namespace Obrotro.MachineCreation.Sdk.DataStore.Commands
             else
             {
                 // Filled by the V1 call; only read after a successful record.
-                ServiceStatus status;
+                Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus status;
                 // The V1 record is converted so callers always receive the current ReturnRecord
                 // type whichever contract served the call.
                 record = V1.ReturnRecord.ConvertToV2(this.ProxyV1.ConfigureDBConnection(out status, this.DBConnection));

@@ -10,7 +10,7 @@ namespace Obrotro.MachineCreation.Sdk.FeatureChecks.Commands {
     /// error instead of a returned record.
     /// </summary>
     [Cmdlet(VerbsCommon.Reset, "ProvEnabledFeatureList")]
-    public class ResetProvEnabledFeatureListCommand : Obrotro.MachineCreation.Sdk.Cmdlets.WcfCmdletBase {
+    public class ResetProvEnabledFeatureListCommand : Obrotro.MachineCreation.Sdk.WcfCmdletBase {
 
         private const ReturnCode ServiceConnectionTerminatedCode = (ReturnCode)25;
 

@@ -1,5 +1,4 @@
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.MachineCreation.Sdk.Workflow.InputOutput.V2;
 using System.Management.Automation;
 
 namespace Obrotro.MachineCreation.Sdk.Workflow.Commands
@@ -34,7 +33,7 @@ namespace Obrotro.MachineCreation.Sdk.Workflow.Commands
     ///          </listItem>
     /// </list>
     /// 
-	[Cmdlet(VerbsData.Switch, "ProvTask")]
+	[Cmdlet(VerbsCommon.Switch, "ProvTask")]
     [OutputType(typeof(ReturnCode))]
     public class SwitchProvTaskCommand : SwitchTaskCommand
     {

@@ -25,7 +25,7 @@ namespace Obrotro.ADIdentity.Logic.Utilities.ComputerAccount
         /// <summary>Creates the computer account <paramref name="computerName"/> in <paramref name="ou"/> (else the domain's Computers container) and sets its password.</summary>
         public static NewAccountDetails CreateAccount(string computerName, SecureString password, string ou, string domain, Action<string> log, string adUserName, SecureString adPassword)
         {
-            var details = new NewAccountDetails { AccountName = computerName, Status = ADIdentityStatus.FailedToBindToDomainController };
+            var stage = ADIdentityStatus.FailedToBindToDomainController;
             try
             {
                 var containerPath = string.IsNullOrEmpty(ou) ? "CN=Computers," + DomainDistinguishedName(domain) : ou;
@@ -33,33 +33,27 @@ namespace Obrotro.ADIdentity.Logic.Utilities.ComputerAccount
                 log?.Invoke($"Creating computer account {computerName} in {containerPath}");
                 if (Find(container, computerName) != null)
                 {
-                    details.Status = ADIdentityStatus.ComputerNameAlreadyInUseInAD;
-                    return details;
+                    return new NewAccountDetails(ADIdentityStatus.ComputerNameAlreadyInUseInAD, null);
                 }
 
-                details.Status = ADIdentityStatus.FailedToCreateComputerAccountInAD;
+                stage = ADIdentityStatus.FailedToCreateComputerAccountInAD;
                 using var entry = container.Children.Add("CN=" + computerName, "computer");
                 entry.Properties["sAMAccountName"].Value = computerName + "$";
                 entry.Properties["userAccountControl"].Value = WorkstationTrustAccount | PasswordNotRequired;
                 entry.CommitChanges();
-                details.Status = ADIdentityStatus.FailedToSetPasswordInAD;
+                stage = ADIdentityStatus.FailedToSetPasswordInAD;
                 entry.Invoke("SetPassword", Plain(password));
-                details.Status = ADIdentityStatus.FailedToGetSidFromAD;
+                stage = ADIdentityStatus.FailedToGetSidFromAD;
                 entry.RefreshCache(new[] { "objectSid", "msDS-PrincipalName" });
-                details.Sid = new SecurityIdentifier((byte[])entry.Properties["objectSid"].Value, 0).Value;
-                details.AccountGuid = entry.Guid;
-                details.NetBiosDomainName = ((string)entry.Properties["msDS-PrincipalName"].Value)?.Split('\\')[0];
-                details.DomainController = entry.Options.GetCurrentServerName();
-                details.Status = ADIdentityStatus.Success;
+                var sid = new SecurityIdentifier((byte[])entry.Properties["objectSid"].Value, 0).Value;
+                var netBiosDomain = ((string)entry.Properties["msDS-PrincipalName"].Value)?.Split('\\')[0];
+                return new NewAccountDetails(ADIdentityStatus.Success, sid, entry.Guid, computerName, netBiosDomain, entry.Options.GetCurrentServerName());
             }
             catch (Exception e)
             {
-                log?.Invoke($"Creating computer account {computerName} failed at {details.Status}: {e.Message}");
-                details.Status = e is UnauthorizedAccessException ? ADIdentityStatus.UnauthorizedToCreateAccountInAD : details.Status;
-                details.DiagnosticInformation = e;
+                log?.Invoke($"Creating computer account {computerName} failed at {stage}: {e.Message}");
+                return new NewAccountDetails(e is UnauthorizedAccessException ? ADIdentityStatus.UnauthorizedToCreateAccountInAD : stage, e);
             }
-
-            return details;
         }
 
         /// <summary>Changes the account's password from <paramref name="originalPassword"/>, or sets it when that is null.</summary>

@@ -3,3 +3,5 @@
 global using AdIdentityStatus = Obrotro.ADIdentity.DataModel.ADIdentityStatus;
 global using ScopedObjectType = Obrotro.ADIdentity.DataModel.ScopedObjectType;
 global using IdentityProviderType = Obrotro.ADIdentity.DataModel.IdentityProviderType;
+// Commands name the local directory operations as ComputerAccount.Abstraction.
+global using ComputerAccount = Obrotro.ADIdentity.Logic.Utilities.ComputerAccount;

@@ -1,0 +1,112 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+using Obrotro.Fma.Sdk.CommonCmdlets;
+using Obrotro.Fma.Sdk.Utilities.Logging;
+using Xunit;
+
+namespace ClientCore.Tests
+{
+    /// <summary>
+    /// The shared service, database and task cmdlets as a snap-in derives them (prefix "Cc"), run in
+    /// PowerShell against the loopback service.
+    /// </summary>
+    public class CmdletBaseTests
+    {
+        private sealed class CcConstants : IConstants
+        {
+            public static readonly CcConstants Instance = new CcConstants();
+
+            public string ServiceType => "Cc";
+
+            public string EndpointAddress => "Obrotro/CcContract/v1";
+
+            public IFmaLog Log => FmaNullLog.Instance;
+
+            public StatusCodes StatusCodes { get; } = new StatusCodes("CcStatus", null, CultureInfo.InvariantCulture);
+
+            public string ServiceName => "Cc";
+        }
+
+        [Cmdlet(VerbsCommon.Get, "CcServiceStatus")]
+        public sealed class GetCcServiceStatusCommand : GetServiceStatusCommand
+        {
+            public GetCcServiceStatusCommand() : base(CcConstants.Instance) { }
+        }
+
+        [Cmdlet(VerbsCommon.Get, "CcDBConnection")]
+        public sealed class GetCcDBConnectionCommand : GetDBConnectionCommand
+        {
+            public GetCcDBConnectionCommand() : base(CcConstants.Instance) { }
+        }
+
+        [Cmdlet(VerbsLifecycle.Stop, "CcTask")]
+        public sealed class StopCcTaskCommand : StopTaskCommand
+        {
+            public StopCcTaskCommand() : base(CcConstants.Instance) { }
+        }
+
+        private static PowerShell Shell()
+        {
+            var state = InitialSessionState.CreateDefault();
+            foreach (var type in new[] { typeof(GetCcServiceStatusCommand), typeof(GetCcDBConnectionCommand), typeof(StopCcTaskCommand) })
+            {
+                var attribute = (CmdletAttribute)Attribute.GetCustomAttribute(type, typeof(CmdletAttribute));
+                state.Commands.Add(new SessionStateCmdletEntry(attribute.VerbName + "-" + attribute.NounName, type, null));
+            }
+
+            return PowerShell.Create(state);
+        }
+
+        [Fact]
+        public void ServiceStatus_ComesFromTheService()
+        {
+            using var service = new LoopbackService();
+            service.Reply("GetServiceStatus", LoopbackService.SuccessRecord, "<status>DBUnconfigured</status>");
+            using var ps = Shell();
+
+            var output = ps.AddCommand("Get-CcServiceStatus").AddParameter("AdminAddress", service.Address).Invoke();
+
+            Assert.Equal("DBUnconfigured", output.Single().BaseObject.ToString());
+            Assert.Equal("/Obrotro/CcContract/v1", service.Requests.Take().Path);
+        }
+
+        [Fact]
+        public void DBConnection_IsWrittenOnlyOnSuccess()
+        {
+            using var service = new LoopbackService();
+            service.Reply("GetDBConnection", LoopbackService.SuccessRecord, "<connectionString>Server=db1;Database=Cc</connectionString>");
+            using var ps = Shell();
+
+            var output = ps.AddCommand("Get-CcDBConnection").AddParameter("AdminAddress", service.Address).Invoke();
+
+            Assert.Equal("Server=db1;Database=Cc", output.Single().BaseObject);
+        }
+
+        [Fact]
+        public void StopTask_OnAFinishedTask_GivesTheServiceError()
+        {
+            using var service = new LoopbackService();
+            service.Reply("StopWorkflow", "<a:ReturnType>Obrotro.Fma.Sdk.ServiceCore.ReturnCode</a:ReturnType><a:ReturnValue>InvalidWorkflowState</a:ReturnValue>");
+            using var ps = Shell();
+
+            var ex = Assert.Throws<CmdletInvocationException>(() => ps.AddCommand("Stop-CcTask").AddParameter("TaskId", Guid.NewGuid()).AddParameter("AdminAddress", service.Address).Invoke());
+
+            Assert.Equal("Obrotro.XDPowerShell.Status.InvalidWorkflowState,ClientCore.Tests.CmdletBaseTests+StopCcTaskCommand", ex.ErrorRecord.FullyQualifiedErrorId);
+            Assert.StartsWith("The operation requested has associated side-effects", ex.Message);
+        }
+
+        [Fact]
+        public void BadPortInAdminAddress_IsATerminatingError()
+        {
+            using var ps = Shell();
+
+            var ex = Assert.Throws<CmdletInvocationException>(() => ps.AddCommand("Get-CcServiceStatus").AddParameter("AdminAddress", "ccserver:abc").Invoke());
+
+            Assert.Equal("Obrotro.XDPowerShell.Status.CommunicationError,ClientCore.Tests.CmdletBaseTests+GetCcServiceStatusCommand", ex.ErrorRecord.FullyQualifiedErrorId);
+            Assert.Contains("'ccserver:abc' has an invalid port number", ex.Message);
+        }
+    }
+}

@@ -21,7 +21,7 @@ public static class Contracts
     public static IEnumerable<ServedService> Services()
     {
         // Acct (003): AD identity pools, accounts and service accounts.
-        yield return new ServedService("Acct", typeof(Obrotro.ADIdentity.DataModel.ADIdentityStatus), AcctCapabilities.AddIdentityUnique, AcctCapabilities.NewIdentityPoolParameterized, AcctCapabilities.ParameterizedValidateAccounts, AcctCapabilities.ValidateAddList, AcctCapabilities.ValidateRepairList)
+        yield return new ServedService("Acct", typeof(Obrotro.ADIdentity.DataModel.ADIdentityStatus), new[] { AcctCapabilities.AddIdentityUnique, AcctCapabilities.NewIdentityPoolParameterized, AcctCapabilities.ParameterizedValidateAccounts, AcctCapabilities.ValidateAddList, AcctCapabilities.ValidateRepairList }.Concat(AcctCapabilities.JasperAddedCapabilities).ToArray())
             .At<Acct.ISdkADIdentityService>("Obrotro/AdIdentityContract/v2").At<Acct.V1.ISdkADIdentityServiceV1>("Obrotro/ADIdentityService")
             .Kind<Acct.IdentityPool>().Kind<Acct.IdentityInPool>("ADAccount", key: "ADAccountSid", nameProperty: "ADAccountName").Kind<Acct.ServiceAccount>(nameProperty: "DisplayName")
             .View("ScopedObject", AcctOperations.ScopedObjects).Complete<Acct.IdentityPool>(AcctOperations.Counts)
@@ -42,5 +42,8 @@ public static class Contracts
 
         // Config (018): zones, edge servers, the site, the service-instance registry, feature table and metadata.
         yield return Config.ConfigService.Create();
+
+        // AppLib (005): the app library (packages, applications, isolation groups, App-V servers, discovery).
+        yield return AppLib.AppLibService.Create();
     }
 }

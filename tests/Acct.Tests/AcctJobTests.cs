@@ -60,7 +60,7 @@ namespace Acct.Tests
         public void PoolsExportAndImportWithTheirAccounts()
         {
             var name = Name("io");
-            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme 'IO-##' -NamingSchemeType Numeric -Domain corp.example.com -WorkgroupMachine");
+            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme 'IO-##' -NamingSchemeType Numeric -StartCount 1 -WorkgroupMachine");
             ps.Run($"New-AcctADAccount -IdentityPoolName {name} -Count 2");
             var data = ps.Run($"Export-AcctIdentityPool -IdentityPoolName {name}").Single().ToString();
             Assert.Contains("IO-01", data);
@@ -76,7 +76,7 @@ namespace Acct.Tests
         {
             var name = Name("acc");
             var account = ps.Run("(New-AcctServiceAccount -IdentityProviderType ActiveDirectory -IdentityProviderIdentifier corp.example.com -AccountId 'corp\\svc' -AccountSecret (ConvertTo-SecureString 'pw' -AsPlainText -Force) -SecretExpiryTime (Get-Date).AddDays(30) -Capabilities ComputerManagement).ServiceAccountUid").Single();
-            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme 'AC-###' -NamingSchemeType Numeric -Domain corp.example.com -ServiceAccountUid {account}");
+            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme 'AC-###' -NamingSchemeType Numeric -StartCount 1 -Domain corp.example.com -ServiceAccountUid {account}");
 
             var summary = ps.Run($"New-AcctADAccount -IdentityPoolName {name} -Count 2 -UseServiceAccount").Single();
             Assert.Equal(2, summary.Properties["SuccessfulAccountsCount"].Value);
@@ -133,7 +133,7 @@ namespace Acct.Tests
         [Fact]
         public void ServiceStatusCapabilitiesAndInstancesAnswer()
         {
-            Assert.Contains("NewIdentityPoolParameterized", ps.Run("Get-AcctServiceAddedCapability").Select(o => o.ToString()));
+            Assert.Equal(new[] { "DelegatedAdministration", "ConfigurationLogging" }, ps.Run("Get-AcctServiceAddedCapability").Select(o => o.ToString()));
             var instance = ps.Run("Get-AcctServiceInstance").First();
             Assert.Equal("Acct", instance.Properties["ServiceType"].Value);
             Assert.StartsWith("http://" + ps.AdminAddress, instance.Properties["Address"].Value.ToString());
@@ -150,7 +150,7 @@ namespace Acct.Tests
             ps.Run($"Set-AcctDBConnection -DBConnection $null; Set-AcctDBConnection -DBConnection '{connection}'");
             Assert.Equal(connection, ps.Run("Get-AcctDBConnection").Single().ToString());
             Assert.Equal("OK", ps.Run("(Get-AcctServiceStatus).ServiceStatus").Single().ToString());
-            Assert.Contains("CREATE TABLE [AcctSchema].[IdentityPool]", ps.Run("Get-AcctDBSchema -DatabaseName CitrixSite").Single().ToString());
+            Assert.Contains("CREATE TABLE [AcctSchema].[IdentityPool]", ps.Run("Get-AcctDBSchema -DatabaseName CitrixSite -ServiceGroupName Acct").Single().ToString());
             Assert.NotEmpty(ps.Run("Get-AcctInstalledDBVersion"));
         }
 
@@ -161,7 +161,7 @@ namespace Acct.Tests
             Assert.Contains(errors, e => e.FullyQualifiedErrorId.StartsWith("ParameterArgumentValidationError", StringComparison.Ordinal));
 
             (_, errors) = ps.Invoke("Get-AcctIdentityPool -AdminAddress 'localhost:abc'");
-            Assert.Contains(errors, e => e.FullyQualifiedErrorId.Contains("InvalidPortNumber"));
+            Assert.Contains(errors, e => e.Exception.Message.Contains("invalid port number"));
 
             (_, errors) = ps.Invoke("Get-AcctIdentityPool -Filter 'NoSuchProperty -eq 1'");
             Assert.Contains(errors, e => e.FullyQualifiedErrorId.Contains("InvalidFilter"));

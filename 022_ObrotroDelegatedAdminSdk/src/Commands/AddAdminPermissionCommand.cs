@@ -51,7 +51,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
             // they are.
             if (Permission != null)
                 permissionsToAdd.AddRange(Permission);
-            return ReturnRecord.CreateRecord(ReturnCode.Ok);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 permissionsToRemove.AddRange(Permission);
             }
 
-            return ReturnRecord.CreateRecord(ReturnCode.SdkSuccess);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 }
             }
 
-            return ReturnRecord.CreateRecord(ReturnCode.SdkSuccess);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         protected override void EndProcessing()

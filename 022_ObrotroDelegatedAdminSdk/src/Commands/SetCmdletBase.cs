@@ -119,7 +119,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                     }
                 }
             }
-            return ReturnRecord.CreateRecord(ReturnCode.Ok);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 OperationsToCheck.AddRange(Operation.Where(x => x != null));
             }
 
-            return ReturnRecord.CreateRecord(ReturnCode.SdkSuccess);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         protected override void EndProcessing()

@@ -33,7 +33,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 allAdminNames = true;
             }
 
-            return ReturnRecord.CreateRecord(ReturnCode.SdkSuccess);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         protected override void EndProcessing()

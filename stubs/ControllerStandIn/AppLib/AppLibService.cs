@@ -380,13 +380,13 @@ public sealed class AppLibHandler
             return Record(ReturnCode.DuplicateObject, existing.Name);
         }
 
-        var properties_ = Child(root, "Properties");
+        var details = Child(root, "Properties");
         package = new AppVPackage
         {
             Uid = Next<AppVPackage>(p => p.Uid),
             LibraryUid = libraryUid,
-            Name = Text(Child(properties_, "DisplayName")) ?? identityName,
-            Description = Text(properties_?.Elements().FirstOrDefault(e => e.Name.LocalName.EndsWith("Description", StringComparison.Ordinal))),
+            Name = Text(Child(details, "DisplayName")) ?? identityName,
+            Description = Text(details?.Elements().FirstOrDefault(e => e.Name.LocalName.EndsWith("Description", StringComparison.Ordinal))),
             Version = version,
             PackageGuid = packageGuid,
             VersionGuid = versionGuid,

@@ -1,7 +1,7 @@
 // Stand-in for the controller services (not in the repo): the Configuration service the Config snap-in (018)
 // calls at Obrotro/ConfigurationContract/v2 (V1 fallback Obrotro/ConfigurationService). Zones, edge servers,
-// connector appliances and service groups are stored kinds; the site, the feature table, the service-instance
-// registry and the machines it names are kept in ConfigState. Every answer is computed from what callers sent.
+// connector appliances, service groups and services (machines) are stored kinds; the site, the feature table and
+// the service-instance registry are kept in ConfigState. Every answer is computed from what callers sent.
 // The real service's rules are not in the repo; the stand-in keeps these plain ones:
 // - the first zone created becomes the site's primary zone; the primary zone, and a zone that holds edge
 //   servers, services or appliances, is in use and is not removed;
@@ -135,7 +135,8 @@ public sealed class ConfigHandler
         Store.Rows(typeof(Zone)).Add(zone);
         if (State.Site.PrimaryZoneUid == Guid.Empty)
         {
-            State.Site.PrimaryZoneUid = zone.Uid;
+            // The first zone is the primary zone; machines and appliances known before it are placed in it.
+            MoveZone(Guid.Empty, zone.Uid);
         }
 
         newObject = (Zone)engine.Completed(zone);

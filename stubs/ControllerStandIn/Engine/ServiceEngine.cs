@@ -234,7 +234,7 @@ public sealed class ServiceEngine
             case "Get":
                 return Success;
             case "Set" or "Update":
-                Shape.Apply(row, values, Store, kind.Key, kind.NameProperty);
+                Shape.Apply(row, values, Store, kind.Key);
                 return Success;
             case "Remove" or "Delete":
                 Store.Rows(kind.Type).Remove(row);
@@ -313,7 +313,7 @@ public sealed class ServiceEngine
     private Enum Metadata(KindInfo kind, MethodInfo method, object[] args, IDictionary<string, object> values, bool set)
     {
         var ids = values.TryGetValue("objectIds", out var i) ? (i as Guid[] ?? Array.Empty<Guid>()) : Array.Empty<Guid>();
-        var rows = ids.Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id })).ToList();
+        var rows = ids.Where(id => id != Guid.Empty).Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id })).ToList();
         if (values.TryGetValue("objectName", out var name) && name is string text && text.Length > 0)
         {
             rows.Add(Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty?.Name ?? "-"] = text }));

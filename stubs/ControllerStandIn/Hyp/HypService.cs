@@ -24,8 +24,10 @@ namespace ControllerStandIn.Hyp;
 public static class HypService
 {
     /// <summary>The Host service, ready to be listed in <see cref="Contracts.Services"/>.</summary>
-    public static ServedService Create() =>
-        new ServedService("Hyp", typeof(HostStatus),
+    public static ServedService Create()
+    {
+        DerivedOutParameters.Register(typeof(ISdkHostingUnitService), "Obrotro/HostContract/v2");
+        return new ServedService("Hyp", typeof(HostStatus),
                 HostCapabilities.ParameterizedNewHostingUnit, HostCapabilities.ParameterizedNewHypervisorExtendedConnection,
                 HostCapabilities.ParameterizedSetHypervisorConnection, HostCapabilities.StorageTypeAsTierName,
                 HostCapabilities.TemporaryStorageCapability, HostCapabilities.HypervisorConnectionScopeConfigurationLogging)
@@ -44,6 +46,7 @@ public static class HypService
             .Complete<HypervisorConnection>((_, c) => c.Metadata = ToMetadata(c.MetadataMap))
             .Complete<HostingUnit>((_, u) => u.Metadata = ToMetadata(u.MetadataMap))
             .Handler(e => new HypHandler(e));
+    }
 
     internal static Metadata[] ToMetadata(Dictionary<string, string> map) =>
         (map ?? new Dictionary<string, string>()).Select(kv => new Metadata { Property = kv.Key, Value = kv.Value }).ToArray();
@@ -478,7 +481,7 @@ public sealed class HypHandler
             configurationData["CpuCount"] = node.CpuCount;
             configurationData["MemoryMB"] = node.MemoryMB;
             configurationData["HardDiskSizeGB"] = node.DiskGB;
-            configurationData["NetworkPaths"] = node.Networks.Select(n => n.Path).ToArray();
+            configurationData["NetworkPaths"] = string.Join(",", node.Networks.Select(n => n.Path));
         }
 
         return Ok();

@@ -63,8 +63,9 @@ public sealed class AcctOperations
 
     private List<object> Directory => engine.Store.Rows(typeof(DirectoryComputer));
 
+    /// <summary>A computer by name in a domain given by its DNS or NetBIOS name.</summary>
     private DirectoryComputer Computer(string name, string domain) =>
-        Directory.Cast<DirectoryComputer>().FirstOrDefault(c => string.Equals(c.Name, name?.Split('\\').Last().TrimEnd('$'), StringComparison.OrdinalIgnoreCase) && (domain == null || string.Equals(c.Domain, domain, StringComparison.OrdinalIgnoreCase)));
+        Directory.Cast<DirectoryComputer>().FirstOrDefault(c => string.Equals(c.Name, name?.Split('\\').Last().TrimEnd('$'), StringComparison.OrdinalIgnoreCase) && (domain == null || string.Equals(c.Domain, domain, StringComparison.OrdinalIgnoreCase) || string.Equals(c.Domain.Split('.')[0], domain, StringComparison.OrdinalIgnoreCase)));
 
     private ServiceAccount ServiceAccountOf(Guid uid) => engine.Store.All<ServiceAccount>().FirstOrDefault(a => a.ServiceAccountUid == uid);
 
@@ -220,7 +221,8 @@ public sealed class AcctOperations
             return Status(ADIdentityStatus.ComputerNameAlreadyInUseInAD);
         }
 
-        var identity = new IdentityInPool { ADAccountName = computerName, ADAccountGuid = Guid.NewGuid(), WorkgroupMachine = true, State = ADIdentityState.Available, IdentityPoolName = pool.IdentityPoolName, IdentityPoolUid = pool.IdentityPoolUid };
+        // A workgroup machine has its own machine SID rather than one from a domain.
+        var identity = new IdentityInPool { ADAccountName = computerName, ADAccountSid = DomainSid(computerName), ADAccountGuid = Guid.NewGuid(), WorkgroupMachine = true, State = ADIdentityState.Available, IdentityPoolName = pool.IdentityPoolName, IdentityPoolUid = pool.IdentityPoolUid };
         engine.Store.Rows(typeof(IdentityInPool)).Add(identity);
         singleIdentityObject = identity;
         return Status(ADIdentityStatus.Success);

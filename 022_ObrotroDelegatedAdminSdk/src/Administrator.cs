@@ -23,6 +23,11 @@ namespace Obrotro.DelegatedAdmin.Sdk
         private string UserIdentityField;
         private UserIdentityType UserIdentityTypeField;
 
+        /// <summary>Constructs an empty administrator (the form a service builds before filling it in).</summary>
+        public Administrator()
+        {
+        }
+
         /// <summary>Construct an administrator instance from a string containing either its SID or Name string</summary>
         /// <param name="name">The string representing the administrator's identity (a SID or name)</param>
         public Administrator(string name)

@@ -26,6 +26,9 @@ namespace Obrotro.DelegatedAdmin.Sdk {
         
         private string TenantNameField;
         
+        public Scope() {
+        }
+
         public Scope(System.Guid id) {
             Id = id; 
         }

@@ -24,6 +24,11 @@ namespace Obrotro.DelegatedAdmin.Sdk
         private string NameField;
         private string[] PermissionsField;
 
+        /// <summary>Constructs an empty role (the form a service builds before filling it in).</summary>
+        public Role()
+        {
+        }
+
         /// <summary>Constructor.</summary>
         /// <param name="id">The id of the role.</param>
         public Role(Guid id)

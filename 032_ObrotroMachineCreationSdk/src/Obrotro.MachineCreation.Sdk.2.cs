@@ -139,7 +139,7 @@ namespace Obrotro.MachineCreation.Sdk
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(bool[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(long[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.WorkflowStatus))]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(DateTimeOffset))]
+        // The wire struct DateTimeOffset is not listed: .NET's serializer already holds its contract name (System:DateTimeOffset).
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Version))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Version[]))]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord CommonGet(out int totalAvailableResultCount, out object[] records, string operationName, System.Collections.Generic.Dictionary<string, object> arguments, System.Collections.Generic.Dictionary<string, object> variables, string[] propertyList, int skip, int maximumResultCount, bool returnTotalAvailableResultCount);
@@ -441,10 +441,10 @@ namespace Obrotro.MachineCreation.Sdk
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMachineCreationService/RemoveProvImageVersionSpecParameterized", ReplyAction="http://tempuri.org/IMachineCreationService/RemoveProvImageVersionSpecParameterizedResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord RemoveProvImageVersionSpecParameterized(out System.Guid jobId, RemoveProvImageVersionSpecParameters parameters, System.Nullable<System.Guid> loggingId);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMachineCreationService/SetProvProvisioningSchemeMetadata", ReplyAction="http://tempuri.org/IMachineCreationService/SetProvProvisioningSchemeMetadataResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="SetProvProvisioningSchemeMetadata", Action="http://tempuri.org/IMachineCreationService/SetProvProvisioningSchemeMetadata", ReplyAction="http://tempuri.org/IMachineCreationService/SetProvProvisioningSchemeMetadataResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord SetProvSchemeMetadata(out System.Collections.Generic.Dictionary<string, string> results, System.Guid[] objectIds, string objectName, System.Collections.Generic.Dictionary<string, string> properties, bool allowUpdate, System.Nullable<System.Guid> loggingId);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMachineCreationService/RemoveProvProvisioningSchemeMetadata", ReplyAction="http://tempuri.org/IMachineCreationService/RemoveProvProvisioningSchemeMetadataResponse")]
+        [System.ServiceModel.OperationContractAttribute(Name="RemoveProvProvisioningSchemeMetadata", Action="http://tempuri.org/IMachineCreationService/RemoveProvProvisioningSchemeMetadata", ReplyAction="http://tempuri.org/IMachineCreationService/RemoveProvProvisioningSchemeMetadataResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord RemoveProvSchemeMetadata(System.Guid[] objectIds, string objectName, System.Collections.Generic.Dictionary<string, string> properties, System.Nullable<System.Guid> loggingId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMachineCreationService/AddProvisioningSchemeScope", ReplyAction="http://tempuri.org/IMachineCreationService/AddProvisioningSchemeScopeResponse")]

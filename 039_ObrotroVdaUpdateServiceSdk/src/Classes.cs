@@ -15,9 +15,9 @@ namespace Obrotro.VdaUpdateService.Sdk
         /// the same Uid yield equal references. A schedule whose Uid was never set yields a
         /// reference to Guid.Empty.
         /// </summary>
-        Xaxd.Fma.Sdk.SdkObjectReference IReferenceableSdkObject.GenerateSdkObjectReference()
+        SdkObjectReference IReferenceableSdkObject.GenerateSdkObjectReference()
         {
-            return new Xaxd.Fma.Sdk.SdkObjectReference { UniqueId = this.Uid };
+            return new SdkObjectReference { UniqueId = this.Uid };
         }
 
         #endregion

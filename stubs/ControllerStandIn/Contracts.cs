@@ -45,5 +45,8 @@ public static class Contracts
 
         // AppLib (005): the app library (packages, applications, isolation groups, App-V servers, discovery).
         yield return AppLib.AppLibService.Create();
+
+        // Vus (039): VDA updates of the broker's catalogs and machines (schedules, components, the release feed).
+        yield return Vus.VusService.Create();
     }
 }

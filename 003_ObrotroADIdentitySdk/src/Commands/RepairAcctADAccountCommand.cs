@@ -107,7 +107,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 this.AccumulatedNames.AddRange(this.ADAccountSid);
             }
 
-            return ReturnRecord.CreateRecord(ReturnCode.Exception_NONE);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
 
         protected override void EndProcessing()

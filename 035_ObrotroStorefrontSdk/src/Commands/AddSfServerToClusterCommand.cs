@@ -57,7 +57,7 @@ namespace Obrotro.Storefront.Sdk.Commands
         {
             // StorefrontUrl, FarmName and XmlServices are optional and may be passed as null.
             // ServerName has already been checked to be non-empty.
-            ReturnRecord output = Proxy.JoinCluster(out Guid groupId, ClusterId, ServerName, StorefrontUrl, FarmName, XmlServices);
+            ReturnRecord output = Proxy.JoinCluster(out Guid groupId, ClusterId, ServerName, StorefrontUrl, FarmName, XmlServices, LoggingId);
 
             // groupId is only used on success. On failure the proxy's record is returned
             // unchanged, and nothing is written.

@@ -34,7 +34,7 @@ namespace Obrotro.Storefront.Sdk.Commands
             // reaches the pipeline, yet the record is Ok.
             if (gateway != null)
                 WriteObject(gateway);
-            return ReturnRecord.CreateRecord(ReturnCode.Ok);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
     }
 }

@@ -22,9 +22,9 @@ namespace Obrotro.Storefront.Sdk.Commands
             var result = Proxy.RemoveSfTask(TaskId ,LoggingId);
             if (result.IsSuccess)
             {
-                // Ok is written only after the service reports success; a failed record produces
+                // Success is written only after the service reports success; a failed record produces
                 // no pipeline output.
-                WriteObject(ReturnCode.Ok);
+                WriteObject(ReturnCode.Success);
             }
             return result;
         }

@@ -6,13 +6,9 @@ using System.Management.Automation;
 using System.Reflection;
 using System.ServiceModel;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.CommonCmdlets.Logging;
 using Obrotro.Fma.Sdk.Filtering;
 using Obrotro.Fma.Sdk.Utilities.Logging;
-using Obrotro.VdaUpdateService.Sdk.Helpers;
 using Obrotro.VdaUpdateService.Sdk.Resources;
-using Obrotro.VdaUpdateService.Sdk.SnapIn.Commands;
-using ILoggerConstants = Obrotro.Fma.Sdk.Utilities.Logging.ILoggerConstants;
 
 namespace Obrotro.VdaUpdateService.Sdk.Commands
 {

@@ -11,7 +11,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
     /// Returns the final set of components which can be VDA updated, as well as the set of components which
     /// Are not applicable for the specified parameters and the set of components excluded by default settings.
     /// </summary>
-    [Cmdlet(VerbsCommon.Confirm, "VusSelection")]
+    [Cmdlet(VerbsLifecycle.Confirm, "VusSelection")]
     [OutputType(typeof(ConfirmVus))]
     public class ConfirmVusSelectionCommand : LoggingCmdletBase
     {

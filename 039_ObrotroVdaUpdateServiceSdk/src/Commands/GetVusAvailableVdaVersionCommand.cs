@@ -35,7 +35,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
             // Passing true enumerates the array, so each VDAVersion is written to the pipeline
             // separately.
             this.WriteObject(returnValue, true);
-            return ReturnRecord.CreateRecord(ReturnCode.SUCCESS);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
     }
 }

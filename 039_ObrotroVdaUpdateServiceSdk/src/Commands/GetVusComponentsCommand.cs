@@ -60,7 +60,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
             // With enumeration on, a CatalogComponent that is enumerable is written one item at a
             // time. Otherwise it is written as a single object.
             this.WriteObject(returnValue, true);
-            return ReturnRecord.CreateRecord(ReturnCode.SUCCESS);
+            return ReturnRecord.CreateRecord(ReturnCode.Success);
         }
     }
 }

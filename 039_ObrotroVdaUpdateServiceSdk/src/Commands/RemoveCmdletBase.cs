@@ -4,10 +4,7 @@ using System.ServiceModel;
 using System.Linq;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Fma.Sdk.CommonCmdlets.Logging;
-using Obrotro.VdaUpdateService.Sdk.Helpers;
 using Obrotro.VdaUpdateService.Sdk.Resources;
-using LogLevel = Obrotro.Fma.Sdk.Utilities.Logging.LogLevel;
 
 namespace Obrotro.VdaUpdateService.Sdk.Commands
 {

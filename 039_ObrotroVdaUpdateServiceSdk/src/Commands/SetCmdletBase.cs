@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management.Automation;
 using System.ServiceModel;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Sdk.Utility.Attributes;
 
 namespace Obrotro.VdaUpdateService.Sdk.Commands
 {

@@ -105,7 +105,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
             }
             catch (Exception ex)
             {
-                ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord<ReturnCode>(ex));
+                ThrowTerminatingError(SdkErrorRecord.CreateErrorRecord(ex, ReturnCode.Failed));
             }
             base.EndProcessing();
         }

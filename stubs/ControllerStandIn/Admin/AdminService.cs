@@ -13,10 +13,9 @@
 //   <PermissionGroup Id=".." Name=".."><Permission Id=".." Name=".." Description=".." ReadOnly="false">
 //   <Operation>..</Operation></Permission></PermissionGroup>
 //   <Role Name=".." Description=".." IsFull="false"><Permission>permission id</Permission></Role></RoleConfiguration>.
-//   Its roles are built in (not changed by Set/Add/Remove-AdminPermission); an older version than the one
+//   Its roles are built in (Set-AdminRole and Add/Remove-AdminPermission leave them); an older version than the one
 //   imported before is refused unless forced. A full role (IsFull) is granted on the All scope only, and no
 //   change may leave no enabled administrator with a full role once one had it.
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
@@ -162,53 +161,26 @@ public sealed class AdminHandler
             return Fail(DelegatedAdminStatus.AdminAlreadyExists, given);
         }
 
-        var admin = (Administrator)RuntimeHelpers.GetUninitializedObject(typeof(Administrator));
-        admin.Sid = sid;
-        admin.UserIdentity = sid;
-        admin.UserIdentityType = UserIdentityType.Sid;
-        admin.Name = NameOf(sid);
-        admin.Enabled = values.GetValueOrDefault("Enabled") as bool? ?? true;
-        admin.IsHidden = values.GetValueOrDefault("IsHidden") as bool? ?? false;
-        admin.Rights = Array.Empty<Right>();
-        admin.MetadataMap = new Dictionary<string, string>();
+        var admin = new Administrator
+        {
+            Sid = sid,
+            UserIdentity = sid,
+            UserIdentityType = UserIdentityType.Sid,
+            Name = NameOf(sid),
+            Enabled = values.GetValueOrDefault("Enabled") as bool? ?? true,
+            IsHidden = values.GetValueOrDefault("IsHidden") as bool? ?? false,
+            Rights = Array.Empty<Right>(),
+            MetadataMap = new Dictionary<string, string>(),
+        };
         Store.Rows(typeof(Administrator)).Add(admin);
         newObject = (Administrator)engine.Completed(admin);
         return Changed();
     }
 
-    public ReturnRecord SetAdminAdministrator(out Administrator[] newObjects, SdkObjectReference[] objects, Dictionary<string, object> values, object notUsedJustPassNull, bool passThru, Guid? loggingId)
+    /// <summary>The administrators the references name; a failure when one is unknown or built in.</summary>
+    private ReturnRecord Referenced(SdkObjectReference[] objects, out List<Administrator> admins)
     {
-        newObjects = null;
-        var admins = (objects ?? Array.Empty<SdkObjectReference>()).Select(o => (o, FindAdmin(o.UniqueId as string ?? o.Name))).ToList();
-        if (admins.FirstOrDefault(a => a.Item2 == null) is { o: not null } missing)
-        {
-            return Fail(DelegatedAdminStatus.AdminNotFound, missing.o.UniqueId as string ?? missing.o.Name);
-        }
-
-        if (admins.FirstOrDefault(a => a.Item2.BuiltIn) is { o: not null } builtIn)
-        {
-            return Fail(DelegatedAdminStatus.CannotModifyBuiltInAdministrator, builtIn.Item2.Sid);
-        }
-
-        if (values.GetValueOrDefault("Enabled") is bool enabled)
-        {
-            var before = admins.Select(a => a.Item2.Enabled).ToList();
-            var hadFull = HasFullAdmin();
-            admins.ForEach(a => a.Item2.Enabled = enabled);
-            if (hadFull && !HasFullAdmin())
-            {
-                admins.Select((a, i) => (a.Item2, before[i])).ToList().ForEach(a => a.Item1.Enabled = a.Item2);
-                return Fail(DelegatedAdminStatus.LastFullAdmin);
-            }
-        }
-
-        newObjects = admins.Select(a => (Administrator)engine.Completed(a.Item2)).ToArray();
-        return Changed();
-    }
-
-    public ReturnRecord RemoveAdminAdministrator(SdkObjectReference[] objects, Guid? loggingId)
-    {
-        var admins = new List<Administrator>();
+        admins = new List<Administrator>();
         foreach (var o in objects ?? Array.Empty<SdkObjectReference>())
         {
             var admin = FindAdmin(o.UniqueId as string ?? o.Name);
@@ -223,6 +195,40 @@ public sealed class AdminHandler
             }
 
             admins.Add(admin);
+        }
+
+        return null;
+    }
+
+    public ReturnRecord SetAdminAdministrator(out Administrator[] newObjects, SdkObjectReference[] objects, Dictionary<string, object> values, object notUsedJustPassNull, bool passThru, Guid? loggingId)
+    {
+        newObjects = null;
+        if (Referenced(objects, out var admins) is { } failure)
+        {
+            return failure;
+        }
+
+        if (values.GetValueOrDefault("Enabled") is bool enabled)
+        {
+            var before = admins.Select(a => a.Enabled).ToList();
+            var hadFull = HasFullAdmin();
+            admins.ForEach(a => a.Enabled = enabled);
+            if (hadFull && !HasFullAdmin())
+            {
+                admins.Select((a, i) => (a, before[i])).ToList().ForEach(x => x.a.Enabled = x.Item2);
+                return Fail(DelegatedAdminStatus.LastFullAdmin);
+            }
+        }
+
+        newObjects = admins.Select(a => (Administrator)engine.Completed(a)).ToArray();
+        return Changed();
+    }
+
+    public ReturnRecord RemoveAdminAdministrator(SdkObjectReference[] objects, Guid? loggingId)
+    {
+        if (Referenced(objects, out var admins) is { } failure)
+        {
+            return failure;
         }
 
         var rows = Store.Rows(typeof(Administrator));
@@ -264,12 +270,7 @@ public sealed class AdminHandler
             return null;
         }
 
-        var right = (Right)RuntimeHelpers.GetUninitializedObject(typeof(Right));
-        right.RoleId = role.Id;
-        right.RoleName = role.Name;
-        right.ScopeId = scope?.Id ?? Guid.Empty;
-        right.ScopeName = scope?.Name ?? "All";
-        return right;
+        return new Right((scope?.Id ?? Guid.Empty).ToString(), role.Id.ToString()) { RoleName = role.Name, ScopeName = scope?.Name ?? "All" };
     }
 
     private ReturnRecord ChangeRights(Right[] rights, string adminName, bool add)

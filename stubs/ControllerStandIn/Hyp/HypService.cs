@@ -11,7 +11,8 @@
 //   hypervisor path ("/a.cluster/b.network") or one relative to the unit's root;
 // - a connection that hosting units use is not removed;
 // - each cloud connection type gets a volume service configuration named "Default" with its first connection;
-// - a PVS site gets a key pair when registered; its public key is what RegisterPvsServer answers.
+// - a PVS site gets a key pair when registered; its public key is what RegisterPvsServer answers; the stand-in
+//   plays no PVS server, so a registered site has no stores, disks or device collections.
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using ControllerStandIn.Engine;
@@ -65,7 +66,6 @@ public sealed class HypHandler
         public Dictionary<Guid, string> Passwords { get; } = new();
         public Dictionary<Guid, HypNode> Snapshots { get; } = new();
         public Dictionary<Guid, RSA> PvsSiteKeys { get; } = new();
-        public Dictionary<Guid, HashSet<string>> PvsCollections { get; } = new();
         public Guid SiteId { get; } = Guid.NewGuid();
     }
 
@@ -1313,7 +1313,7 @@ public sealed class HypHandler
         return result;
     }
 
-    /// <summary>A device collection name is available in a site when no collection of the site has it.</summary>
+    /// <summary>A device collection name is available in a registered site when no collection of the site has it (the stand-in plays no PVS server, so a site has none).</summary>
     public ReturnRecord TestPvsCollectionNameAvailable(out bool isAvailable, Guid siteId, string collectionName)
     {
         isAvailable = false;
@@ -1322,7 +1322,7 @@ public sealed class HypHandler
             return Fail("ObjectNotFound", "PvsSite", siteId.ToString());
         }
 
-        isAvailable = !(State.PvsCollections.GetValueOrDefault(siteId)?.Contains(collectionName, StringComparer.OrdinalIgnoreCase) ?? false);
+        isAvailable = true;
         return Ok();
     }
 

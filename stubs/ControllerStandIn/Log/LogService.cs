@@ -192,6 +192,39 @@ public sealed class LogHandler
         });
     }
 
+    /// <summary>The service's data stores: the site's and its own Logging store, each with the connection set for it.</summary>
+    public ReturnRecord GetDataStore(out DataStoreConfiguration[] dataStores)
+    {
+        dataStores = DataStores.Select(name => new DataStoreConfiguration
+        {
+            DataStore = name,
+            ConnectionString = Connection(name),
+            DatabaseType = Obrotro.Fma.Sdk.Dal.DatabaseType.SqlServer,
+            Status = Connection(name) == null ? ServiceStatus.DBUnconfigured : ServiceStatus.OK,
+        }).ToArray();
+        return Record(ReturnCode.Success);
+    }
+
+    /// <summary>Resetting a data store gives it the site data store's connection again.</summary>
+    public ReturnRecord ResetDataStore(out ServiceStatus status, string dataStore, Guid? loggingId)
+    {
+        status = ServiceStatus.Unknown;
+        var name = DataStores.FirstOrDefault(d => string.Equals(d, dataStore, StringComparison.OrdinalIgnoreCase));
+        if (name == null)
+        {
+            return Record(ReturnCode.UnknownDataStore);
+        }
+
+        var changes = new List<(string Name, string Before, string After)> { ("ConnectionString", Connection(name), Connection("Site")) };
+        var result = Logged(loggingId, "Reset data store", "DataStore", changes, () => engine.Store.SettingsOf(engine.Service.ServiceType)["DBConnection:" + name] = Connection("Site"));
+        status = Connection(name) == null ? ServiceStatus.DBUnconfigured : ServiceStatus.OK;
+        return result;
+    }
+
+    private static readonly string[] DataStores = { "Site", "Logging" };
+
+    private string Connection(string dataStore) => engine.Store.SettingsOf(engine.Service.ServiceType).GetValueOrDefault("DBConnection:" + dataStore) as string;
+
     public ReturnRecord GetReportData(out HighLevelOperation[] operations, out int batchEndId, DateTime startDateRange, DateTime endDateRange, int batchSize, int batchStartId)
     {
         var all = engine.Store.All<HighLevelOperation>()

@@ -97,21 +97,22 @@ public sealed class ProvOperations
         {
             if (Node(unit, map.NetworkPath) == null)
             {
-                return R(Status.NetworkPathResolutionFailed);
+                return R(Status.NetworkPathResolutionFailed, map.NetworkPath);
             }
         }
 
         if (!string.IsNullOrEmpty(serviceOffering) && Node(unit, serviceOffering) == null)
         {
-            return R(Status.ServiceOfferingPathResolutionFailed);
+            return R(Status.ServiceOfferingPathResolutionFailed, serviceOffering);
         }
 
         if (!string.IsNullOrEmpty(machineProfile) && Node(unit, machineProfile) == null)
         {
-            return R(Status.MachineProfilePathResolutionFailed);
+            return R(Status.MachineProfilePathResolutionFailed, machineProfile);
         }
 
-        return (securityGroups ?? Array.Empty<string>()).Any(g => Node(unit, g) == null) ? R(Status.SecurityGroupPathResolutionFailed) : Ok;
+        var missing = (securityGroups ?? Array.Empty<string>()).FirstOrDefault(g => Node(unit, g) == null);
+        return missing != null ? R(Status.SecurityGroupPathResolutionFailed, missing) : Ok;
     }
 
     // ---- tasks ----------------------------------------------------------------------------------------------
@@ -244,7 +245,8 @@ public sealed class ProvOperations
 
         var imageUnit = spec != null ? HostingUnit(null, spec.HostingUnitUid) : HostingUnit(p.MasterImageHostingUnitName, Guid.Empty) ?? unit;
         var image = spec?.MasterImagePath ?? p.MasterImage;
-        if (!string.IsNullOrEmpty(image) && Node(imageUnit, image) == null)
+        var master = Node(imageUnit, image);
+        if (!string.IsNullOrEmpty(image) && master == null)
         {
             return R(Status.MasterVMImagePathResolutionFailed);
         }
@@ -258,7 +260,7 @@ public sealed class ProvOperations
         var scheme = new ProvisioningScheme
         {
             ProvisioningSchemeUid = Guid.NewGuid(), ProvisioningSchemeName = p.Name, ProvisioningSchemeType = p.ProvisioningSchemeType ?? nameof(ProvisioningSchemeType.MCS),
-            CpuCount = p.CpuCount, MemoryMB = p.MemoryMB, HostingUnitName = unit.HostingUnitName, HostingUnitUid = unit.HostingUnitUid,
+            CpuCount = p.CpuCount > 0 ? p.CpuCount : master?.CpuCount ?? 0, MemoryMB = p.MemoryMB > 0 ? p.MemoryMB : master?.MemoryMB ?? 0, HostingUnitName = unit.HostingUnitName, HostingUnitUid = unit.HostingUnitUid,
             IdentityPoolName = pool.IdentityPoolName, IdentityPoolUid = pool.IdentityPoolUid, CleanOnBoot = p.CleanOnBoot, MasterImageVM = Normal(image),
             MasterImageVMDate = DateTime.UtcNow, CurrentMasterImageUid = Guid.NewGuid(), NetworkMaps = p.NetworkMaps ?? Array.Empty<NetworkMap>(),
             ServiceOffering = p.ServiceOffering, MachineProfile = p.MachineProfile, SecurityGroups = p.SecurityGroups ?? Array.Empty<string>(), CustomProperties = p.CustomProperties,
@@ -266,7 +268,7 @@ public sealed class ProvOperations
             UseWriteBackCache = p.WriteBackCacheDiskSize > 0, WriteBackCacheDiskSize = p.WriteBackCacheDiskSize, WriteBackCacheMemorySize = p.WriteBackCacheMemorySize, WriteBackCacheDriveLetter = p.WriteBackCacheDriveLetter,
             PVSSite = p.PVSSite, PVSVDisk = p.PVSVDisk, ImageVersionSpecUid = spec?.ImageVersionSpecUid, ImageVersionNumber = spec?.ImageVersionNumber,
             ImageDefinitionName = spec == null ? null : Store.All<ImageDefinition>().FirstOrDefault(d => d.ImageDefinitionUid == spec.ImageDefinitionUid)?.ImageDefinitionName,
-            DiskSize = Node(imageUnit, image)?.DiskGB ?? 0, ProvisioningSchemeVersion = 1, State = "Current", ControllerAddress = Array.Empty<string>(),
+            DiskSize = master?.DiskGB ?? 0, ProvisioningSchemeVersion = 1, State = "Current", ControllerAddress = Array.Empty<string>(),
             MetadataMap = p.Metadata ?? new Dictionary<string, string>(), Scopes = (ScopeReference[])Shape.Convert(p.Scope ?? Array.Empty<string>(), typeof(ScopeReference[]), Store),
             Warnings = Array.Empty<ProvSchemeWarning>(),
         };
@@ -277,6 +279,10 @@ public sealed class ProvOperations
                 Store.Rows(typeof(ProvisioningScheme)).Add(scheme);
                 Versioned(scheme);
                 History(scheme, p.MasterImageNote, p.FunctionalLevel);
+                if (!p.NoImagePreparation)
+                {
+                    Prepared(scheme);
+                }
                 SpecHistory(scheme);
             }
 
@@ -365,7 +371,7 @@ public sealed class ProvOperations
         {
             if (!record.IsSuccess)
             {
-                failures.Add(new ProvSchemeValidationFailure { ErrorId = record.ReturnValue, ErrorCategory = "InvalidArgument", ErrorMessage = record.ReturnValue });
+                failures.Add(new ProvSchemeValidationFailure { ErrorId = record.ReturnValue, ErrorCategory = "InvalidArgument", ErrorMessage = $"{record.ReturnValue}: {string.Join(", ", record.FormatItems)}" });
             }
         }
 
@@ -373,13 +379,13 @@ public sealed class ProvOperations
         var pool = string.IsNullOrEmpty(p.IdentityPoolName) && p.IdentityPoolUid == Guid.Empty ? null : Pool(p.IdentityPoolName, p.IdentityPoolUid);
         if ((!string.IsNullOrEmpty(p.IdentityPoolName) || p.IdentityPoolUid != Guid.Empty) && pool == null)
         {
-            Check(R(Status.ForeignKeyObjectDoesNotExist));
+            Check(R(Status.ForeignKeyObjectDoesNotExist, p.IdentityPoolName ?? p.IdentityPoolUid.ToString()));
         }
 
         var version = p.Version.HasValue ? Store.All<ProvisioningSchemeVersion>().FirstOrDefault(v => v.ProvisioningSchemeUid == scheme.ProvisioningSchemeUid && v.Version == p.Version) : null;
         if (p.Version.HasValue && version == null)
         {
-            Check(R(Status.ProvisioningSchemeVersionNotFound));
+            Check(R(Status.ProvisioningSchemeVersionNotFound, p.Version.ToString()));
         }
 
         validationFailures = failures.ToArray();
@@ -609,6 +615,7 @@ public sealed class ProvOperations
                 scheme.MasterImageVMDate = DateTime.UtcNow;
                 scheme.CurrentMasterImageUid = Guid.NewGuid();
                 History(scheme, p.MasterImageNote, p.FunctionalLevel);
+                Prepared(scheme);
             }
 
             return true;
@@ -772,42 +779,63 @@ public sealed class ProvOperations
 
     // ---- warnings -------------------------------------------------------------------------------------------
 
-    /// <summary>Raises a warning (or all kinds of warning) on a scheme.</summary>
-    public ReturnRecord SetProvisioningSchemeWarning(string provisioningSchemeName, Guid provisioningSchemeUid, int warningId, bool all)
+    /// <summary>
+    /// The warnings a Set/Remove-ProvSchemeWarning call selects: those of one scheme (by name or uid), else
+    /// those with one warning id on every scheme, or with all every warning.
+    /// </summary>
+    private ReturnRecord Warnings(string name, Guid uid, int warningId, bool all, out List<(ProvisioningScheme Scheme, ProvSchemeWarning Warning)> selected)
     {
-        var scheme = Scheme(provisioningSchemeName, provisioningSchemeUid);
-        if (scheme == null)
+        selected = new();
+        var byScheme = !string.IsNullOrEmpty(name) || uid != Guid.Empty;
+        var scheme = byScheme ? Scheme(name, uid) : null;
+        if (byScheme && scheme == null)
         {
             return R(Status.ProvisioningSchemeNotFound);
         }
 
-        if (!all && !Enum.IsDefined(typeof(ProvSchemeWarningType), warningId))
+        if (!byScheme && !all && !Enum.IsDefined(typeof(ProvSchemeWarningType), warningId))
         {
-            return R(Status.InvalidWarningId);
+            return R(Status.InvalidWarningId, warningId.ToString());
         }
 
-        var kinds = all ? Enum.GetValues<ProvSchemeWarningType>() : new[] { (ProvSchemeWarningType)warningId };
-        scheme.Warnings = (scheme.Warnings ?? Array.Empty<ProvSchemeWarning>()).Where(w => !kinds.Contains(w.WarningId))
-            .Concat(kinds.Select(k => new ProvSchemeWarning { WarningId = k, WarningMessage = k.ToString(), WarningData = new Dictionary<string, string> { ["MasterImageVM"] = scheme.MasterImageVM } })).ToArray();
+        selected = (byScheme ? new List<ProvisioningScheme> { scheme } : Schemes)
+            .SelectMany(p => (p.Warnings ?? Array.Empty<ProvSchemeWarning>()).Where(w => byScheme || all || (int)w.WarningId == warningId).Select(w => (p, w))).ToList();
         return Ok;
+    }
+
+    /// <summary>Acknowledges the selected warnings (their state in the warning's data).</summary>
+    public ReturnRecord SetProvisioningSchemeWarning(string provisioningSchemeName, Guid provisioningSchemeUid, int warningId, bool all)
+    {
+        var result = Warnings(provisioningSchemeName, provisioningSchemeUid, warningId, all, out var selected);
+        selected.ForEach(s => (s.Warning.WarningData ??= new Dictionary<string, string>())["WarningStateType"] = "Acknowledged");
+        return result;
     }
 
     public ReturnRecord RemoveProvisioningSchemeWarning(string provisioningSchemeName, Guid provisioningSchemeUid, int warningId, bool all)
     {
-        var scheme = Scheme(provisioningSchemeName, provisioningSchemeUid);
-        if (scheme == null)
-        {
-            return R(Status.ProvisioningSchemeNotFound);
-        }
+        var result = Warnings(provisioningSchemeName, provisioningSchemeUid, warningId, all, out var selected);
+        selected.ForEach(s => s.Scheme.Warnings = s.Scheme.Warnings.Where(w => w != s.Warning).ToArray());
+        return result;
+    }
 
-        var warnings = scheme.Warnings ?? Array.Empty<ProvSchemeWarning>();
-        if (!all && !warnings.Any(w => (int)w.WarningId == warningId))
+    /// <summary>
+    /// Preparing an image rearms its operating system, which can only be done so often: from the fourth
+    /// preparation of the same image the scheme is warned.
+    /// </summary>
+    private void Prepared(ProvisioningScheme scheme)
+    {
+        var counts = (Dictionary<string, int>)(Store.SettingsOf("Prov").TryGetValue("Rearms", out var c) ? c : Store.SettingsOf("Prov")["Rearms"] = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase));
+        var image = scheme.HostingUnitName + "\\" + scheme.MasterImageVM;
+        counts[image] = counts.GetValueOrDefault(image) + 1;
+        if (counts[image] > 3 && !(scheme.Warnings ?? Array.Empty<ProvSchemeWarning>()).Any(w => w.WarningId == ProvSchemeWarningType.ImagePreparationOSRearmCountExceeded))
         {
-            return R(Status.InvalidWarningId);
+            scheme.Warnings = (scheme.Warnings ?? Array.Empty<ProvSchemeWarning>()).Append(new ProvSchemeWarning
+            {
+                WarningId = ProvSchemeWarningType.ImagePreparationOSRearmCountExceeded,
+                WarningMessage = $"The operating system of image '{scheme.MasterImageVM}' has been rearmed {counts[image]} times.",
+                WarningData = new Dictionary<string, string> { ["MasterImageVM"] = scheme.MasterImageVM, ["WarningStateType"] = "New" },
+            }).ToArray();
         }
-
-        scheme.Warnings = all ? Array.Empty<ProvSchemeWarning>() : warnings.Where(w => (int)w.WarningId != warningId).ToArray();
-        return Ok;
     }
 
     public ReturnRecord ClearProvisioningSchemeWarning(out ProvisioningScheme provisioningScheme, ClearProvisioningSchemeWarningParameters p, Guid? loggingId)
@@ -840,6 +868,7 @@ public sealed class ProvOperations
 
         var unit = HostingUnit(null, scheme.HostingUnitUid);
         var master = Node(unit, scheme.MasterImageVM);
+        var root = unit == null ? null : Hypervisor(unit)?.Find(unit.RootPath);
         var paths = CheckPaths(unit, p.NetworkMaps, null, null, p.SecurityGroups);
         if (!paths.IsSuccess)
         {
@@ -863,8 +892,8 @@ public sealed class ProvOperations
                 }
 
                 var vmName = account.ADAccountName[(account.ADAccountName.IndexOf('\\') + 1)..].TrimEnd('$');
-                var node = master?.Parent?.AddChild(new HypNode(vmName, Host.NodeType.Vm) { CpuCount = scheme.CpuCount, MemoryMB = scheme.MemoryMB, DiskGB = master.DiskGB, MacAddress = ControllerStandIn.Hyp.Hypervisor.Mac() });
-                node?.Networks.AddRange(master.Networks);
+                var node = root?.AddChild(new HypNode(vmName, Host.NodeType.Vm) { CpuCount = scheme.CpuCount, MemoryMB = scheme.MemoryMB, DiskGB = master?.DiskGB ?? 0, MacAddress = ControllerStandIn.Hyp.Hypervisor.Mac() });
+                node?.Networks.AddRange(master?.Networks ?? new List<HypNode>());
                 var vmId = node?.Id ?? Guid.NewGuid().ToString("N")[..12];
                 Made.Add(vmId);
                 account.State = Acct.ADIdentityState.InUse;
@@ -876,14 +905,15 @@ public sealed class ProvOperations
                     CpuCount = scheme.CpuCount, MemoryMB = scheme.MemoryMB, CleanOnBoot = scheme.CleanOnBoot, CreationDate = DateTime.UtcNow, AssignedImage = scheme.MasterImageVM,
                     BootedImage = scheme.MasterImageVM, NetworkMaps = p.NetworkMaps ?? scheme.NetworkMaps, SecurityGroups = p.SecurityGroups ?? scheme.SecurityGroups,
                     StorageId = unit?.Storage?.FirstOrDefault()?.StorageId, UseWriteBackCache = scheme.UseWriteBackCache, WriteBackCacheDiskSize = scheme.WriteBackCacheDiskSize,
-                    WriteBackCacheMemorySize = scheme.WriteBackCacheMemorySize, UseFullDiskCloneProvisioning = scheme.UseFullDiskCloneProvisioning, AdditionalStorage = new Dictionary<string, string>(),
+                    WriteBackCacheMemorySize = scheme.WriteBackCacheMemorySize, UseFullDiskCloneProvisioning = scheme.UseFullDiskCloneProvisioning, AdditionalStorage = new Dictionary<string, AdditionalStorageDiskImage>(),
                 });
                 created.Add(new VirtualMachineCreation { ADAccountName = account.ADAccountName, ADAccountSid = account.ADAccountSid, Domain = account.Domain, VMId = vmId, VMName = vmName, Status = "Success" });
             }
 
             return failed.Count == 0;
         });
-        var task = Store.All<Task>().First(t => t.TaskId == jobId);
+        var id = jobId;
+        var task = Store.All<Task>().First(t => t.TaskId == id);
         task.ExtendedProperties["CreatedVirtualMachines"] = created.ToArray();
         task.ExtendedProperties["FailedVirtualMachines"] = failed.ToArray();
         task.ExtendedProperties["VirtualMachinesCreatedCount"] = created.Count;
@@ -1022,7 +1052,7 @@ public sealed class ProvOperations
         return Ok;
     }
 
-    /// <summary>Resetting the OS disk gives the VM the scheme's current image and version; the identity disk keeps both.</summary>
+    /// <summary>Resetting the OS disk gives the VMs the scheme's current image and version; an identity disk reset keeps both.</summary>
     public ReturnRecord ResetVMDisksParameterized(out Guid jobId, ResetProvVMDiskParameters p, Guid? loggingId)
     {
         jobId = Guid.Empty;
@@ -1032,8 +1062,7 @@ public sealed class ProvOperations
             return R(Status.ProvisioningSchemeNotFound);
         }
 
-        var missing = Ok;
-        var vms = p.RefreshAll ? VmsOf(scheme) : Named(scheme, p.Names, out missing);
+        var vms = Named(scheme, p.Names, out var missing);
         if (!missing.IsSuccess)
         {
             return missing;
@@ -1226,7 +1255,8 @@ public sealed class ProvOperations
 
             return true;
         });
-        Store.All<Task>().First(t => t.TaskId == jobId).ExtendedProperties["CreatedSnapshots"] = made.ToArray();
+        var id = jobId;
+        Store.All<Task>().First(t => t.TaskId == id).ExtendedProperties["CreatedSnapshots"] = made.ToArray();
         return Ok;
     }
 

@@ -25,7 +25,6 @@ namespace Obrotro.ConfigurationLogging.Sdk.ObjectMetadata.Commands
         /// The hashtable of Name-Value pairs to be removed.
         /// </summary>
         [Parameter(ParameterSetName = "ByIdMap", Mandatory = true, ValueFromPipeline = true)]
-        [Parameter(ParameterSetName = "ByInputObjectMap", Mandatory = true, ValueFromPipeline = true)]
         public PSObject Map { get; set; }
         /// <summary>
         /// Removes the log site metadata

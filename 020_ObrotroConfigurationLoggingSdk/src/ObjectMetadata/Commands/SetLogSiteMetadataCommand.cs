@@ -33,7 +33,6 @@ namespace Obrotro.ConfigurationLogging.Sdk.ObjectMetadata.Commands
         /// The hashtable of Name-Value pairs to be written.
         /// </summary>
         [Parameter(ParameterSetName = "ByIdMap", Mandatory = true, ValueFromPipeline = true)]
-        [Parameter(ParameterSetName = "ByInputObjectMap", Mandatory = true, ValueFromPipeline = true)]
         public PSObject Map { get; set; }
         /// <summary>
         /// Writes the log site metadata

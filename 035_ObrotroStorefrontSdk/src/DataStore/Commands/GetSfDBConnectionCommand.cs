@@ -15,7 +15,7 @@ namespace Obrotro.Storefront.Sdk.DataStore.Commands
     /// This commandlet implements the corresponding web service API: GetSfDBConnection,
     /// and is associated with the DataStore service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Get, "SfDBConnection", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [Cmdlet(VerbsCommon.Get, "SfDBConnection", DefaultParameterSetName = Sdk.ParameterSetName.AllScripts)]
     [OutputType(typeof(string))]
     public class GetSfDBConnectionCommand : GetDBConnectionCommand
     {

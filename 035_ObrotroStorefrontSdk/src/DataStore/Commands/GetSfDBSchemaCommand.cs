@@ -7,7 +7,6 @@ using Obrotro.Storefront.Sdk;
 using ArthurConstants = Obrotro.Storefront.Sdk.Constants;
 using Obrotro.Storefront.Sdk.Commands;
 using Obrotro.Storefront.Sdk.DataStore.Commands;
-using Obrotro.Storefront.Sdk.Common;
 
 namespace Obrotro.Storefront.Sdk.DataStore.Commands
 {

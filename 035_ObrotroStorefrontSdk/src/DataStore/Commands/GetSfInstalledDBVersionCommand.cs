@@ -8,7 +8,6 @@ using Obrotro.Storefront.Sdk.Commands;
 
 using ArthurConstants = Obrotro.Storefront.Sdk.Constants;
 using Obrotro.Storefront.Sdk.DataStore.Commands;
-using Obrotro.Storefront.Sdk.Common;
 
 
 namespace Obrotro.Storefront.Sdk.DataStore.Commands

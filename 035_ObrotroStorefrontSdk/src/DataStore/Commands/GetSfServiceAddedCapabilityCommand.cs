@@ -17,7 +17,7 @@ namespace Obrotro.Storefront.Sdk.DataStore.Commands
     /// This commandlet implements the corresponding web service API: GetSfServiceAddedCapability,
     /// and is associated with the DataStore service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Get, "SfServiceAddedCapability", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [Cmdlet(VerbsCommon.Get, "SfServiceAddedCapability", DefaultParameterSetName = Sdk.ParameterSetName.AllScripts)]
     [OutputType(typeof(string))]
     public class GetSfServiceAddedCapabilityCommand : GetServiceAddedCapabilityCommand
     {

@@ -3,7 +3,6 @@ using System.Management.Automation;
 
 using Obrotro.Fma.Sdk.CommonCmdlets;
 
-using Obrotro.Storefront.Sdk.DataStore.UtilityClasses;
 
 using Obrotro.Storefront.Sdk;
 
@@ -17,7 +16,7 @@ namespace Obrotro.Storefront.Sdk.DataStore.Commands
     /// This commandlet implements the corresponding web service API: SetSfDBCredentials,
     /// and is associated with the DataStore service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Set, "SfDBCredentials", DefaultParameterSetName = ParameterSetName.Credentials)]
+    [Cmdlet(VerbsCommon.Set, "SfDBCredentials", DefaultParameterSetName = Sdk.ParameterSetName.Credentials)]
     public class SetSfDBCredentialsCommand : SetDBCredentialsCommand
     {
         /// <summary>

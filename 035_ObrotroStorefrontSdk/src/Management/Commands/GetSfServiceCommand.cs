@@ -14,7 +14,7 @@ namespace Obrotro.Storefront.Sdk.Management.Commands
     /// This commandlet implements the corresponding web service API: GetSfService,
     /// and is associated with the Management service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Get, "SfService", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [Cmdlet(VerbsCommon.Get, "SfService", DefaultParameterSetName = Sdk.ParameterSetName.AllScripts)]
     [OutputType(typeof(Service))]
     public class GetSfServiceCommand : GetServiceCommand
     {

@@ -12,7 +12,7 @@ namespace Obrotro.Storefront.Sdk.Management.Commands
     /// This commandlet implements the corresponding web service API: RemoveSfServiceMetadata, and
     /// is associated with the Management application.
     /// </summary>
-    [Cmdlet(VerbsCommon.Remove, "SfServiceMetadata", DefaultParameterSetName = ParameterSetName.ById)]
+    [Cmdlet(VerbsCommon.Remove, "SfServiceMetadata", DefaultParameterSetName = Sdk.ParameterSetName.ById)]
     public class RemoveSfServiceMetadataCommand : RemoveServiceMetadataCommand
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace Obrotro.Storefront.Sdk.Management.Commands
     /// This commandlet implements the corresponding web service API: SetSfServiceMetadata, and
     /// is associated with the Management service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Set, "SfServiceMetadata", DefaultParameterSetName = ParameterSetName.ById)]
+    [Cmdlet(VerbsCommon.Set, "SfServiceMetadata", DefaultParameterSetName = Sdk.ParameterSetName.ById)]
     [OutputType(typeof(System.Collections.Generic.Dictionary<string, string>))]
     public class SetSfServiceMetadataCommand : SetServiceMetadataCommand
     {

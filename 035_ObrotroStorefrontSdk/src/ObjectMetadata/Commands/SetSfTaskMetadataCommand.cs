@@ -16,7 +16,7 @@ namespace Obrotro.Storefront.Sdk.ObjectMetadata.Commands
     /// This commandlet implements the corresponding web service API: SetSfTaskMetadata, and
     /// is associated with the ObjectMetadata service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Set, "SfTaskMetadata", DefaultParameterSetName = ParameterSetName.ById)]
+    [Cmdlet(VerbsCommon.Set, "SfTaskMetadata", DefaultParameterSetName = Sdk.ParameterSetName.ById)]
     [OutputType(typeof(Dictionary<string,string>))]
     public class SetSfTaskMetadataCommand : LoggingCmdletBase
     {
@@ -25,24 +25,24 @@ namespace Obrotro.Storefront.Sdk.ObjectMetadata.Commands
         /// <summary>
         /// Obtain or set the task id.
         /// </summary>
-        [Parameter(ParameterSetName = ParameterSetName.ById, Mandatory = true, Position = 1,
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ById, Mandatory = true, Position = 1,
             ValueFromPipeline = true, ValueFromPipelineByPropertyName = true)]
-        [Parameter(ParameterSetName = ParameterSetName.ByIdMap, Mandatory = true, Position = 1,
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByIdMap, Mandatory = true, Position = 1,
             ValueFromPipeline = true, ValueFromPipelineByPropertyName = true)]
         public Guid TaskId { get; set; }
 
         /// <summary>
         /// Obtain or set the array of Task objects.
         /// </summary>
-        [Parameter(ParameterSetName = ParameterSetName.ByInputObject, Mandatory = true, Position = 1, ValueFromPipeline = true)]
-        [Parameter(ParameterSetName = ParameterSetName.ByInputObjectMap, Mandatory = true, Position = 1, ValueFromPipeline = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByInputObject, Mandatory = true, Position = 1, ValueFromPipeline = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByInputObjectMap, Mandatory = true, Position = 1, ValueFromPipeline = true)]
         public Task[] InputObject { get; set; }
 
         /// <summary>
         /// Obtain or set the name.
         /// </summary>
-        [Parameter(ParameterSetName = ParameterSetName.ById, Mandatory = true)]
-        [Parameter(ParameterSetName = ParameterSetName.ByInputObject, Mandatory = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ById, Mandatory = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByInputObject, Mandatory = true)]
         [ValidateCharacters("\\/;:#.*?=<>|[]()\"'")]
         [ValidateLength(1, 64)]
         public string Name { get; set; }
@@ -50,8 +50,8 @@ namespace Obrotro.Storefront.Sdk.ObjectMetadata.Commands
         /// <summary>
         /// Obtain or set the value.
         /// </summary>
-        [Parameter(ParameterSetName = ParameterSetName.ById, Mandatory = true)]
-        [Parameter(ParameterSetName = ParameterSetName.ByInputObject, Mandatory = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ById, Mandatory = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByInputObject, Mandatory = true)]
         [AllowEmptyString]
         [ValidateLength(1, 1000)]
         public string Value { get; set; }
@@ -62,8 +62,8 @@ namespace Obrotro.Storefront.Sdk.ObjectMetadata.Commands
         /// 'Map' parameter accepts both simple HashTable and complex multi-level dictionary "PSObject" structure.
         /// We will do the conversion manually inside process method, and validate the conversion result.
         /// </summary>
-        [Parameter(ParameterSetName = ParameterSetName.ByIdMap, Mandatory = true, ValueFromPipeline = true)]
-        [Parameter(ParameterSetName = ParameterSetName.ByInputObjectMap, Mandatory = true, ValueFromPipeline = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByIdMap, Mandatory = true, ValueFromPipeline = true)]
+        [Parameter(ParameterSetName = Sdk.ParameterSetName.ByInputObjectMap, Mandatory = true, ValueFromPipeline = true)]
         public PSObject Map { get; set; }
 
         #endregion

@@ -5,8 +5,6 @@ using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Storefront.Sdk;
 
 using ArthurConstants = Obrotro.Storefront.Sdk.Constants;
-using Obrotro.Storefront.Sdk.Registration.V2;
-using Obrotro.Storefront.Sdk.Registration.V2.OperationContracts;
 
 namespace Obrotro.Storefront.Sdk.Registration.Commands
 {
@@ -15,7 +13,7 @@ namespace Obrotro.Storefront.Sdk.Registration.Commands
     /// This commandlet implements the corresponding web service API: GetSfServiceInstance,
     /// and is associated with the Registration service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Get, "SfServiceInstance", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [Cmdlet(VerbsCommon.Get, "SfServiceInstance", DefaultParameterSetName = Sdk.ParameterSetName.AllScripts)]
     [OutputType(typeof(ServiceInstance))]
     public class GetSfServiceInstanceCommand : GetServiceInstanceCommand
     {

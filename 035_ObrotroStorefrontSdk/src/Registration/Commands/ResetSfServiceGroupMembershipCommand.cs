@@ -5,7 +5,6 @@ using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Storefront.Sdk;
 
 using ArthurConstants = Obrotro.Storefront.Sdk.Constants;
-using Obrotro.Storefront.Sdk.Registration.V2.OperationContracts;
 
 namespace Obrotro.Storefront.Sdk.Registration.Commands
 {
@@ -14,7 +13,7 @@ namespace Obrotro.Storefront.Sdk.Registration.Commands
     /// This commandlet implements the corresponding web service API: ResetSfServiceGroupMembership,
     /// and is associated with the Registration service.
     /// </summary>
-    [Cmdlet(VerbsCommon.Reset, "SfServiceGroupMembership", DefaultParameterSetName = ParameterSetName.AllScripts)]
+    [Cmdlet(VerbsCommon.Reset, "SfServiceGroupMembership", DefaultParameterSetName = Sdk.ParameterSetName.AllScripts)]
     [OutputType(typeof(ServiceInstance))]
     public class ResetSfServiceGroupMembershipCommand : ResetServiceGroupMembershipCommand
     {

@@ -25,9 +25,9 @@ namespace Obrotro.MachineCreation.Sdk
         private static bool IsHostingUnitVaild(Action<string> logger, string hostingUnitName, out string message)
         {
             message = string.Empty;
-            // Builds the provider path to the hosting unit. Get-Item runs in the caller's
-            // runspace, so it sees the caller's drives.
-            var psPath = Path.Combine(ProviderHelper.XdPath + ":\\", "HostingUnits", hostingUnitName);
+            // Builds the provider path to the hosting unit (provider paths take backslashes on every
+            // platform). Get-Item runs in the caller's runspace, so it sees the caller's drives.
+            var psPath = Obrotro.Host.Sdk.ProviderHelper.ProviderPathCombine(ProviderHelper.XdPath + ":\\HostingUnits", hostingUnitName);
             var hostingUnit = PowerShell.Create(RunspaceMode.CurrentRunspace);
             hostingUnit.AddCommand("Get-Item").AddArgument(psPath);
             hostingUnit.Invoke();

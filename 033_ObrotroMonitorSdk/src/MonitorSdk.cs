@@ -7,7 +7,7 @@ namespace Obrotro.Monitor.Sdk {
     public interface IMonitor {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICommonGetSdk/CommonGet", ReplyAction="http://tempuri.org/ICommonGetSdk/CommonGetResponse")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.DatabaseType))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.Dal.DatabaseType))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.Service))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.ServiceState))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord))]
@@ -169,7 +169,7 @@ namespace Obrotro.Monitor.Sdk {
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationAction(out MonitorNotificationRuleAction[] actions, System.Nullable<long> id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/GetMonitorNotificationRuleGroup", ReplyAction="http://tempuri.org/IMonitor/GetMonitorNotificationRuleGroupResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationRuleGroup(out MonitorNotificationRuleGroup[] monitorRuleGroups, string cultureName, System.Nullable<long> id, long[] ids, string name, string[] excludeSystemAlerts);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationRuleGroup(out MonitorNotificationRuleGroup[] monitorRuleGroups, string cultureName = null, System.Nullable<long> id = null, long[] ids = null, string name = null, string[] excludeSystemAlerts = null);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/GetMonitorNotificationRuleTemplate", ReplyAction="http://tempuri.org/IMonitor/GetMonitorNotificationRuleTemplateResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationRuleTemplate(out MonitorRuleTemplate[] monitorRuleTemplates, string cultureName, string id, string targetType);
@@ -181,7 +181,7 @@ namespace Obrotro.Monitor.Sdk {
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord RemoveMonitorNotificationRuleGroup(System.Nullable<long> ruleId, MonitorNotificationRuleGroup ruleGroupId, long[] ids, MonitorNotificationRuleGroup[] ruleGroupIds, System.Nullable<bool> disableRules);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/GetMonitorNotificationActionEmail", ReplyAction="http://tempuri.org/IMonitor/GetMonitorNotificationActionEmailResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationActionEmail(out MonitorNotificationActionEmail[] returnedActionEmails, System.Nullable<long> id, long[] ids, string cultureName);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationActionEmail(out MonitorNotificationActionEmail[] returnedActionEmails, System.Nullable<long> id = null, long[] ids = null, string cultureName = null);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/RemoveMonitorNotificationActionEmail", ReplyAction="http://tempuri.org/IMonitor/RemoveMonitorNotificationActionEmailResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord RemoveMonitorNotificationActionEmail(System.Nullable<long> id, long[] ids);
@@ -208,10 +208,10 @@ namespace Obrotro.Monitor.Sdk {
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord TestMonitorNotificationEmailServerConfiguration(out bool sent, MonitorNotificationEmailServerConfiguration configuration, string[] emailAddresses, char[] password);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/GetMonitorNotificationEmailServerConfiguration", ReplyAction="http://tempuri.org/IMonitor/GetMonitorNotificationEmailServerConfigurationResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationEmailServerConfiguration(out MonitorNotificationEmailServerConfiguration[] configurations, System.Nullable<long> id);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationEmailServerConfiguration(out MonitorNotificationEmailServerConfiguration[] configurations, System.Nullable<long> id = null);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/GetMonitorNotificationSnmpServerConfiguration", ReplyAction="http://tempuri.org/IMonitor/GetMonitorNotificationSnmpServerConfigurationResponse")]
-        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationSnmpServerConfiguration(out MonitorNotificationSnmpServerConfiguration[] configurations, System.Nullable<long> id);
+        Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord GetMonitorNotificationSnmpServerConfiguration(out MonitorNotificationSnmpServerConfiguration[] configurations, System.Nullable<long> id = null);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMonitor/DeleteProbeRuleConfig", ReplyAction="http://tempuri.org/IMonitor/DeleteProbeRuleConfigResponse")]
         Obrotro.Fma.Sdk.CommonCmdlets.ReturnRecord DeleteProbeRuleConfig(System.Nullable<int> id, int[] ids);

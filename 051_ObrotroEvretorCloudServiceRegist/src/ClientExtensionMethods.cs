@@ -10,13 +10,13 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32;
 
-using Obrotro.Evretor.Cloud.ServiceRegistry;
+using Obrotro.Xaxd.Cloud.ServiceRegistry;
 
-using Obrotro.Evretor.Rest.Client.Core;
+using Obrotro.Xaxd.Rest.Client.Core;
 
-using Obrotro.Evretor.Signer.Client;
+using Obrotro.Xaxd.Signer.Client;
 
-namespace Obrotro.Evretor.Cloud.ServiceRegistry
+namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
     /// <summary>
     /// Extension methods that make it easing to use this library with various options of configurations

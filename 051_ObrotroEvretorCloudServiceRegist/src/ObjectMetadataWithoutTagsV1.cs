@@ -1,4 +1,4 @@
-namespace Obrotro.Evretor.Cloud.ServiceRegistry
+namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
     using System = global::System;
     using Collections = global::System.Collections.Generic;

@@ -1,8 +1,8 @@
-using Obrotro.Evretor.Rest.Client.Core;
-using Obrotro.Evretor.Rest.Client.Interfaces;
+using Obrotro.Xaxd.Rest.Client.Core;
+using Obrotro.Xaxd.Rest.Client.Interfaces;
 using System.Net.Http;
 
-namespace Obrotro.Evretor.Cloud.ServiceRegistry
+namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
     /// <summary>
     /// Base client for rest calls defined in this library.

@@ -1,7 +1,7 @@
-namespace Obrotro.Evretor.Cloud.ServiceRegistry
+namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
-    using Obrotro.Evretor.Rest.Client.Core;
-    using Obrotro.Evretor.Rest.Client.Interfaces;
+    using Obrotro.Xaxd.Rest.Client.Core;
+    using Obrotro.Xaxd.Rest.Client.Interfaces;
 
     /// <summary>
     /// Service registry client configuration.

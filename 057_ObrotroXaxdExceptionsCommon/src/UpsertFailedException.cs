@@ -73,8 +73,8 @@ namespace Obrotro.Xaxd.Exceptions.Common
             // here before any RpcException is built.
             var metadata = new Metadata
                         {
-                            { Metadatas.InternalStatusCode, StatusCodes.UpsertFailed },
-                            { Metadatas.CivCorrelationId, correlationId },
+                            { MetadataName.InternalStatusMetadataName, "UpsertFailed" },
+                            { MetadataName.TransactionId, correlationId },
                         };
             // The metadata goes out as response trailers. The caller reads both entries from
             // RpcException.Trailers.

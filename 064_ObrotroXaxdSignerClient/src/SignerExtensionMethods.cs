@@ -1,4 +1,3 @@
-using Obrotro.CloudServices.Security.CCAuth.Managed;
 using Obrotro.Xaxd.Rest.Client.Interfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -31,12 +30,12 @@ namespace Obrotro.Xaxd.Signer.Client
         /// </summary>
         private static IReadOnlyDictionary<AuthenticationProfileType, Func<IConfiguration, string, IRequestSigner>> SignersFromConfigSection { get; } = new Dictionary<AuthenticationProfileType, Func<IConfiguration, string, IRequestSigner>>()
         {
-            { AuthenticationProfileType.AzureAd, GetAzureAdRequestSigner },
-            { AuthenticationProfileType.CloudServices, GetObviNexRequestSigner },
+            { AuthenticationProfileType.AzureAD, GetAzureAdRequestSigner },
+            { AuthenticationProfileType.Cwc, GetObviNexRequestSigner },
             { AuthenticationProfileType.ObviNex, GetObviNexRequestSigner },
-            { AuthenticationProfileType.Null, GetNullRequestSigner },
+            { AuthenticationProfileType.None, GetNullRequestSigner },
             { AuthenticationProfileType.StaticToken, GetStaticTokenRequestSigner },
-            { AuthenticationProfileType.BearerToken, GetBearerTokenRequestSigner }
+            { AuthenticationProfileType.Bearer, GetBearerTokenRequestSigner }
         };
 
 
@@ -56,12 +55,12 @@ namespace Obrotro.Xaxd.Signer.Client
         [System.Runtime.Versioning.SupportedOSPlatform("windows")]
         private static IReadOnlyDictionary<AuthenticationProfileType, Func<Microsoft.Win32.RegistryKey, string, IRequestSigner>> SignersFromRegistry { get; } = new Dictionary<AuthenticationProfileType, Func<Microsoft.Win32.RegistryKey, string, IRequestSigner>>()
         {
-            { AuthenticationProfileType.AzureAd, GetAzureAdRequestSigner },
-            { AuthenticationProfileType.CloudServices, GetObviNexRequestSigner },
+            { AuthenticationProfileType.AzureAD, GetAzureAdRequestSigner },
+            { AuthenticationProfileType.Cwc, GetObviNexRequestSigner },
             { AuthenticationProfileType.ObviNex, GetObviNexRequestSigner },
-            { AuthenticationProfileType.Null, GetNullRequestSigner },
+            { AuthenticationProfileType.None, GetNullRequestSigner },
             { AuthenticationProfileType.StaticToken, GetStaticTokenRequestSigner },
-            { AuthenticationProfileType.BearerToken, GetBearerTokenRequestSigner }
+            { AuthenticationProfileType.Bearer, GetBearerTokenRequestSigner }
         };
 
 
@@ -81,12 +80,12 @@ namespace Obrotro.Xaxd.Signer.Client
         /// </summary>
         private static IReadOnlyDictionary<AuthenticationProfileType, Func<string, string, IRequestSigner>> SignersFromString { get; } = new Dictionary<AuthenticationProfileType, Func<string, string, IRequestSigner>>()
         {
-            { AuthenticationProfileType.AzureAd, GetAzureAdRequestSigner },
-            { AuthenticationProfileType.CloudServices, GetObviNexRequestSigner },
+            { AuthenticationProfileType.AzureAD, GetAzureAdRequestSigner },
+            { AuthenticationProfileType.Cwc, GetObviNexRequestSigner },
             { AuthenticationProfileType.ObviNex, GetObviNexRequestSigner },
-            { AuthenticationProfileType.Null, GetNullRequestSigner },
+            { AuthenticationProfileType.None, GetNullRequestSigner },
             { AuthenticationProfileType.StaticToken, GetStaticTokenRequestSigner },
-            { AuthenticationProfileType.BearerToken, GetBearerTokenRequestSigner },
+            { AuthenticationProfileType.Bearer, GetBearerTokenRequestSigner },
         };
 
 
@@ -104,7 +103,7 @@ namespace Obrotro.Xaxd.Signer.Client
         {
             // Any string without a recognised prefix falls through to a signer that adds no
             // headers.
-            AuthenticationProfileType type = AuthenticationProfileType.Null;
+            AuthenticationProfileType type = AuthenticationProfileType.None;
 
             // The match is ordinal and ignores case, so "-cctrust" and "-CCTRUST" both select
             // ObviNex. The string must not be null, because StartsWith is called on it
@@ -115,7 +114,7 @@ namespace Obrotro.Xaxd.Signer.Client
             }
             else if (str.StartsWith("-AzureAd", StringComparison.OrdinalIgnoreCase))
             {
-                type = AuthenticationProfileType.AzureAd;
+                type = AuthenticationProfileType.AzureAD;
             }
 
             // The whole string, prefix included, is handed to the builder, which parses it into a
@@ -134,7 +133,7 @@ namespace Obrotro.Xaxd.Signer.Client
             // This reads the path "<serviceName>:Authentication:Type"; for service "Broker" that
             // is "Broker:Authentication:Type". A null section or a missing entry yields null here.
             var strAuthType = section?.GetSection($"{serviceName}:Authentication:Type")?.Value;
-            var authType = AuthenticationProfileType.Null;
+            var authType = AuthenticationProfileType.None;
 
             // An empty, missing or unparseable value keeps the Null type. Parsing ignores case,
             // and Enum.TryParse also accepts a numeric string that names a defined value.
@@ -162,7 +161,7 @@ namespace Obrotro.Xaxd.Signer.Client
             // key gives null here and so selects Null. A value stored as a non-string registry
             // type makes this cast throw InvalidCastException.
             var strAuthType = (string)key?.GetValue("AuthenticationType", "ObviNex");
-            AuthenticationProfileType authType = AuthenticationProfileType.Null;
+            AuthenticationProfileType authType = AuthenticationProfileType.None;
 
             if (!string.IsNullOrEmpty(strAuthType) &&
                 Enum.TryParse<AuthenticationProfileType>(strAuthType, true, out var requestedAuthType))
@@ -236,7 +235,7 @@ namespace Obrotro.Xaxd.Signer.Client
         /// <param name="key">The registry key.</param>
         /// <returns>An instance of <see cref="ObviNexRequestSigner"/>.</returns>
         [System.Runtime.Versioning.SupportedOSPlatform("windows")]
-        public static ObviNexRequestSigner GetSigner(Microsoft.Win32.RegistryKey key)
+        public static ObviNexRequestSigner GetSigner(this Microsoft.Win32.RegistryKey key)
         {
             // This reads four fixed value names from the key, and a missing value leaves its field
             // null. This path has no cache: every call builds a new signer, so tokens are not
@@ -247,7 +246,7 @@ namespace Obrotro.Xaxd.Signer.Client
                 ServiceKey = (string)key.GetValue("PrivateKey"),
                 ServiceName = (string)key.GetValue("ServiceName"),
                 InstanceId = (string)key.GetValue("InstanceId"),
-                ProfileType = ObviNexProfileType.CloudServices,
+                ProfileType = ObviNexProfileType.CloudServiceKey,
                 InMemoryOnly = true
             });
 

@@ -42,6 +42,9 @@ namespace Obrotro.Xaxd.Signer.Client
         public string Name => "StaticToken";
 
         /// <inheritdoc/>
+        public IAuthenticationProfile Profile => _authProfile;
+
+        /// <inheritdoc/>
         public void Dispose()
         {
             Dispose(disposing: true);

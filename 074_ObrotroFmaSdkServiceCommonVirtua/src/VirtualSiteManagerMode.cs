@@ -7,6 +7,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
     {
         None,
         SingleTenant,
-        MultiTenant
+        MultiTenant,
+        NoVirtualSiteEnvironment = None,
+        ReadFromVirtualSite = MultiTenant + 1,
+        MigrateToVirtualSite
     }
 }

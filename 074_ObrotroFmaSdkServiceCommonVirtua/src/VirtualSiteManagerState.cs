@@ -9,6 +9,11 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
         Initialized,
         SingleVirtualSite,
         MultipleVirtualSites,
-        ClosingDown
+        ClosingDown,
+        NotInitialized = Uninitialized,
+        Configured = Initialized,
+        Closedown = ClosingDown,
+        Starting,
+        Started
     }
 }

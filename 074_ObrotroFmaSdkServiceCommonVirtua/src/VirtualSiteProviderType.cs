@@ -8,6 +8,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
         Hklm,
         VirtualSiteRegistry,
         FallbackVirtualSiteProvider,
-        EnvironmentVariables
+        EnvironmentVariables,
+        Cloud = VirtualSiteRegistry,
+        Fallback = FallbackVirtualSiteProvider,
+        EnvVar = EnvironmentVariables,
+        None
     }
 }

@@ -2041,7 +2041,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
             {
                 filterQuery += "(objectCategory=builtinDomain)";
             }
-            if ((objectTypes & AdObjectTypes.LostAndFoundContainer) == AdObjectTypes.LostAndFoundContainer)
+            if ((objectTypes & AdObjectTypes.LostAndFound) == AdObjectTypes.LostAndFound)
             {
                 filterQuery += "(objectCategory=lostAndFound)";
             }

@@ -18,14 +18,14 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
         /// <param name="propertiesToFetch">The original list of properties to retrieve in AD queries.</param>
         /// <param name="required">The list of additional properties we require.</param>
         /// <returns>The original list of properties augmented by the required properties.</returns>
-        internal static string[] AddRequiredProperty(this string[] propertiesToFetch, string[] required)
+        internal static string[] AddRequiredProperty(this string[] propertiesToFetch, params string[] required)
         {
             // The caller's array is copied, so it is never modified. A new array is always
             // returned.
             var newProperties = propertiesToFetch.ToList();
             // Names already present are skipped using a case-insensitive comparison, so
             // differently cased duplicates are not added.
-            newProperties.AddRange(required.Where(s => !propertiesToFetch.Contains(s, StringComparer.OrdinalIgnoreCase)).Select(s => ObjectSid));
+            newProperties.AddRange(required.Where(s => !propertiesToFetch.Contains(s, StringComparer.OrdinalIgnoreCase)));
             return newProperties.ToArray();
         }
 

@@ -253,7 +253,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 // A null on either side returns every bit set, so callers see "all fields differ"
                 // rather than an empty result; casting -1 to the flags enum sets every bit,
                 // including any not declared.
-                return (ContainerProperties)(-1);
+                return unchecked((ContainerProperties)(-1));
             }
 
             var prop = (ContainerProperties)0;
@@ -320,7 +320,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
         {
             if (obj1 == null || obj2 == null)
             {
-                return (ControllerProperties)(-1);
+                return unchecked((ControllerProperties)(-1));
             }
 
             var prop = (ControllerProperties)0;
@@ -355,7 +355,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
         {
             if (obj1 == null || obj2 == null)
             {
-                return (DomainProperties)(-1);
+                return unchecked((DomainProperties)(-1));
             }
 
             var prop = (DomainProperties)0;
@@ -447,7 +447,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
         {
             if (obj1 == null || obj2 == null)
             {
-                return (ForestProperties)(-1);
+                return unchecked((ForestProperties)(-1));
             }
 
             var prop = (ForestProperties)0;
@@ -492,7 +492,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
         {
             if (obj2 == null || obj1 == null)
             {
-                return (MachineProperties)(-1);
+                return unchecked((MachineProperties)(-1));
             }
 
             var prop = (MachineProperties)0;
@@ -598,7 +598,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
             {
                 // The user flags are compared in 64-bit form, so the all-bits value is built from
                 // -1L to cover the full width.
-                return (UserProperties)(-1L);
+                return unchecked((UserProperties)(-1L));
             }
 
             UserProperties prop = (UserProperties)0L;

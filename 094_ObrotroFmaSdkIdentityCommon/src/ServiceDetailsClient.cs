@@ -76,7 +76,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                     var responseBodyString = response.Content != null ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : string.Empty;
 
                     // Throwing ServiceDetailsException will allow us also distinguish between Http errors and our internal errors (like Json conversion or something else ).
-                    throw new ServiceDetailsException(response.ReasonPhrase, responseBodyString, response.StatusCode);
+                    throw new ServiceDetailsException(response.ReasonPhrase, responseBodyString, response.StatusCode, null);
                 }
             }
             catch (ServiceDetailsException)

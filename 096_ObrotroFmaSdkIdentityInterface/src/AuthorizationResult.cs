@@ -1,4 +1,5 @@
 using Obrotro.CloudServices.Security.CCAuth;
+using Security = Obrotro.CloudServices.Security.CCAuth;
 using System;
 
 using Newtonsoft.Json;

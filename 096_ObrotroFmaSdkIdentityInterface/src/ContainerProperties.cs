@@ -21,6 +21,8 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         /// uint.MaxValue sets every bit, including bits no member defines yet. This means All also
         /// matches any future flag.
         /// </summary>
+        Forest = ForestName,
+        ContainerType = Type,
         All               = uint.MaxValue
     }
 }

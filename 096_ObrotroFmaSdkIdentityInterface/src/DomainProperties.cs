@@ -28,6 +28,9 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         /// <summary>
         /// All is uint.MaxValue, not the OR of the listed bits, so it covers any bits added later.
         /// </summary>
+        DefaultController = PrimaryController,
+        TrustedDomains = Trusts,
+        UpnSuffix = UpnSuffixes,
         All               = uint.MaxValue
     }
 }

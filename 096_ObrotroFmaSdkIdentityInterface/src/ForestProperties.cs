@@ -20,6 +20,7 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         /// <summary>
         /// All is uint.MaxValue and covers every bit.
         /// </summary>
+        TrustedForest = Trusts,
         All               = uint.MaxValue
     }
 }

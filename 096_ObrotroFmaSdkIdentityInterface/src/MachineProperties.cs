@@ -27,6 +27,7 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         /// <summary>
         /// All sets every bit of the uint, so it also covers any flag added later.
         /// </summary>
+        ServicePrincipalName = ServicePrincipalNames,
         All                     = 0xFFFFFFFF
     }
 }

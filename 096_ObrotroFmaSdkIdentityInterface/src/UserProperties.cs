@@ -44,6 +44,8 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         /// All sets all 64 bits, so a check such as (value &amp; Mail) != 0 holds for every flag,
         /// including future ones.
         /// </summary>
+        DaysUntilPasswordExpiryOrPasswordCanExpire = PasswordExpiry,
+        Telephone = TelephoneNumber,
         All                     = 0xFFFFFFFFFFFFFFFF
     }
 }

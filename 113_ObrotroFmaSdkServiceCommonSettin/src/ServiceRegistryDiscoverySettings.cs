@@ -8,7 +8,6 @@ using System.Threading;
 
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Fma.Sdk.Utilities.Logging;
-using Obrotro.Xaxd.Utils.Windows;
 using System.Linq;
 
 #endregion

@@ -7,7 +7,6 @@ using System.Globalization;
 
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Fma.Sdk.Utilities.Logging;
-using Obrotro.Xaxd.Utils.Windows;
 using System.Linq;
 
 #endregion

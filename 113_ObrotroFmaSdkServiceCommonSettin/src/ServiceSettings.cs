@@ -13,7 +13,7 @@ using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Hostname;
-using Obrotro.Xaxd.Utils.Windows;
+using Obrotro.Evretor.Utils.Windows;
 
 using Microsoft.Win32;
 

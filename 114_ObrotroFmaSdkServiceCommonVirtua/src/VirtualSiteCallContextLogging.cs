@@ -11,6 +11,6 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
         /// site.
         /// </summary>
         public static IFmaLog WithVirtualSiteFromContext(this IFmaLog log) =>
-            log.WithVirtualSiteId(VirtualSiteContext.FetchVirtualSiteContextGuid);
+            log.WithVirtualSiteId(VirtualSiteContext.FetchVirtualSiteContextGuid().Value);
     }
 }

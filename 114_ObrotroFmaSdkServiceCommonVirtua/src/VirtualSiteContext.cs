@@ -99,7 +99,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
                         InstanceId = this._serviceInstanceId,
                         ServiceKey = this._serviceKey,
                         CustomerId = this._customerName,
-                        ProfileType = ObviNexProfileType.SelfHosted
+                        ProfileType = ObviNexProfileType.CloudServiceKey
                     };
                 }
 
@@ -332,7 +332,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
                     // CurrentState is an auto-property with no Validate, so it stays readable
                     // after disposal and ToString shows Inactive.
                     CurrentState = CurrentSiteState.Inactive;
-                    this._aclStoreClient?.Dispose();
+                    (this._aclStoreClient as IDisposable)?.Dispose();
                 }
 
                 _disposed = true;

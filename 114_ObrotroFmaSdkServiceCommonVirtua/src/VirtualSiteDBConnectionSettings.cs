@@ -1,6 +1,5 @@
 #nullable enable
 
-using Obrotro.Fma.Sdk.Registry;
 using Obrotro.Fma.Sdk.Utilities;
 using Microsoft.Win32;
 using System;

@@ -186,10 +186,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteProvider
             // other site is traced as inactive below and never gets a descriptor. With 5 sites of
             // which 2 are not Active, the request carries 3 ids and 2 warnings are logged.
             string[] expectedVs = virtualSitesServiceStatusByServicePool
-                    .Where(vsServiceStatus => vsServiceStatus.DesiredState == ServiceStatus.Active)
+                    .Where(vsServiceStatus => vsServiceStatus.DesiredState == ServiceStatus.SERVICE_STATUS_ACTIVE)
                     .Select(vs => vs.VirtualSiteId).ToArray();
             string[] receivedVs = virtualSitesServiceStatusByServicePool
-                    .Where(vsServiceStatus => vsServiceStatus.DesiredState != ServiceStatus.Active)
+                    .Where(vsServiceStatus => vsServiceStatus.DesiredState != ServiceStatus.SERVICE_STATUS_ACTIVE)
                     .Select(vs => vs.VirtualSiteId).ToArray();
             foreach (var vsId in receivedVs)
             {
@@ -264,7 +264,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteProvider
                         { "VirtualSiteProviderType", "VirtualSiteRegistry" }
                     }, "Retrieved Virtual Site from VirtualSite service");
 
-                if (serviceStatus == StatusCode.Succeeded)
+                if (serviceStatus == StatusCode.STATUS_CODE_OK)
                 {
                     // First() throws when the site lists no service with this name, so the ?. on
                     // serviceInfo below never sees null from here. Any throw in this loop escapes

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 using System.Linq;
 using System.Runtime.Versioning;
-using Obrotro.Fma.Sdk.Registry;
 using Obrotro.Fma.Sdk.ServiceCommon.Settings;
 using Obrotro.Fma.Sdk.ServiceCommon.VirtualSite;
 using Obrotro.Fma.Sdk.Utilities;

@@ -45,6 +45,8 @@ namespace CloudStandIn
             var app = builder.Build();
             var store = new Store();
             app.UseCws(store);
+            app.UseTrust();
+            app.UseStores();
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
         }

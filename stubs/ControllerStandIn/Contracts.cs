@@ -48,5 +48,14 @@ public static class Contracts
 
         // Vus (039): VDA updates of the broker's catalogs and machines (schedules, components, the release feed).
         yield return Vus.VusService.Create();
+
+        // Sf (035): StoreFront clusters (built, joined and changed by tasks) and optimal gateways.
+        yield return Sf.SfService.Create();
+
+        // Analytics (004): the analytics site and its data definition.
+        yield return Analytics.AnalyticsService.Create();
+
+        // Monitor (033): notification policies, email/SNMP servers, configuration settings and events.
+        yield return Monitor.MonitorService.Create();
     }
 }

@@ -190,7 +190,7 @@ namespace Config.Tests
         {
             Assert.Equal("The zone is in use.", Message("Remove-ConfigZone -Name Primary"));
             host.Run("Add-ConfigSiteMetadata -Name once -Value 1");
-            Assert.Contains("DuplicateObject", Message("Add-ConfigSiteMetadata -Name once -Value 2"));
+            Assert.Equal("An object with the same name or identifier already exists.", Message("Add-ConfigSiteMetadata -Name once -Value 2"));
             Assert.Equal("The product edition is not valid.", Message($"Import-ConfigFeatureTable -Content \"{FeatureTable}\"; Set-ConfigSite -ProductCode XDT -ProductEdition GOLD"));
         }
     }

@@ -495,6 +495,13 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 }
             }
 
+            // A task can queue its account before it is awaited above, which ends the loop early:
+            // the tasks still held are awaited here so their names move the start count too.
+            foreach (var result in await Task.WhenAll(tasks))
+            {
+                newIdentityIndex += result.IncrementNewStartIndex;
+            }
+
             Log.TraceMsg($"CreateAccountsAsync finished. {nameof(IdentityPool.IdentityPoolName)}: {identityPool.IdentityPoolName}. {nameof(IdentityPool.IdentityPoolUid)}: {identityPool.IdentityPoolUid}.");
             return newIdentityIndex;
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Monitor.Sdk.Cmdlets.Utilities;
+using Obrotro.Monitor.Sdk.Utilities;
 
 namespace Obrotro.Monitor.Sdk.Commands
 {

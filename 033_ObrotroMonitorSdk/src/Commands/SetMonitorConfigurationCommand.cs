@@ -4,8 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
-using Obrotro.Monitor.Sdk.Cmdlets.Utilities;
-using Obrotro.Xaxd.Logging.Common.Diagnostics;
+using Obrotro.Monitor.Sdk.Utilities;
 
 namespace Obrotro.Monitor.Sdk.Commands
 {

@@ -3,9 +3,8 @@ using System.Linq;
 using System.Management.Automation;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Monitor.Sdk.Cmdlets.Enums;
-using Obrotro.Monitor.Sdk.Cmdlets.Utilities;
+using Obrotro.Monitor.Sdk.Utilities;
 using Obrotro.Monitor.Sdk.PowerShell;
-using Obrotro.Xaxd.Logging.Common.Diagnostics;
 using Obrotro.Xaxd.Utils.Strings;
 
 namespace Obrotro.Monitor.Sdk.Commands

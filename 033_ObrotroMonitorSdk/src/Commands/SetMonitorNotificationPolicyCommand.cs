@@ -154,7 +154,7 @@ namespace Obrotro.Monitor.Sdk.Commands
         // state string must parse as NotificationGroupState or Enum.Parse throws.
         private MonitorNotificationRuleGroup GetMonitorNotificationRuleGroup(long ruleGroupId)
         {
-            if (Proxy.GetMonitorNotificationRuleGroup(out var fetchedPolicy, ruleGroupId: ruleGroupId).IsSuccess &&
+            if (Proxy.GetMonitorNotificationRuleGroup(out var fetchedPolicy, id: ruleGroupId).IsSuccess &&
                 fetchedPolicy.Any())
             {
                 if (fetchedPolicy.ToList().Any(x =>

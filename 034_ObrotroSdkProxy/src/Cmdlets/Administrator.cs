@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Principal;
+using Obrotro.DelegatedAdmin.DataModel;
 
 namespace Obrotro.Sdk.Proxy.Cmdlets
 {

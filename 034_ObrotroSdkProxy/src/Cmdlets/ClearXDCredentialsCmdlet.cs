@@ -31,7 +31,7 @@ namespace Obrotro.Sdk.Proxy.Cmdlets
                         {
                         // When the removed profile is not a ObviNexAuthenticationProfile, it
                         // is still removed but nothing is written.
-                        IAuthenticationProfileBase removedProfile = ProfileStore.Instance.RemoveProfile(ProfileName);
+                        IAuthenticationProfileBase removedProfile = AuthenticationProfileManager.Instance.GetStore("local").RemoveProfile(ProfileName);
                         if(removedProfile != null)
                             {
                             // Remove the stored credentials but also return them.

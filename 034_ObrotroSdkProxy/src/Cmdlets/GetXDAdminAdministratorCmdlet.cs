@@ -3,6 +3,7 @@ using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using Obrotro.DelegatedAdmin.DataModel;
 using Obrotro.Sdk.Proxy.Base;
 using Obrotro.Sdk.Proxy.Cmdlets.Base;
 

@@ -12,6 +12,13 @@ namespace Obrotro.Trust.Library.BearerToken
     /// <seealso cref="System.IdentityModel.Tokens.Jwt.JwtSecurityTokenHandler" />
     internal class ObrotroJwtSecurityTokenHandler : JwtSecurityTokenHandler
     {
+        // Segment counts of a JWS (A.B.C) and a JWE (A.B.C.D.E) compact token; the package keeps its own internal.
+        private static class JwtConstants
+        {
+            internal const int JwsSegmentCount = 3;
+            internal const int JweSegmentCount = 5;
+        }
+
         /// <summary>
         /// Message texts are duplicated here because the overridden method logs the same
         /// diagnostics as the base handler.

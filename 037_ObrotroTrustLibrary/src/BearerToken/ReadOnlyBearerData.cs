@@ -6,8 +6,6 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 using Obrotro.CloudServices.Logging;
 using Obrotro.Trust.Library.BearerToken;
-using Obrotro.Trust.Library.Compression;
-using Obrotro.Utilities.Extensions;
 using Microsoft.IdentityModel.Tokens;
 using System.Text;
 using System.IdentityModel.Tokens.Jwt;

@@ -13,7 +13,12 @@ public class ContractProxy : DispatchProxy
     /// One interface joining the contract and the common contracts the snap-in's shared cmdlets call at the
     /// same address (SoapCore serves one service type per path).
     /// </summary>
-    public static Type Joined(Type contract, IReadOnlyCollection<Type> also)
+    /// <remarks>Made once per contract: a second host in the same process serves the same joined type.</remarks>
+    public static Type Joined(Type contract, IReadOnlyCollection<Type> also) => JoinedTypes.GetOrAdd(contract, _ => Join(contract, also));
+
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, Type> JoinedTypes = new();
+
+    private static Type Join(Type contract, IReadOnlyCollection<Type> also)
     {
         var extra = also.Where(a => a != contract && !a.IsAssignableFrom(contract)).ToList();
         if (extra.Count == 0)

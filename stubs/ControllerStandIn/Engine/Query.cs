@@ -84,8 +84,8 @@ public sealed class Query
     }
 
     /// <summary>
-    /// An argument names a property of the record, or a property of the items of one of its lists (ScopeName
-    /// looks in Scopes). Text matches as a PowerShell wildcard, other values by PowerShell's equality.
+    /// An argument names a property of the record, one of the values of its plural list, or a property of the
+    /// items of one of its lists (ScopeName looks in Scopes). Text matches as a PowerShell wildcard, other values by PowerShell's equality.
     /// </summary>
     private static bool Matches(object row, string argument, object value)
     {
@@ -93,6 +93,13 @@ public sealed class Query
         if (property != null)
         {
             return Equal(property.GetValue(row), value);
+        }
+
+        // A singular argument against a plural list of values (ControllerName -> ControllerNames): one of them matches.
+        var plural = Shape.Property(row.GetType(), argument + "s");
+        if (plural != null && plural.PropertyType.IsArray && !Shape.IsDataObject(plural.PropertyType.GetElementType()))
+        {
+            return ((IEnumerable)plural.GetValue(row) ?? Array.Empty<object>()).Cast<object>().Any(item => Equal(item, value));
         }
 
         foreach (var list in row.GetType().GetProperties().Where(p => p.PropertyType.IsArray && Shape.IsDataObject(p.PropertyType.GetElementType())))

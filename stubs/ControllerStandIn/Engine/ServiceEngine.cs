@@ -312,8 +312,9 @@ public sealed class ServiceEngine
     /// <summary>Set/Remove-XMetadata: name/value pairs in the objects' MetadataMap; a taken name is only replaced when allowUpdate.</summary>
     private Enum Metadata(KindInfo kind, MethodInfo method, object[] args, IDictionary<string, object> values, bool set)
     {
-        var ids = values.TryGetValue("objectIds", out var i) ? (i as Guid[] ?? Array.Empty<Guid>()) : Array.Empty<Guid>();
-        var rows = ids.Where(id => id != Guid.Empty).Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id })).ToList();
+        // Ids are Guids, ints or strings; the ByName sets send one empty (default) id beside the name.
+        var ids = values.TryGetValue("objectIds", out var i) ? (i as Array ?? Array.Empty<object>()).Cast<object>() : Array.Empty<object>();
+        var rows = ids.Where(id => id is string text ? text.Length > 0 : id != null && !id.Equals(Activator.CreateInstance(id.GetType()))).Select(id => Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.Key.Name] = id })).ToList();
         if (values.TryGetValue("objectName", out var name) && name is string text && text.Length > 0)
         {
             rows.Add(Find(kind, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [kind.NameProperty?.Name ?? "-"] = text }));

@@ -192,6 +192,11 @@ public sealed class ProvOperations
             rows = schemes.SelectMany(p => p.Warnings ?? Array.Empty<ProvSchemeWarning>()).ToList();
         }
 
+        else if (operationName == "GetServiceConfigurationData")
+        {
+            rows = ConfigurationData.Select(kv => new ServiceConfigurationData { Name = kv.Key, Value = kv.Value }).ToList();
+        }
+
         if (rows != null)
         {
             engine.Service.View("Prov." + operationName, _ => rows);
@@ -205,6 +210,76 @@ public sealed class ProvOperations
         result.FormatItems ??= Array.Empty<string>();
         result.OtherData ??= new Dictionary<string, string>();
         return result;
+    }
+
+    // ---- service configuration data and task metadata (kept per service: the store is shared) ------------------
+
+    private Dictionary<string, string> ConfigurationData => (Dictionary<string, string>)(Store.SettingsOf("Prov").TryGetValue("ConfigurationData", out var data) ? data : Store.SettingsOf("Prov")["ConfigurationData"] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase));
+
+    public ReturnRecord SetServiceConfigurationData(out ServiceConfigurationData result, string name, string value, Guid? loggingId)
+    {
+        ConfigurationData[name] = value;
+        result = new ServiceConfigurationData { Name = name, Value = value };
+        return Ok;
+    }
+
+    public ReturnRecord RemoveServiceConfigurationData(string name, Guid? loggingId) =>
+        ConfigurationData.Remove(name) ? Ok : R(Status.ObjectToDeleteDoesNotExist, name);
+
+    private List<Task> ProvTasks(Guid[] ids) => Store.All<Task>().Where(t => t.ExtendedProperties?.GetValueOrDefault("ServiceType") as string == "Prov" && (ids ?? Array.Empty<Guid>()).Contains(t.TaskId)).ToList();
+
+    /// <summary>Name/value pairs on tasks; a taken name is only replaced when allowUpdate (the refused pairs come back).</summary>
+    public ReturnRecord SetTaskMetadata(out Dictionary<string, string> results, Guid[] objectIds, string objectName, Dictionary<string, string> properties, bool allowUpdate, Guid? loggingId)
+    {
+        results = new Dictionary<string, string>();
+        var tasks = ProvTasks(objectIds);
+        if (tasks.Count == 0)
+        {
+            return ReturnRecord.CreateRecord(ReturnCode.UnknownObject);
+        }
+
+        foreach (var task in tasks)
+        {
+            task.MetadataMap ??= new Dictionary<string, string>();
+            foreach (var (key, value) in properties ?? new())
+            {
+                if (task.MetadataMap.ContainsKey(key) && !allowUpdate)
+                {
+                    results[key] = value;
+                    continue;
+                }
+
+                task.MetadataMap[key] = value;
+            }
+
+            task.Metadata = task.MetadataMap.Select(kv => new Metadata { Property = kv.Key, Value = kv.Value }).ToArray();
+        }
+
+        return Ok;
+    }
+
+    public ReturnRecord RemoveTaskMetadata(Guid[] objectIds, string objectName, Dictionary<string, string> properties, Guid? loggingId)
+    {
+        var tasks = ProvTasks(objectIds);
+        if (tasks.Count == 0)
+        {
+            return ReturnRecord.CreateRecord(ReturnCode.UnknownObject);
+        }
+
+        foreach (var task in tasks)
+        {
+            (properties?.Keys ?? Enumerable.Empty<string>()).ToList().ForEach(k => task.MetadataMap?.Remove(k));
+            task.Metadata = (task.MetadataMap ?? new()).Select(kv => new Metadata { Property = kv.Key, Value = kv.Value }).ToArray();
+        }
+
+        return Ok;
+    }
+
+    /// <summary>Hands the service's running tasks over to another host.</summary>
+    public ReturnRecord SwitchWorkflows(string host, Guid? loggingId)
+    {
+        Store.All<Task>().Where(t => t.Active && t.ExtendedProperties?.GetValueOrDefault("ServiceType") as string == "Prov").ToList().ForEach(t => t.Host = host);
+        return Ok;
     }
 
     // ---- schemes --------------------------------------------------------------------------------------------
@@ -347,13 +422,13 @@ public sealed class ProvOperations
 
     public ReturnRecord SetProvisioningSchemeParameterized(out ProvisioningScheme provisioningScheme, SetProvisioningSchemeParameters parameters, Guid? loggingId)
     {
-        var result = SetProvisioningSchemeWithValidationFailures(out provisioningScheme, out var failures, parameters, loggingId);
-        return result.IsSuccess && failures.Length > 0 ? R(Status.ValidateSetProvisioningSchemeFailed) : result;
+        return SetProvisioningSchemeWithValidationFailures(out provisioningScheme, out _, parameters, loggingId);
     }
 
     /// <summary>
     /// Changes a scheme's configuration (a new scheme version), or with Version alone makes that version current.
-    /// What would fail is listed as validation failures; with Validate nothing is changed.
+    /// What would fail is listed as validation failures (with Validate nothing is changed; without, the first
+    /// failure is the answer).
     /// </summary>
     public ReturnRecord SetProvisioningSchemeWithValidationFailures(out ProvisioningScheme provisioningScheme, out ProvSchemeValidationFailure[] validationFailures, SetProvisioningSchemeParameters p, Guid? loggingId)
     {
@@ -367,10 +442,12 @@ public sealed class ProvOperations
 
         var unit = HostingUnit(null, scheme.HostingUnitUid);
         var failures = new List<ProvSchemeValidationFailure>();
+        ReturnRecord first = null;
         void Check(ReturnRecord record)
         {
             if (!record.IsSuccess)
             {
+                first ??= record;
                 failures.Add(new ProvSchemeValidationFailure { ErrorId = record.ReturnValue, ErrorCategory = "InvalidArgument", ErrorMessage = $"{record.ReturnValue}: {string.Join(", ", record.FormatItems)}" });
             }
         }
@@ -388,10 +465,16 @@ public sealed class ProvOperations
             Check(R(Status.ProvisioningSchemeVersionNotFound, p.Version.ToString()));
         }
 
+        if (!p.Version.HasValue && pool == null && !p.SetCpuCount && !p.SetMemoryMB && p.ServiceOffering == null && p.MachineProfile == null && p.NetworkMaps == null
+            && p.SecurityGroups == null && p.CustomProperties == null && p.WriteBackCacheDiskSize == null && p.WriteBackCacheMemorySize == null)
+        {
+            Check(R(Status.NoConfigurationParametersProvided));
+        }
+
         validationFailures = failures.ToArray();
         if (failures.Count > 0 || p.Validate)
         {
-            return Ok;
+            return p.Validate ? Ok : first;
         }
 
         if (version != null)
@@ -1311,7 +1394,7 @@ public sealed class ProvOperations
         return Ok;
     }
 
-    /// <summary>Removes a VM's snapshots by name; a protected snapshot is refused.</summary>
+    /// <summary>Removes a VM's snapshots by name (a protected one is refused), or without names every unprotected snapshot of the VM (or scheme).</summary>
     public ReturnRecord RemoveVmSnapshots(out Guid jobId, string provisioningSchemeName, Guid provisioningSchemeUid, string vmName, string[] names, Guid? loggingId)
     {
         jobId = Guid.Empty;
@@ -1321,8 +1404,9 @@ public sealed class ProvOperations
             return R(Status.ProvisioningSchemeNotFound);
         }
 
-        var snapshots = (names ?? Array.Empty<string>()).Select(n => Snapshot(scheme, vmName, n, Guid.Empty)).ToList();
-        if (snapshots.Count == 0 || snapshots.Contains(null))
+        var snapshots = names?.Length > 0 ? names.Select(n => Snapshot(scheme, vmName, n, Guid.Empty)).ToList()
+            : Store.All<ProvisionedSnapshot>().Where(s => s.ProvisioningSchemeUid == scheme.ProvisioningSchemeUid && !s.DeletionProtection && (string.IsNullOrEmpty(vmName) || string.Equals(s.VMName, vmName, StringComparison.OrdinalIgnoreCase))).ToList();
+        if (snapshots.Contains(null))
         {
             return R(Status.SnapshotDoesNotExist);
         }

@@ -11,7 +11,8 @@
 // - long-running operations run as tasks of the shared task table: the work is done when the task is made,
 //   the task is then finished (WasSuccess), and every task also leaves an operation event;
 // - each change of a scheme's configuration makes a new scheme version; a VM is out of date while its image
-//   differs from the scheme's, and resetting its OS disk brings it up to the scheme's image and version.
+//   differs from the scheme's, and resetting its OS disk brings it up to the scheme's image and version;
+// - preparing the same master image a fourth time (its operating system is rearmed each time) warns the scheme.
 using ControllerStandIn.Engine;
 using Obrotro.MachineCreation.Sdk;
 using Caps = Obrotro.MachineCreation.Logic.Capabilities;

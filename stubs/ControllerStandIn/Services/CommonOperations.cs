@@ -32,12 +32,19 @@ public sealed class CommonOperations
             ActiveSiteServices = Array.Empty<string>(),
         };
         engine.Service.View("Service", _ => new object[] { service });
+        engine.Service.View("ServiceConfigurationData", _ => ConfigurationData.Select(kv => new ServiceConfigurationData { Name = kv.Key, Value = kv.Value }));
         engine.Service.View("Task", store => store.Rows(typeof(Obrotro.Fma.Sdk.CommonCmdlets.Task)).Cast<Obrotro.Fma.Sdk.CommonCmdlets.Task>().Where(t => t.ExtendedProperties?.GetValueOrDefault("ServiceType") as string == engine.Service.ServiceType));
     }
 
     private Dictionary<string, object> Settings => engine.Store.SettingsOf(engine.Service.ServiceType);
 
     private string Connection(string dataStore) => Settings.GetValueOrDefault("DBConnection:" + (dataStore ?? "Site")) as string;
+
+    /// <summary>The service's configuration data: the name/value settings callers set.</summary>
+    private Dictionary<string, string> ConfigurationData => (Dictionary<string, string>)(Settings.TryGetValue("ConfigurationData", out var data) ? data : Settings["ConfigurationData"] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase));
+
+    /// <summary>The site data store and every data store given a connection of its own.</summary>
+    private IEnumerable<string> DataStores => new[] { "Site" }.Concat(Settings.Keys.Where(k => k.StartsWith("DBConnection:", StringComparison.Ordinal)).Select(k => k["DBConnection:".Length..])).Distinct(StringComparer.OrdinalIgnoreCase);
 
     /// <summary>The schema version the service's data store is at: the version of the contract's assembly.</summary>
     private Version SchemaVersion => engine.Service.Endpoints.First().Contract.Assembly.GetName().Version ?? new Version(1, 0);
@@ -147,6 +154,43 @@ public sealed class CommonOperations
         return ReturnRecord.CreateRecord(ReturnCode.Success);
     }
 
+    public ReturnRecord SetServiceConfigurationData(out ServiceConfigurationData result, string name, string value, Guid? loggingId)
+    {
+        ConfigurationData[name] = value;
+        result = new ServiceConfigurationData { Name = name, Value = value };
+        return ReturnRecord.CreateRecord(ReturnCode.Success);
+    }
+
+    public ReturnRecord RemoveServiceConfigurationData(string name, Guid? loggingId) =>
+        ReturnRecord.CreateRecord(ConfigurationData.Remove(name) ? ReturnCode.Success : ReturnCode.UnknownObject);
+
+    public ReturnRecord GetDataStore(out DataStoreConfiguration[] dataStores)
+    {
+        dataStores = DataStores.Select(name => new DataStoreConfiguration
+        {
+            DataStore = name,
+            ConnectionString = Connection(name),
+            DatabaseType = Obrotro.Fma.Sdk.Dal.DatabaseType.SqlServer,
+            Status = Connection(name) == null ? ServiceStatus.DBUnconfigured : ServiceStatus.OK,
+        }).ToArray();
+        return ReturnRecord.CreateRecord(ReturnCode.Success);
+    }
+
+    /// <summary>Resetting a data store gives it the site data store's connection again.</summary>
+    public ReturnRecord ResetDataStore(out ServiceStatus status, string dataStore, Guid? loggingId)
+    {
+        status = ServiceStatus.Unknown;
+        var name = DataStores.FirstOrDefault(d => string.Equals(d, dataStore, StringComparison.OrdinalIgnoreCase));
+        if (name == null)
+        {
+            return ReturnRecord.CreateRecord(ReturnCode.UnknownDataStore);
+        }
+
+        Settings["DBConnection:" + name] = Connection(null);
+        status = Connection(name) == null ? ServiceStatus.DBUnconfigured : ServiceStatus.OK;
+        return ReturnRecord.CreateRecord(ReturnCode.Success);
+    }
+
     public ReturnRecord SetServiceMetadata(out Dictionary<string, string> results, Guid[] objectIds, string objectName, Dictionary<string, string> properties, bool allowUpdate, Guid? loggingId)
     {
         results = new Dictionary<string, string>();
@@ -184,7 +228,7 @@ public sealed class CommonOperations
         return ReturnRecord.CreateRecord(ReturnCode.Success);
     }
 
-    /// <summary>One instance per served endpoint, at the address the stand-in listens on.</summary>
+    /// <summary>One instance per served endpoint, at the address the stand-in listens on, run by the account the stand-in runs as.</summary>
     public ReturnRecord GetServiceInstances(out ServiceInstance[] serviceInstances)
     {
         serviceInstances = engine.Service.Endpoints.Select(e => new ServiceInstance
@@ -192,6 +236,8 @@ public sealed class CommonOperations
             Address = new Uri(engine.Store.BaseAddress, e.Path).ToString(),
             Binding = "NfSoapHttpAnonymousPolicy",
             InterfaceType = e.Path.EndsWith("v2", StringComparison.OrdinalIgnoreCase) ? "SDK" : "SDK_V1",
+            ServiceAccount = $"{Environment.UserDomainName}\\{Environment.UserName}",
+            ServiceAccountSid = RunAsSid,
             ServiceType = engine.Service.ServiceType,
             ServiceGroupName = engine.Service.ServiceType,
             ServiceGroupUid = service.ServiceHostId,
@@ -202,6 +248,12 @@ public sealed class CommonOperations
         }).ToArray();
         return ReturnRecord.CreateRecord(ReturnCode.Success);
     }
+
+    /// <summary>The SID of the account the stand-in runs as; off Windows the Unix user's SID (S-1-22-1-uid, the form Samba gives it).</summary>
+    private static string RunAsSid => OperatingSystem.IsWindows() ? System.Security.Principal.WindowsIdentity.GetCurrent().User.Value : "S-1-22-1-" + getuid();
+
+    [DllImport("libc")]
+    private static extern uint getuid();
 
     public ReturnRecord ResetServiceGroupMembership(ServiceInstance[] configInterServiceInstance, Guid? loggingId)
     {

@@ -30,8 +30,10 @@ namespace ControllerStandIn.Vus;
 public static class VusService
 {
     /// <summary>The VDA Update service, ready to be listed in <see cref="Contracts.Services"/>.</summary>
-    public static ServedService Create() =>
-        new ServedService("Vus", null)
+    public static ServedService Create()
+    {
+        Shared.ContractSerializers.Register();
+        return new ServedService("Vus", null)
             .At<IVdaUpdateServiceContract>("Obrotro/VdaUpdateServiceContract/v1")
             .Kind<Catalog>("Catalog", "Uuid", "Name")
             .Kind<Machine>("Machine", "MachineUuid", "MachineName")
@@ -45,6 +47,7 @@ public static class VusService
             .Complete<MachineSchedule>((s, x) => VusHandler.Advance(s))
             .Complete<ComponentVersion>((s, x) => VusHandler.Advance(s))
             .Handler(e => new VusHandler(e));
+    }
 }
 
 public sealed class VusHandler

@@ -157,7 +157,15 @@ namespace Obrotro.Monitor.Sdk.Cmdlets.Enums
         /// <summary>
         /// User
         /// </summary>
-        User
+        User,
+        BrokerMachine,
+        Machine,
+        VdaEndpoint,
+        /// <summary>
+        /// No kind given: the default value, under the names the cmdlets test it by.
+        /// </summary>
+        Invalid = Unknown,
+        NOT_SPECIFIED = Unknown
     }
 
     #endregion

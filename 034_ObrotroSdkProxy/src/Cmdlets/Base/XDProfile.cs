@@ -24,7 +24,7 @@ namespace Obrotro.Sdk.Proxy.Cmdlets.Base
         {
             var np = new ObviNexAuthenticationProfile() { ProfileName = ProfileName };
 
-            // ProfileType.CloudToken maps to CloudJWT; any value outside the five known members
+            // ProfileType.CloudToken maps to CloudToken; any value outside the five known members
             // becomes None rather than failing.
             switch (ProfileType)
             {
@@ -32,13 +32,13 @@ namespace Obrotro.Sdk.Proxy.Cmdlets.Base
                     np.ProfileType = ObviNexProfileType.OnPrem;
                     break;
                 case ProfileType.CloudApi:
-                    np.ProfileType = ObviNexProfileType.CloudAPI;
+                    np.ProfileType = ObviNexProfileType.CloudApi;
                     break;
                 case ProfileType.CloudServiceKey:
                     np.ProfileType = ObviNexProfileType.CloudServiceKey;
                     break;
                 case ProfileType.CloudToken:
-                    np.ProfileType = ObviNexProfileType.CloudJWT;
+                    np.ProfileType = ObviNexProfileType.CloudToken;
                     break;
                 case ProfileType.CloudMC:
                     np.ProfileType = ObviNexProfileType.CloudMC;

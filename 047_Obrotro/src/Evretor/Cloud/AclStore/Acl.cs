@@ -1,6 +1,6 @@
 using System;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
 	#pragma warning disable // Disable all warnings
 

@@ -4,10 +4,9 @@ using System.Security.Principal;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 
-using Obrotro.Evretor.Rest.Client.Interfaces;
-using Obrotro.Evretor.Cloud.AclStore.Extensions;
+using Obrotro.Xaxd.Rest.Client.Interfaces;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     /// <summary>
     /// AclStore Client Access Checker

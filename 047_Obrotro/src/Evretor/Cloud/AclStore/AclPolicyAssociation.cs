@@ -1,4 +1,4 @@
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
 	#pragma warning disable // Disable all warnings
 

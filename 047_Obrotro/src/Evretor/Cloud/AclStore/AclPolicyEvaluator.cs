@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.Logging;
-using Obrotro.Evretor.Utils.Minimatch;
-using Obrotro.Evretor.Utils.Strings;
+using Obrotro.Xaxd.Utils.Minimatch;
+using Obrotro.Xaxd.Utils.Strings;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     internal static class AclPolicyEvaluator
     {

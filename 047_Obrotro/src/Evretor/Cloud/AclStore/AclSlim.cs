@@ -1,7 +1,7 @@
-using Obrotro.Evretor.Cloud.AclStore;
+using Obrotro.Xaxd.Cloud.AclStore;
 using System;
 using System.Collections.Generic;
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     using System = global::System;
 

@@ -9,17 +9,17 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
-using Obrotro.Evretor.Authentication.Interfaces;
-using Obrotro.Evretor.Rest.Client.Core;
-using Obrotro.Evretor.Signer.Client;
-using Obrotro.Evretor.Utils.Objectpool;
+using Obrotro.Xaxd.Authentication.Interfaces;
+using Obrotro.Xaxd.Rest.Client.Core;
+using Obrotro.Xaxd.Signer.Client;
+using Obrotro.Xaxd.Utils.Objectpool;
 
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Logging;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     /// <summary>
     /// Convenience extension methods created to integrate the AclStore rest client and AclPolicyEvaluator.
@@ -102,7 +102,7 @@ namespace Obrotro.Evretor.Cloud.AclStore
         /// <param name="logger">The logger object. </param>
         /// <returns>ACL client configuration.</returns>
         [SuppressMessage("Microsoft.Globalization", "CA1062:ValidateArgumentsOfPublicMethods", Justification = "Exception thrown")]
-        public static AclStoreClientConfiguration GetAclStoreClientConfiguration(string url, IAuthenticationProfile authProfile, string providerPath, TimeSpan requestTimeout, ILogger logger)
+        public static AclStoreClientConfiguration GetAclStoreClientConfiguration(this string url, IAuthenticationProfile authProfile, string providerPath, TimeSpan requestTimeout, ILogger logger)
         {
             if (url == null)
             {
@@ -234,7 +234,7 @@ namespace Obrotro.Evretor.Cloud.AclStore
         /// <param name="parameters">Additional parameters to pass during the evaluation.</param>
         /// <returns>Async task of checking access.</returns>
         [SuppressMessage("Microsoft.Globalization", "CA1062:ValidateArgumentsOfPublicMethods", Justification = "Exception thrown")]
-        public static async Task CheckAccessAsync(IClient httpClient, IClient fileClient, string aclCategory, string aclAltCategory, string resourceId, IPrincipal identity, string[] permissions, ILogger logger, string[] exemptions = null, string correlationId = null, IDictionary<string, string> parameters = null)
+        public static async Task CheckAccessAsync(this IClient httpClient, IClient fileClient, string aclCategory, string aclAltCategory, string resourceId, IPrincipal identity, string[] permissions, ILogger logger, string[] exemptions = null, string correlationId = null, IDictionary<string, string> parameters = null)
         {
             // The argument checks run before any fetch. An empty category or resource id is
             // rejected the same as null.
@@ -547,7 +547,7 @@ namespace Obrotro.Evretor.Cloud.AclStore
             }
         }
 
-        internal static IPrincipal ServiceNameToPrincipal(string serviceName, string authProvider)
+        internal static IPrincipal ServiceNameToPrincipal(this string serviceName, string authProvider)
         {
             // The name is lower-cased to match the lower-cased keys used during access checks. The
             // principal has no roles.

@@ -8,10 +8,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
-using Obrotro.Evretor.Rest.Client.Interfaces;
+using Obrotro.Xaxd.Rest.Client.Interfaces;
 using Microsoft.Extensions.Logging;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     /// <summary>
     /// Read-only IClient over ACL and policy definitions loaded once in the constructor; every

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     public sealed class GetAclsRequest
     {

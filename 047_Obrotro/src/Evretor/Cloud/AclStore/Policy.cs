@@ -1,6 +1,6 @@
-using Obrotro.Evretor.Cloud.AclStore;
+using Obrotro.Xaxd.Cloud.AclStore;
 using System;
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     using System.Net.Http;
     using System.Net.Http.Headers;

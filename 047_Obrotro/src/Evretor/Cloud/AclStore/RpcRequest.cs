@@ -1,8 +1,8 @@
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     using System = global::System;
     using Newtonsoft.Json;
-    using Obrotro.Evretor.Cloud.AclStore;
+    using Obrotro.Xaxd.Cloud.AclStore;
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "1.0.0.0")]
     public class RpcRequest 

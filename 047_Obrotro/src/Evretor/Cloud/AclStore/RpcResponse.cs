@@ -1,6 +1,6 @@
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
-    using Obrotro.Evretor.Cloud.AclStore;
+    using Obrotro.Xaxd.Cloud.AclStore;
     using System = global::System;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;

@@ -1,6 +1,6 @@
-using Obrotro.Evretor.Cloud.AclStore;
+using Obrotro.Xaxd.Cloud.AclStore;
 using System.Collections.Generic;
-namespace Obrotro.Evretor.Cloud.AclStore
+namespace Obrotro.Xaxd.Cloud.AclStore
 {
     using System.Collections;
     using System.Collections.Generic;

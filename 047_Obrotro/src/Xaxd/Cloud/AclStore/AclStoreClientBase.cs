@@ -187,12 +187,12 @@ namespace Obrotro.Xaxd.Cloud.AclStore
         }
 
         /// <summary>
-        /// Maps one batch result to the value to cache and its state. OutOfDate tells the cache to
-        /// replace the entry, and Loaded keeps it.
+        /// Maps one batch result to the value to cache and its state. Updated tells the cache to
+        /// replace the entry, and NotChanged keeps it.
         /// </summary>
         private async Task<Tuple<Acl, StoreCacheObjectState>> ParseBatchAclResponseAsync(KeyValuePair<string, GetAclResponse> acl)
         {
-            var state = StoreCacheObjectState.Loaded;
+            var state = StoreCacheObjectState.NotChanged;
             var newAcl = acl.Value.Acl;
             var existingVersion = -1L;
             var newVersion = newAcl?.Version ?? -1;
@@ -219,13 +219,13 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                         }
                     }
 
-                    state = isPolicyTimestampOutdated ? StoreCacheObjectState.OutOfDate : StoreCacheObjectState.Loaded;
+                    state = isPolicyTimestampOutdated ? StoreCacheObjectState.Updated : StoreCacheObjectState.NotChanged;
                 }
 
                 //Check ACL version
                 if(existingAcl != null && newAcl != null && newAcl.Version > existingAcl.Version)
                 {
-                    state = StoreCacheObjectState.OutOfDate;
+                    state = StoreCacheObjectState.Updated;
                 }
             }
             else
@@ -237,13 +237,13 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                     // not evict valid ACLs.
                     case HttpStatusCode.InternalServerError:
                         {
-                            state = StoreCacheObjectState.Loaded;
+                            state = StoreCacheObjectState.NotChanged;
                         }
                         break;
 
                     case HttpStatusCode.Forbidden:
                         {
-                            state = StoreCacheObjectState.OutOfDate;
+                            state = StoreCacheObjectState.Updated;
                             newAcl = _cache.NonAccessibleObj;
                         }
                         break;
@@ -256,24 +256,24 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                             existingVersion = existingAcl.Version;
 
                             // If the entry is already the non-existent marker, the state stays
-                            // Loaded with no new value. Otherwise the entry is swapped for the
+                            // NotChanged with no new value. Otherwise the entry is swapped for the
                             // marker.
                             if (existingAcl.Identity.Equals(_cache.NonExistentObj.Identity, StringComparison.OrdinalIgnoreCase))
                             {
                                 newAcl = null;
-                                state = StoreCacheObjectState.Loaded;
+                                state = StoreCacheObjectState.NotChanged;
                             }
                             else
                             {
                                 newAcl = _cache.NonExistentObj;
-                                state = StoreCacheObjectState.OutOfDate;
+                                state = StoreCacheObjectState.Updated;
                             }
                         }
                         break;
                 }
             }
 
-            if(state == StoreCacheObjectState.OutOfDate || state == StoreCacheObjectState.Loaded)
+            if(state == StoreCacheObjectState.Updated || state == StoreCacheObjectState.NotChanged)
             {
                 // The message template has literal placeholders (doubled braces), so the arguments
                 // are logged as structured values.

@@ -1,0 +1,15 @@
+// Missing piece written from its callers (InstanceV1.Status): the instance states, with the wire
+// names of 050's gRPC enum of the same name.
+using System.Runtime.Serialization;
+
+namespace Obrotro.Xaxd.Cloud.ServiceRegistry
+{
+    public enum InstanceStatus
+    {
+        [EnumMember(Value = "INSTANCE_STATUS_UNKNOWN")] Unknown = 0,
+        [EnumMember(Value = "INSTANCE_STATUS_UP")] Up = 1,
+        [EnumMember(Value = "INSTANCE_STATUS_DOWN")] Down = 2,
+        [EnumMember(Value = "INSTANCE_STATUS_OUT_OF_SERVICE")] OutOfService = 3,
+        [EnumMember(Value = "INSTANCE_STATUS_DEGRADED")] Degraded = 4,
+    }
+}

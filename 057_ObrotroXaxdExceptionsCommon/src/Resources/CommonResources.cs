@@ -1,0 +1,20 @@
+// Missing piece written from its callers: strongly typed access to CommonResources.resx.
+namespace Obrotro.Xaxd.Exceptions.Common.Resources
+{
+    using System.Globalization;
+    using System.Resources;
+
+    internal static class CommonResources
+    {
+        private static ResourceManager resourceMan;
+
+        internal static ResourceManager ResourceManager =>
+            resourceMan ??= new ResourceManager("Obrotro.Xaxd.Exceptions.Common.Resources.CommonResources", typeof(CommonResources).Assembly);
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string MissingHeaderErrorFormat => ResourceManager.GetString("MissingHeaderErrorFormat", Culture);
+
+        internal static string ObjectValidationFailed => ResourceManager.GetString("ObjectValidationFailed", Culture);
+    }
+}

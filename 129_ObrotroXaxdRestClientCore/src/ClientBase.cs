@@ -1,0 +1,78 @@
+// Missing piece written from its callers: the base of the cloud REST clients. A client gets its
+// HttpClient from the factory when DI made it, else builds one whose pipeline signs each request.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Obrotro.Xaxd.Rest.Client.Interfaces;
+
+namespace Obrotro.Xaxd.Rest.Client.Core
+{
+    public abstract class ClientBase : IClientBase
+    {
+        private readonly IHttpClientFactory _httpClientFactory;
+        private HttpClient _httpClient;
+
+        protected ClientBase(ClientConfiguration configuration, IHttpClientFactory httpClientFactory)
+        {
+            Configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+            _httpClientFactory = httpClientFactory;
+        }
+
+        protected ClientBase(ClientConfiguration configuration) : this(configuration, null)
+        {
+        }
+
+        /// <inheritdoc/>
+        public ClientConfiguration Configuration { get; set; }
+
+        /// <inheritdoc/>
+        public void SetConnectionLease(int connectionLeastTimeoutSeconds) => Configuration.ConnectionLeaseTimeoutSeconds = connectionLeastTimeoutSeconds;
+
+        /// <inheritdoc/>
+        public Task<HttpClient> CreateHttpClientAsync(CancellationToken token)
+        {
+            if (_httpClientFactory != null)
+            {
+                return Task.FromResult(_httpClientFactory.CreateClient(GetType().Name).ConfigureClient(Configuration));
+            }
+            _httpClient ??= new HttpClient(new HttpClientHandler().ConfigurePipeline(Configuration), true).ConfigureClient(Configuration);
+            return Task.FromResult(_httpClient);
+        }
+
+        /// <summary>The exception a failed call throws; clients with their own exception type override it.</summary>
+        protected virtual Exception CreateException(string message, int statusCode, string response)
+            => new HttpRequestException($"{message} Status: {statusCode}. Response: {response}", null, (System.Net.HttpStatusCode)statusCode);
+
+        /// <summary>
+        /// Sends a request (JSON body when given, extra headers when given) relative to the base
+        /// address and reads the JSON reply; a non-success status throws CreateException's exception
+        /// carrying the status code and the reply text.
+        /// </summary>
+        protected async Task<TReply> SendJsonAsync<TReply>(HttpMethod method, string relativeUrl, object body, IDictionary<string, string> headers, CancellationToken cancellationToken)
+        {
+            var client = await CreateHttpClientAsync(cancellationToken).ConfigureAwait(false);
+            using var request = new HttpRequestMessage(method, new Uri(Configuration.BaseAddress, relativeUrl));
+            if (body != null)
+            {
+                request.Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            }
+            foreach (var header in headers ?? new Dictionary<string, string>())
+            {
+                if (!string.IsNullOrEmpty(header.Value))
+                {
+                    request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                }
+            }
+            using var response = await client.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+            if (!response.IsSuccessStatusCode)
+            {
+                throw CreateException($"{method} {relativeUrl} failed.", (int)response.StatusCode, text);
+            }
+            return string.IsNullOrEmpty(text) ? default : Newtonsoft.Json.JsonConvert.DeserializeObject<TReply>(text);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+// The SDK proxy snap-in's jobs (XD-* in JOBS.md) run as a user runs them: PowerShell hosted in-process,
+// Obrotro.Sdk.Proxy imported, profiles in a local profile store under a temporary folder, tokens from the
+// cloud stand-in's trust endpoint.
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Microsoft.AspNetCore.Builder;
+using SnapIn.Tests;
+using Xunit;
+
+namespace MonXd.Tests
+{
+    public sealed class XdHostFixture : IDisposable
+    {
+        private readonly WebApplication cloud;
+
+        public XdHostFixture()
+        {
+            // The local profile store lives under LocalApplicationData, which XDG_DATA_HOME moves.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("xdprofiles").FullName);
+            cloud = CloudStandIn.Program.Build(0);
+            cloud.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("XDTrustServiceUrl", cloud.Urls.First() + "/trust");
+            Host = new SnapInHost("Obrotro.Sdk.Proxy.dll");
+        }
+
+        public SnapInHost Host { get; }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            cloud.StopAsync().GetAwaiter().GetResult();
+        }
+    }
+
+    public class XdJobTests : IClassFixture<XdHostFixture>
+    {
+        private readonly SnapInHost host;
+
+        public XdJobTests(XdHostFixture fixture) => host = fixture.Host;
+
+        private string Message(string script) => string.Join(" | ", host.Invoke(script).Errors.Select(e => e.Exception.Message));
+
+        [Fact]
+        public void Credentials_AreStoredListedAndCleared()
+        {
+            host.Run("Set-XDCredentials -ProfileType CloudApi -CustomerId acme -APIKey id1 -SecretKey s3cret -ProfileName cred1");
+            Assert.Contains("cred1", host.Run("Get-XDCredentials | ForEach-Object ProfileName").Select(o => o.BaseObject));
+            var stored = host.Run("Get-XDCredentials -ProfileName cred1").Single();
+            Assert.Equal("acme", stored.Properties["CustomerId"].Value);
+            Assert.NotEqual("s3cret", stored.Properties["SecretKey"].Value);
+            Assert.Equal("s3cret", host.Run("[Obrotro.Sdk.Proxy.Cmdlets.Base.XDCredentials]::Decrypt((Get-XDCredentials -ProfileName cred1).SecretKey)").Single().BaseObject);
+
+            host.Run("Clear-XDCredentials -ProfileName cred1");
+            Assert.Contains("ProfileNotFound", Message("Get-XDCredentials -ProfileName cred1"));
+            Assert.Contains("ProfileNotFound", Message("Clear-XDCredentials -ProfileName cred1"));
+            Assert.Contains("InvalidParameters", Message("Set-XDCredentials -ProfileType CloudApi -CustomerId acme -ProfileName nokeys"));
+        }
+
+        [Fact]
+        public void Authentication_GetsTokenAndOnPremStopsEarly()
+        {
+            host.Run("Set-XDCredentials -ProfileType CloudApi -CustomerId acme -APIKey id1 -SecretKey s3cret -ProfileName auth1");
+            host.Run("Get-XDAuthentication -ProfileName auth1");
+            Assert.False(string.IsNullOrEmpty(host.Run("$XDAuthToken").Single()?.ToString()));
+            Assert.Equal("CloudApi", host.Run("$XDSDKAuth").Single().ToString());
+            Assert.StartsWith("acme.", host.Run("$XDSDKProxy").Single().ToString());
+            Assert.Contains("ProfileNotFound", Message("Get-XDAuthenticationEx -ProfileName nosuch"));
+
+            host.Run("Set-XDCredentials -ProfileType OnPrem -ProfileName op1; Get-XDAuthentication");
+            Assert.Equal("OnPrem", host.Run("$XDSDKAuth").Single().ToString());
+        }
+
+        [Fact]
+        public void AdminAdministrator_IsWindowsOnly()
+        {
+            if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+            {
+                return;
+            }
+
+            Assert.Contains("NotSupported", Message("Get-XDAdminAdministrator"));
+        }
+    }
+}

@@ -19,7 +19,8 @@ cat "$out/standin.log"
 # 090 FmaEnv reads these: on-premises, not cloud.
 export IsCloud=false IsCvadCloudSdk=false IsCloudConnector=false
 # Each snap-in is imported from its own output folder, where its dependencies stand beside it.
-modules=$(for p in [0-9][0-9][0-9]_*/*.csproj; do
+modules=$(for p in 003_*/*.csproj 004_*/*.csproj 005_*/*.csproj 018_*/*.csproj 020_*/*.csproj 022_*/*.csproj \
+    031_*/*.csproj 032_*/*.csproj 033_*/*.csproj 034_*/*.csproj 035_*/*.csproj 039_*/*.csproj; do
   name=$(sed -n 's:.*<AssemblyName>\(Obrotro\.[^<]*\)</AssemblyName>.*:\1:p' "$p")
   dll="$(dirname "$p")/bin/Release/net10.0/$name.dll"
   [ -n "$name" ] && [ -f "$dll" ] && echo "'$PWD/$dll'"

@@ -118,7 +118,8 @@ public static class ClientExtensionMethods
             ServiceKey = virtualSiteDescriptor.ServiceKey,
             ServiceName = virtualSiteDescriptor.ServiceName,
             InstanceId = virtualSiteDescriptor.ServiceInstanceId,
-            ProfileType = ObviNexProfileType.ByorSdk,
+            // 081 names no ByorSdk kind; the descriptor carries a service key, as RegistryKey.GetSigner reads.
+            ProfileType = ObviNexProfileType.CloudServiceKey,
             InMemoryOnly = true
         });
     }
@@ -181,6 +182,9 @@ public static class ClientExtensionMethods
         return new EdgeServersClient(ConfigurationHelper.GetClientConfiguration<ConfigurationClientConfiguration>(url, authenticationProfile));
     }
 
+    // The clients below have no implementation yet (nothing in the repo calls them and their routes
+    // are unknown), so their factories stay out of the build until they are written.
+#if CONFIGURATION_UNCALLED_CLIENTS
     /// <summary>
     /// Get a client configured to talk to a service in the ServiceBundle hosted in a datacenter.
     /// </summary>
@@ -681,6 +685,7 @@ public static class ClientExtensionMethods
     {
         return new SiteClient(ConfigurationHelper.GetClientConfiguration<ConfigurationClientConfiguration>(url, authenticationProfile));
     }
+#endif
 
     /// <summary>
     /// Get a client configured to talk to a service in the ServiceBundle hosted in a datacenter.

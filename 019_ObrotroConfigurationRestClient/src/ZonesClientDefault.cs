@@ -6,7 +6,7 @@ namespace Obrotro.Configuration.Rest.Client
     /// Base class for all Zones clients
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "1.0.0.0")]
-    public abstract class ZonesClientDefault : ConfigurationClientBase,
+    public abstract partial class ZonesClientDefault : ConfigurationClientBase,
         IZonesClient
     {
         public ZonesClientDefault(ConfigurationClientConfiguration configuration, System.Net.Http.IHttpClientFactory factory)

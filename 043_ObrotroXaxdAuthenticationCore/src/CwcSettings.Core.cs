@@ -176,7 +176,7 @@ namespace Obrotro.Xaxd.Authentication.Core
 
                 var customerId = string.Empty;
                 string ddcInstanceId = null;
-                if (DynamicHelper.HasProperty(settings, nameof(CwcControlPlaneSettings.CustomerId)))
+                if (DynamicHelper.HasProperty(settings, "CustomerId"))
                 {
                     customerId = (string)settings.CustomerId;
                 }

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net.Http;
-using Obrotro.Evretor.Authentication.Core;
+using Obrotro.Xaxd.Authentication.Core;
 using Microsoft.Extensions.Logging;
 
-namespace Obrotro.Evretor.Authentication.EvleVia
+namespace Obrotro.Xaxd.Authentication.EvleVia
 {
     /// <summary>
     /// Manages the <see cref="ICCAuthHandleWrapper"/> by tenantId and ControlPlaneId (which contains information about the Customers Service).

@@ -47,6 +47,7 @@ namespace CloudStandIn
             app.UseCws(store);
             app.UseTrust();
             app.UseStores();
+            app.UseConfiguration();
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
         }

@@ -24,7 +24,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore.Models
         /// Last modified date.
         /// </summary>
         [JsonProperty(Order = 2)]
-        public DateTime? LastModified { get; set; }
+        public DateTimeOffset? LastModified { get; set; }
 
         /// <summary>
         /// MIME content type for the document.

@@ -10,5 +10,6 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore.Models
         Attachment = 1,
         Audit = 2,
         Secret = 3,
+        SingleKeyWithMultiValue = 4,
     }
 }

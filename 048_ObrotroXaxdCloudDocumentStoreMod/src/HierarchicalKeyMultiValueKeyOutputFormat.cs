@@ -10,5 +10,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore.Models
         PartialMetadata = 1,
 
         OnlyData = 2,
+
+        ListWithRelativeValues = 3,
     }
 }

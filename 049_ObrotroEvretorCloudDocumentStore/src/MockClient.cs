@@ -9,18 +9,22 @@ using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Obrotro.Evretor.Cloud.DocumentStore;
-using Obrotro.Evretor.Cloud.DocumentStore.Models;
-using Obrotro.Evretor.Logging.Cdf;
-using Obrotro.Evretor.Rest.Client.Interfaces;
-using Obrotro.Evretor.Utils;
-using Obrotro.Evretor.Utils.Strings;
+using Obrotro.Xaxd.Cloud.DocumentStore;
+using Obrotro.Xaxd.Cloud.DocumentStore.Models;
+using Obrotro.Xaxd.Rest.Client.Interfaces;
+using Obrotro.Xaxd.Utils;
+using Obrotro.Xaxd.Utils.Strings;
+#if JSONDIFFPATCH
 using JsonDiffPatch;
+#endif
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+#if JSONDIFFPATCH
 using JsonPatcher = JsonDiffPatch.JsonPatcher;
+#endif
+using Exception = Obrotro.Xaxd.Cloud.DocumentStore.Models.Exception;
 
-namespace Obrotro.Evretor.Cloud.DocumentStore
+namespace Obrotro.Xaxd.Cloud.DocumentStore
 {
     public sealed partial class MockClient : DocumentStoreClientBase, IClient
     {
@@ -128,6 +132,9 @@ namespace Obrotro.Evretor.Cloud.DocumentStore
             return UpsertInternalAsync(key, document);
         }
 
+        // Patching stays out of the build: the JsonDiffPatch package it calls (PatchDocument.Parse,
+        // JsonPatcher.Patch over a JToken) is not served, and JsonDiffPatch.Net's API differs.
+#if JSONDIFFPATCH
         public DocumentWithFullMetadata PatchDocument(string key, DocumentPatchParams patchParams,
             string obrotro_TransactionId = null)
         {
@@ -173,6 +180,7 @@ namespace Obrotro.Evretor.Cloud.DocumentStore
             docNode.Data.Document.ETag = $"{docNode.Data.Document.Self}:{docNode.Data.Document.Version}".Sha1();
             return docNode.Data.Document;
         }
+#endif
 
         public void HkmvDeleteDocument(string key, bool recursive, string correlationId = null)
         {

@@ -1,5 +1,8 @@
 using Microsoft.AspNetCore.Http;
 using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using Obrotro.Xaxd.Utils.Uri;
 
 namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex;
@@ -40,5 +43,19 @@ internal static class HttpRequestExtensions
         }
 
         return uriBuilder.Uri;
+    }
+
+    /// <summary>
+    /// The request's headers as <see cref="HttpHeaders"/>, the form CwcSettings reads them in.
+    /// </summary>
+    public static HttpHeaders ToHttpHeaders(this IHeaderDictionary headers)
+    {
+        var result = new HttpRequestMessage().Headers;
+        foreach (var header in headers)
+        {
+            result.TryAddWithoutValidation(header.Key, (IEnumerable<string>)header.Value);
+        }
+
+        return result;
     }
 }

@@ -107,7 +107,7 @@ namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex
                 // Which control plane applies is chosen from the request headers, so the same
                 // handler can serve several planes. The same settings then select the auth handle
                 // and the customer ID rules.
-                CwcControlPlaneSettings controlPlaneSettings = CwcSettings.GetControlPlaneSettings(options.CwcSettings, request.Headers);
+                CwcControlPlaneSettings controlPlaneSettings = CwcSettings.GetControlPlaneSettings(options.CwcSettings, request.Headers.ToHttpHeaders());
 
                 // Determines the customerId in different ways, depending on their availability in the given HTTP request
                 (string customerId, bool isRootDomainUser) = GetCustomerId(request, controlPlaneSettings);

@@ -16,6 +16,8 @@ using System.Windows.Forms;
 using Obrotro.Xaxd.Authentication.EvleVia;
 using Obrotro.Xaxd.Authentication.OutOfProc.WinForms;
 using Obrotro.Xaxd.Cli.Core;
+// System.Windows.Forms has an ICommandExecutor of its own.
+using ICommandExecutor = Obrotro.Xaxd.Cli.Core.ICommandExecutor;
 using Microsoft.Extensions.Logging;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;

@@ -46,7 +46,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 ["Limit"] = limit,
                 ["Skip"] = skip
             };
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Get, key, null, null, parameters, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.GET, key, null, null, parameters, null, DataFormat.Json, null);
         }
 
         public T Get<T>(string store, string identity)
@@ -59,7 +59,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // Store and identity are joined unescaped, so "s1" and "u1" give "/api/acl/s1/u1", and
             // a "/" inside either adds a path segment.
             var key = KeyPrefix + store + "/" + identity;
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Get, key, null, null, null, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.GET, key, null, null, null, null, DataFormat.Json, null);
         }
 
         public T Post<T>(string store, AccessControlList acl)
@@ -71,7 +71,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         {
             // The identity travels inside the posted ACL, not in the path.
             var key = KeyPrefix + store;
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Post, key, null, null, null, acl, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.POST, key, null, null, null, acl, DataFormat.Json, null);
         }
 
         public T Patch<T>(string store, string identity, string category, AclPermission permission, AclStorePatchOperation operation, string[] rules)
@@ -90,7 +90,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 ["Operation"] = operation,
                 ["Rules"] = rules
             };
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Patch, key, null, null, parameters, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.PATCH, key, null, null, parameters, null, DataFormat.Json, null);
         }
 
         public T Delete<T>(string store, string identity)
@@ -101,7 +101,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         public Task<T> DeleteAsync<T>(string store, string identity)
         {
             var key = KeyPrefix + store + "/" + identity;
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Delete, key, null, null, null, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.DELETE, key, null, null, null, null, DataFormat.Json, null);
         }
 
     }

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Obrotro.Xaxd.Authentication.Interfaces;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
-using Obrotro.RalveVan.Cloud.DataStore.Utils;
 using Newtonsoft.Json.Linq;
 
 namespace Obrotro.RalveVan.Cloud.DataStore.Client
@@ -164,7 +163,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             }
 
             // The "tenants" child is checked before "partner", so a customer key that has both
-            // children reports Partner rather than IDCS.
+            // children reports Partner rather than Tenant.
             if (keyStruct.Children.Any(k =>
                 "tenants".Equals(k.Self, StringComparison.OrdinalIgnoreCase)))
             {
@@ -173,7 +172,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             return keyStruct.Children.Any(k =>
                 "partner".Equals(k.Self, StringComparison.OrdinalIgnoreCase))
-                ? PartnerStatus.IDCS
+                ? PartnerStatus.Tenant
                 : PartnerStatus.Unknown;
         }
 

@@ -77,7 +77,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             //Get the effective merged features, i.e. from the non-customer features
             //With preference to edition features
             Dictionary<string, Dictionary<string, string>> effectiveFeatures =
-                        this.EffectiveFeatureMerge(
+                        EffectiveFeatureMerge(
                             new List<Dictionary<string, Dictionary<string, string>>>
                             {
                                 nonMergedFeatures.ControlPlaneFeatures,

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using Obrotro.RalveVan.Cloud.DataStore.Client.Interfaces;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
 using Newtonsoft.Json.Linq;
 

@@ -125,8 +125,6 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             return true;
         }
 
-        public HierarchicalKeyMultiValueClient HkmvClient { get; set; }
-
         /// <summary>
         /// Sets a given customer's edition.
         /// </summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Obrotro.RalveVan.Cloud.DataStore.Client.Models;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
 using Obrotro.Xaxd.DistributedTracing;
 using static System.Net.ServicePointManager;

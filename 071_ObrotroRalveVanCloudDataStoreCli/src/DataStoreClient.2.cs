@@ -15,12 +15,6 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
     public sealed partial class DataStoreClient : IDataStoreClient
     {
         /// <summary>
-        /// The underlying client used to communicate with the datastore.
-        /// </summary>
-        public HierarchicalKeyMultiValueClient HkmvClient { get; set; }
-
-
-        /// <summary>
         /// Get a list of all control plane names.
         /// </summary>
         /// <param name="limit">The number of entities to return.</param>
@@ -202,7 +196,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <returns>Dictionary of amazon values.</returns>
         public Task<Dictionary<string, string>> GetAmazonAsync()
         {
-            return GetControlPlaneValuesAsync("amazon");
+            return GetControlPlaneValuesAsync("amazon", 1);
         }
 
 
@@ -212,7 +206,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <returns>Dictionary of AD values.</returns>
         public Task<Dictionary<string, string>> GetAdAsync()
         {
-            return GetControlPlaneValuesAsync("ad");
+            return GetControlPlaneValuesAsync("ad", 1);
         }
 
 
@@ -222,7 +216,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <returns>Dictionary of netscaler values.</returns>
         public Task<Dictionary<string, string>> GetNetScalerAsync()
         {
-            return GetControlPlaneValuesAsync("netscaler");
+            return GetControlPlaneValuesAsync("netscaler", 1);
         }
 
 
@@ -232,7 +226,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <returns>Dictionary of bastion values.</returns>
         public Task<Dictionary<string, string>> GetBastionAsync()
         {
-            return GetControlPlaneValuesAsync("bastion");
+            return GetControlPlaneValuesAsync("bastion", 1);
         }
 
 
@@ -301,7 +295,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <returns>The document with the global values</returns>
         public Task<Dictionary<string, object>> GetResourceProviderAsync()
         {
-            return GetServiceValuesAsync("resourceprovider");
+            return GetServiceValuesAsync("resourceprovider", 1);
         }
     }
 }

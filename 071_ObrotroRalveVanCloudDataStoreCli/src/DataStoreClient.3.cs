@@ -1,6 +1,3 @@
-using Obrotro.RalveVan.Cloud.DataStore.Exceptions;
-using Obrotro.RalveVan.Cloud.DataStore.Interfaces;
-using Obrotro.RalveVan.Cloud.MaintenanceConfig.Client;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;

@@ -1,4 +1,3 @@
-using Obrotro.RalveVan.Cloud.DataStore.Client.Clients;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
 using System;
 using System.Collections.Generic;
@@ -7,13 +6,6 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 {
     public sealed partial class DataStoreClient : IDataStoreClient
     {
-        /// <summary>
-        /// Each method below either delegates to this client or blocks on it, so it must be
-        /// assigned before any call; an unset client fails with a NullReferenceException on first
-        /// use.
-        /// </summary>
-        public HierarchicalKeyMultiValueClient HkmvClient { set; get; }
-
         /// <summary>
         /// Sends a partial update with no conditions, so it is applied without any precondition.
         /// Arrays are merged rather than replaced, and only the value part of the key is asked for
@@ -31,7 +23,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // The control plane id is resolved from the customer first, so every provisioning
             // write costs two calls, and a failed lookup stops the patch before anything is sent.
             var returned =
-                await HkmvClient.PatchAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/provisioning", patchData, patchType: Newtonsoft.Json.Linq.MergeArrayHandling.Merge, outputFormat: HierarchicalKeyMultiValueKeyOutputFormat.ValueOnly).ConfigureAwait(false);
+                await HkmvClient.PatchAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/provisioning", patchData, arrayHandling: Newtonsoft.Json.Linq.MergeArrayHandling.Merge, outputFormat: HierarchicalKeyMultiValueKeyOutputFormat.ValueOnly).ConfigureAwait(false);
             // A null response or a response without values gives null rather than an empty
             // dictionary, so callers must check for null.
             return returned?.Values?.ToObject<Dictionary<string, string>>();

@@ -9,8 +9,6 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 {
     public sealed partial class DataStoreClient : IDataStoreClient
     {
-        public HierarchicalKeyMultiValueClient HkmvClient { get; set; }
-
         public async Task<string> GetEntitlementType(string customerId)
         {
             var controlPlaneId = await GetControlPlaneIdAsync(customerId).ConfigureAwait(false);

@@ -1,4 +1,3 @@
-using Obrotro.CloudServices.Security.CCAuthManaged;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.DistributedTracing;
 using Obrotro.RalveVan.Cloud.DataStore.Models;

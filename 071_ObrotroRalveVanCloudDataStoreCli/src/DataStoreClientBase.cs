@@ -1,5 +1,4 @@
 using System;
-using Obrotro.CloudServices.Security.CCAuthManaged;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.DistributedTracing;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
@@ -43,12 +42,12 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             set { DataStoreClient.Serializer = value;}
         }
 
-        protected DataStoreClientBase(ILogInstance logger = null) : this(null, null, logger)
+        protected DataStoreClientBase(ILogInstance logger = null) : this(null, (string)null, logger)
         {
         }
 
         protected DataStoreClientBase(string serviceUri, string controlPlaneId, ILogInstance logger = null)
-            : this(serviceUri, controlPlaneId, null, logger)
+            : this(serviceUri, controlPlaneId, (string)null, logger)
         {
         }
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
-using Obrotro.CloudServices.Domain.Common;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.RalveVan.Cloud.DataStore.Models;
 using Newtonsoft.Json;
@@ -127,7 +126,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                   { "SecretName", secretName }
                };
 
-            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.Get, servicePath, null, null, parameters, null);
+            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.GET, servicePath, null, null, parameters, null);
         }
 
         /// <summary>
@@ -176,7 +175,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                   { "Limit", limit }
                };
 
-            var result = await DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueSecret>>(Method.Get, servicePath, null, null, parameters, null).ConfigureAwait(false);
+            var result = await DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueSecret>>(Method.GET, servicePath, null, null, parameters, null).ConfigureAwait(false);
             // An empty or null response body becomes an empty array, so callers never receive null
             // from this method.
             return result ?? Array.Empty<HierarchicalKeyMultiValueSecret>();
@@ -236,7 +235,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // The secret value is sent as a plain text body, not as JSON. The name goes in the
             // query string and the value in the body.
-            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.Put, servicePath, null, null, queryParams, value, DataFormat.Text, null);
+            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.PUT, servicePath, null, null, queryParams, value, DataFormat.Text, null);
         }
 
         /// <summary>
@@ -285,7 +284,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // Deletes only the named secret; the key itself is left in place. The deleted secret
             // is returned as the response type.
-            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.Delete, servicePath, null, null, queryParams, null);
+            return DataStoreClient.DoHttpCallAsync<HierarchicalKeyMultiValueSecret>(Method.DELETE, servicePath, null, null, queryParams, null);
         }
 
         /// <summary>
@@ -329,7 +328,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 { "operationScope", "Attachment" }
             };
 
-            var result = await DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueAttachment>>(Method.Get, servicePath, null, null, parameters, null).ConfigureAwait(false);
+            var result = await DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueAttachment>>(Method.GET, servicePath, null, null, parameters, null).ConfigureAwait(false);
             // A null body is mapped to an empty array, so the list is never null.
             return result ?? Array.Empty<HierarchicalKeyMultiValueAttachment>();
         }
@@ -379,7 +378,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             };
 
             // The response is read as a list of attachments, not as the single removed item.
-            return DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueAttachment>>(Method.Delete, servicePath, null, null, parameters, null);
+            return DataStoreClient.DoHttpCallAsync<IList<HierarchicalKeyMultiValueAttachment>>(Method.DELETE, servicePath, null, null, parameters, null);
         }
 
         /// <summary>
@@ -433,7 +432,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // This overload reads the file from disk by path. The attachment name goes only in the
             // query string; the upload itself is given the local path.
-            return DataStoreClient.DoFileUploadAsync<HierarchicalKeyMultiValueAttachment>(Method.Post, servicePath, localFileName, contentType, queryParams);
+            return DataStoreClient.DoFileUploadAsync<HierarchicalKeyMultiValueAttachment>(Method.POST, servicePath, localFileName, contentType, queryParams);
         }
 
         /// <summary>
@@ -489,7 +488,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // For a stream, the attachment name also serves as the file name in the upload,
             // because there is no local path to take it from. The stream is passed as is and is
             // not disposed here.
-            return DataStoreClient.DoFileUploadAsync<HierarchicalKeyMultiValueAttachment>(Method.Post, servicePath, attachmentName, stream, contentType, queryParams);
+            return DataStoreClient.DoFileUploadAsync<HierarchicalKeyMultiValueAttachment>(Method.POST, servicePath, attachmentName, stream, contentType, queryParams);
         }
 
 
@@ -543,7 +542,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // The download is written into the caller's stream, and the caller keeps ownership of
             // it. The bool result comes straight from the download call.
-            return DataStoreClient.DoFileDownloadAsync(Method.Get, servicePath, parameters, stream);
+            return DataStoreClient.DoFileDownloadAsync(Method.GET, servicePath, parameters, stream);
         }
 
         /// <summary>
@@ -598,7 +597,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             using var writer = File.Create(localFileName);
             // The await must stay inside this method. Returning the task without awaiting would
             // dispose the file while it is still being written.
-            return await DataStoreClient.DoFileDownloadAsync(Method.Get, servicePath, parameters, writer).ConfigureAwait(false);
+            return await DataStoreClient.DoFileDownloadAsync(Method.GET, servicePath, parameters, writer).ConfigureAwait(false);
         }
 
 
@@ -671,7 +670,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // transactionId is passed through to the call only here. Enumerate sends null in its
             // place.
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Get, servicePath, null, null, queryParams, null, DataFormat.Json, transactionId);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.GET, servicePath, null, null, queryParams, null, DataFormat.Json, transactionId);
         }
 
         /// <summary>
@@ -805,7 +804,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 queryParams.Add("ValuesToReturn", valuesToReturn);
             }
 
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Get, servicePath, null, null, queryParams, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.GET, servicePath, null, null, queryParams, null, DataFormat.Json, null);
         }
 
         /// <summary>
@@ -882,7 +881,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // All the per-key queries travel in the POST body. Only outputFormat goes on the query
             // string.
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Post, servicePath, null, null, qParams, queryParams);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.POST, servicePath, null, null, qParams, queryParams);
         }
 
         /// <summary>
@@ -938,7 +937,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             };
 
             // The link is described entirely by the query string, so the body is an empty object.
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Put, servicePath, null, null, queryParams, new {});
+            return DataStoreClient.DoHttpCallAsync<T>(Method.PUT, servicePath, null, null, queryParams, new {});
         }
 
         /// <summary>
@@ -993,7 +992,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // data becomes the request body as given. Encrypt only sets a query flag; this client
             // does not transform the data itself.
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Put, servicePath, null, null, queryParams, data);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.PUT, servicePath, null, null, queryParams, data);
         }
 
         /// <summary>
@@ -1049,7 +1048,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // The patch values and the conditions they depend on travel together in the PATCH
             // body.
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Patch, servicePath, null, null, queryParams, valueAndConditions);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.PATCH, servicePath, null, null, queryParams, valueAndConditions);
         }
 
         /// <summary>
@@ -1062,7 +1061,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <exception cref="ArgumentNullException"> Invalid input</exception>
         /// <exception cref="ProhibitedException"> No Access</exception>
         /// <exception cref="RestOperationException"> Service Call Failed</exception>
-        public Task<dynamic> PatchAsync(string keyPath, PatchValueAndConditionsParams valueAndConditions, MergeArrayHandling arrayHandling, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
+        public Task<dynamic> PatchAsync(string keyPath, PatchValueAndConditionsParams valueAndConditions, MergeArrayHandling arrayHandling = MergeArrayHandling.Merge, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
         {
             return PatchAsync<dynamic>(keyPath, valueAndConditions, arrayHandling, outputFormat);
         }
@@ -1077,7 +1076,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <exception cref="ArgumentNullException"> Invalid input</exception>
         /// <exception cref="ProhibitedException"> No Access</exception>
         /// <exception cref="RestOperationException"> Service Call Failed</exception>
-        public T Patch<T>(string keyPath, PatchValueAndConditionsParams valueAndConditions, MergeArrayHandling arrayHandling, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
+        public T Patch<T>(string keyPath, PatchValueAndConditionsParams valueAndConditions, MergeArrayHandling arrayHandling = MergeArrayHandling.Merge, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
         {
             return PatchAsync<T>(keyPath, valueAndConditions, arrayHandling, outputFormat).ConfigureAwait(false).GetAwaiter().GetResult();
         }
@@ -1111,7 +1110,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 queryParams.Add("ValuesToDelete", valuesToDelete);
             }
 
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Delete, servicePath, null, null, queryParams, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.DELETE, servicePath, null, null, queryParams, null);
         }
 
 
@@ -1125,7 +1124,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <exception cref="ArgumentNullException"> Invalid input</exception>
         /// <exception cref="ProhibitedException"> No Access</exception>
         /// <exception cref="RestOperationException"> Service Call Failed</exception>
-        public Task<dynamic> DeleteValuesAsync(string keyPath, string[] valuesToDelete, string conditions, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
+        public Task<dynamic> DeleteValuesAsync(string keyPath, string[] valuesToDelete, string conditions = null, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
         {
             return DeleteValuesAsync<dynamic>(keyPath, valuesToDelete, conditions, outputFormat);
         }
@@ -1167,7 +1166,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                     { "outputFormat", outputFormat }
                 };
 
-            return DataStoreClient.DoHttpCallAsync<T>(Method.Delete, servicePath, null, null, queryParams, null);
+            return DataStoreClient.DoHttpCallAsync<T>(Method.DELETE, servicePath, null, null, queryParams, null);
         }
 
 
@@ -1180,7 +1179,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         /// <exception cref="ArgumentNullException"> Invalid input</exception>
         /// <exception cref="ProhibitedException"> No Access</exception>
         /// <exception cref="RestOperationException"> Service Call Failed</exception>
-        public Task<dynamic> DeleteAsync(string keyPath, bool recursive, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
+        public Task<dynamic> DeleteAsync(string keyPath, bool recursive = false, HierarchicalKeyMultiValueKeyOutputFormat outputFormat = HierarchicalKeyMultiValueKeyOutputFormat.v1)
         {
             return DeleteAsync<dynamic>(keyPath, recursive, outputFormat);
         }
@@ -1214,7 +1213,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // The ping route sits outside the /api/hkmv/ key tree.
             var servicePath = $"/api/ping";
 
-            return DataStoreClient.DoHttpCallAsync<string>(Method.Get, servicePath, null, null, null, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCallAsync<string>(Method.GET, servicePath, null, null, null, null, DataFormat.Json, null);
         }
 
         /// <summary>
@@ -1229,7 +1228,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // PingAsync. Both forms build the same request.
             var servicePath = $"/api/ping";
 
-            return DataStoreClient.DoHttpCall<string>(Method.Get, servicePath, null, null, null, null, DataFormat.Json, null);
+            return DataStoreClient.DoHttpCall<string>(Method.GET, servicePath, null, null, null, null, DataFormat.Json, null);
         }
 
         /// <summary>
@@ -1252,7 +1251,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
             // The response is read as a flat string-to-string map of connection parameters. The
             // call is synchronous, and this class has no async form of it.
-            return client.DoHttpCall<Dictionary<string, string>>(Method.Get, servicePath, null, null, null, null, DataFormat.Json);
+            return client.DoHttpCall<Dictionary<string, string>>(Method.GET, servicePath, null, null, null, null, DataFormat.Json);
         }
 
         #endregion

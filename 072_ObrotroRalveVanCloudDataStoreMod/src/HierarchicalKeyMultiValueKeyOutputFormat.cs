@@ -16,6 +16,12 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Models
         /// <summary>
         /// Used to return only the Value property
         /// </summary>
-        OnlyData
+        OnlyData,
+        // The key-value client's (071) response shapes, sent by name as the outputFormat query value.
+        v1,
+        Hierarchical,
+        KeyValuePairsJToken,
+        ValueOnly,
+        FullKeyName
     }
 }

@@ -48,6 +48,7 @@ namespace CloudStandIn
             app.UseTrust();
             app.UseStores();
             app.UseConfiguration();
+            app.UseDataStore();
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
         }

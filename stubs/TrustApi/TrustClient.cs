@@ -1,6 +1,7 @@
 // Stand-in for the cloud trust service's REST client, written from its callers (037 TrustClientHelper,
-// 095 CwsAuthentication). It talks to whatever trust service the base address names (the cloud
-// stand-in on 127.0.0.1 here) through 015's ServiceClient.
+// 095 CwsAuthentication, 042 TokenHelper). It talks to whatever trust service the base address names
+// (the cloud stand-in on 127.0.0.1 here, stubs/CloudStandIn/Trust) through 015's ServiceClient: both
+// exchanges POST {trust}/tokens.
 using System;
 using System.Net.Http;
 using System.Threading;
@@ -27,21 +28,21 @@ namespace Obrotro.CloudServices.Trust.Api
         {
         }
 
-        /// <summary>Exchanges a client id and secret for a bearer token (POST tokens/clients).</summary>
-        public async Task<TokenExchangeResult> ExchangeSecretAsync(string clientId, string clientSecret, CancellationToken cancellationToken = default)
+        /// <summary>Exchanges a client id and secret for a bearer token.</summary>
+        public Task<TokenExchangeResult> ExchangeSecretAsync(string clientId, string clientSecret, CancellationToken cancellationToken = default)
+            => ExchangeAsync(new { ClientId = clientId, ClientSecret = clientSecret }, cancellationToken);
+
+        /// <summary>Exchanges the code a sign-in redirect carried (for this client and redirect URI) for a bearer token.</summary>
+        public Task<TokenExchangeResult> ExchangeAuthorizationCodeAsync(string code, Uri redirectUri, string clientId, CancellationToken cancellationToken = default)
+            => ExchangeAsync(new { Code = code, RedirectUri = redirectUri?.AbsoluteUri, ClientId = clientId }, cancellationToken);
+
+        private async Task<TokenExchangeResult> ExchangeAsync<T>(T request, CancellationToken cancellationToken)
         {
-            var request = new ClientSecretRequest { ClientId = clientId, ClientSecret = clientSecret };
-            using (var response = await RawPostJsonAsync(cancellationToken, "tokens/clients", request).ConfigureAwait(false))
+            using (var response = await RawPostJsonAsync(cancellationToken, "tokens", request).ConfigureAwait(false))
             {
                 response.EnsureSuccessStatusCode();
                 return await ReadContentAsync<TokenExchangeResult>(response, cancellationToken).ConfigureAwait(false);
             }
-        }
-
-        private sealed class ClientSecretRequest
-        {
-            public string ClientId { get; set; }
-            public string ClientSecret { get; set; }
         }
     }
 }

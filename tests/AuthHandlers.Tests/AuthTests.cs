@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Microsoft.Extensions.Logging.Abstractions;
+using Obrotro.CloudServices.Security.CCAuth;
+using Obrotro.CloudServices.Security.CCAuth.Net;
+using Obrotro.CloudServices.Security.CCAuth.Security;
+using Obrotro.Xaxd.Authentication.EvleVia;
+using Obrotro.Xaxd.Authentication.Interfaces;
+using Obrotro.Xaxd.Authentication.Profiles;
+using Obrotro.Xaxd.Signer.Client;
+using Xunit;
+
+namespace AuthHandlers.Tests
+{
+    /// <summary>AUTH job: signed requests checked by 041's CWSAuth scheme and 042's handles against the cloud stand-in.</summary>
+    public class AuthTests : IClassFixture<StandIn>
+    {
+        private static readonly IdentityValidationContext Root = new IdentityValidationContext { CustomerId = "root", FetchAdminClaims = true };
+        private readonly StandIn _standIn;
+        private readonly ICCAuthHandleWrapper _handle;
+
+        public AuthTests(StandIn standIn)
+        {
+            _standIn = standIn;
+            _handle = new ObviNexAuthHandles(NullLogger<ObviNexAuthHandles>.Instance).Get(standIn.ControlPlane);
+        }
+
+        private Uri Url(string path) => new Uri(_standIn.ServiceUri, path);
+
+        private Task<IIdentityValidationResult> ValidateAsync(string header, string path, IdentityValidationContext context = null)
+            => _handle.ValidateIdentityAsync(header, new RequestMessage { Method = RequestMethod.GET, Uri = Url(path).AbsoluteUri }, context ?? Root);
+
+        [Fact]
+        public async Task A_signed_request_is_authenticated_by_the_CWSAuth_scheme_and_a_bad_signature_is_refused()
+        {
+            using var http = new HttpClient();
+            var request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));
+            request.Headers.TryAddWithoutValidation("Authorization", StandIn.Sign(StandIn.Caller, _standIn.CallerKey, HttpMethod.Get, Url("whoami")));
+            var response = await http.SendAsync(request);
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal(StandIn.Caller, await response.Content.ReadAsStringAsync());
+
+            request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));
+            request.Headers.TryAddWithoutValidation("Authorization", StandIn.Sign(StandIn.Caller, _standIn.OtherKey, HttpMethod.Get, Url("whoami")));
+            Assert.Equal(HttpStatusCode.Unauthorized, (await http.SendAsync(request)).StatusCode);
+        }
+
+        [Fact]
+        public async Task A_validated_service_key_becomes_a_service_principal()
+        {
+            var result = await ValidateAsync(StandIn.Sign(StandIn.Other, _standIn.OtherKey, HttpMethod.Get, Url("x")), "x");
+            Assert.Equal(AuthorizationCode.Ok, result.AuthorizationCode);
+            var principal = await result.ProcessValidatedRequestAsync(_standIn.ControlPlane, "root");
+            Assert.Equal(StandIn.Other, principal.Identity.Name);
+            Assert.True(principal.IsInRole("Service") && principal.IsInRole("SingleTenantService"));
+        }
+
+        [Fact]
+        public async Task A_service_key_is_refused_for_another_request_or_an_unknown_service()
+        {
+            var header = StandIn.Sign(StandIn.Caller, _standIn.CallerKey, HttpMethod.Get, Url("a"));
+            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync(header, "b")).AuthorizationCode);
+            var post = await _handle.ValidateIdentityAsync(header, new RequestMessage { Method = RequestMethod.POST, Uri = Url("a").AbsoluteUri }, Root);
+            Assert.Equal(AuthorizationCode.InvalidServiceKey, post.AuthorizationCode);
+            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync(StandIn.Sign("nosuchsvc", _standIn.CallerKey, HttpMethod.Get, Url("a")), "a")).AuthorizationCode);
+            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync("CWSAuth service=\"bm90LWEta2V5\"", "a")).AuthorizationCode);
+        }
+
+        [Fact]
+        public async Task The_HMAC_header_of_the_request_signer_is_checked_with_the_registered_key()
+        {
+            async Task<string> SignAsync(string key)
+            {
+                var signer = new ObviNexRequestSigner(new ObviNexAuthenticationProfile
+                {
+                    ServiceName = StandIn.HmacService, InstanceId = "i-2", ServiceKey = key, ProfileType = ObviNexProfileType.CloudServiceKey, InMemoryOnly = true
+                });
+                return (await signer.SignAsync(HttpMethod.Get, Url("h"))).Single(h => h.Key == "Authorization").Value;
+            }
+
+            var result = await ValidateAsync(await SignAsync(StandIn.HmacKey), "h");
+            Assert.Equal(AuthorizationCode.Ok, result.AuthorizationCode);
+            Assert.Equal(("hmacsvc", "i-2"), (result.ServiceName, result.ServiceInstanceId));
+            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync(await SignAsync("d3Jvbmc="), "h")).AuthorizationCode);
+        }
+
+        [Fact]
+        public async Task A_bearer_token_is_valid_only_when_the_trust_service_issued_it_for_the_customer()
+        {
+            var token = await TokenHelper.GetBearerTokenAsync(_standIn.RouteTemplate, "client1", "secret", "tx-1");
+            var result = await ValidateAsync("CWSAuth bearer=" + token, "b");
+            Assert.Equal((AuthorizationCode.Ok, "client1", "root"), (result.AuthorizationCode, result.UserId, result.CustomerId));
+            Assert.Equal(AuthorizationCode.InvalidCustomer, (await ValidateAsync("CWSAuth bearer=" + token, "b", new IdentityValidationContext { CustomerId = "cust2" })).AuthorizationCode);
+            Assert.Equal(AuthorizationCode.InvalidBearerToken, (await ValidateAsync("CWSAuth bearer=" + token + "x", "b")).AuthorizationCode);
+        }
+
+        [Fact]
+        public async Task Access_is_granted_only_where_the_users_policies_cover_the_required_policy()
+        {
+            using (var http = new HttpClient())
+            {
+                var policySet = "{\"Id\":\"admin1\",\"Type\":\"User\",\"Policies\":[{\"Permissions\":[\"CC:Admin:RalveVan:*\"],\"Scopes\":[\"CC:c_root:RalveVan:*:*\"]}]}";
+                (await http.PostAsync(new Uri(_standIn.CloudUri, "policysets/policySets"), new StringContent(policySet, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+            }
+
+            var result = await ValidateAsync("CWSAuth bearer=" + await TokenHelper.GetBearerTokenAsync(_standIn.RouteTemplate, "admin1", "secret", "tx-2"), "p");
+            Assert.Equal(AdministratorType.Customer, result.AdministratorType);
+            var context = new AccessQueryContext { CustomerId = "root", UserId = result.UserId, AdminClaims = result.AdminClaims };
+            var template = new AccessPolicy { Permissions = new[] { "CC:Admin:RalveVan:ANY" }, Scopes = new[] { "CC:c_[customer]:RalveVan:ANY:ANY" } };
+
+            Assert.True(_handle.CheckAccess(_handle.GetRequiredPolicy(template, "root"), context));
+            Assert.False(_handle.CheckAccess(_handle.GetRequiredPolicy(template, "cust2"), context));
+            Assert.False(await _handle.CheckAccessAsync(new AccessPolicy { Permissions = new[] { "CC:Admin:Other:ANY" }, Scopes = new[] { "CC:c_root:Other:ANY:ANY" } }, context));
+        }
+    }
+}

@@ -30,5 +30,10 @@ namespace Obrotro.Xaxd.Cloud.ServiceRegistry
                 $"api/service_registry/v1/registry/{Uri.EscapeDataString(body.ServiceRegistryId)}/endpoint_search", body,
                 new Dictionary<string, string> { ["VirtualSiteId"] = virtualSiteId }, cancellationToken);
         }
+
+        /// <summary>Nothing to release: the HttpClient belongs to the factory or lives with the configuration's pipeline.</summary>
+        public void Dispose()
+        {
+        }
     }
 }

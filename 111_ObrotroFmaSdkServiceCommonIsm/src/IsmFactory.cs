@@ -60,9 +60,9 @@ public static class IsmFactory
         int initialSuspensionDurationSeconds,
         int initialRefreshDuration)
     {
-        // The second host argument is true only for managed or mixed hosting, and it only takes
-        // effect in the cloud branch below.
-        var mrClone = ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.Managed || ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.Mixed;
+        // The second host argument (isRunningInContainer) is true only for the in-container hosting
+        // modes, and it only takes effect in the cloud branch below.
+        var mrClone = ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.ConsoleInContainer || ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.WindowsServiceInContainer;
 
         // On premises the host never carries the hosting flag or a host address, whatever the
         // hosting mode is.
@@ -73,7 +73,7 @@ public static class IsmFactory
         {
             // Cloud trust also takes the cloud trust profile and service sid from settings, plus
             // an initial refresh duration that the legacy kind never receives.
-            case InterServiceManagerType.CloudTrust:
+            case InterServiceManagerType.IsmCloudTrust:
             {
                 log.TraceMsg("IsmFactory.Create: Creating IsmCloudTrust for Virtual site id: {0}", virtualSiteId);
                 ism = new InterServiceManagerCloudTrust(
@@ -93,7 +93,7 @@ public static class IsmFactory
 
             // Any unrecognised type value falls through to the legacy manager, so a bad setting
             // still yields a working manager rather than an exception.
-            case InterServiceManagerType.Legacy:
+            case InterServiceManagerType.IsmLegacy:
             default:
             {
                 // default - legacy

@@ -41,7 +41,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
             // ToArray copies only the array, so this also writes the tag into the ServiceInstance
             // objects the caller passed in.
             AddDiscoveryTypeToMetadata(ref _serviceInstances);
-            _ = _ism.Logger?.TraceEntryExit("CcServiceDiscovery.CcServiceDiscovery: Created CcServiceDiscovery with '{0}' initial ServiceInstance objects", _serviceInstances.Length);
+            _ism.Logger?.TraceEntryExit("CcServiceDiscovery.CcServiceDiscovery: Created CcServiceDiscovery with '{0}' initial ServiceInstance objects", _serviceInstances.Length);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
             // service is never called and the same initial array is returned on every call.
             if (!_ism.Initialized)
             {
-                _ = logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: Ism is not initialized, return {0} initial ServiceInstance objects",
+                logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: Ism is not initialized, return {0} initial ServiceInstance objects",
                                                                                                                                          _serviceInstances.Length);
                 return _serviceInstances;
             }
@@ -102,7 +102,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                     // argument appears only in the log message.
                     return proxy.GetRegisteredServiceConnections(null, serviceType, binding, interfaceType, version);
                 }, nameof(IConfigurationServiceApi.GetRegisteredServiceConnections));
-                _ = logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: returned {0} ServiceInstance objects from CCS",
+                logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: returned {0} ServiceInstance objects from CCS",
                                                                                                                      ccsServiceInstances.Length);
                 if (ccsServiceInstances != null)
                 {
@@ -114,7 +114,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                         if (ccsServiceInstances.Length > 0)
                         {
                             Initialized = true;
-                            _ = logger?.TraceMsg("CcServiceDiscovery is initialized for VirtualSiteId: {0}", virtualSiteId);
+                            logger?.TraceMsg("CcServiceDiscovery is initialized for VirtualSiteId: {0}", virtualSiteId);
                         }
                     }
                     // The filtered list only decides whether the configuration service lists any
@@ -134,7 +134,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                  && serviceInstances?.Count == 0)
                 {
                     /* Initial case: CCS has no registered instances of itself, add the initial CCS service instances. */
-                    _ = logger?.TraceErr("CcServiceDiscovery.GetServiceInstances: there are no registered CCS service instances,"
+                    logger?.TraceErr("CcServiceDiscovery.GetServiceInstances: there are no registered CCS service instances,"
                        + " add the initial {0} CCS service instances to the list", _serviceInstances.Length);
                     // CCS returned none of its own instances, so the initial ones are appended to
                     // whatever it did return. If the result is null, the initial list is returned
@@ -147,7 +147,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
             }
             catch (Exception ex)
             {
-                _ = logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: exception thrown {0}, return {1} initial ServiceInstance objects", ex, _serviceInstances.Length);
+                logger?.TraceMsg("CcServiceDiscovery.GetServiceInstances: exception thrown {0}, return {1} initial ServiceInstance objects", ex, _serviceInstances.Length);
                 return _serviceInstances;
             }
         }

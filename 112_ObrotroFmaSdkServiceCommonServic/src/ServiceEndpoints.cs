@@ -369,8 +369,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
 
             // Container hosting modes also record the host name as ContainerId so instances from
             // different containers can be told apart.
-            if ((ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.RunInContainer) ||
-                (ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.RunInContainerWithVirtualAccount))
+            if ((ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.ConsoleInContainer) ||
+                (ServiceSettings.Instance.ServiceHostingMode == ServiceHostingMode.WindowsServiceInContainer))
             {
                 newInstance.MetadataMap.Add("ContainerId", ServiceSettings.Instance.HostName);
             }

@@ -8,9 +8,10 @@ namespace Obrotro.CloudServices.Identity.Api
 
     /// <summary>
     /// The Identity API calls of <see cref="IdentityClient"/> that its wrappers (URI encoding,
-    /// trace context) pass on, plus the admin credentials and the service's base address.
+    /// trace context) pass on, plus the admin credentials and the service's base address; disposing
+    /// it disposes the wrapped client.
     /// </summary>
-    public interface IIdentityClient
+    public interface IIdentityClient : IDisposable
     {
         string Admin { get; }
 
@@ -217,5 +218,7 @@ namespace Obrotro.CloudServices.Identity.Api
         Task<ApiGetVersionResult> GetVersion(IdentityProvider provider, CancellationToken? cancellationToken = null);
 
         Task<ApiProviderPingsResult> GetProviderPings(CancellationToken? cancellationToken = null);
+
+        Task<ApiProviderVersionsResult> GetProviderVersions(CancellationToken? cancellationToken = null);
     }
 }

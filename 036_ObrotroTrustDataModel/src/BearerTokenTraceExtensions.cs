@@ -1,7 +1,7 @@
 namespace Obrotro.Xaxd.Utils.Strings
 {
     /// <summary>Renders a bearer token for traces without the part that makes it usable.</summary>
-    internal static class BearerTokenTraceExtensions
+    public static class BearerTokenTraceExtensions
     {
         /// <summary>
         /// A JWT keeps its header and claims, its signature is dropped when <paramref name="dropSignature"/>;

@@ -889,7 +889,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
             });
         }
 
-        public static DomainDetails GetDomain(string name)
+        public static DomainDetails GetDomain(string name = null)
         {
             DomainInfo domainInfo;
             if (string.IsNullOrEmpty(name))

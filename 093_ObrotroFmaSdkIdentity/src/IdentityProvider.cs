@@ -107,7 +107,7 @@ namespace Obrotro.Fma.Sdk.Identity
 
                     // pluginTypeInfo is reused for all three loads. Each result is copied into its
                     // own property straight after the call that fills it.
-                    this.Providers = Plugin.Load<IIdentityProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
+                    this.Providers = IdentityPluginLoader.Load<IIdentityProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
                         IdentityPattern,
                         ProvidersIgnoreList, assemblyDirectory, out pluginTypeInfo);
                     this.ProvidersTypeInfo = pluginTypeInfo;
@@ -129,7 +129,7 @@ namespace Obrotro.Fma.Sdk.Identity
                         DefaultIdentitySettingsProvider = null;
                     }
 
-                    this.SettingsProviders = Plugin.Load<IIdentitySettingsProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
+                    this.SettingsProviders = IdentityPluginLoader.Load<IIdentitySettingsProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
                         IdentitySettingsPattern,
                         SettingsProvidersIgnoreList, assemblyDirectory, out pluginTypeInfo);
                     this.SettingsProvidersTypeInfo = pluginTypeInfo;
@@ -152,7 +152,7 @@ namespace Obrotro.Fma.Sdk.Identity
 
                     // Authentication plug-ins are found in the same assemblies as identity
                     // providers, so the same pattern and ignore list are reused.
-                    this.AuthenticationProviders = Plugin.Load<IIdentityAuthenticationProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
+                    this.AuthenticationProviders = IdentityPluginLoader.Load<IIdentityAuthenticationProvider, PluginAttribute>(IdentityPluginsLocationAppSetting,
                         IdentityAuthenticationPattern,
                         ProvidersIgnoreList, assemblyDirectory, out pluginTypeInfo);
                     this.AuthenticationProvidersTypeInfo = pluginTypeInfo;

@@ -79,7 +79,7 @@ namespace Obrotro.Fma.Sdk.Identity
             this._hostName = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", hostGlobalProps.HostName, hostGlobalProps.DomainName).TrimEnd('.');
             this._log = log ?? FmaNullLog.Instance;
             CircuitBreakerPolicy circuitBreakerPolicy = Policy.Handle<Exception>().CircuitBreaker(
-                handledEventsAllowedBeforeBreaking: 5,
+                exceptionsAllowedBeforeBreaking: 5,
                 durationOfBreak: TimeSpan.FromMinutes(5),
                 onBreak: (ex, t) =>
                 {

@@ -12,6 +12,8 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         InvalidCustomer,
         InvalidBearerToken,
         InvalidUser,
-        Forbidden
+        Forbidden,
+        InternalError,
+        AclAccessFailed
     }
 }

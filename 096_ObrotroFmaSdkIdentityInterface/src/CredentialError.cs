@@ -16,6 +16,8 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         InternalError,
         SidEnumerationFailed,
         OldPasswordInvalid,
-        NewPasswordInvalid
+        NewPasswordInvalid,
+        PasswordChangeRequired,
+        Unknown
     };
 }

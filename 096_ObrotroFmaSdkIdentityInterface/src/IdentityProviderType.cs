@@ -16,6 +16,10 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         [Description("Google")]
         Google,
         [Description("All")]
-        All
+        All,
+        [Description("AllowList")]
+        AllowList,
+        [Description("SharedKey")]
+        SharedKey
     }
 }

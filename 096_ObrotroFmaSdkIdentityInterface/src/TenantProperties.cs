@@ -11,6 +11,10 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         None = 0,
         TenantId = 1,
         VirtualSiteId = 2,
-        All = TenantId | VirtualSiteId
+        All = TenantId | VirtualSiteId,
+        /// <summary>TenantId holds a customer id.</summary>
+        CustomerId = 4,
+        CID = CustomerId,
+        TID = TenantId
     }
 }

@@ -5,11 +5,8 @@ using System.Reflection;
 using System.Runtime.Versioning;
 using System.Timers;
 
-using Obrotro.CloudServices.Optional;
 using Obrotro.CloudServices.ServiceRuntime.ApiClient;
 using Obrotro.Fma.Sdk.Identity.Interface;
-using Obrotro.Fma.Sdk.Interface.Common;
-using Obrotro.Fma.Sdk.Registry.Interface;
 using Obrotro.Fma.Sdk.ServiceCommon.VirtualSite;
 using Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteManager;
 using Obrotro.Fma.Sdk.Utilities;
@@ -207,7 +204,7 @@ namespace Obrotro.Fma.Sdk.Identity.Settings.Cloud
         {
             string privateKey, serviceName, instanceId;
 
-            using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(SigningKeyLocation))
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(SigningKeyLocation))
             {
                 if (registryKey == null)
                 {
@@ -344,7 +341,7 @@ namespace Obrotro.Fma.Sdk.Identity.Settings.Cloud
         /// <returns>IDictionary</returns>
         private IDictionary<string, object> GetRegistryTenantConfig()
         {
-            using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(this.IdentityCwsRegistry, writable: false))
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(this.IdentityCwsRegistry, writable: false))
             {
                 try
                 {

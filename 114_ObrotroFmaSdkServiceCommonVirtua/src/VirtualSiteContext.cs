@@ -53,6 +53,11 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSite
         private readonly Client _aclStoreClient;
 
         /// <summary>
+        /// The log of the virtual site machinery: the base FMA logger.
+        /// </summary>
+        public static IFmaLog Log => Loggers.Base;
+
+        /// <summary>
         /// The static AsyncLocal VirtualSiteContext slot identifier
         /// </summary>
         public const string VirtualSiteCallContextSlot = "FmaVirtualSiteContext";

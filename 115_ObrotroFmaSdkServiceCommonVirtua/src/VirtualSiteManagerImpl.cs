@@ -1,8 +1,6 @@
 namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteManager
 {
-    using Obrotro.Fma.Sdk.DependencyInjectionContainer;
     using Obrotro.Fma.Sdk.InterServiceManager;
-    using Obrotro.Fma.Sdk.InterServiceManager.Interface;
     using Obrotro.Fma.Sdk.ServiceCommon.Ism;
     using Obrotro.Fma.Sdk.ServiceCommon.VirtualSite;
     using Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteProvider;

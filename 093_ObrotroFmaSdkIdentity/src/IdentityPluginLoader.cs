@@ -47,20 +47,7 @@ namespace Obrotro.Fma.Sdk.Identity
         {
             string configured = ConfigurationManager.AppSettings[key];
             pluginTypeInfo = new IdentityPluginLoader(string.IsNullOrEmpty(configured) ? assemblyDirectory : configured, filePattern, ignoreList).GetPlugins<T, TAttr>();
-            var loaded = new List<GenericPlugin<T>>();
-            foreach (var plugin in pluginTypeInfo)
-            {
-                try
-                {
-                    loaded.Add(new GenericPlugin<T>(plugin.Key, plugin.Value, (T)Activator.CreateInstance(plugin.Value)));
-                }
-                catch (Exception e)
-                {
-                    StaticLogHelper.TraceErr("IdentityPluginLoader.Load: failed to create plugin '{0}' of type '{1}': {2}", plugin.Key, plugin.Value, e);
-                }
-            }
-
-            return loaded;
+            return Plugin.Instantiate<T>(pluginTypeInfo);
         }
     }
 }

@@ -174,7 +174,8 @@ namespace Obrotro.Fma.Sdk.Utilities.Plugin
                 Regex.IsMatch(fileName, "^" + Regex.Escape(ignore).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase));
         }
 
-        private static List<GenericPlugin<T>> Instantiate<T>(IEnumerable<KeyValuePair<string, Type>> plugins)
+        /// <summary>Makes one instance of each plugin type; a plugin whose constructor fails is left out.</summary>
+        public static List<GenericPlugin<T>> Instantiate<T>(IEnumerable<KeyValuePair<string, Type>> plugins)
         {
             var loaded = new List<GenericPlugin<T>>();
             foreach (var plugin in plugins)

@@ -34,7 +34,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         /// <typeparam name="TValue">cached value object type</typeparam>
         /// <param name="settings">CacheEx settings</param>
         /// <returns>Cache instance</returns>
-        public ICacheEx<string, TValue> CreateInstance<TValue>(ICacheExSettings settings)
+        public ICacheEx<string, TValue> CreateInstance<TValue>(ICacheExSettings settings = null)
         {
             // The external store is used only when the flag was set at construction.
             if (this.useExternalCache)

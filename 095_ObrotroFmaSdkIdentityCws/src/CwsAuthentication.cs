@@ -13,8 +13,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
-using Obrotro.CloudServices.Identity.Api.Client;
-using Obrotro.CloudServices.Identity.Api.Models;
 using Obrotro.CloudServices.Security.CCAuth;
 using Obrotro.CloudServices.Security.CCAuth.Cryptography;
 using Obrotro.CloudServices.Security.CCAuth.Interop;
@@ -42,6 +40,8 @@ using Obrotro.Xaxd.Utils.Assembly;
 using Obrotro.Xaxd.Utils.Strings;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
+using AuthorizationCode = Obrotro.Fma.Sdk.Identity.Interface.AuthorizationCode;
+using NativeLibrary = Obrotro.CloudServices.Security.CCAuth.Interop.NativeLibrary;
 
 namespace Obrotro.Fma.Sdk.Identity.Cws
 {
@@ -167,7 +167,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                         ServiceKey = _authSettings.ServiceKeyParams.SigningKey.Value,
                                         CustomerId = _authSettings.TenantName,
                                         InMemoryOnly = true,
-                                        ProfileType = ObviNexProfileType.ObviNexServiceKey,
+                                        ProfileType = ObviNexProfileType.CloudServiceKey,
                                     };
 
                                     _aclStoreClientLogger = new FmaExtensionsLogger(
@@ -460,7 +460,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     var userAccessGranted = CheckAccess(customer, validationResult.UserId,
                         validationResult.AdminClaims, template, ccAuthHandle);
                     authorizationResult.AuthorizationCode =
-                        userAccessGranted ? AuthorizationCode.Success : AuthorizationCode.InsufficientRights;
+                        userAccessGranted ? AuthorizationCode.Ok : AuthorizationCode.Forbidden;
                 }
 
                 logger.TraceMsg("CwsAuthentication.AuthenticateHeaderValue: result: {0} Service: ({1}) InstanceId: ({2})",
@@ -585,15 +585,15 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
                 logger.TraceMsg("ACL Check: Method {0}, URL {1}, ServiceName {2}", method, uri.ToString(), serviceName);
 
-                // _aclStoreClientLogger is shared by every call on this instance; each check
-                // points it at its own caller's logger.
-                _aclStoreClientLogger.SetFmaLogger(logger);
+                // Each check logs through its own caller's logger, with the ACL client's level and
+                // properties.
+                var aclLogger = new FmaExtensionsLogger(logger, _authSettings.AclClientLoggingLevel, _loggingProperties);
                 try
                 {
                     // The path is sent without its leading slash, so /api/items becomes api/items.
                     // The query string is not part of the check.
                     await _aclClientAccessChecker.CheckAccessAsync(_authSettings.AclCategory, _authSettings.AclAlternateCategory, uri.AbsolutePath.ToString().TrimStart('/'),
-                        serviceName, "cwc", new string[] {method.ToString()}, _aclStoreClientLogger, transactionId: transactionId).ConfigureAwait(false);
+                        serviceName, "cwc", new string[] {method.ToString()}, aclLogger, correlationId: transactionId).ConfigureAwait(false);
                     result = true;
                 }
                 catch (UnauthorizedAccessException) { }
@@ -620,9 +620,9 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
             var authzResult = AuthenticateHeaderValue(header, authSettings, uri, requestMessage.RequestMethod, localRequestHandler, disposeLocalHandler, logger);
 
-            // Only an exact Success for a multitenant service key goes through the ACL check.
+            // Only an exact Ok for a multitenant service key goes through the ACL check.
             // Every other result is returned unchanged.
-            if (authzResult.AuthorizationCode == AuthorizationCode.Success)
+            if (authzResult.AuthorizationCode == AuthorizationCode.Ok)
             {
                 if (authzResult.IsMultitenantServiceKey)
                 {
@@ -646,7 +646,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                         logger.TraceMsg($"ACL policy check result: {aclPolicyGranted}");
                     }
 
-                    authzResult.AuthorizationCode = aclPolicyGranted ? AuthorizationCode.Success : AuthorizationCode.AclAccessFailed;
+                    authzResult.AuthorizationCode = aclPolicyGranted ? AuthorizationCode.Ok : AuthorizationCode.AclAccessFailed;
                 }
             }
 

@@ -258,37 +258,36 @@ internal class CwsHelper : IDisposable
     }
 
     /// <summary>
-    /// Translates the service's logon error into the SDK credential error. UserNotFound and
-    /// UserNotRegistered both give InvalidCredentials, so callers cannot tell an unknown user from
-    /// a bad password. UserDisabled and UserAccountDisabled both give AccountDisabled. Any reason
-    /// not listed gives Unknown.
+    /// Translates the service's logon error into the SDK credential error. InvalidUsername and
+    /// LogonFailure both give InvalidCredentials, so callers cannot tell an unknown user from
+    /// a bad password. Any reason not listed gives Unknown.
     /// </summary>
     private static CredentialError GetCredentialError(LogonUserErrorReason cwsLogonError)
     {
         CredentialError reason;
         switch (cwsLogonError)
         {
-            case LogonUserErrorReason.UserNotFound:
-            case LogonUserErrorReason.UserNotRegistered:
+            case LogonUserErrorReason.InvalidUsername:
+            case LogonUserErrorReason.LogonFailure:
                 reason = CredentialError.InvalidCredentials;
                 break;
-            case LogonUserErrorReason.ChangePasswordNeeded:
+            case LogonUserErrorReason.PasswordChangeRequired:
                 reason = CredentialError.PasswordChangeRequired;
                 break;
-            case LogonUserErrorReason.UserLockedOut:
-                reason = CredentialError.AccountLockedOut;
+            case LogonUserErrorReason.AccountLocked:
+                reason = CredentialError.LockedCredentials;
                 break;
             case LogonUserErrorReason.PasswordExpired:
-                reason = CredentialError.PasswordExpired;
+                reason = CredentialError.ExpiredPassword;
                 break;
-            case LogonUserErrorReason.UserDisabled:
-                reason = CredentialError.AccountDisabled;
+            case LogonUserErrorReason.AccountDisabled:
+                reason = CredentialError.DisabledCredentials;
                 break;
-            case LogonUserErrorReason.UserExpired:
-                reason = CredentialError.AccountExpired;
+            case LogonUserErrorReason.AccountExpired:
+                reason = CredentialError.ExpiredCredentials;
                 break;
-            case LogonUserErrorReason.UserAccountDisabled:
-                reason = CredentialError.AccountDisabled;
+            case LogonUserErrorReason.AccountRestricted:
+                reason = CredentialError.AccountRestricted;
                 break;
             default:
                 reason = CredentialError.Unknown;
@@ -356,9 +355,9 @@ internal class CwsHelper : IDisposable
                 // The presence of an old password decides between a change, which needs the old
                 // password, and an administrative reset, which passes null for the old key.
                 var resetPasswordTask = oldPassword != null
-                ? identityClient.ForestDomainChangePassword(IdentityProvider.Windows, forest, domain, userId, oldPasswordKey,
+                ? identityClient.ForestDomainChangePassword(IdentityProvider.AD, forest, domain, userId, oldPasswordKey,
                                                 newPasswordKey, directoryServerHint, adminUserName, adminPasswordKey)
-                : identityClient.ForestDomainResetPassword(IdentityProvider.Windows, forest, domain, userId, null,
+                : identityClient.ForestDomainResetPassword(IdentityProvider.AD, forest, domain, userId, null,
                                                newPasswordKey, directoryServerHint, adminUserName, adminPasswordKey);
                 var changePasswordResult = WaitForTask(resetPasswordTask);
                 // An unsuccessful result becomes a plain Exception whose message includes the
@@ -412,7 +411,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var loginTask = identityClient.ForestDomainLogonUser(
-                    IdentityProvider.Windows, forest, domain, userId, loginPasswordKey);
+                    IdentityProvider.AD, forest, domain, userId, loginPasswordKey);
                 var logonUserResult = WaitForTask(loginTask);
                 if (logonUserResult.IsSuccessful)
                 {
@@ -473,7 +472,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallForestAuthenticate", null, true, transactionId);
             using (identityClient)
             {
-                var loginTask = identityClient.ForestLogonUser(IdentityProvider.Windows, forest, userId, loginPasswordKey);
+                var loginTask = identityClient.ForestLogonUser(IdentityProvider.AD, forest, userId, loginPasswordKey);
                 var logonUserResult = WaitForTask(loginTask);
                 if (logonUserResult.IsSuccessful)
                 {
@@ -530,7 +529,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var userDetails = identityClient.GetForestUser(
-                    forest, adminUserName, adminPasswordKey, IdentityProvider.Windows, id, includeNestedGroups: includeNestedGroups);
+                    forest, adminUserName, adminPasswordKey, IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
 
                 var task = WaitForTask(userDetails);
                 // A user returned without a SID is treated as missing and raised as
@@ -589,7 +588,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallGetForestDomainUser", null, true, transactionId);
             using (identityClient)
             {
-                var userDetails = identityClient.GetForestDomainUser(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.Windows, id, includeNestedGroups: includeNestedGroups);
+                var userDetails = identityClient.GetForestDomainUser(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
 
                 var task = WaitForTask(userDetails);
                 // Same rule as CallGetForestUser: a user with no SID is reported as not found.
@@ -610,6 +609,46 @@ internal class CwsHelper : IDisposable
         {
             StaticLogHelper<StaticFmaLogBuilder>.TraceErr("CallGetForestDomainUser: Failed to fetch user {0} domain {1} in forest {2}, " +
                                                                                   "encountered unexpected exception {3}", id, domain, forest, e);
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// The SIDs of the domain local security groups the user belongs to in the given domain.
+    /// </summary>
+    internal List<string> CallGetForestDomainLocalGroups(
+                                    Domain domain,
+                                    string id,
+                                    string adminUserName,
+                                    SecureString adminPassword,
+                                    string transactionId = null)
+    {
+        try
+        {
+            if (string.IsNullOrEmpty(transactionId))
+            {
+                transactionId = Activity.Current?.TransactionId() ?? Guid.NewGuid().ToString();
+            }
+            string adminPasswordKey = null;
+            if (!string.IsNullOrEmpty(adminUserName))
+            {
+                adminPasswordKey = WaitForTask(StorePasswordAsync(adminPassword, transactionId));
+            }
+            using (var identityClient = GetIdentityClient("CallGetForestDomainLocalGroups", null, true, transactionId))
+            {
+                var groups = WaitForTask(identityClient.GetForestDomainUserGroups(domain.Forest, domain.Name, adminUserName, adminPasswordKey, IdentityProvider.AD, id,
+                    groupCategory: GroupCategory.Security.ToString(), groupScope: GroupScope.DomainLocal.ToString()));
+                return groups?.Items?.Where(g => !string.IsNullOrEmpty(g.SecurityId)).Select(g => g.SecurityId).ToList() ?? new List<string>();
+            }
+        }
+        catch (AggregateException ae)
+        {
+            throw HandleAggregateException(ae);
+        }
+        catch (Exception e)
+        {
+            StaticLogHelper<StaticFmaLogBuilder>.TraceErr("CallGetForestDomainLocalGroups: Failed to fetch the local groups of user {0} in domain {1}, " +
+                                                          "encountered unexpected exception {2}", id, domain.Name, e);
             throw;
         }
     }
@@ -641,16 +680,16 @@ internal class CwsHelper : IDisposable
             }
             // Selects the search type by the UserType bits. Without User, the search is Group,
             // even when Group is also absent. With User but without Group, it is User. With both,
-            // it stays Insensitive. Example: User|Group gives Insensitive, User gives User, Group
+            // it stays UserOrGroupSearch. Example: User|Group gives UserOrGroupSearch, User gives User, Group
             // gives Group, and 0 gives Group.
-            SearchType searchType = SearchType.Insensitive;
+            SearchType searchType = SearchType.UserOrGroupSearch;
             if ((type & UserType.User) != UserType.User)
             {
-                searchType = SearchType.Group;
+                searchType = SearchType.GroupSearch;
             }
             else if ((type & UserType.Group) != UserType.Group)
             {
-                searchType = SearchType.User;
+                searchType = SearchType.UserSearch;
             }
             if (string.IsNullOrEmpty(transactionId))
             {
@@ -669,7 +708,7 @@ internal class CwsHelper : IDisposable
                 // Guid.Empty means no parent container, and null is sent.
                 var ouuid = parentOu == Guid.Empty ? null : parentOu.ToString();
                 var result = identityClient.GetForestDomainUsers(forest, domain, adminUserName, adminPasswordKey,
-                    IdentityProvider.Windows,
+                    IdentityProvider.AD,
                     new RequestQueryOptions() { Container = ouuid,
                                                 Filter = name.SearchPattern(patternMatchType),
                                                 SearchType = searchType,
@@ -719,17 +758,16 @@ internal class CwsHelper : IDisposable
             {
                 throw new IdentityLookupFailureException("Lookup cannot be performed as no domain name was specified");
             }
-            // Unlike the user and machine listings, this ORs the requested kinds onto Insensitive
-            // instead of replacing it. Example: User|Group gives Insensitive|User|Group, and 0
-            // leaves Insensitive alone.
-            SearchType searchType = SearchType.Insensitive;
-            if ((type & UserType.User) == UserType.User)
+            // Unlike the user and machine listings, 0 leaves UserOrGroupSearch alone here. Example:
+            // User|Group and 0 give UserOrGroupSearch, User gives UserSearch, Group gives GroupSearch.
+            SearchType searchType = SearchType.UserOrGroupSearch;
+            if ((type & (UserType.User | UserType.Group)) == UserType.User)
             {
-                searchType |= SearchType.User;
+                searchType = SearchType.UserSearch;
             }
-            if ((type & UserType.Group) == UserType.Group)
+            if ((type & (UserType.User | UserType.Group)) == UserType.Group)
             {
-                searchType |= SearchType.Group;
+                searchType = SearchType.GroupSearch;
             }
             if (string.IsNullOrEmpty(transactionId))
             {
@@ -802,14 +840,14 @@ internal class CwsHelper : IDisposable
             }
             // Same selection as CallGetForestDomainUsers: a missing User bit forces Group, and
             // User without Group gives User.
-            SearchType searchType = SearchType.Insensitive;
+            SearchType searchType = SearchType.UserOrGroupSearch;
             if ((type & UserType.User) != UserType.User)
             {
-                searchType = SearchType.Group;
+                searchType = SearchType.GroupSearch;
             }
             else if ((type & UserType.Group) != UserType.Group)
             {
-                searchType = SearchType.User;
+                searchType = SearchType.UserSearch;
             }
             if (string.IsNullOrEmpty(transactionId))
             {
@@ -827,7 +865,7 @@ internal class CwsHelper : IDisposable
             {
                 var ouuid = parentOu == Guid.Empty ? null : parentOu.ToString();
                 var result = identityClient.GetForestUsers(
-                    forest, adminUserName, adminPasswordKey, IdentityProvider.Windows,
+                    forest, adminUserName, adminPasswordKey, IdentityProvider.AD,
                     new RequestQueryOptions()
                     {
                         Container = ouuid,
@@ -990,7 +1028,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var computerDetails = identityClient.GetForestComputer(forest, adminUserName, adminPasswordKey,
-                    IdentityProvider.Windows, id, includeNestedGroups: includeNestedGroups);
+                    IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
                 var task = WaitForTask(computerDetails);
                 return task;
             }
@@ -1043,7 +1081,7 @@ internal class CwsHelper : IDisposable
             {
                 var ouuid = parentOu == Guid.Empty ? null : parentOu.ToString();
                 var result = identityClient.GetForestComputers(
-                    forest, adminUserName, adminPasswordKey, IdentityProvider.Windows,
+                    forest, adminUserName, adminPasswordKey, IdentityProvider.AD,
                     new RequestQueryOptions()
                     {
                         Container = ouuid,
@@ -1102,7 +1140,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var computerDetails = identityClient.GetForestDomainComputer(forest, domain, adminUserName, adminPasswordKey,
-                    id, IdentityProvider.Windows, directoryServerHint: directoryServerHint, resourceLocation: resourceLocation, includeNestedGroups: includeNestedGroups);
+                    id, IdentityProvider.AD, server: directoryServerHint, resourceLocationId: resourceLocation, includeNestedGroups: includeNestedGroups);
                 var task = WaitForTask(computerDetails);
                 return task;
             }
@@ -1159,7 +1197,7 @@ internal class CwsHelper : IDisposable
             {
                 var ouuid = parentOu == Guid.Empty ? null : parentOu.ToString();
                 var result = identityClient.GetForestDomainComputers(
-                    forest, domain, adminUserName, adminPasswordKey, IdentityProvider.Windows,
+                    forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD,
                     new RequestQueryOptions()
                     {
                         Container = ouuid,
@@ -1228,7 +1266,7 @@ internal class CwsHelper : IDisposable
                     Provider = "AD",
                     Admin = adminUserName,
                     Key = adminPasswordKey,
-                    SearchType = SearchType.Insensitive,
+                    SearchType = SearchType.UserOrGroupSearch,
                     QueryOptions = new FilterOptions()
                     {
                         Filter = filter.SearchPattern(patternMatchType),
@@ -1319,8 +1357,8 @@ internal class CwsHelper : IDisposable
                 // A null id and Guid.Empty both mean no resource location, and null is sent.
                 var resourceLocation = resourceLocationId != Guid.Empty && resourceLocationId != null ? resourceLocationId.ToString() : null;
                 var createDomainComputer = identityClient.ForestCreateDomainComputer(
-                    IdentityProvider.Windows, forest, domain, parentou, computerName, accountName, passwordKey,
-                    adminUserName, adminPasswordKey, CancellationToken.None, sid, ddnsDnsName, additionalDnsNames, resourceLocation: resourceLocation);
+                    IdentityProvider.AD, forest, domain, parentou, computerName, accountName, passwordKey,
+                    adminUserName, adminPasswordKey, CancellationToken.None, sid, ddnsDnsName, additionalDnsNames, resourceLocationId: resourceLocation);
                 var task = WaitForTask(createDomainComputer);
                 return task;
             }
@@ -1379,7 +1417,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var updateDomainComputer = identityClient.ForestUpdateDomainComputer(
-                    forest, domain, computerId, adminUserName, storedPasswordKey, IdentityProvider.Windows,
+                    forest, domain, computerId, adminUserName, storedPasswordKey, IdentityProvider.AD,
                     userCertificate, null, null, directoryServerHint, CancellationToken.None);
                 var task = WaitForTask(updateDomainComputer);
                 return task;
@@ -1430,8 +1468,8 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var deleteComputer = identityClient.ForestDeleteDomainComputer(
-                    IdentityProvider.Windows, forest, domain, id, adminUserName, adminPasswordKey,
-                    directoryServerHint: directoryServerHint);
+                    IdentityProvider.AD, forest, domain, id, adminUserName, adminPasswordKey,
+                    CancellationToken.None, server: directoryServerHint);
                 var task = WaitForTask(deleteComputer);
                 // A null result counts as failure.
                 return task != null && task.IsSuccessful;
@@ -1482,8 +1520,8 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var enableComputer = identityClient.ForestEnableDisableDomainComputer(
-                    IdentityProvider.Windows, forest, domain, id, true, adminUserName,
-                    adminPasswordKey, directoryServerHint: directoryServerHint);
+                    IdentityProvider.AD, forest, domain, id, true, adminUserName,
+                    adminPasswordKey, CancellationToken.None, server: directoryServerHint);
                 var task = WaitForTask(enableComputer);
                 return task != null && task.IsSuccessful;
             }
@@ -1533,8 +1571,8 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var disableComputer = identityClient.ForestEnableDisableDomainComputer(
-                    IdentityProvider.Windows, forest, domain, id, false, adminUserName,
-                    adminPasswordKey, directoryServerHint: directoryServerHint);
+                    IdentityProvider.AD, forest, domain, id, false, adminUserName,
+                    adminPasswordKey, CancellationToken.None, server: directoryServerHint);
                 var task = WaitForTask(disableComputer);
                 return task != null && task.IsSuccessful;
             }
@@ -1596,8 +1634,8 @@ internal class CwsHelper : IDisposable
                 // The presence of an old password selects a change; otherwise an administrative
                 // reset with a null old key.
                 var resetPasswordTask = oldPassword != null
-                    ? identityClient.ForestDomainComputerChangePassword(IdentityProvider.Windows, forest, domain, id, oldMachinePasswordKey, newMachinePasswordKey, directoryServerHint, adminUserName, adminPasswordKey)
-                    : identityClient.ForestDomainComputerResetPassword(IdentityProvider.Windows, forest, domain, id, null, newMachinePasswordKey, directoryServerHint, adminUserName, adminPasswordKey);
+                    ? identityClient.ForestDomainComputerChangePassword(IdentityProvider.AD, forest, domain, id, oldMachinePasswordKey, newMachinePasswordKey, directoryServerHint, adminUserName, adminPasswordKey)
+                    : identityClient.ForestDomainComputerResetPassword(IdentityProvider.AD, forest, domain, id, null, newMachinePasswordKey, directoryServerHint, adminUserName, adminPasswordKey);
                 var changePasswordResult = WaitForTask(resetPasswordTask);
                 // A failure always throws, so the method never returns false. When the service
                 // gives no error details, the message uses the fixed fallback text.
@@ -1660,7 +1698,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallGetForestDomainPrimaryServer", null, true, transactionId);
             using (identityClient)
             {
-                var result = identityClient.GetPreferredForestDomainServer(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.Windows);
+                var result = identityClient.GetPreferredForestDomainServer(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
                 var task = WaitForTask(result);
                 return task;
             }
@@ -1707,7 +1745,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallGetForestDomainServersV2", null, true, transactionId);
             using (identityClient)
             {
-                var result = identityClient.GetForestDomainServersV2(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.Windows);
+                var result = identityClient.GetForestDomainServersV2(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
                 var task = WaitForTask(result);
                 return task;
             }
@@ -1753,7 +1791,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallGetForestDomains", null, true, transactionId);
             using (identityClient)
             {
-                var result = identityClient.GetForestDomains(forest, adminUserName, adminPasswordKey, IdentityProvider.Windows, parentDomain,
+                var result = identityClient.GetForestDomains(forest, adminUserName, adminPasswordKey, IdentityProvider.AD, parentDomain,
                     new RequestQueryOptions()
                     {
                         Recursive = recursive,
@@ -1807,7 +1845,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var task = identityClient.GetForestDomain(forest, domain, adminUserName,
-                    adminPasswordKey, IdentityProvider.Windows);
+                    adminPasswordKey, IdentityProvider.AD);
                 var result = WaitForTask(task);
                 // The domain argument may be a name or a SID. The result counts as found if either
                 // one matches, ignoring case; otherwise it is reported as not found.
@@ -1875,7 +1913,7 @@ internal class CwsHelper : IDisposable
                         // most its first 100 domains.
                         do
                         {
-                            var domainsInForestTask = identityClient.GetForestDomains(forest.ForestName, adminUserName, adminPasswordKey, IdentityProvider.Windows, null,
+                            var domainsInForestTask = identityClient.GetForestDomains(forest.ForestName, adminUserName, adminPasswordKey, IdentityProvider.AD, null,
                                 new RequestQueryOptions()
                                 {
                                     Recursive = true,
@@ -2014,7 +2052,7 @@ internal class CwsHelper : IDisposable
             {
                 var ouuid = parentOu == Guid.Empty ? null : parentOu.ToString();
                 var result = identityClient.GetForestContainers(
-                    forest, adminUserName, adminPasswordKey, IdentityProvider.Windows,
+                    forest, adminUserName, adminPasswordKey, IdentityProvider.AD,
                     new RequestQueryOptions()
                     {
                         Container = ouuid,
@@ -2066,7 +2104,7 @@ internal class CwsHelper : IDisposable
             var identityClient = GetIdentityClient("CallGetForestContainer", null, true, transactionId);
             using (identityClient)
             {
-                var containerDetails = identityClient.GetForestContainer(forest, dn, adminUserName, adminPasswordKey, IdentityProvider.Windows);
+                var containerDetails = identityClient.GetForestContainer(forest, dn, adminUserName, adminPasswordKey, IdentityProvider.AD);
                 var task = WaitForTask(containerDetails);
                 return task;
             }
@@ -2115,7 +2153,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var containerDetails = identityClient.GetForestDomainContainer(forest, domain, adminUserName, adminPasswordKey,
-                    dn, IdentityProvider.Windows); 
+                    dn, IdentityProvider.AD); 
                 var task = WaitForTask(containerDetails);
                 return task;
             }
@@ -2179,7 +2217,7 @@ internal class CwsHelper : IDisposable
                         Skip = skip,
                         Take = take,
                         Recursive = recursive
-                    }, forest, domain, adminUserName, adminPasswordKey, IdentityProvider.Windows);
+                    }, forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
                 var task = WaitForTask(result);
                 return task?.Items;
             }
@@ -2227,12 +2265,12 @@ internal class CwsHelper : IDisposable
                 // domain-scoped call.
                 if (domain == null)
                 {
-                    var task = identityClient.GetForestSite(forest, nameOrId, IdentityProvider.Windows, adminUserName, adminPasswordKey);
+                    var task = identityClient.GetForestSite(forest, nameOrId, IdentityProvider.AD, adminUserName, adminPasswordKey);
                     return WaitForTask(task);
                 }
                 else
                 {
-                    var task = identityClient.GetForestDomainSite(forest, domain, nameOrId, IdentityProvider.Windows, adminUserName, adminPasswordKey);
+                    var task = identityClient.GetForestDomainSite(forest, domain, nameOrId, IdentityProvider.AD, adminUserName, adminPasswordKey);
                     return WaitForTask(task);
                 }
             }
@@ -2282,13 +2320,13 @@ internal class CwsHelper : IDisposable
                 // domain-scoped call.
                 if (domain == null)
                 {
-                    var task = identityClient.GetForestSites(forest, IdentityProvider.Windows, adminUserName,
+                    var task = identityClient.GetForestSites(forest, IdentityProvider.AD, adminUserName,
                                                          adminPasswordKey, filter, skip, limit);
                     return WaitForTask(task);
                 }
                 else
                 {
-                    var task = identityClient.GetForestDomainSites(forest, domain, IdentityProvider.Windows,
+                    var task = identityClient.GetForestDomainSites(forest, domain, IdentityProvider.AD,
                                                             adminUserName, adminPasswordKey, filter, skip, limit);
                     return WaitForTask(task);
                 }

@@ -14,9 +14,7 @@ using System.Threading.Tasks;
 using Obrotro.CloudServices.Directory.Api.Client;
 using Obrotro.CloudServices.Directory.Api.Client.Models;
 using Obrotro.CloudServices.Identity.Api;
-using Obrotro.CloudServices.Security.CCAuth.Managed;
 using Obrotro.CloudServices.ServiceRuntime.ApiClient;
-using Obrotro.CloudServices.Utilities;
 using Obrotro.Fma.Sdk.ActiveDirectory;
 using Obrotro.Fma.Sdk.ActiveDirectory.Interfaces;
 using Obrotro.Fma.Sdk.Identity.Common;
@@ -27,6 +25,8 @@ using Obrotro.Fma.Sdk.Utilities.Plugin;
 using Obrotro.Fma.Sdk.Utilities.Sids;
 using Obrotro.Xaxd.Utils.Strings;
 using Obrotro.Fma.Sdk.Utilities.Service;
+using RequestQueryOptions = Obrotro.CloudServices.Directory.Api.Client.Models.RequestQueryOptions;
+using StaticLogHelper = Obrotro.Fma.Sdk.Utilities.Logging.StaticLogHelper<Obrotro.Fma.Sdk.Utilities.StaticFmaLogBuilder>;
 
 namespace Obrotro.Fma.Sdk.Identity.Cws
 {
@@ -929,7 +929,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain parentDomain;
             try
             {
-                parentDomain = GetDomain(parentDomainName, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                parentDomain = GetDomain(parentDomainName, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -972,7 +972,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 {
                     try
                     {
-                        parentDomain = GetDomain(parentDomainName, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                        parentDomain = GetDomain(parentDomainName, DomainProperties.Name, adminUserName, adminPassword, loggingId);
                     }
                     catch (Exception e)
                     {
@@ -1096,7 +1096,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 Domain domainObject;
                 try
                 {
-                    domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                    domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
                 }
                 catch (Exception e)
                 {
@@ -1232,7 +1232,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     StaticLogHelper.TraceMsg("Looking up machines using CC Bulk APIs.");
                     // The domain's Parent is passed to the bulk API as a GUID. A missing or
                     // non-GUID Parent leaves Guid.Empty.
-                    var domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                    var domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
                     var domainParentGuid = Guid.Empty;
                     if (domainObject != null && !string.IsNullOrWhiteSpace(domainObject.Parent))
                     {
@@ -1305,7 +1305,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain domainObject;
             try
             {
-                domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -1516,7 +1516,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain domainObject;
             try
             {
-                domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -2003,7 +2003,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain domainObject;
             try
             {
-                domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -2171,7 +2171,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
                 // Get users using the new Bulk CC User APIs
                 StaticLogHelper.TraceMsg("UserIdentity.GetUsers() - Getting users using CC Bulk APIs.");
-                var domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                var domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
                 var domainParentGuid = Guid.Empty;
                 if (domainObject != null && !string.IsNullOrWhiteSpace(domainObject.Parent))
                 {
@@ -2217,7 +2217,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain domainObject;
             try
             {
-                domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -2385,7 +2385,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             Domain domainObject;
             try
             {
-                domainObject = GetDomain(domain, DomainProperties.DomainName, adminUserName, adminPassword, loggingId);
+                domainObject = GetDomain(domain, DomainProperties.Name, adminUserName, adminPassword, loggingId);
             }
             catch (Exception e)
             {
@@ -2438,10 +2438,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             string filterOption;
             switch (directoryContext.IdentityProvider)
             {
-                case IdentityProviderType.ActiveDirectory:
+                case IdentityProviderType.AD:
                     filterOption = "anr";
                     break;
-                case IdentityProviderType.AzureActiveDirectory:
+                case IdentityProviderType.AzureAD:
                     // For Azure AD, a non-empty GUID is treated as an object id ("oid"). A
                     // non-GUID falls back to ambiguous name resolution ("anr"). Guid.Empty is
                     // excluded, so an all-zero GUID is searched by name.

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using Obrotro.CloudServices.Identity.Api;
-using Obrotro.CloudServices.Trust.Api.Client;
 using Obrotro.Fma.Sdk.Identity.Interface;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Trust.DataModel;
@@ -14,6 +13,7 @@ using System.Text;
 using DirectoryContext = Obrotro.Fma.Sdk.Identity.Interface.DirectoryContext;
 using BaseApi = Obrotro.CloudServices.Identity.Api.AdBaseCoreObject;
 using Machine = Obrotro.Fma.Sdk.Identity.Interface.Machine;
+using StaticLogHelper = Obrotro.Fma.Sdk.Utilities.Logging.StaticLogHelper<Obrotro.Fma.Sdk.Utilities.StaticFmaLogBuilder>;
 
 #endregion Using Directives
 
@@ -518,10 +518,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 result.DenyOnlySids = Array.Empty<string>();
             }
 
-            if ((UserProperties.DaysUntilPasswordExpiry & propertiesToRetrieve) == UserProperties.DaysUntilPasswordExpiry)
+            if ((UserProperties.PasswordExpiry & propertiesToRetrieve) == UserProperties.PasswordExpiry)
             {
                 result.DaysUntilPasswordExpiry = userDetails.DaysUntilPasswordExpiry;
-                result.PropertiesFetched |= UserProperties.DaysUntilPasswordExpiry;
+                result.PropertiesFetched |= UserProperties.PasswordExpiry;
             }
 
             if ((UserProperties.IsBuiltIn & propertiesToRetrieve) == UserProperties.IsBuiltIn)
@@ -606,16 +606,16 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 result.PropertiesFetched |= UserProperties.Mobile;
             }
 
-            if ((UserProperties.IsDisabled & propertiesToRetrieve) == UserProperties.IsDisabled)
+            if ((UserProperties.Disabled & propertiesToRetrieve) == UserProperties.Disabled)
             {
                 result.IsDisabled = !userDetails.IsEnabled;
-                result.PropertiesFetched |= UserProperties.IsDisabled;
+                result.PropertiesFetched |= UserProperties.Disabled;
             }
 
-            if ((UserProperties.IsLocked & propertiesToRetrieve) == UserProperties.IsLocked)
+            if ((UserProperties.Locked & propertiesToRetrieve) == UserProperties.Locked)
             {
                 result.IsLocked = userDetails.IsAccountLocked;
-                result.PropertiesFetched |= UserProperties.IsLocked;
+                result.PropertiesFetched |= UserProperties.Locked;
             }
 
             return result;
@@ -721,16 +721,16 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 result.PropertiesFetched |= MachineProperties.ForestName;
             }
 
-            if ((MachineProperties.IsDisabled & propertiesToRetrieve) == MachineProperties.IsDisabled)
+            if ((MachineProperties.Disabled & propertiesToRetrieve) == MachineProperties.Disabled)
             {
                 result.IsDisabled = !machineDetails.IsEnabled;
-                result.PropertiesFetched |= MachineProperties.IsDisabled;
+                result.PropertiesFetched |= MachineProperties.Disabled;
             }
 
-            if ((MachineProperties.IsLocked & propertiesToRetrieve) == MachineProperties.IsLocked)
+            if ((MachineProperties.Locked & propertiesToRetrieve) == MachineProperties.Locked)
             {
                 result.IsLocked = machineDetails.IsAccountLocked;
-                result.PropertiesFetched |= MachineProperties.IsLocked;
+                result.PropertiesFetched |= MachineProperties.Locked;
             }
 
             if ((MachineProperties.UserCertificate & propertiesToRetrieve) == MachineProperties.UserCertificate)
@@ -765,10 +765,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             // relies on ApiCreateComputerResult being usable as an ApiGetComputersResult.
             var result = ConvertToMachineIdentity(machineDetails, propertiesToRetrieve, objectDetailsProvider);
 
-            if ((MachineProperties.Server & propertiesToRetrieve) == MachineProperties.Server)
+            if ((MachineProperties.DirectoryServer & propertiesToRetrieve) == MachineProperties.DirectoryServer)
             {
                 result.DirectoryServer = machineDetails.Server;
-                result.PropertiesFetched |= MachineProperties.Server;
+                result.PropertiesFetched |= MachineProperties.DirectoryServer;
             }
 
             return result;
@@ -835,14 +835,14 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             {
                 CloudServices.Directory.Api.Client.DirectoryContextAd ccDirectoryContextAd => new DirectoryContext
                 {
-                    IdentityProvider = IdentityProviderType.Ad,
+                    IdentityProvider = IdentityProviderType.AD,
                     Forest = ccDirectoryContextAd.Forest,
                     Domain = ccDirectoryContextAd.Domain,
                 },
 
                 CloudServices.Directory.Api.Client.DirectoryContextAzureAd ccDirectoryContextAd => new DirectoryContext
                 {
-                    IdentityProvider = IdentityProviderType.AzureAd,
+                    IdentityProvider = IdentityProviderType.AzureAD,
                     TenantId = ccDirectoryContextAd.TenantId,
                 },
 
@@ -872,18 +872,18 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             // copied only for the provider that uses them.
             switch (xdDirectoryContext.IdentityProvider)
             {
-                case IdentityProviderType.Ad:
+                case IdentityProviderType.AD:
                     return new CloudServices.Directory.Api.Client.DirectoryContextAd
                     {
-                        IdentityProvider = CloudServices.Directory.Api.Client.Models.IdentityProvider.Ad,
+                        IdentityProvider = CloudServices.Directory.Api.Client.Models.IdentityProvider.AD,
                         Forest = xdDirectoryContext.Forest,
                         Domain = xdDirectoryContext.Domain,
                     };
 
-                case IdentityProviderType.AzureAd:
+                case IdentityProviderType.AzureAD:
                     return new CloudServices.Directory.Api.Client.DirectoryContextAzureAd
                     {
-                        IdentityProvider = CloudServices.Directory.Api.Client.Models.IdentityProvider.AzureAd,
+                        IdentityProvider = CloudServices.Directory.Api.Client.Models.IdentityProvider.AzureAD,
                         TenantId = xdDirectoryContext.TenantId,
                     };
 
@@ -969,7 +969,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             // the constant "Google".
             switch (xdUser.DirectoryContext.IdentityProvider)
             {
-                case IdentityProviderType.Ad:
+                case IdentityProviderType.AD:
                     // Only the AD provider derives the Sid, taking the text after the last "/" of
                     // the sid claim.
                     xdUser.Sid = GetPropertyFromClaim(xdUser.IdentityClaims.Sid);
@@ -981,7 +981,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     xdUser.PropertiesFetched |= UserProperties.ForestName;
                     break;
 
-                case IdentityProviderType.AzureAd:
+                case IdentityProviderType.AzureAD:
                     xdUser.ForestName = xdUser.DirectoryContext?.TenantId;
                     xdUser.PropertiesFetched |= UserProperties.ForestName;
                     break;
@@ -1041,7 +1041,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             {
                 switch (xdUser.DirectoryContext.IdentityProvider)
                 {
-                    case IdentityProviderType.Ad:
+                    case IdentityProviderType.AD:
                         foreach (var kvpValue in xdUser.PropertiesEx)
                         {
                             // Entries with null values are skipped, so the casts below only ever
@@ -1085,12 +1085,12 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                 else if (kvpValue.Key.Equals("IsAccountEnabled", StringComparison.OrdinalIgnoreCase))
                                 {
                                     xdUser.IsDisabled = !((bool)kvpValue.Value);
-                                    xdUser.PropertiesFetched |= UserProperties.IsDisabled;
+                                    xdUser.PropertiesFetched |= UserProperties.Disabled;
                                 }
                                 else if (kvpValue.Key.Equals("IsAccountLocked", StringComparison.OrdinalIgnoreCase))
                                 {
                                     xdUser.IsLocked = (bool)kvpValue.Value;
-                                    xdUser.PropertiesFetched |= UserProperties.IsLocked;
+                                    xdUser.PropertiesFetched |= UserProperties.Locked;
                                 }
                                 else if (kvpValue.Key.Equals("IsSecurityGroup", StringComparison.OrdinalIgnoreCase))
                                 {
@@ -1099,7 +1099,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                 else if (kvpValue.Key.Equals("DaysUntilPasswordExpiry", StringComparison.OrdinalIgnoreCase))
                                 {
                                     xdUser.DaysUntilPasswordExpiry = (long?)kvpValue.Value;
-                                    xdUser.PropertiesFetched |= UserProperties.DaysUntilPasswordExpiry;
+                                    xdUser.PropertiesFetched |= UserProperties.PasswordExpiry;
                                 }
                                 else if (kvpValue.Key.Equals("PasswordNeverExpires", StringComparison.OrdinalIgnoreCase))
                                 {
@@ -1109,7 +1109,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                     // previous branch records, so PropertiesFetched cannot tell
                                     // which of the two keys was seen.
                                     xdUser.PasswordCanExpire = ((bool?)kvpValue.Value).HasValue ? !((bool?)kvpValue.Value).Value : null;
-                                    xdUser.PropertiesFetched |= UserProperties.DaysUntilPasswordExpiry;
+                                    xdUser.PropertiesFetched |= UserProperties.PasswordExpiry;
                                 }
                                 else if (kvpValue.Key.Equals("Email", StringComparison.OrdinalIgnoreCase))
                                 {
@@ -1155,7 +1155,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                         }
                         break;
 
-                    case IdentityProviderType.AzureAd:
+                    case IdentityProviderType.AzureAD:
                         foreach (var kvpValue in xdUser.PropertiesEx)
                         {
                             if (kvpValue.Value != null)
@@ -1205,7 +1205,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                 else if (kvpValue.Key.Equals("accountEnabled", StringComparison.OrdinalIgnoreCase))
                                 {
                                     xdUser.IsDisabled = !(bool)kvpValue.Value;
-                                    xdUser.PropertiesFetched |= UserProperties.IsDisabled;
+                                    xdUser.PropertiesFetched |= UserProperties.Disabled;
                                 }
                             }
                         }
@@ -1350,19 +1350,17 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         {
             switch (patternMatchType)
             {
-                case PatternMatchType.ContainsPattern:
+                case PatternMatchType.Contains:
                     return $"co {value}";
 
-                case PatternMatchType.BeginsWithPattern:
+                case PatternMatchType.StartsWith:
                     return $"sw {value}";
 
-                case PatternMatchType.EndsWithPattern:
-                    // Ends-with matching is written as "in [value]" rather than a suffix operator,
-                    // so the directory service receives a set-membership filter for this match
-                    // type. For example, value "corp" becomes "in [corp]".
+                case PatternMatchType.In:
+                    // A set-membership filter. For example, value "corp" becomes "in [corp]".
                     return $"in [{value}]";
 
-                case PatternMatchType.ExactPattern:
+                case PatternMatchType.Equals:
                 default:
                     // A "*" wildcard under exact matching yields null rather than "eq *", so the
                     // caller gets no filter at all instead of a literal match on an asterisk. The
@@ -1400,7 +1398,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         /// <param name="first">First obejct.</param>
         /// <param name="second">Second object.</param>
         /// <returns>True if both objects are equal and false otherwise.</returns>
-        public static bool IsEqual<TKey, TValue>(Dictionary<TKey, TValue> first, Dictionary<TKey, TValue> second)
+        public static bool IsEqual<TKey, TValue>(this Dictionary<TKey, TValue> first, Dictionary<TKey, TValue> second)
         {
             // Two null dictionaries are reported as unequal, not equal.
             if (first == null || second == null)

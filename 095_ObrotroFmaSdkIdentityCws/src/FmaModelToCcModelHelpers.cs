@@ -7,7 +7,6 @@ using Obrotro.Fma.Sdk.Identity.Interface;
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Fma.Sdk.Utilities.Sids;
-using Obrotro.Fma.Sdk.Utilities.Strings;
 using Newtonsoft.Json;
 
 namespace Obrotro.Fma.Sdk.Identity.Cws
@@ -30,18 +29,18 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 { UserProperties.CommonName,        "CommonName"},
                 { UserProperties.Country,           "Country"},
                 { UserProperties.DomainName,        "DomainName"},
-                { UserProperties.IsDisabled,        "IsAccountEnabled" },
+                { UserProperties.Disabled,        "IsAccountEnabled" },
                 { UserProperties.DistinguishedName, "DistinguishedName"},
                 { UserProperties.ForestName,        "ForestName"},
                 { UserProperties.GroupSids,         "UserGroupList"},
-                { UserProperties.HomeNumber,        "HomePhone"},
+                { UserProperties.HomePhone,        "HomePhone"},
                 { UserProperties.IsGroup,           "IsGroup"},
-                { UserProperties.IsLocked,          "IsAccountLocked"},
+                { UserProperties.Locked,          "IsAccountLocked"},
                 { UserProperties.Mail,              "Email"},
                 { UserProperties.Mobile,            "MobilePhone"},
                 { UserProperties.Name,              "Name"},
-                { UserProperties.NestedGroupSids,   "UserNestedGroupList"},
-                { UserProperties.PasswordExpires,   "PasswordNeverExpires"},
+                { UserProperties.NestedGroups,   "UserNestedGroupList"},
+                { UserProperties.PasswordExpiry,   "PasswordNeverExpires"},
                 { UserProperties.PrincipalName,     "UserPrincipalName"},
                 { UserProperties.SamName,           "AccountName"},
                 { UserProperties.Sid,               "SecurityId"},
@@ -62,10 +61,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 { MachineProperties.ForestName,       "ForestName"},
                 { MachineProperties.DistinguishedName,"DistinguishedName"},
                 { MachineProperties.Sid,              "SecurityId"},
-                { MachineProperties.SPNs,             "ServicePrincipalNames"},
+                { MachineProperties.ServicePrincipalNames,             "ServicePrincipalNames"},
                 { MachineProperties.Guid,             "Guid"},
-                { MachineProperties.IsDisabled,       "IsAccountEnabled"},
-                { MachineProperties.IsLocked,         "IsAccountLocked"},
+                { MachineProperties.Disabled,       "IsAccountEnabled"},
+                { MachineProperties.Locked,         "IsAccountLocked"},
                 { MachineProperties.DnsName,          "DnsHostName"},
                 { MachineProperties.SamName,          "AccountName"},
                 { MachineProperties.SamAccountName,   "AccountName"}
@@ -148,7 +147,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         /// <param name="propertiesToRetrieve">Properties fetched by the caller</param>
         /// <param name="objectDetailsProvider">Object of ObjectDetailsProvider class</param>
         /// <returns>FMA Machine Object</returns>
-        internal static Machine ConvertToMachineIdentity(EntityComputer computerDetails, MachineProperties propertiesToRetrieve, ObjectDetailsProvider objectDetailsProvider)
+        internal static Machine ConvertToMachineIdentity(this EntityComputer computerDetails, MachineProperties propertiesToRetrieve, ObjectDetailsProvider objectDetailsProvider)
         {
             // A null record still yields a Machine, marked as a possible lookup failure, so
             // callers never get null back.
@@ -234,7 +233,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 finalMachine.PropertiesFetched |= MachineProperties.DnsName;
             }
 
-            if (propertiesToRetrieve.HasFlag(MachineProperties.SPNs))
+            if (propertiesToRetrieve.HasFlag(MachineProperties.ServicePrincipalNames))
             {
                 try
                 {
@@ -250,7 +249,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                         finalMachine.ServicePrincipalNames = new List<string>();
                     }
 
-                    finalMachine.PropertiesFetched |= MachineProperties.SPNs;
+                    finalMachine.PropertiesFetched |= MachineProperties.ServicePrincipalNames;
                 }
                 catch (Exception ex)
                 {
@@ -273,22 +272,22 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 finalMachine.PropertiesFetched |= MachineProperties.ForestName;
             }
 
-            if (propertiesToRetrieve.HasFlag(MachineProperties.IsDisabled))
+            if (propertiesToRetrieve.HasFlag(MachineProperties.Disabled))
             {
                 // The source reports "IsAccountEnabled", so the parsed value is inverted; a
                 // missing or unparsable value parses as false and so reads as disabled.
-                bool.TryParse(GetMachinePropertyFromDictionary(computerPropertiesCaseInsensitive, MachineProperties.IsDisabled), out bool isDisabled);
+                bool.TryParse(GetMachinePropertyFromDictionary(computerPropertiesCaseInsensitive, MachineProperties.Disabled), out bool isDisabled);
                 finalMachine.IsDisabled = !isDisabled;
-                finalMachine.PropertiesFetched |= MachineProperties.IsDisabled;
+                finalMachine.PropertiesFetched |= MachineProperties.Disabled;
             }
 
-            if (propertiesToRetrieve.HasFlag(MachineProperties.IsLocked))
+            if (propertiesToRetrieve.HasFlag(MachineProperties.Locked))
             {
                 // A missing or unparsable lock value parses as false, so the machine reads as not
                 // locked.
-                bool.TryParse(GetMachinePropertyFromDictionary(computerPropertiesCaseInsensitive, MachineProperties.IsLocked), out bool isLocked);
+                bool.TryParse(GetMachinePropertyFromDictionary(computerPropertiesCaseInsensitive, MachineProperties.Locked), out bool isLocked);
                 finalMachine.IsLocked = isLocked;
-                finalMachine.PropertiesFetched |= MachineProperties.IsLocked;
+                finalMachine.PropertiesFetched |= MachineProperties.Locked;
             }
 
             return finalMachine;
@@ -301,7 +300,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         /// <param name="propertiesToRetrieve">Properties fetched by the caller</param>
         /// <param name="objectDetailsProvider">Object of ObjectDetailsProvider class</param>        
         /// <returns>FMA user Object</returns>
-        internal static User ConvertToUserIdentity(EntityUser userDetails, UserProperties propertiesToRetrieve, ObjectDetailsProvider objectDetailsProvider)
+        internal static User ConvertToUserIdentity(this EntityUser userDetails, UserProperties propertiesToRetrieve, ObjectDetailsProvider objectDetailsProvider)
         {
             User finalUser;
             if (userDetails == null)
@@ -444,18 +443,18 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 finalUser.PropertiesFetched |= UserProperties.GroupSids;
             }
 
-            if (propertiesToRetrieve.HasFlag(UserProperties.ExcludedGroupSids))
+            if (propertiesToRetrieve.HasFlag(UserProperties.DenyOnlySids))
             {
-                // Deny-only SIDs are always returned empty; the ExcludedGroupSids flag is not
+                // Deny-only SIDs are always returned empty; the DenyOnlySids flag is not
                 // added to PropertiesFetched.
                 finalUser.DenyOnlySids = Array.Empty<string>();
             }
 
-            if (propertiesToRetrieve.HasFlag(UserProperties.PasswordExpires))
+            if (propertiesToRetrieve.HasFlag(UserProperties.PasswordExpiry))
             {
                 // The source attribute is "PasswordNeverExpires", so its parsed value is inverted
                 // to give PasswordCanExpire.
-                var passwordExpires = GetUserPropertyObjectFromDictionary(userPropertiesCaseInsensitive, UserProperties.PasswordExpires);
+                var passwordExpires = GetUserPropertyObjectFromDictionary(userPropertiesCaseInsensitive, UserProperties.PasswordExpiry);
 
                 //PropertiesEx dictionary returns null because CWC property filtering fails
                 //We do not know the value of PasswordExpires property
@@ -493,7 +492,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     }
                 }
 
-                finalUser.PropertiesFetched |= UserProperties.PasswordExpires;
+                finalUser.PropertiesFetched |= UserProperties.PasswordExpiry;
             }
 
             // Built-in here means the SID is not an account SID; the check is skipped when no SID
@@ -564,10 +563,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 finalUser.PropertiesFetched |= UserProperties.TelephoneNumber;
             }
 
-            if (propertiesToRetrieve.HasFlag(UserProperties.HomeNumber))
+            if (propertiesToRetrieve.HasFlag(UserProperties.HomePhone))
             {
-                finalUser.HomePhone = GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.HomeNumber);
-                finalUser.PropertiesFetched |= UserProperties.HomeNumber;
+                finalUser.HomePhone = GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.HomePhone);
+                finalUser.PropertiesFetched |= UserProperties.HomePhone;
             }
 
             if (propertiesToRetrieve.HasFlag(UserProperties.Mobile))
@@ -577,20 +576,20 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 finalUser.PropertiesFetched |= UserProperties.Mobile;
             }
 
-            if (propertiesToRetrieve.HasFlag(UserProperties.IsDisabled))
+            if (propertiesToRetrieve.HasFlag(UserProperties.Disabled))
             {
                 // As for machines, "IsAccountEnabled" is inverted, and a missing value reads as
                 // disabled.
-                bool.TryParse(GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.IsDisabled), out bool isDisabled);
+                bool.TryParse(GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.Disabled), out bool isDisabled);
                 finalUser.IsDisabled = !isDisabled;
-                finalUser.PropertiesFetched |= UserProperties.IsDisabled;
+                finalUser.PropertiesFetched |= UserProperties.Disabled;
             }
 
-            if (propertiesToRetrieve.HasFlag(UserProperties.IsLocked))
+            if (propertiesToRetrieve.HasFlag(UserProperties.Locked))
             {
-                bool.TryParse(GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.IsLocked), out bool isLocked);
+                bool.TryParse(GetUserPropertyFromDictionary(userPropertiesCaseInsensitive, UserProperties.Locked), out bool isLocked);
                 finalUser.IsLocked = isLocked;
-                finalUser.PropertiesFetched |= UserProperties.IsLocked;
+                finalUser.PropertiesFetched |= UserProperties.Locked;
             }
 
             return finalUser;

@@ -9,7 +9,6 @@ using System.Security;
 using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
-using Obrotro.CloudServices.Configuration;
 using Obrotro.CloudServices.Directory.Api.Client.Models;
 using Obrotro.CloudServices.Identity.Api;
 using Obrotro.CloudServices.ServiceRuntime.ApiClient;
@@ -19,6 +18,7 @@ using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Fma.Sdk.Utilities.Transactions;
 using JetBrains.Annotations;
 using Newtonsoft.Json;
+using RequestQueryOptions = Obrotro.CloudServices.Directory.Api.Client.Models.RequestQueryOptions;
 
 namespace Obrotro.Fma.Sdk.Identity.Cws
 {
@@ -492,7 +492,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
       }
 
       [CanBeNull]
-      public ApiGetDomainsResult CallLocateForestDomain(DomainLookupType type, string domain, string adminUserName, SecureString adminPassword, bool throwExceptionWhenNotFound = false, string loggingId = null)
+      public ApiGetDomainsResult CallLocateForestDomain(DomainLookupType type, string domain, string adminUserName = null, SecureString adminPassword = null, bool throwExceptionWhenNotFound = false, string loggingId = null)
       {
          ApiGetDomainsResult foundDomain;
 
@@ -768,7 +768,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                List<UserModel> searchResults = new();
                // AnyDirectory queries every configured provider in parallel and merges all hits. A
                // failing provider is logged and skipped, so the result may be partial.
-               if (directoryContext.IdentityProvider.Equals(IdentityProviderType.AnyDirectory))
+               if (directoryContext.IdentityProvider.Equals(IdentityProviderType.All))
                {
                   // Recreate directoryContext by trying all identity providers in CCD start
                   mtTraceMsg($"ObjectDetailsProvider.GetUniversalClaimsUsers: Recreating directoryContext by calling all Identity Providers (AD and AzureAD)");
@@ -867,7 +867,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                   mtTraceMsg($"ObjectDetailsProvider.GetDirectories Adding AD forest: {domain.ForestName} domain: {domain.DomainName}");
                   directoryContextBag.Add(new DirectoryContext
                   {
-                     IdentityProvider = IdentityProviderType.ActiveDirectory,
+                     IdentityProvider = IdentityProviderType.AD,
                      Forest = domain.ForestName,
                      Domain = domain.DomainName
                   });
@@ -880,7 +880,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                   mtTraceMsg($"ObjectDetailsProvider.GetDirectories Adding AzureAD tenant {tenant}");
                   directoryContextBag.Add(new DirectoryContext
                   {
-                     IdentityProvider = IdentityProviderType.AzureActiveDirectory,
+                     IdentityProvider = IdentityProviderType.AzureAD,
                      TenantId = tenant
                   });
                }
@@ -893,7 +893,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                   mtTraceMsg($"ObjectDetailsProvider.GetDirectories Adding OktaDomain {oktaDomain}");
                   directoryContextBag.Add(new DirectoryContext
                   {
-                     IdentityProvider = IdentityProviderType.OktaDomain,
+                     IdentityProvider = IdentityProviderType.Okta,
                      Domain = oktaDomain
                   });
                }
@@ -996,7 +996,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
          }
 
          SecurityIdentifier possibleVirtualComputerSid = identityToLookup.ToSid();
-         bool identityIsVirtualComputerSid = possibleVirtualComputerSid != null && Sids.ComputerAccountVirtualSid.IsVirtualComputerSid(possibleVirtualComputerSid);
+         bool identityIsVirtualComputerSid = possibleVirtualComputerSid != null && Utilities.Sids.ComputerAccountVirtualSid.IsVirtualComputerSid(possibleVirtualComputerSid);
 
          // Special case code to determine anonymous (virtual sid) machines without an AD domain.
          if (typeof(T) == typeof(Machine) && identityIsVirtualComputerSid)
@@ -1363,7 +1363,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                                          [CanBeNull] SecureString adminPassword,
                                                          string loggingId = null)
       {
-         const PatternMatchType patternMatchType = PatternMatchType.ExactMatch;
+         const PatternMatchType patternMatchType = PatternMatchType.Equals;
 
          if (filterArray == null || filterArray.Count == 0)
          {
@@ -1406,7 +1406,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
          // through an AggregateException.
          Parallel.ForEach(filterFetches, filterBatch =>
          {
-            ApiEntityUserArrayResult batchResult = _cwsHelper.CallGetDomainEntityUsers(forest, domain, parentOu, filterBatch, type, propertiesToRetrieve, patternMatchType,
+            EntityUsersResult batchResult = _cwsHelper.CallGetDomainEntityUsers(forest, domain, parentOu, filterBatch, type, propertiesToRetrieve, patternMatchType,
                                                                                        recursive, skip, limit, adminUserName, adminPassword, loggingId);
             foreach (EntityUser batchUser in batchResult.Items)
             {
@@ -1444,7 +1444,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                                                        string loggingId = null,
                                                        [CanBeNull]string directoryServerHint = null)
       {
-         const PatternMatchType patternMatchType = PatternMatchType.ExactMatch;
+         const PatternMatchType patternMatchType = PatternMatchType.Equals;
 
          if (filterArray == null || filterArray.Count == 0)
          {
@@ -1482,7 +1482,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
          Parallel.ForEach(filterFetches, filterBatch =>
          {
-            ApiEntityComputerArrayResult batchResult =
+            EntityComputersResult batchResult =
                _cwsHelper.CallGetForestDomainEntityComputers(forest,
                                                              domain,
                                                              parentOu,

@@ -54,7 +54,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     {
                         "HOST/" + response.InstanceName
                     },
-                    IpAddressResolveMethod = MachineIpAddressResolveMethod.Dns,
+                    IpAddressResolveMethod = MachineIpAddressResolveMethod.HostName,
                 };
             return machine;
         }

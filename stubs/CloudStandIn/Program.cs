@@ -45,6 +45,7 @@ namespace CloudStandIn
             var app = builder.Build();
             var store = new Store();
             app.UseCws(store);
+            app.UseIdentity(store);
             app.UseTrust();
             app.UseStores();
             app.UseConfiguration();

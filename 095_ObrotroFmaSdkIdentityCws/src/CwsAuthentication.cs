@@ -585,15 +585,15 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
                 logger.TraceMsg("ACL Check: Method {0}, URL {1}, ServiceName {2}", method, uri.ToString(), serviceName);
 
-                // Each check logs through its own caller's logger, with the ACL client's level and
-                // properties.
-                var aclLogger = new FmaExtensionsLogger(logger, _authSettings.AclClientLoggingLevel, _loggingProperties);
+                // _aclStoreClientLogger is shared by every call on this instance; each check
+                // points it at its own caller's logger.
+                _aclStoreClientLogger.SetFmaLogger(logger);
                 try
                 {
                     // The path is sent without its leading slash, so /api/items becomes api/items.
                     // The query string is not part of the check.
                     await _aclClientAccessChecker.CheckAccessAsync(_authSettings.AclCategory, _authSettings.AclAlternateCategory, uri.AbsolutePath.ToString().TrimStart('/'),
-                        serviceName, "cwc", new string[] {method.ToString()}, aclLogger, correlationId: transactionId).ConfigureAwait(false);
+                        serviceName, "cwc", new string[] {method.ToString()}, _aclStoreClientLogger, correlationId: transactionId).ConfigureAwait(false);
                     result = true;
                 }
                 catch (UnauthorizedAccessException) { }

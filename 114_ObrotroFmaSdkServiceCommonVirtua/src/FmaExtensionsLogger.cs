@@ -11,14 +11,19 @@ namespace Obrotro.Fma.Sdk.Utilities.Logging
     /// </summary>
     public sealed class FmaExtensionsLogger : ILogger
     {
-        private readonly IFmaLog _log;
         private readonly LogLevel _level;
+        private readonly IReadOnlyCollection<KeyValuePair<string, object>> _properties;
+        private IFmaLog _log;
 
         public FmaExtensionsLogger(IFmaLog log, string level, IReadOnlyCollection<KeyValuePair<string, object>> properties)
         {
-            _log = properties == null ? log : log.WithProperties(properties);
+            _properties = properties;
             _level = Enum.TryParse(level, true, out LogLevel parsed) ? parsed : LogLevel.Error;
+            SetFmaLogger(log);
         }
+
+        /// <summary>Writes from now on to this log, with the properties given at construction.</summary>
+        public void SetFmaLogger(IFmaLog log) => _log = _properties == null ? log : log.WithProperties(_properties);
 
         public FmaExtensionsLogger(string level, IReadOnlyCollection<KeyValuePair<string, object>> properties)
             : this(Loggers.Base, level, properties)

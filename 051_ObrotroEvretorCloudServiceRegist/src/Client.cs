@@ -31,6 +31,9 @@ namespace Obrotro.Xaxd.Cloud.ServiceRegistry
                 new Dictionary<string, string> { ["VirtualSiteId"] = virtualSiteId }, cancellationToken);
         }
 
+        protected override Exception CreateException(string message, int statusCode, string response)
+            => new ServiceRegistryClientException(message, statusCode, response, null);
+
         /// <summary>Nothing to release: the HttpClient belongs to the factory or lives with the configuration's pipeline.</summary>
         public void Dispose()
         {

@@ -1,7 +1,6 @@
 // Missing piece written from its callers (112 ServiceRegistryDiscovery reads StatusCode when a
 // call fails with it): the service registry client's exception, the same shape as 053's
-// VirtualSiteRegistryClientException. Client still fails with ClientBase's HttpRequestException
-// (which carries the status too), as Stores.Tests expects.
+// VirtualSiteRegistryClientException; Client fails with it.
 namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
     public class ServiceRegistryClientException : System.Exception

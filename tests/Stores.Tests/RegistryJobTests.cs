@@ -50,12 +50,12 @@ namespace Stores.Tests
         public async Task A_request_signed_with_the_wrong_key_or_unsigned_is_refused()
         {
             var wrong = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer("d3Jvbmc=") });
-            var ex = await Assert.ThrowsAsync<HttpRequestException>(() => wrong.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
-            Assert.Equal(HttpStatusCode.Unauthorized, ex.StatusCode);
+            var ex = await Assert.ThrowsAsync<ServiceRegistryClientException>(() => wrong.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
+            Assert.Equal(401, ex.StatusCode);
 
             var anonymous = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = new NullRequestSigner() });
-            ex = await Assert.ThrowsAsync<HttpRequestException>(() => anonymous.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
-            Assert.Equal(HttpStatusCode.Unauthorized, ex.StatusCode);
+            ex = await Assert.ThrowsAsync<ServiceRegistryClientException>(() => anonymous.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
+            Assert.Equal(401, ex.StatusCode);
         }
 
         [Fact]

@@ -107,12 +107,7 @@ public sealed class AdminHandler
 
     private static ReturnRecord Ok => ReturnRecord.CreateRecord(ReturnCode.Success);
 
-    private static ReturnRecord Fail(Enum code, params string[] items)
-    {
-        var record = ReturnRecord.CreateRecord(code);
-        record.FormatItems = items.Length > 0 ? items : null;
-        return record;
-    }
+    private static ReturnRecord Fail(Enum code, params string[] items) => Records.Of(code, items);
 
     private ReturnRecord Changed()
     {

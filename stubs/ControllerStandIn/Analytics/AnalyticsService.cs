@@ -37,12 +37,7 @@ public sealed class AnalyticsHandler
     /// <summary>The data definition text last imported.</summary>
     private string definition;
 
-    private static ReturnRecord Record(Enum code, params string[] items)
-    {
-        var record = ReturnRecord.CreateRecord(code);
-        record.FormatItems = items.Length > 0 ? items : null;
-        return record;
-    }
+    private static ReturnRecord Record(Enum code, params string[] items) => Records.Of(code, items);
 
     public ReturnRecord GetSite(out Site site, bool withDataDefinitionVersion)
     {

@@ -71,12 +71,7 @@ public sealed class AppLibHandler
 
     private IEnumerable<T> Rows<T>() => engine.Store.All<T>();
 
-    private static ReturnRecord Record(Enum code, params string[] items)
-    {
-        var record = ReturnRecord.CreateRecord(code);
-        record.FormatItems = items.Length > 0 ? items : null;
-        return record;
-    }
+    private static ReturnRecord Record(Enum code, params string[] items) => Records.Of(code, items);
 
     private static readonly ReturnRecord Success = ReturnRecord.CreateRecord(ReturnCode.Success);
 

@@ -65,12 +65,7 @@ public sealed class VusHandler
 
     private Store Store => engine.Store;
 
-    private static ReturnRecord Record(Enum code, params string[] items)
-    {
-        var record = ReturnRecord.CreateRecord(code);
-        record.FormatItems = items.Length > 0 ? items : null;
-        return record;
-    }
+    private static ReturnRecord Record(Enum code, params string[] items) => Records.Of(code, items);
 
     private static ReturnRecord Ok => ReturnRecord.CreateRecord(ReturnCode.Success);
 

@@ -1,7 +1,7 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
@@ -15,13 +15,9 @@ namespace CloudClients.Tests
 
         public StandIn()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = CloudStandIn.Program.Build(port);
+            _app = CloudStandIn.Program.Build(0);
             _app.StartAsync().GetAwaiter().GetResult();
-            BaseUri = $"http://127.0.0.1:{port}/";
+            BaseUri = $"{_app.Urls.First()}/";
         }
 
         public string BaseUri { get; }

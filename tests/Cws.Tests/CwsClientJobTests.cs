@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Obrotro.CloudServices.Cws.ApiClient;
@@ -17,13 +16,9 @@ namespace Cws.Tests
 
         public async Task InitializeAsync()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = CloudStandIn.Program.Build(port);
+            _app = CloudStandIn.Program.Build(0);
             await _app.StartAsync();
-            _baseUri = $"http://127.0.0.1:{port}/cws/";
+            _baseUri = $"{_app.Urls.First()}/cws/";
         }
 
         public Task DisposeAsync() => _app.StopAsync();

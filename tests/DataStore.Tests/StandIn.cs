@@ -1,7 +1,7 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
@@ -34,13 +34,9 @@ namespace DataStore.Tests
 
         public async Task InitializeAsync()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = CloudStandIn.Program.Build(port);
+            _app = CloudStandIn.Program.Build(0);
             await _app.StartAsync();
-            Uri = $"http://127.0.0.1:{port}/";
+            Uri = $"{_app.Urls.First()}/";
             using var http = new HttpClient();
             var put = await http.PutAsync(Uri + "api/trust/v1/service_keys/" + ServiceName,
                 new StringContent(new JObject { ["serviceKey"] = ServiceKey }.ToString(), Encoding.UTF8, "application/json"));

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -34,10 +33,9 @@ namespace Ism.Tests
 
         public async Task InitializeAsync()
         {
-            var port = FreePort();
-            _app = CloudStandIn.Program.Build(port);
+            _app = CloudStandIn.Program.Build(0);
             await _app.StartAsync();
-            BaseUri = new Uri($"http://127.0.0.1:{port}/");
+            BaseUri = new Uri($"{_app.Urls.First()}/");
             using var http = new HttpClient();
             (await http.PutAsync(new Uri(BaseUri, "api/trust/v1/service_keys/ismtest"), new StringContent("{\"serviceKey\":\"c2VjcmV0\"}", Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
         }
@@ -60,15 +58,6 @@ namespace Ism.Tests
         }
 
         public async Task DisposeAsync() => await _app.DisposeAsync();
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
     }
 
     public class CloudDiscoveryTests : IClassFixture<RegistryStandIn>

@@ -1,8 +1,8 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
@@ -27,13 +27,9 @@ public class IdentitySettingsPluginTests : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        _app = CloudStandIn.Program.Build(port);
+        _app = CloudStandIn.Program.Build(0);
         await _app.StartAsync();
-        _uri = $"http://127.0.0.1:{port}/";
+        _uri = $"{_app.Urls.First()}/";
         using var http = new HttpClient();
         (await http.PutAsync(_uri + "api/trust/v1/service_keys/" + ServiceName,
             new StringContent(new JObject { ["serviceKey"] = _serviceKey }.ToString(), Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();

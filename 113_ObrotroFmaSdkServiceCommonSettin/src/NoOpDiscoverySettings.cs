@@ -1,6 +1,5 @@
 // Missing piece written from its callers (ServiceDiscoveryFactory, NoOpServiceDiscovery): settings of
-// the no-op discovery, shaped like 113's StaticServiceDiscoverySettings. It stands in 112 because
-// 113, the home of the other discovery settings, is another part.
+// the no-op discovery, shaped like StaticServiceDiscoverySettings.
 namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 {
     public sealed class NoOpDiscoverySettings : IServiceDiscoverySettings

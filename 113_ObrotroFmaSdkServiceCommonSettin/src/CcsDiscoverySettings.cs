@@ -1,6 +1,5 @@
 // Missing piece written from its callers (ServiceDiscoveryFactory): settings of the discovery through
-// the configuration service (CcServiceDiscovery), shaped like 113's StaticServiceDiscoverySettings.
-// It stands in 112 because 113, the home of the other discovery settings, is another part.
+// the configuration service (CcServiceDiscovery), shaped like StaticServiceDiscoverySettings.
 namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 {
     public sealed class CcsDiscoverySettings : IServiceDiscoverySettings

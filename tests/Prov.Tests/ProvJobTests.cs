@@ -106,6 +106,8 @@ namespace Prov.Tests
             Assert.Equal(new[] { $"{pool}-01", $"{pool}-02" }, ps.Run($"Get-ProvVM -ProvisioningSchemeName {scheme} | % VMName").Select(o => o.ToString()));
             Assert.Equal(new[] { $"{pool}-01.vm", $"{pool}-02.vm" }, ps.Run($@"Get-ChildItem XDHyp:\HostingUnits\{unit} | ? FullName -like '{pool}*' | % FullName").Select(o => o.ToString()));
             Assert.Equal("InUse", One($"(Get-AcctADAccount -IdentityPoolName {pool} | ? ADAccountName -eq {pool}-01).State.ToString()"));
+            Assert.Equal(new object[] { 60, $@"XDHyp:\HostingUnits\{unit}\Network 0.network" },
+                ps.Run($@"$c = Get-HypConfigurationObjectForItem -LiteralPath XDHyp:\HostingUnits\{unit}\{pool}-01.vm; $c.HardDiskSizeGB; $c.NetworkMappings[0].Network.NetworkPath").Select(o => o.BaseObject));
 
             ps.Run($"$id = (Get-ProvVM -ProvisioningSchemeName {scheme} -VMName {pool}-01).VMId; Lock-ProvVM -ProvisioningSchemeName {scheme} -VMID $id -Tag Brokered");
             Assert.Equal(new object[] { true, "Brokered" }, ps.Run($"$v = Get-ProvVM -ProvisioningSchemeName {scheme} -VMName {pool}-01; $v.Lock; $v.Tag").Select(o => o.BaseObject));
@@ -147,7 +149,7 @@ namespace Prov.Tests
             Assert.Equal(new[] { "Daily-01", "Daily-02" }, ps.Run($"Get-ProvVMSnapshot -ProvisioningSchemeName {scheme} | % SnapshotName").Select(o => o.ToString()));
             Assert.Equal(2, ps.Run($@"Get-ChildItem XDHyp:\HostingUnits\{unit}\{vm}.vm").Count);
 
-            ps.Run($"Set-ProvVMSnapshot -ProvisioningSchemeName {scheme} -VMName {vm} -SnapshotName Daily-02 -DeletionProtection $true");
+            ps.Run($"Set-ProvVMSnapshot -SnapshotUid (Get-ProvVMSnapshot -ProvisioningSchemeName {scheme} | ? SnapshotName -eq Daily-02).SnapshotUid -DeletionProtection $true");
             Assert.StartsWith("Obrotro.XDPowerShell.MachineCreationStatus.IllegalParameter", Error($"Remove-ProvVMSnapshot -ProvisioningSchemeName {scheme} -VMName {vm} -SnapshotName Daily-02"));
             ps.Run($"Reset-ProvVMSnapshot -ProvisioningSchemeName {scheme} -VMName {vm} -SnapshotName Daily-01 -Immediate");
             Assert.Equal("Daily-01", One($"(Get-ProvVM -ProvisioningSchemeName {scheme}).CurrentSnapshotName"));
@@ -198,6 +200,8 @@ namespace Prov.Tests
             ps.Run($@"New-ProvImageVersionSpec -SourceImageVersionSpecUid $master.ImageVersionSpecUid -NetworkMapping @{{'0'='XDHyp:\HostingUnits\{unit}\Network 0.network'}}");
             ps.Run($"$prepared = Get-ProvImageVersionSpec -ImageDefinitionName {definition} | ? IsPrepared; Set-ProvSchemeImage -ProvisioningSchemeName {scheme} -ImageVersionSpecUid $prepared.ImageVersionSpecUid");
             Assert.Equal(new object[] { definition, 1 }, ps.Run($"$s = Get-ProvScheme {scheme}; $s.ImageDefinitionName; $s.ImageVersionNumber").Select(o => o.BaseObject));
+            ps.Run($"New-ProvScheme -ProvisioningSchemeName {scheme}v -HostingUnitName {unit} -IdentityPoolName $s.IdentityPoolName -ImageVersionSpecUid $prepared.ImageVersionSpecUid -CleanOnBoot");
+            Assert.Equal(new object[] { $@"XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot", 2 }, ps.Run($"$v = Get-ProvScheme {scheme}v; $v.MasterImageVM; $v.CpuCount").Select(o => o.BaseObject));
             Assert.True((bool)One($"(Get-ProvSchemeImageVersionSpecHistory -ProvisioningSchemeName {scheme}).IsCurrent"));
             Assert.Equal("MultiSession", One("(Get-ProvImageRuntimeEnvironment -ImageVersionSpecUid $prepared.ImageVersionSpecUid).VDASessionSupport"));
 
@@ -208,7 +212,7 @@ namespace Prov.Tests
             Assert.StartsWith("Obrotro.XDPowerShell.MachineCreationStatus.UnableToRemoveImageVersionWithImageVersionSpecs", Error($"Remove-ProvImageVersion -ImageDefinitionName {definition}r -ImageVersionNumber 1"));
             Assert.StartsWith("Obrotro.XDPowerShell.MachineCreationStatus.ImageDefinitionNameAlreadyExists", Error($"New-ProvImageDefinition -ImageDefinitionName {definition}r -OsType Windows -VDASessionSupport MultiSession"));
 
-            ps.Run($"Remove-ProvScheme -ProvisioningSchemeName {scheme}; Remove-ProvImageVersionSpec -ImageVersionSpecUid $prepared.ImageVersionSpecUid; Remove-ProvImageVersionSpec -ImageVersionSpecUid $master.ImageVersionSpecUid");
+            ps.Run($"Remove-ProvScheme -ProvisioningSchemeName {scheme}; Remove-ProvScheme -ProvisioningSchemeName {scheme}v; Remove-ProvImageVersionSpec -ImageVersionSpecUid $prepared.ImageVersionSpecUid; Remove-ProvImageVersionSpec -ImageVersionSpecUid $master.ImageVersionSpecUid");
             ps.Run($"Remove-ProvImageVersion -ImageDefinitionName {definition}r -ImageVersionNumber 1; Remove-ProvImageDefinition -ImageDefinitionName {definition}r");
             Assert.Empty(ps.Run($"Get-ProvImageDefinition | ? ImageDefinitionName -eq {definition}r"));
             ps.Run("Get-ProvImagesPendingDelete | % { Remove-ProvImagesPendingDelete -Id $_.Id }");
@@ -233,7 +237,7 @@ namespace Prov.Tests
             Assert.Equal(1, One($"(Set-ProvResourceTags -ProvisioningSchemeName {scheme}).SuccessfulVirtualMachineCount"));
             Assert.Equal(1, One($@"(Get-ProvObjectReference -HostingUnitUid (Get-Item XDHyp:\HostingUnits\{unit}).HostingUnitUid).Count"));
             Assert.Equal($"{pool}-01", One($"(Get-ProvResource -ProvisioningSchemeName {scheme}).ProvisionedVirtualMachine.Name"));
-            Assert.Empty(ps.Run($@"Test-ProvInventoryItem -HostingUnitName {unit} -InventoryPath 'XDHyp:\HostingUnits\{unit}\Master.vm'"));
+            Assert.Empty(ps.Run($@"Test-ProvInventoryItem -HostingUnitName {unit} -InventoryPath 'XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot'"));
             Assert.Contains("does not exist", One($@"(Test-ProvInventoryItem -HostingUnitName {unit} -InventoryPath 'XDHyp:\HostingUnits\{unit}\None.vm').ErrorMessage").ToString());
         }
 

@@ -80,7 +80,7 @@ public sealed class ProvOperations
             return null;
         }
 
-        foreach (var part in path.Split('/', '\\', StringSplitOptions.RemoveEmptyEntries))
+        foreach (var part in path.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries))
         {
             root = root?.Child(part.Replace("&#047;", "/").Replace("&#092;", "\\").Replace("&#038;", "&"));
         }
@@ -1349,11 +1349,12 @@ public sealed class ProvOperations
 
     public ReturnRecord SetVmSnapshot(string provisioningSchemeName, Guid provisioningSchemeUid, string vmName, string snapshotName, Guid snapshotUId, bool? deletionProtection, bool? userVisible, Guid? loggingId)
     {
+        var bySnapshot = provisioningSchemeName == null && provisioningSchemeUid == Guid.Empty;
         var scheme = Scheme(provisioningSchemeName, provisioningSchemeUid);
-        var snapshot = scheme == null ? null : Snapshot(scheme, vmName, snapshotName, snapshotUId);
+        var snapshot = bySnapshot ? Store.All<ProvisionedSnapshot>().FirstOrDefault(s => s.SnapshotUid == snapshotUId) : scheme == null ? null : Snapshot(scheme, vmName, snapshotName, snapshotUId);
         if (snapshot == null)
         {
-            return R(scheme == null ? Status.ProvisioningSchemeNotFound : Status.SnapshotDoesNotExist);
+            return R(scheme == null && !bySnapshot ? Status.ProvisioningSchemeNotFound : Status.SnapshotDoesNotExist);
         }
 
         snapshot.DeletionProtection = deletionProtection ?? snapshot.DeletionProtection;

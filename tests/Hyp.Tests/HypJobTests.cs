@@ -131,6 +131,8 @@ namespace Hyp.Tests
             var (connection, unit, cluster) = Unit();
             var path = $@"XDHyp:\Connections\{connection}";
             Assert.Equal(new[] { "Network 0", "Network 1" }, ps.Run($"Get-HypInventoryItem -LiteralPath '{cluster}' -ResourceType network -MaxRecords 5 | % Name").Select(o => o.ToString()));
+            Assert.Equal(new object[] { $@"XDHyp:\HostingUnits\{unit}\Network 0.network", true },
+                ps.Run($@"$n = Get-HypInventoryItem -LiteralPath XDHyp:\HostingUnits\{unit} -ResourceType network; $n.FullPath; Test-Path -LiteralPath $n.FullPath").Select(o => o.BaseObject));
             Assert.Equal(4096, ps.Run($@"(Get-HypConfigurationDataForItem -LiteralPath XDHyp:\HostingUnits\{unit}\Master.vm).MemoryMB").Single().BaseObject);
             var snapshot = ps.Run($@"Get-HypConfigurationObjectForItem -LiteralPath XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot").Single();
             Assert.Equal(2, snapshot.Properties["CpuCount"].Value);
@@ -181,8 +183,9 @@ namespace Hyp.Tests
             Assert.StartsWith("-----BEGIN PUBLIC KEY-----", registered.Properties["SnapshotServiceUrl"].Value.ToString());
             Assert.Equal("f1", ps.Run($"Get-HypPvsSite -SiteId {site} | % FarmName").Single().ToString());
             Assert.Equal("10.1.1.5", ps.Run($"Get-HypPvsServer -ServerId {server} | % IP").Single().ToString());
-            Assert.Empty(ps.Run($"Get-HypPvsStore -SiteId {site}; Get-HypPvsDiskInfo -FarmId {farm}"));
-            Assert.True((bool)ps.Run($"(Test-HypPvsCollectionNameAvailable -SiteId {site} -CollectionName coll1).Available").Single().BaseObject);
+            var store = ps.Run($"Get-HypPvsStore -SiteId {site}").Single().Properties["StoreId"].Value;
+            Assert.Equal(new[] { store, store }, ps.Run($"Get-HypPvsStore -FarmId {farm} | % {{ Get-HypPvsDiskInfo -SiteId {site} -StoreId $_.StoreId }} | % StoreId").Select(o => o.BaseObject));
+            Assert.Equal(new object[] { false, true }, ps.Run($"'Collection', 'coll1' | % {{ (Test-HypPvsCollectionNameAvailable -SiteId {site} -CollectionName $_).Available }}").Select(o => o.BaseObject));
 
             ps.Run($"Unregister-HypPvsServer -ServerId {server}; Unregister-HypPvsSite -SiteId {site}");
             Assert.Empty(ps.Run($"Get-HypPvsSite -SiteId {site}"));

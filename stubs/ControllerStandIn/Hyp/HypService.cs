@@ -11,8 +11,8 @@
 //   hypervisor path ("/a.cluster/b.network") or one relative to the unit's root;
 // - a connection that hosting units use is not removed;
 // - each cloud connection type gets a volume service configuration named "Default" with its first connection;
-// - a PVS site gets a key pair when registered; its public key is what RegisterPvsServer answers; the stand-in
-//   plays no PVS server, so a registered site has no stores, disks or device collections.
+// - a PVS site gets a key pair when registered; its public key is what RegisterPvsServer answers; its stores,
+//   disks and device collections are those of the PVS server the stand-in plays for it (PvsInventory).
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using ControllerStandIn.Engine;
@@ -441,7 +441,18 @@ public sealed class HypHandler
         return result;
     }
 
-    /// <summary>The items of a kind ("vm", "network", ...) at or under a path, filtered by name part, id and tags (items carry none), paged.</summary>
+    /// <summary>The hosting unit a provider path ("XDHyp:\HostingUnits\hu1\...", by name or uid) is in; null for a connection path.</summary>
+    private HostingUnit UnitOf(string providerPath)
+    {
+        var parts = (providerPath ?? string.Empty).Split('\\', StringSplitOptions.RemoveEmptyEntries);
+        var at = Array.FindIndex(parts, p => Same(p, "HostingUnits")) + 1;
+        return at == 0 || at >= parts.Length ? null : Guid.TryParse(parts[at], out var uid) ? Unit(null, uid) : Unit(parts[at], Guid.Empty);
+    }
+
+    /// <summary>
+    /// The items of a kind ("vm", "network", ...) at or under a path, filtered by name part, id and tags (items carry none), paged.
+    /// Asked for under a hosting unit, their paths are relative to the unit's root (an AWS unit's keep their first segment: the snap-in trims it).
+    /// </summary>
     public ReturnRecord GetHypervisorFilteredItems(out HypervisorObject[] hypervisorObjects, string path, string rootPath, HypervisorConnection connection, char[] password, string resourceType, string continuationToken, int maxRecords, int skip, string containName, bool forwardDirection, string tags, string id, string additionalDataFilter, string amiId, bool warn, bool force)
     {
         hypervisorObjects = null;
@@ -462,7 +473,10 @@ public sealed class HypHandler
             found.Reverse();
         }
 
+        var unit = UnitOf(rootPath);
+        var root = unit == null || unit.HypervisorConnection?.ConnectionTypeName == "AWS" ? string.Empty : unit.RootPath.TrimEnd('/');
         hypervisorObjects = found.Skip(skip).Take(maxRecords > 0 ? maxRecords : int.MaxValue).Select(n => n.ToObject()).ToArray();
+        Array.ForEach(hypervisorObjects, o => o.ObjectPath = o.ObjectPath[root.Length..]);
         return Ok();
     }
 
@@ -1287,7 +1301,7 @@ public sealed class HypHandler
         return publicKey == null ? Fail("ObjectNotFound", "PvsSite", siteId.ToString()) : Ok();
     }
 
-    /// <summary>The stores of the registered PVS sites (the farm's stores reach the service only through PVS; none are reported here).</summary>
+    /// <summary>The stores of the registered PVS sites (of a farm, or one site).</summary>
     public ReturnRecord GetPvsStore(out PvsStore[] stores, Guid? farmId, Guid? siteId)
     {
         stores = null;
@@ -1297,23 +1311,24 @@ public sealed class HypHandler
             return Fail("ObjectNotFound", "PvsSite", (siteId ?? farmId ?? Guid.Empty).ToString());
         }
 
-        stores = Array.Empty<PvsStore>();
+        stores = sites.SelectMany(PvsInventory.Stores).ToArray();
         return Ok();
     }
 
     public ReturnRecord GetPvsDiskInfo(out PvsDiskInfo[] diskInfoList, Guid? farmId, Guid? siteId, Guid? storeId, Guid? diskLocatorId)
     {
         diskInfoList = null;
-        var result = GetPvsStore(out _, farmId, siteId);
+        var result = GetPvsStore(out var stores, farmId, siteId);
         if (result.IsSuccess)
         {
-            diskInfoList = Array.Empty<PvsDiskInfo>();
+            diskInfoList = stores.SelectMany(s => PvsInventory.Disks(Site(s.SiteId.Value), s))
+                .Where(d => (storeId == null || d.StoreId == storeId) && (diskLocatorId == null || d.DiskLocatorId == diskLocatorId)).ToArray();
         }
 
         return result;
     }
 
-    /// <summary>A device collection name is available in a registered site when no collection of the site has it (the stand-in plays no PVS server, so a site has none).</summary>
+    /// <summary>A device collection name is available in a registered site when no collection of the site has it.</summary>
     public ReturnRecord TestPvsCollectionNameAvailable(out bool isAvailable, Guid siteId, string collectionName)
     {
         isAvailable = false;
@@ -1322,7 +1337,7 @@ public sealed class HypHandler
             return Fail("ObjectNotFound", "PvsSite", siteId.ToString());
         }
 
-        isAvailable = true;
+        isAvailable = !PvsInventory.Collections(Site(siteId)).Contains(collectionName, StringComparer.OrdinalIgnoreCase);
         return Ok();
     }
 

@@ -76,16 +76,22 @@ public class PolicyBlobTests
     [Fact]
     public void PolicyBlobIsReadIntoPoliciesWithTheirSettingsAndFilters()
     {
-        var cab = Cabinet(Policy("Lab", 1, Filter(FilterType.ClientName, "LAB-*")));
+        var lab = Policy("Lab", 1, Filter(FilterType.ClientName, "LAB-*"));
+        lab.Settings[0] = new() { RegistryPath = @"ICAPolicies\ICAKeepAliveTimeout", SettingState = 1, SettingValue = new byte[] { 120, 0, 0, 0 } };
+        var cab = Cabinet(lab);
 
         var detail = Assert.Single(BlobReader.ReadPolicies(cab));
         Assert.Equal("Lab", detail.PolicyName);
         var setting = Assert.Single(detail.Settings);
-        Assert.Equal((@"ICA\Lab", 1), (setting.RegistryPath, setting.SettingState));
-        Assert.Equal(new byte[] { 1, 0, 0, 0 }, setting.SettingValue);
+        Assert.Equal((@"ICAPolicies\ICAKeepAliveTimeout", 1), (setting.RegistryPath, setting.SettingState));
+        Assert.Equal(new byte[] { 120, 0, 0, 0 }, setting.SettingValue);
 
-        var policy = Assert.Single(BlobReader.ReadCombined(Blob(cab, Array.Empty<byte>())));
+        lab.Settings[0] = new() { RegistryPath = @"UXPolicies\LossTolerantThresholds", SettingState = 1, SettingValue = Encoding.Unicode.GetBytes("loss,10;latency,250;\0") };
+        var user = Cabinet(lab);
+        var policy = Assert.Single(BlobReader.ReadCombined(Blob(cab, user)));
         Assert.Equal(("Lab", 1, true), (policy.PolicyName, policy.Priority, policy.IsEnabled));
+        // The setting definitions (122's embedded .gpfx) name each setting found by its registry path and decode its value.
+        Assert.Equal(new[] { ("LossTolerantThresholds", "loss,10;latency,250;"), ("IcaKeepAliveTimeout", "120") }, policy.Settings.Select(s => (s.SettingName, s.SettingValue)));
         var filter = Assert.Single(policy.Filters);
         Assert.Equal((FilterType.ClientName, "LAB-*", true, true), (filter.FilterType, filter.FilterData, filter.IsAllowed, filter.IsEnabled));
     }

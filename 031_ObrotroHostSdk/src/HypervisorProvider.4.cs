@@ -107,7 +107,7 @@ namespace Obrotro.Host.Sdk
                 HypervisorObject[] result;
 
                 returnRecord = wcfConnection.GetHypervisorItemContents(out result, path, rootPath, connection,
-                    passwordContainer?.Password, force);
+                    passwordContainer.Password, force);
 
                 if (!returnRecord.Matches(HostStatus.Success))
                 {
@@ -143,7 +143,7 @@ namespace Obrotro.Host.Sdk
                 ReturnRecord returnRecord;
                 HypervisorObject result;
 
-                returnRecord = wcfConnection.GetHypervisorItem(out result, path, connection, passwordContainer?.Password);
+                returnRecord = wcfConnection.GetHypervisorItem(out result, path, connection, passwordContainer.Password);
 
                 // A failure becomes terminating only for a Get-Item call; for other callers the
                 // result is returned as is, and it may be null.

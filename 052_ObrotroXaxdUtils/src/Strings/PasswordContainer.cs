@@ -17,13 +17,14 @@ namespace Obrotro.Xaxd.Utils.Strings
         public char[] Password { get; private set; }
 
         /// <summary>
-        /// Copies the SecureString's characters into a new container; null gives null.
+        /// Copies the SecureString's characters into a new container; null gives a container whose
+        /// Password is null.
         /// </summary>
         public static PasswordContainer FromSecureString(SecureString secureString)
         {
             if (secureString == null)
             {
-                return null;
+                return new PasswordContainer(null);
             }
 
             var chars = new char[secureString.Length];

@@ -814,6 +814,16 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     binding = anonymousHttpBinding;
                     break;
 
+                case SdkBinding.HttpAuthenticatedAdmin:
+                    // SOAP 1.1 over HTTP, the caller's Windows credentials on the transport and no
+                    // message security, whatever mode the connection spec carries.
+                    var authenticatedHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly);
+                    authenticatedHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Windows;
+                    readerQuotas = authenticatedHttpBinding.ReaderQuotas;
+                    authenticatedHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = authenticatedHttpBinding;
+                    break;
+
                 case SdkBinding.NetHttp:
                     var NetHttpBinding = new NetHttpBinding(BasicHttpSecurityMode.Message);
                     readerQuotas = NetHttpBinding.ReaderQuotas;

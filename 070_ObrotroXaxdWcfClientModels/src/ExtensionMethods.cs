@@ -25,6 +25,7 @@ public static class ExtensionMethods
             SdkBinding.BasicHttp => "http",
             SdkBinding.NetHttp => "http",
             SdkBinding.NfSoapHttpAnonymousPolicy => "http",
+            SdkBinding.HttpAuthenticatedAdmin => "http",
             SdkBinding.WSDualHttp => "http",
             SdkBinding.BasicHttps => "https",
             SdkBinding.NetHttps => "https",

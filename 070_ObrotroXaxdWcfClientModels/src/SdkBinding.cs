@@ -57,4 +57,8 @@ public enum SdkBinding
     /// Plain SOAP over HTTP, anonymous (the snap-ins' default binding)
     /// </summary>
     NfSoapHttpAnonymousPolicy,
+    /// <summary>
+    /// SOAP over HTTP with the caller's Windows credentials on the transport, no message security
+    /// </summary>
+    HttpAuthenticatedAdmin,
 }

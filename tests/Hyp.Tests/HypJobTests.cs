@@ -126,6 +126,15 @@ namespace Hyp.Tests
         }
 
         [Fact]
+        public void TheDriveBrowsesThroughTheAdminAddressSetOnIt()
+        {
+            var (connection, _, _) = Unit();
+            ps.Run($"Set-HypAdminConnection -AdminAddress {ps.AdminAddress}");
+            Assert.Contains(connection, ps.Run(@"Get-ChildItem XDHyp:\Connections | % HypervisorConnectionName").Select(o => o.ToString()));
+            ps.Run("$d = Get-PSDrive XDHyp; $d.AdminAddress = $null; $d.AdminBinding = $null");
+        }
+
+        [Fact]
         public void InventoryQueriesAnswerFromTheHypervisor()
         {
             var (connection, unit, cluster) = Unit();

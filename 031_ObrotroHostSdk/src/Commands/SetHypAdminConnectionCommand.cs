@@ -61,7 +61,7 @@ namespace Obrotro.Host.Sdk.Commands
                         hypervisorDrive.AdminAddress = this.AdminAddress;
                         // Setting an address also switches the drive to the authenticated HTTP
                         // admin binding.
-                        hypervisorDrive.AdminBinding = SdkBinding.BasicHttp;
+                        hypervisorDrive.AdminBinding = SdkBinding.HttpAuthenticatedAdmin;
                     }
                     // On the current drive an explicitly bound null token is still assigned, which
                     // clears it.
@@ -81,7 +81,7 @@ namespace Obrotro.Host.Sdk.Commands
                         {
                             hypervisorPsDrive.AdminAddress = this.AdminAddress;
                             hypervisorPsDrive.AdminBinding =
-                                SdkBinding.BasicHttp;
+                                SdkBinding.HttpAuthenticatedAdmin;
                         }
                         // Unlike the current drive, a null or empty token never clears the token
                         // on other drives.

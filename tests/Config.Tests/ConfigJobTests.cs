@@ -62,7 +62,7 @@ namespace Config.Tests
             var moved = host.Run("Get-ConfigEdgeServer -Name cc2").Single();
             Assert.Equal("Edges", moved.Properties["ZoneName"].Value);
             Assert.True((bool)host.Run("(Get-ConfigZone -Name Edges).HasValidEdgeServers").Single().BaseObject);
-            Assert.Equal("The zone is in use.", Message("Remove-ConfigZone -Name Edges"));
+            Assert.Equal("The zone 'Edges' is in use.", Message("Remove-ConfigZone -Name Edges"));
             host.Run("Remove-ConfigEdgeServerMetadata -EdgeServerName cc2 -Name rack; Remove-ConfigEdgeServer -Name cc2; New-ConfigEdgeServer -Name cc3 -MachineAddress cc3 -Sid S-1-5-21-3 -Uuid ([guid]::NewGuid()) | Out-Null; Reset-ConfigEdgeServerList");
             Assert.Empty(host.Run("Get-ConfigEdgeServer"));
             host.Run("Remove-ConfigZone -Name Edges");
@@ -170,11 +170,11 @@ namespace Config.Tests
         public void UnknownIds_GiveTheirNotFoundErrors()
         {
             var id = Guid.NewGuid();
-            Assert.Equal("The zone was not found.", Message($"Set-ConfigZone -Uid {id} -Description x"));
-            Assert.Equal("The zone was not found.", Message($"Get-ConfigZoneMetadata -ZoneUid {id} -Name x"));
+            Assert.Equal($"The zone '{id}' was not found.", Message($"Set-ConfigZone -Uid {id} -Description x"));
+            Assert.Equal($"The zone '{id}' was not found.", Message($"Get-ConfigZoneMetadata -ZoneUid {id} -Name x"));
             Assert.Equal("The service instance was not found.", Message($"Unregister-ConfigRegisteredServiceInstance -ServiceInstanceUid {id}"));
             Assert.Equal("The service group was not found.", Message($"Remove-ConfigServiceGroup -ServiceGroupUid {id}"));
-            Assert.Equal("The zone was not found.", Message("Set-ConfigService -MachineName nobody -Zone NoSuchZone"));
+            Assert.Equal("The zone 'NoSuchZone' was not found.", Message("Set-ConfigService -MachineName nobody -Zone NoSuchZone"));
         }
 
         [Fact]
@@ -188,7 +188,7 @@ namespace Config.Tests
         [Fact]
         public void ServiceRules_RefuseWhatTheConfigurationForbids()
         {
-            Assert.Equal("The zone is in use.", Message("Remove-ConfigZone -Name Primary"));
+            Assert.Equal("The zone 'Primary' is in use.", Message("Remove-ConfigZone -Name Primary"));
             host.Run("Add-ConfigSiteMetadata -Name once -Value 1");
             Assert.Equal("An object with the same name or identifier already exists.", Message("Add-ConfigSiteMetadata -Name once -Value 2"));
             Assert.Equal("The product edition is not valid.", Message($"Import-ConfigFeatureTable -Content \"{FeatureTable}\"; Set-ConfigSite -ProductCode XDT -ProductEdition GOLD"));

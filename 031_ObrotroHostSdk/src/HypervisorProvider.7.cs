@@ -109,7 +109,7 @@ namespace Obrotro.Host.Sdk
                                 IsUserNameSpecified = userName != null,
                                 UserName = userName,
                                 IsPasswordSpecified = password != null,
-                                Password = pw?.Password,
+                                Password = pw.Password,
                                 IsHypervisorAddressSpecified = hypAddresses != null,
                                 Addresses = hypAddresses,
                                 IsMaintenanceModeSpecified = setMaintenanceMode,
@@ -125,7 +125,7 @@ namespace Obrotro.Host.Sdk
                         }
                         else
                         {
-                            ret = conn.SetHypervisorConnectionByName(out hypervisorConnection, name, userName != null, userName, password != null, pw?.Password, hypAddresses != null, hypAddresses, hypervisorSslThumbprints != null, hypervisorSslThumbprints, setMaintenanceMode, maintenanceMode, loggingId);
+                            ret = conn.SetHypervisorConnectionByName(out hypervisorConnection, name, userName != null, userName, password != null, pw.Password, hypAddresses != null, hypAddresses, hypervisorSslThumbprints != null, hypervisorSslThumbprints, setMaintenanceMode, maintenanceMode, loggingId);
                         }
                     }
                     else

@@ -52,7 +52,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 {
                     ServiceAccountUid  = ServiceAccountUid,
                     AccountId = AccountId,
-                    AccountSecret = password?.Password,
+                    AccountSecret = password.Password,
                     //Convert the input DateTime to UTC if there is an input
                     SecretExpiryTime = SecretExpiryTime?.ToUniversalTime(),
                     Capabilities = Capabilities,

@@ -72,7 +72,7 @@ namespace Obrotro.Host.Sdk.Commands
 
             using (var passwordContainer = PasswordContainer.FromSecureString(SecurePassword))
             {
-                string password = Password ?? (passwordContainer?.Password == null ? null : new string(passwordContainer.Password));
+                string password = Password ?? (passwordContainer.Password == null ? null : new string(passwordContainer.Password));
                 if (password != null)
                 {
                     authEntities[nameof(Password)] = password;

@@ -204,11 +204,19 @@ namespace Obrotro.Fma.Sdk.Dal
         /// 
         public DbDataReader ExecuteQuery(DbCommand sp, CommandBehavior cb, bool isSdkGet = false, bool throwIfMultipleResults = false)
         {
-            // Further result sets are not looked for; callers that pass false ask for
-            // CommandBehavior.SingleResult instead.
-            if (throwIfMultipleResults)
-                throw new NotSupportedException("ExecuteQuery: checking for multiple result sets is not supported");
-            return PerfMon.TimeAction(_txProvider, sp, _txName, isSdkGet, () => sp.ExecuteReader(cb), _dbTx == null, _log, _splunkLog);
+            var reader = PerfMon.TimeAction(_txProvider, sp, _txName, isSdkGet, () => sp.ExecuteReader(cb), _dbTx == null, _log, _splunkLog);
+            if (!throwIfMultipleResults)
+                return reader;
+            // The first result set is read in full; DataTable.Load leaves the reader open only
+            // when another result set follows it.
+            var table = new DataTable();
+            using (reader)
+            {
+                table.Load(reader);
+                if (!reader.IsClosed)
+                    throw new DalDataStoreException("ExecuteQuery: the query returned more than one result set");
+            }
+            return table.CreateDataReader();
         }
 
         /// 

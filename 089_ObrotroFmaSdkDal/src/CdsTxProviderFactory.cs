@@ -23,8 +23,10 @@ namespace Obrotro.Fma.Sdk.Dal
             string dbProviderName = dalConnection.Provider.GetType().ToString();
             switch (dbProviderName)
             {
-                // SqlTxProvider works with System.Data.SqlClient connections, credentials and errors.
                 case "System.Data.SqlClient.SqlClientFactory":
+                // Both the System and Microsoft SqlClient factories are served by the same
+                // SqlTxProvider.
+                case "Microsoft.Data.SqlClient.SqlClientFactory":
                     cdsTxProvider = new SqlTxProvider(dalContext, dalConnection, spNamePrefix, log);
                     break;
                 default:

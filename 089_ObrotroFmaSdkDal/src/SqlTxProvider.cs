@@ -191,7 +191,9 @@ namespace Obrotro.Fma.Sdk.Dal
         private protected override void Open(DbConnection conn, bool readOnly)
         {
             conn.ConnectionString = readOnly && !_dalContext.DisableReadOnlyReplicaUsage ? _connectionStringReadOnly : _connectionString;
-            if (_sqlCredentials != null)
+            if (_sqlCredentials != null && conn is Microsoft.Data.SqlClient.SqlConnection msConn)
+                msConn.Credential = new Microsoft.Data.SqlClient.SqlCredential(_sqlCredentials.UserId, _sqlCredentials.Password);
+            else if (_sqlCredentials != null)
                 ((SqlConnection)conn).Credential = _sqlCredentials;
 
             try
@@ -219,7 +221,9 @@ namespace Obrotro.Fma.Sdk.Dal
         private protected override async Task OpenAsync(DbConnection conn, bool readOnly, CancellationToken cancellationToken = default)
         {
             conn.ConnectionString = readOnly && !_dalContext.DisableReadOnlyReplicaUsage ? _connectionStringReadOnly : _connectionString;
-            if (_sqlCredentials != null)
+            if (_sqlCredentials != null && conn is Microsoft.Data.SqlClient.SqlConnection msConn)
+                msConn.Credential = new Microsoft.Data.SqlClient.SqlCredential(_sqlCredentials.UserId, _sqlCredentials.Password);
+            else if (_sqlCredentials != null)
                 ((SqlConnection)conn).Credential = _sqlCredentials;
 
             try

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
@@ -84,9 +86,56 @@ namespace ServiceCore.Tests
             // On-premises logins come from the credentials, never from the string.
             Assert.Throws<DalInvalidConnectionStringException>(() =>
                 CdsTxProviderFactory.Create(context, Connection("Data Source=127.0.0.1;User ID=sa;Password=x"), "P_"));
-            // Only the System.Data.SqlClient factory is served.
-            Assert.Throws<DalUnsupportedProviderException>(() => CdsTxProviderFactory.Create(context,
-                new DalConnection(Microsoft.Data.SqlClient.SqlClientFactory.Instance, "Data Source=127.0.0.1", true, null, null, true, 1, 1, 2), "P_"));
+        }
+
+        [Fact]
+        public void Microsoft_SqlClient_connection_opens_with_the_sql_login()
+        {
+            using var context = new DalContext(null);
+            var password = new System.Security.SecureString();
+            password.AppendChar('x');
+            password.MakeReadOnly();
+            using var provider = CdsTxProviderFactory.Create(context, new DalConnection(Microsoft.Data.SqlClient.SqlClientFactory.Instance,
+                "Data Source=127.0.0.1,1;Initial Catalog=SiteDb;Connect Timeout=2", true, "sa", password, true, 1, 1, 2), "P_");
+
+            // The login reaches the Microsoft connection: opening fails on the closed port, not on the credential.
+            Assert.IsType<Microsoft.Data.SqlClient.SqlException>(Record.Exception(() => provider.CreateConnection(CdsTxOptions.None)));
+        }
+
+        // A command whose reader holds the given result sets, as a procedure with several selects gives.
+        private sealed class ResultSetsCommand(DataSet results) : DbCommand
+        {
+            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => results.CreateDataReader();
+            public override string CommandText { get; set; }
+            public override int CommandTimeout { get; set; }
+            public override CommandType CommandType { get; set; }
+            public override UpdateRowSource UpdatedRowSource { get; set; }
+            protected override DbConnection DbConnection { get; set; }
+            protected override DbParameterCollection DbParameterCollection => null;
+            protected override DbTransaction DbTransaction { get; set; }
+            public override bool DesignTimeVisible { get; set; }
+            public override void Cancel() { }
+            public override int ExecuteNonQuery() => 0;
+            public override object ExecuteScalar() => null;
+            public override void Prepare() { }
+            protected override DbParameter CreateDbParameter() => null;
+        }
+
+        [Fact]
+        public void ExecuteQuery_fails_on_a_second_result_set_when_asked()
+        {
+            using var context = new DalContext(null);
+            using var provider = Provider(context);
+            using var tx = (CdsTx)Activator.CreateInstance(typeof(CdsTx), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { "Query", CdsTxOptions.None, provider, context, null, null }, null);
+            var results = new DataSet();
+            results.Tables.Add().Columns.Add("Version");
+            results.Tables[0].Rows.Add("7.1");
+
+            using (var reader = tx.ExecuteQuery(new ResultSetsCommand(results), CommandBehavior.Default, throwIfMultipleResults: true))
+                Assert.True(reader.Read() && (string)reader["Version"] == "7.1" && !reader.Read());
+            results.Tables.Add().Columns.Add("Extra");
+            Assert.Throws<DalDataStoreException>(() => tx.ExecuteQuery(new ResultSetsCommand(results), CommandBehavior.Default, throwIfMultipleResults: true));
         }
 
         private sealed class AllClear : IConnectivityAllClear

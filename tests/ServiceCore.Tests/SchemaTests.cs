@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Obrotro.Fma.Sdk.Dal;
 using Xunit;
@@ -64,13 +65,18 @@ namespace ServiceCore.Tests
         }
 
         [Fact]
-        public void Schema_resource_is_read_back_from_its_sqlz_form()
+        public void Probe_schema_resource_links_into_a_service_script()
         {
-            var schema = SqlBuilder.LoadComponentSchema("Probe_Sdk_SqlServer.sqlz");
+            var sdk = Obrotro.Fma.Sdk.Dal.Probe.SchemaProbeDal.LoadSdkSchema(DatabaseType.SqlServer).Single();
+            var service = new ComponentSchema("Svc", ComponentType.Service, new List<ComponentSchema> { sdk },
+                new List<SchemaFragment> { Fragment("SvcSchema", null, "svc_", "SvcUser", null) }, null);
 
-            Assert.Equal("Probe", schema.ComponentName);
-            Assert.Equal(ComponentType.Sdk, schema.ComponentType);
-            Assert.Equal("create table {Schema}.Probe (Id int not null);", schema.Fragments[0].TablesSql);
+            var script = Link(DatabaseType.SqlServer, sdk, service);
+
+            Assert.Equal(ComponentType.Sdk, sdk.ComponentType);
+            Assert.Contains("create procedure SvcSchema.GetSchemaState\r\n    @IsVirgin bit output,", script);
+            Assert.Contains("create synonym SvcSchema.svc_GetSchemaVersion\r\n    for SvcSchema.GetSchemaVersion;", script);
+            Assert.Contains("grant execute on object::SvcSchema.GetReadCommittedSnapshot\r\n    to SvcUser;", script);
         }
     }
 }

@@ -78,7 +78,8 @@ namespace Obrotro.GroupPolicy.Document
         {
             using Stream gpfStream = UnpackCabFile(cabStream);
             using StreamReader reader = new StreamReader(gpfStream);
-            var xmlString = ReadRawXml(ReadGpfDoc(reader));
+            var gpfDoc = ReadGpfDoc(reader);
+            var xmlString = gpfDoc.Length == 0 ? null : ReadRawXml(gpfDoc);
             return string.IsNullOrEmpty(xmlString) ? new List<PolicyDetail>() : ReadPolicies(xmlString);
         }
 

@@ -105,6 +105,12 @@ public class PolicyBlobTests
     }
 
     [Fact]
+    public void CabinetWithoutPoliciesGpfGivesNoPolicies()
+    {
+        Assert.Empty(BlobReader.ReadPolicies(MsZipCabinet("settings.gpf", Encoding.UTF8.GetBytes("<gpfConfiguration />"))));
+    }
+
+    [Fact]
     public void FiltersRoundTripThroughTheirEncodedForm()
     {
         var ou = Filter(FilterType.OU, "OU=Sales,DC=corp,DC=local", allowed: false);

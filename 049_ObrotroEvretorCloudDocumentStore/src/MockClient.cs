@@ -14,14 +14,10 @@ using Obrotro.Xaxd.Cloud.DocumentStore.Models;
 using Obrotro.Xaxd.Rest.Client.Interfaces;
 using Obrotro.Xaxd.Utils;
 using Obrotro.Xaxd.Utils.Strings;
-#if JSONDIFFPATCH
 using JsonDiffPatch;
-#endif
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-#if JSONDIFFPATCH
 using JsonPatcher = JsonDiffPatch.JsonPatcher;
-#endif
 using Exception = Obrotro.Xaxd.Cloud.DocumentStore.Models.Exception;
 
 namespace Obrotro.Xaxd.Cloud.DocumentStore
@@ -132,9 +128,6 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             return UpsertInternalAsync(key, document);
         }
 
-        // Patching stays out of the build: the JsonDiffPatch package it calls (PatchDocument.Parse,
-        // JsonPatcher.Patch over a JToken) is not served, and JsonDiffPatch.Net's API differs.
-#if JSONDIFFPATCH
         public DocumentWithFullMetadata PatchDocument(string key, DocumentPatchParams patchParams,
             string obrotro_TransactionId = null)
         {
@@ -180,7 +173,6 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             docNode.Data.Document.ETag = $"{docNode.Data.Document.Self}:{docNode.Data.Document.Version}".Sha1();
             return docNode.Data.Document;
         }
-#endif
 
         public void HkmvDeleteDocument(string key, bool recursive, string correlationId = null)
         {

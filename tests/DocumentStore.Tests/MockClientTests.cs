@@ -152,6 +152,21 @@ namespace DocumentStore.Tests
         }
 
         [Fact]
+        public async Task A_patch_applies_its_operations_in_order_and_one_whose_test_fails_changes_nothing()
+        {
+            await _client.UpsertDocumentAsync("site", new { Name = "Site 1", Port = 8080 });
+
+            var doc = await _client.PatchDocumentAsync("site", new DocumentPatchParams { Operations =
+                "[{\"op\":\"replace\",\"path\":\"/Port\",\"value\":8081},{\"op\":\"add\",\"path\":\"/Owner\",\"value\":\"ann\"}]" });
+            Assert.Equal((8081, "ann", 2L), ((int)doc.Values["Port"], (string)doc.Values["Owner"], doc.Version));
+
+            await Assert.ThrowsAsync<Microsoft.AspNetCore.JsonPatch.Exceptions.JsonPatchException>(() => _client.PatchDocumentAsync("site", new DocumentPatchParams {
+                Operations = "[{\"op\":\"remove\",\"path\":\"/Owner\"},{\"op\":\"test\",\"path\":\"/Port\",\"value\":8080}]" }));
+            doc = await _client.GetDocumentAsync("site");
+            Assert.Equal((8081, "ann", 2L), ((int)doc.Values["Port"], (string)doc.Values["Owner"], doc.Version));
+        }
+
+        [Fact]
         public async Task Children_are_filtered_by_pattern_and_paged_after_a_named_child()
         {
             foreach (var name in new[] { "vm2", "vm1", "db1" })

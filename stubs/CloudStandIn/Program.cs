@@ -50,6 +50,7 @@ namespace CloudStandIn
             app.UseStores();
             app.UseConfiguration();
             app.UseDataStore();
+            app.UseDelegatedAdministration(store);
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
         }

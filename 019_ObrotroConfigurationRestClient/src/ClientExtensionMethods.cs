@@ -182,9 +182,6 @@ public static class ClientExtensionMethods
         return new EdgeServersClient(ConfigurationHelper.GetClientConfiguration<ConfigurationClientConfiguration>(url, authenticationProfile));
     }
 
-    // The clients below have no implementation yet (nothing in the repo calls them and their routes
-    // are unknown), so their factories stay out of the build until they are written.
-#if CONFIGURATION_UNCALLED_CLIENTS
     /// <summary>
     /// Get a client configured to talk to a service in the ServiceBundle hosted in a datacenter.
     /// </summary>
@@ -336,6 +333,9 @@ public static class ClientExtensionMethods
         return new FeatureTableClient(ConfigurationHelper.GetClientConfiguration<ConfigurationClientConfiguration>(url, authenticationProfile));
     }
 
+    // The clients below have no interface or caller anywhere in the repo, so their routes are
+    // unknown and their factories stay out of the build.
+#if CONFIGURATION_UNCALLED_CLIENTS
     /// <summary>
     /// Get a client configured to talk to a service in the ServiceBundle hosted in a datacenter.
     /// </summary>

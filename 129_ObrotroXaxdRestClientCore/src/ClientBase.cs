@@ -53,12 +53,21 @@ namespace Obrotro.Xaxd.Rest.Client.Core
         /// </summary>
         protected async Task<TReply> SendJsonAsync<TReply>(HttpMethod method, string relativeUrl, object body, IDictionary<string, string> headers, CancellationToken cancellationToken)
         {
+            var content = body == null ? null : new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            using var response = await SendRawAsync(method, relativeUrl, content, headers, cancellationToken).ConfigureAwait(false);
+            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+            return string.IsNullOrEmpty(text) ? default : Newtonsoft.Json.JsonConvert.DeserializeObject<TReply>(text);
+        }
+
+        /// <summary>
+        /// Sends a request with the given content and headers relative to the base address and
+        /// returns the reply, which the caller disposes; a non-success status throws CreateException's
+        /// exception carrying the status code and the reply text.
+        /// </summary>
+        protected async Task<HttpResponseMessage> SendRawAsync(HttpMethod method, string relativeUrl, HttpContent content, IDictionary<string, string> headers, CancellationToken cancellationToken)
+        {
             var client = await CreateHttpClientAsync(cancellationToken).ConfigureAwait(false);
-            using var request = new HttpRequestMessage(method, new Uri(Configuration.BaseAddress, relativeUrl));
-            if (body != null)
-            {
-                request.Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-            }
+            using var request = new HttpRequestMessage(method, new Uri(Configuration.BaseAddress, relativeUrl)) { Content = content };
             foreach (var header in headers ?? new Dictionary<string, string>())
             {
                 if (!string.IsNullOrEmpty(header.Value))
@@ -66,13 +75,16 @@ namespace Obrotro.Xaxd.Rest.Client.Core
                     request.Headers.TryAddWithoutValidation(header.Key, header.Value);
                 }
             }
-            using var response = await client.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+            var response = await client.SendAsync(request, cancellationToken).ConfigureAwait(false);
             if (!response.IsSuccessStatusCode)
             {
-                throw CreateException($"{method} {relativeUrl} failed.", (int)response.StatusCode, text);
+                using (response)
+                {
+                    var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+                    throw CreateException($"{method} {relativeUrl} failed.", (int)response.StatusCode, text);
+                }
             }
-            return string.IsNullOrEmpty(text) ? default : Newtonsoft.Json.JsonConvert.DeserializeObject<TReply>(text);
+            return response;
         }
     }
 }

@@ -49,6 +49,7 @@ namespace CloudStandIn
             app.UseTrust();
             app.UseStores();
             app.UseConfiguration();
+            app.UseConfigurationFeatures();
             app.UseDataStore();
             app.UseDelegatedAdministration(store);
             app.Run(context => new Handler(store, context).HandleAsync());

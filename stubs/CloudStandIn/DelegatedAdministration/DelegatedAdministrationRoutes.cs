@@ -2,8 +2,9 @@
 // 009's DelegatedAdministrationClient calls, under .../delegatedadministration/{customer}/. Its
 // administrators (active and pending), invitations, onboarding codes, customer info, predefined
 // policies and policy checks are computed here from what callers stored in the generic store;
-// the rest (access of app clients once stored, secure clients, CAS administrators, consents read
-// and revoked, policy-set queries and deletes) falls through to the generic handler in Program.cs:
+// the rest (ping, reading and deleting secure and app clients, secure-client updates, CAS
+// administrators, consents read and revoked, policy-set queries and deletes) falls through to the
+// generic handler in Program.cs:
 //   POST administrators | administrators/external     an active administrator (409: principal taken)
 //   POST invitations | invitations/external | invitations/$requestAccess  a pending one with a code
 //   GET  administrators[/$active]?take&nextToken, administrators/$count, administrators/$reinvite,
@@ -16,7 +17,8 @@
 //   GET  onboarding[/athena]/{code}; POST onboarding[/{code}|/athena|/sts|/external]  pending -> active
 //   POST compliance/$refresh | compliance/$reset | compliance/{id}/$refresh
 //   GET/POST/PUT customerInfo; GET/POST predefinedPolicySets; POST policySets/$validate
-//   POST secureClients | appClients (new client id and secret), appClients/{id}/$share, consents/{id}
+//   POST secureClients | appClients (new client id and secret), appClients/{id}/$share, consents/{id};
+//   PUT  appClients/{id}
 // A missing item is 404. Wired in Program.Build by app.UseDelegatedAdministration(store).
 using System;
 using System.Collections.Generic;
@@ -80,6 +82,13 @@ namespace CloudStandIn
     /// <summary>One call to the delegated administration stand-in.</summary>
     internal sealed class DelegatedAdministrationRequest
     {
+        private static readonly Dictionary<string, string> AdministratorFields = new Dictionary<string, string>
+        {
+            ["Firstname"] = "FirstName", ["Lastname"] = "LastName", ["Username"] = "Principal", ["PersonId"] = "PersonIds",
+        };
+
+        private static readonly Dictionary<string, string> AppClientFields = new Dictionary<string, string> { ["RedirectUrl"] = "ShareRedirectUrl", ["Access"] = "AccessPolicies" };
+
         private readonly Store _store;
         private readonly HttpRequest _request;
         private readonly string _prefix;
@@ -105,7 +114,7 @@ namespace CloudStandIn
 
         private JToken Field(string name) => (_body as JObject)?.GetValue(name, StringComparison.OrdinalIgnoreCase);
 
-        private string Body(string name) => Field(name)?.ToString();
+        private string Body(string name) => (string)Field(name);
 
         private IEnumerable<string> BodyList(string name) => ((_body as JObject)?.GetValue(name, StringComparison.OrdinalIgnoreCase) as JArray)?.Values<string>() ?? Enumerable.Empty<string>();
 
@@ -142,7 +151,7 @@ namespace CloudStandIn
         {
             if (Is("GET administrators")) return Page(Admins.Select(e => e.Doc));
             if (Is("GET administrators/$active")) return Page(Admins.Select(e => e.Doc).Where(d => (bool?)d["Pending"] != true));
-            if (Is("GET administrators/$count")) return Admins.Count;
+            if (Is("GET administrators/$count")) return new JValue(Admins.Count);
             if (Is("GET administrators/$reinvite")) return Reinvite();
             if (Is("GET administrators/identityProviders")) return IdentityProviders(ByPrincipal(Query("email")));
             if (Is("GET administrators/access/*")) return Found(ById(At(2))?["Access"]);
@@ -151,7 +160,7 @@ namespace CloudStandIn
             if (Is("GET administrator")) return Found(ByPrincipal(Query("email")));
             if (Is("POST administrators")) return Add(new JObject { ["UserId"] = Body("Id") ?? Guid.NewGuid().ToString(), ["Principal"] = Body("Username"), ["PersonIds"] = Body("PersonId") == null ? new JArray() : new JArray(Body("PersonId")) }, false);
             if (Is("POST administrators/external")) return AddExternal();
-            if (Is("PUT administrators/*")) return Update(ById(At(1)));
+            if (Is("PUT administrators/*")) return Update(ById(At(1)), AdministratorFields);
             if (Is("DELETE administrators/*")) return Remove(Same(Query("byAdministratorEmail"), "True") ? ByPrincipal(At(1)) : ById(At(1)));
             if (Is("GET administrators/*/customers")) return Customers(ById(At(1)));
             if (Is("PUT administrators/*/emailPreferences")) return Set(ById(At(1)), "EmailPreferences", _body);
@@ -177,6 +186,7 @@ namespace CloudStandIn
             if (Is("POST predefinedPolicySets")) return AddPredefinedPolicies();
             if (Is("POST policySets/$validate")) return Validate();
             if (Is("POST secureClients") || Is("POST appClients")) return NewClient();
+            if (Is("PUT appClients/*")) return Update(Find(Collection("appClients"), At(1))?.Doc, AppClientFields);
             if (Is("POST appClients/*/$share")) return Share(Find(Collection("appClients"), At(1)));
             if (Is("POST consents/*")) return Grant(Find(Collection("appClients"), At(1)));
             return null;
@@ -228,15 +238,14 @@ namespace CloudStandIn
 
         private static JObject CodeResult(JObject doc) => new JObject { ["Username"] = doc["Principal"], ["Code"] = doc["Code"], ["Pending"] = doc["Pending"] };
 
-        /// <summary>Applies the AdministratorUpdate fields that are set.</summary>
-        private object Update(JObject doc)
+        /// <summary>Applies the update's fields that are set, under the stored names the map gives.</summary>
+        private object Update(JObject doc, Dictionary<string, string> names)
         {
             if (doc == null)
             {
                 return StatusCodes.Status404NotFound;
             }
 
-            var names = new Dictionary<string, string> { ["Firstname"] = "FirstName", ["Lastname"] = "LastName", ["Username"] = "Principal", ["PersonId"] = "PersonIds" };
             foreach (var field in ((JObject)_body).Properties().Where(p => p.Value.Type != JTokenType.Null))
             {
                 doc[names.TryGetValue(field.Name, out var name) ? name : field.Name] = field.Value;

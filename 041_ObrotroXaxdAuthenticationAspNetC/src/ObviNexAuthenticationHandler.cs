@@ -75,8 +75,9 @@ namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex
                 // Retrieve the CWSAuth header from the request, which are delimited by a comma
                 string[] cwsTokens = request.Headers["Authorization"].ToString().Split(',');
                 // Parts are not trimmed, so in "Bearer x, CWSAuth y" the second part starts with a
-                // space and does not match. Only the first matching part is used.
-                string cwsToken = cwsTokens.FirstOrDefault(x => x.StartsWith(CwcAuthOptions.Scheme, StringComparison.OrdinalIgnoreCase));
+                // space and does not match. The first matching part is used with the parts after it,
+                // the fields of the same header ("CWSAuth service=S, instance=I, signature=B").
+                string cwsToken = string.Join(",", cwsTokens.SkipWhile(x => !x.StartsWith(CwcAuthOptions.Scheme, StringComparison.OrdinalIgnoreCase)));
                 // Split never returns an empty array, so this test is true only when the header is
                 // missing or begins with a comma. A missing header yields a single empty element
                 // and the anonymous user, not NoResult.
@@ -89,7 +90,7 @@ namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex
 
                 // Reached when a header is present but none of its comma-separated parts starts
                 // with the scheme name, for example "Bearer abc". The request is then left for
-                // other handlers. The StartsWith test repeats the filter used by FirstOrDefault.
+                // other handlers. The StartsWith test repeats the test used by SkipWhile.
                 if (String.IsNullOrEmpty(cwsToken) || !cwsToken.StartsWith(CwcAuthOptions.Scheme, StringComparison.OrdinalIgnoreCase))
                 {
                     // The CWSAuth header is not in the request

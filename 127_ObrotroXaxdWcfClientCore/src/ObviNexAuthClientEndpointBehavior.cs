@@ -11,8 +11,9 @@ namespace Obrotro.Xaxd.Wcf.Client.Core
     /// <summary>
     /// Authenticates each call to a cloud service with the profile's credentials in the HTTP
     /// Authorization header, CWSAuth scheme: the profile's bearer token as "CWSAuth bearer=..", else a
-    /// service-key signature "CWSAuth service=.., instance=.., signature=.." (HMAC-SHA256 under the
-    /// service key of "POST &lt;uri&gt;", the form the cloud REST clients sign with).
+    /// service-key signature "CWSAuth service=.., instance=.., signature=".."" (HMAC-SHA256 under the
+    /// service key of "POST &lt;uri&gt;", the form the cloud REST clients sign with; the base64 signature is
+    /// quoted, as the HTTP transport accepts no "=" or "/" in an unquoted value).
     /// </summary>
     public sealed class ObviNexAuthClientEndpointBehavior : HeaderInspectorBehavior
     {
@@ -55,7 +56,7 @@ namespace Obrotro.Xaxd.Wcf.Client.Core
             using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(profile.ServiceKey)))
             {
                 var signature = Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(method + " " + target?.AbsoluteUri)));
-                return $"{Scheme} service={profile.ServiceName}, instance={profile.InstanceId}, signature={signature}";
+                return $"{Scheme} service={profile.ServiceName}, instance={profile.InstanceId}, signature=\"{signature}\"";
             }
         }
     }

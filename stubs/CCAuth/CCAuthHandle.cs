@@ -12,8 +12,12 @@
 //    absolute-uri" under S's key): only the stand-in holds the key, so it is asked
 //    (POST {trust}/servicekeys/{S}/verify).
 //  * Bearer token, 'CWSAuth bearer=T': the stand-in that issued T is asked (POST {trust}/tokens/validate);
-//    T must be live and issued for the request's customer. With FetchAdminClaims the user's policies
-//    are read from the policy-sets service (POST {policysets}/policySets/query) into AdminClaims.
+//    T must be live and issued for the request's customer. The claims asked for are filled from what
+//    the stand-in issued T with: FetchUserClaims gives UserClaims (the user's Oid, Sid, Upn, Email; the
+//    Oid is the client id for a user the stand-in's directory does not hold) and UserPrincipal (the
+//    Upn, else the client id), FetchUserGroups gives UserGroups ("OID:x"/"SID:x"), FetchDirectoryClaims
+//    gives DirectoryClaims. With FetchAdminClaims the user's policies are read from the policy-sets
+//    service (POST {policysets}/policySets/query) into AdminClaims, with the user's groups as its Groups.
 //  {trust} and {policysets} are RouteTemplate with [service] = trust/policysets and [customer] = the
 //  request's customer (root when none). Anything else is refused with a non-Ok AuthorizationCode.
 //  CheckAccess grants when one of the AdminClaims' policies covers every required permission and
@@ -246,12 +250,20 @@ namespace Obrotro.CloudServices.Security.CCAuth
 
             result.CustomerId = token.CustomerId;
             result.UserId = token.ClientId;
+            if (context.FetchUserClaims)
+            {
+                result.UserClaims = token.User ?? new UserClaims { Oid = token.ClientId };
+                result.UserPrincipal = token.User?.Upn ?? token.ClientId;
+            }
+
+            result.UserGroups = context.FetchUserGroups ? token.Groups ?? new List<string>() : null;
+            result.DirectoryClaims = context.FetchDirectoryClaims ? token.Directory : null;
             if (context.FetchAdminClaims)
             {
                 var query = new { Identities = new[] { new { Id = token.ClientId, Type = "User" } } };
                 response = await SendAsync(RequestMethod.POST, Route("policysets", token.CustomerId) + "/policySets/query", query, cancellationToken).ConfigureAwait(false);
                 var policies = response.IsSuccessStatusCode ? JsonSerializer.Deserialize<PolicySetsQuery>(response.Content, Json) : throw new HttpRequestException($"Policy sets answered {response.StatusCode}.");
-                result.AdminClaims = new AdminClaims { Policies = policies?.Policies ?? new List<AccessPolicy>() };
+                result.AdminClaims = new AdminClaims { Groups = token.Groups ?? new List<string>(), Policies = policies?.Policies ?? new List<AccessPolicy>() };
                 result.AdministratorType = result.AdminClaims.Policies.Count > 0 ? AdministratorType.Customer : AdministratorType.None;
             }
 
@@ -430,6 +442,25 @@ namespace Obrotro.CloudServices.Security.CCAuth
         {
             public string CustomerId { get; set; }
             public string ClientId { get; set; }
+            public UserClaims User { get; set; }
+            public DirectoryClaims Directory { get; set; }
+            public List<string> Groups { get; set; }
+        }
+
+        private sealed class UserClaims : IUserClaims
+        {
+            public string Oid { get; set; }
+            public string Sid { get; set; }
+            public string Upn { get; set; }
+            public string Email { get; set; }
+        }
+
+        private sealed class DirectoryClaims : IDirectoryClaims
+        {
+            public string Forest { get; set; }
+            public string Domain { get; set; }
+            public string Tenant { get; set; }
+            public string IdentityProvider { get; set; }
         }
 
         private sealed class PolicySetsQuery

@@ -2,8 +2,11 @@
 // directory, identity, policy sets, system log, CWS, configuration REST). It keeps in memory what
 // callers send, at the paths they use, and answers from that: POST adds to a collection, GET lists
 // it (filtered by the query, paged with continuation tokens) or returns one item, PUT updates,
-// DELETE removes. The few operations whose answer is computed from stored data are handled
-// below: system log records, policy-set queries, directory queries and ping.
+// DELETE removes. A query value naming a member of 006's filter enums (type, providerType) matches
+// the number the enum is stored as. An unknown path is 404, but for a collection (a plural word that
+// is no item of a stored collection), which is an empty page. The few operations whose answer is
+// computed from stored data are handled below: system log records, policy-set queries, directory
+// queries and ping.
 // Start: dotnet run --project stubs/CloudStandIn -- --port 5080   (listens on 127.0.0.1 only)
 using System;
 using System.Collections.Generic;
@@ -17,6 +20,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Obrotro.CloudServices.Administrators.Client.Models;
 using Obrotro.CloudServices.SystemLog.ApiModels;
 using Obrotro.CloudServices.SystemLog.ApiModels.Request;
 
@@ -46,9 +50,10 @@ namespace CloudStandIn
             var store = new Store();
             app.UseCws(store);
             app.UseIdentity(store);
-            app.UseTrust();
+            app.UseTrust(store);
             app.UseStores();
             app.UseConfiguration();
+            app.UseAclStore();
             app.UseDataStore();
             app.Run(context => new Handler(store, context).HandleAsync());
             return app;
@@ -78,6 +83,10 @@ namespace CloudStandIn
 
             return list;
         }
+
+        /// <summary>The documents of every collection whose last path segment is the name.</summary>
+        public IEnumerable<JObject> Collections(string name) =>
+            _collections.Where(c => c.Key.Equals(name, StringComparison.OrdinalIgnoreCase) || c.Key.EndsWith("/" + name, StringComparison.OrdinalIgnoreCase)).SelectMany(c => c.Value).Select(e => e.Doc);
     }
 
     internal sealed class Handler
@@ -85,6 +94,13 @@ namespace CloudStandIn
         private static readonly string[] KeyFields = { "Id", "UserId", "UcOid", "RecordId", "ClientId" };
         private static readonly string[] TakeNames = { "take", "limit", "maxItemCount" };
         private static readonly string[] TokenNames = { "continuationToken", "requestContinuation", "next" };
+
+        /// <summary>Query filters whose value is a name of the client's enum (006), matched against the number stored.</summary>
+        private static readonly Dictionary<string, Type> EnumFilters = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["type"] = typeof(AdministratorTypeFilter),
+            ["providerType"] = typeof(AdministratorProviderTypeFilter),
+        };
         private const string TokenHeader = "X-CC-ContinuationToken";
 
         private readonly Store _store;
@@ -198,7 +214,7 @@ namespace CloudStandIn
                 return Filter(plural.Select(e => e.Doc)).FirstOrDefault() ?? (object)StatusCodes.Status404NotFound;
             }
 
-            return IsWord(LastOf(path)) ? Page(Enumerable.Empty<JObject>()) : StatusCodes.Status404NotFound;
+            return IsCollection(path) ? Page(Enumerable.Empty<JObject>()) : StatusCodes.Status404NotFound;
         }
 
         private object Post()
@@ -457,6 +473,10 @@ namespace CloudStandIn
 
         private static bool IsWord(string segment) => segment.Length > 0 && segment.All(char.IsLetter);
 
+        /// <summary>Whether a path names a collection: a plural word ("administrators") that is no item of a stored collection.</summary>
+        private bool IsCollection(string path) =>
+            IsWord(LastOf(path)) && LastOf(path).EndsWith("s", StringComparison.Ordinal) && _store.Get(Parent(path)) == null;
+
         private static JToken Field(JObject doc, string name) => doc.GetValue(name, StringComparison.OrdinalIgnoreCase);
 
         private static string KeyOf(JObject doc) =>
@@ -476,7 +496,8 @@ namespace CloudStandIn
         {
             var ignored = TakeNames.Concat(TokenNames).Concat(new[] { "skip", "id", "StartDateTime", "EndDateTime" });
             var filters = _context.Request.Query.Where(q => !ignored.Contains(q.Key, StringComparer.OrdinalIgnoreCase)).ToList();
-            return docs.Where(d => filters.All(f => Field(d, f.Key) == null || Same(Field(d, f.Key).ToString(), f.Value.ToString())));
+            return docs.Where(d => filters.All(f => Field(d, f.Key) == null || Same(Field(d, f.Key).ToString(), f.Value.ToString())
+                || Field(d, f.Key).Type == JTokenType.Integer && EnumFilters.TryGetValue(f.Key, out var type) && Enum.TryParse(type, f.Value, true, out var value) && (int)value == Field(d, f.Key).Value<int>()));
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using Obrotro.Xaxd.Authentication.EvleVia;
 using Obrotro.Xaxd.Authentication.Interfaces;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Signer.Client;
+using Obrotro.Xaxd.Wcf.Client.Core;
 using Xunit;
 
 namespace AuthHandlers.Tests
@@ -47,6 +48,12 @@ namespace AuthHandlers.Tests
             request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));
             request.Headers.TryAddWithoutValidation("Authorization", StandIn.Sign(StandIn.Caller, _standIn.OtherKey, HttpMethod.Get, Url("whoami")));
             Assert.Equal(HttpStatusCode.Unauthorized, (await http.SendAsync(request)).StatusCode);
+
+            // The HMAC form of the WCF clients (127), a header value the HTTP transport accepts.
+            request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));
+            request.Headers.Add("Authorization", ObviNexAuthClientEndpointBehavior.CreateAuthorizationValue(
+                new ObviNexAuthenticationProfile { ServiceName = StandIn.HmacService, InstanceId = "i-3", ServiceKey = StandIn.HmacKey, InMemoryOnly = true }, "GET", Url("whoami")));
+            Assert.Equal(StandIn.HmacService, await (await http.SendAsync(request)).EnsureSuccessStatusCode().Content.ReadAsStringAsync());
         }
 
         [Fact]
@@ -96,6 +103,25 @@ namespace AuthHandlers.Tests
             Assert.Equal((AuthorizationCode.Ok, "client1", "root"), (result.AuthorizationCode, result.UserId, result.CustomerId));
             Assert.Equal(AuthorizationCode.InvalidCustomer, (await ValidateAsync("CWSAuth bearer=" + token, "b", new IdentityValidationContext { CustomerId = "cust2" })).AuthorizationCode);
             Assert.Equal(AuthorizationCode.InvalidBearerToken, (await ValidateAsync("CWSAuth bearer=" + token + "x", "b")).AuthorizationCode);
+        }
+
+        [Fact]
+        public async Task A_bearer_users_claims_come_from_the_user_the_token_was_issued_for()
+        {
+            using (var http = new HttpClient())
+            {
+                var user = "{\"Identity\":{\"Oid\":\"u7\",\"Upn\":\"ann@contoso.com\"},\"DirectoryContext\":{\"Forest\":\"contoso.com\",\"Domain\":\"contoso.com\"},\"Groups\":[{\"Oid\":\"g1\"},{\"Sid\":\"S-1-5-21-9\"}]}";
+                (await http.PostAsync(new Uri(_standIn.CloudUri, "root/directory/users"), new StringContent(user, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+            }
+
+            var token = await TokenHelper.GetBearerTokenAsync(_standIn.RouteTemplate, "u7", "secret", "tx-3");
+            var result = await ValidateAsync("CWSAuth bearer=" + token, "c", new IdentityValidationContext { CustomerId = "root", FetchUserClaims = true, FetchUserGroups = true, FetchDirectoryClaims = true });
+            var principal = await result.ProcessValidatedRequestAsync(_standIn.ControlPlane, "root");
+
+            Assert.Equal("ann@contoso.com", principal.Identity.Name);
+            Assert.Equal("root", principal.FindFirst(CwcAuthConstants.CustomerIdClaim).Value);
+            Assert.Equal("{\"user\":{\"oid\":\"u7\",\"upn\":\"ann@contoso.com\"},\"directory\":{\"forest\":\"contoso.com\",\"domain\":\"contoso.com\"},\"groups\":[{\"oid\":\"OID:g1\"},{\"sid\":\"SID:S-1-5-21-9\"}]}",
+                principal.FindFirst(CwcAuthConstants.UniversalClaim).Value);
         }
 
         [Fact]

@@ -39,7 +39,8 @@ namespace CloudClients.Tests
             Assert.Equal("Ann", (await client.GetAsync("oid-ann")).FirstName);
             var updated = await client.UpdateAsync("oid-ann", new UpdateAdministratorModel { LastName = "Lee" }, added.SessionConsistencyToken);
             Assert.Equal(("Ann", "Lee"), (updated.Response.FirstName, updated.Response.LastName));
-            Assert.Single((await client.GetAllAsync()).Items);
+            Assert.Single((await client.GetAllAsync(AdministratorTypeFilter.User, AdministratorProviderTypeFilter.AzureAd)).Items);
+            Assert.Empty((await client.GetAllAsync(AdministratorTypeFilter.Group)).Items);
 
             Assert.True(await client.DeleteAsync("oid-ann"));
             Assert.Null(await client.GetAsync("oid-ann"));
@@ -88,7 +89,7 @@ namespace CloudClients.Tests
             await client.UpdateForestPreferredAgentType("contoso.com", new ApiUpdateForestADPreferenceModel { AdRoutePreference = AdAgentType.VNET });
             Assert.Equal(AdAgentType.VNET, (await client.GetForestPreferredAgentType("contoso.com")).AdRoutePreference);
 
-            var error = await Assert.ThrowsAsync<IdentityException>(() => client.GetForest("unknown.com", Obrotro.CloudServices.Identity.Api.IdentityProvider.AD));
+            var error = await Assert.ThrowsAsync<IdentityException>(() => client.GetForest("nowhere", Obrotro.CloudServices.Identity.Api.IdentityProvider.AD));
             Assert.Equal(HttpStatusCode.NotFound, error.StatusCode);
         }
 

@@ -10,7 +10,11 @@ using System.Text;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using Grpc.Core;
+using ControllerStandIn;
+using ControllerStandIn.Engine;
 using Microsoft.AspNetCore.Builder;
+using ICommonCmdlets = Obrotro.Fma.Sdk.CommonCmdlets.ICommonCmdlets;
+using ServiceStatus = Obrotro.Fma.Sdk.CommonCmdlets.ServiceStatus;
 using Obrotro.Fma.Sdk.InterServiceManager.ServiceDiscovery;
 using Obrotro.Fma.Sdk.InterServiceManager.Types;
 using Obrotro.Fma.Sdk.ServiceCommon.Ism;
@@ -41,11 +45,11 @@ namespace Ism.Tests
         }
 
         /// <summary>Registers an instance the way a service registers itself (signed PUT).</summary>
-        public async Task RegisterAsync(string registry, Guid instance, params string[] endpointNames)
+        public async Task RegisterAsync(string registry, Guid instance, Uri address, params string[] endpointNames)
         {
             var uri = new Uri(BaseUri, $"api/service_registry/v1/registry/{registry}/instance/{instance}");
-            var body = "{\"info\":{\"hostName\":\"127.0.0.1\",\"endpoints\":[" + string.Join(",", endpointNames.Select(n =>
-                "{\"endpointName\":\"" + n + "\",\"protocol\":\"http\",\"port\":8080,\"relativeUri\":\"Obrotro/Host/v1\"}")) +
+            var body = "{\"info\":{\"hostName\":\"" + address.Host + "\",\"endpoints\":[" + string.Join(",", endpointNames.Select(n =>
+                $"{{\"endpointName\":\"{n}\",\"protocol\":\"{address.Scheme}\",\"port\":{address.Port},\"relativeUri\":\"{address.AbsolutePath.TrimStart('/')}\"}}")) +
                 "],\"tags\":[{\"key\":\"ServiceHostingMode\",\"value\":\"Console\"},{\"key\":\"ServiceAccountSid\",\"value\":\"S-1-5-20\"}]}}";
             using var request = new HttpRequestMessage(HttpMethod.Put, uri) { Content = new StringContent(body, Encoding.UTF8, "application/json") };
             var signer = new ObviNexRequestSigner(new ObviNexAuthenticationProfile { ServiceKey = "c2VjcmV0", ServiceName = "ismtest", InstanceId = "i-1", InMemoryOnly = true });
@@ -70,7 +74,7 @@ namespace Ism.Tests
         public async Task Job_cloud_discovery_from_the_service_registry_with_signed_requests()
         {
             var instance = Guid.NewGuid();
-            await _standIn.RegisterAsync("vs-job", instance, "Hyp:wcf:InterService:1", "not-four-parts");
+            await _standIn.RegisterAsync("vs-job", instance, new Uri("http://127.0.0.1:8080/Obrotro/Host/v1"), "Hyp:wcf:InterService:1", "not-four-parts");
             IsmEnvironment.Set(cloud: true, $"svcregistry:enabled=true,url={_standIn.BaseUri}");
             using var ism = IsmFactory.Create(FmaNullLog.Instance, IsmEnvironment.Sid, Guid.Empty);
 
@@ -82,6 +86,26 @@ namespace Ism.Tests
             Assert.True(discovery.Initialized);
             // Nothing registered under this name: the registry's earlier answers come back from the cache.
             Assert.Equal(found, Assert.Single(discovery.GetServiceInstances("vs-job", "Acct", "wcf", "InterService", 1)));
+        }
+
+        [Fact]
+        public async Task Job_cloud_trust_manager_calls_a_peer_found_in_the_service_registry()
+        {
+            await using var peer = StandInHost.Build(0, Contracts.Services(), Contracts.CommonContracts, Contracts.CommonHandlers);
+            await peer.StartAsync();
+            var site = Guid.NewGuid();
+            await _standIn.RegisterAsync(site.ToString(), Guid.NewGuid(), new Uri(StandInHost.Address(peer), "Obrotro/AdIdentityContract/v2"), "Acct:wcf:SDK:2");
+            IsmEnvironment.Set(cloud: true, $"svcregistry:enabled=true,url={_standIn.BaseUri}");
+            using var ism = IsmFactory.Create(FmaNullLog.Instance, IsmEnvironment.Sid, InterServiceManagerType.IsmCloudTrust, site, 120, 20, 300, 10, 150);
+            IsmFactory.Initialize(ism, Guid.Empty, null);
+
+            var status = ism.GetClient<ICommonCmdlets>("Acct", "SDK", 2, 2).CallAndRetry(c =>
+            {
+                c.GetServiceStatus(out var s, out _);
+                return s;
+            });
+
+            Assert.Equal(ServiceStatus.DBUnconfigured, status);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Obrotro.Xaxd.Cloud.AclStore;
@@ -6,9 +7,13 @@ using Xunit;
 
 namespace Stores.Tests
 {
-    /// <summary>STORES job: an ACL check answered from ACL and policy files (file backend, offline).</summary>
-    public class AclJobTests
+    /// <summary>STORES job: an ACL check answered from ACL and policy files (file backend, offline), and from the stand-in's ACL store (http backend).</summary>
+    public class AclJobTests : IClassFixture<StandInFixture>
     {
+        private readonly StandInFixture _standIn;
+
+        public AclJobTests(StandInFixture standIn) => _standIn = standIn;
+
         private static IClient FileClient()
         {
             var dir = Directory.CreateTempSubdirectory("acl").FullName;
@@ -37,6 +42,20 @@ namespace Stores.Tests
 
             await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/b/vm1", "svc1", "cwc", new[] { "write" }, null));
             await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/secret/x", "svc1", "cwc", new[] { "read" }, null));
+            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/a/vm1", "svc2", "cwc", new[] { "read" }, null));
+        }
+
+        [Fact]
+        public async Task Over_http_access_is_granted_by_the_stored_acl_and_denied_otherwise()
+        {
+            var client = new AclStoreClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer(), ProviderPath = "tenants" }.GetAclStoreClient();
+            await client.NewAclAsync("tenants", new AclBase { Identity = "svc1", Provider = "cwc", Type = AclType.Service,
+                Permissions = new Dictionary<string, IDictionary<string, ICollection<string>>> { ["registry"] = new Dictionary<string, ICollection<string>> { ["read"] = new[] { "/sites/**", "-/sites/secret/*" } } } });
+
+            await client.CheckAccessAsync("registry", null, "/sites/a/vm1", "SVC1", "cwc", new[] { "read" }, null);
+
+            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/secret/x", "svc1", "cwc", new[] { "read" }, null));
+            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/a/vm1", "svc1", "cwc", new[] { "write" }, null));
             await Assert.ThrowsAsync<UnauthorizedAccessException>(() => client.CheckAccessAsync("registry", null, "/sites/a/vm1", "svc2", "cwc", new[] { "read" }, null));
         }
     }

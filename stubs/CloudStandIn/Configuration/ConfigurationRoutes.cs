@@ -1,6 +1,6 @@
 // CloudStandIn/Configuration: stand-in for the configuration REST service's zone and edge-server
 // routes that 019's ZonesClient and EdgeServersClient call (111 reads zones and edge servers through
-// them). Kept in memory per virtual site (header X-XD-VirtualSiteIdHeader); answers are computed
+// them). Kept in memory per app and virtual site (header X-XD-VirtualSiteIdHeader); answers are computed
 // from what callers stored:
 //   POST obrotro/Configuration/api/{Zones|EdgeServers}          stores the body with a new Uid
 //   GET  obrotro/Configuration/api/{Zones|EdgeServers}?skip&limit  the stored items, in order
@@ -21,10 +21,9 @@ namespace CloudStandIn
     internal static class ConfigurationRoutes
     {
         private const string BasePath = "obrotro/configuration/api/";
-        private static readonly Dictionary<string, List<JObject>> Items = new(StringComparer.OrdinalIgnoreCase);
-
         public static void UseConfiguration(this WebApplication app)
         {
+            var items = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
             app.Use(async (context, next) =>
             {
                 var path = (context.Request.Path.Value ?? string.Empty).Trim('/');
@@ -43,9 +42,9 @@ namespace CloudStandIn
                 var text = await new StreamReader(context.Request.Body).ReadToEndAsync();
                 var site = context.Request.Headers["X-XD-VirtualSiteIdHeader"].ToString();
                 JToken result;
-                lock (Items)
+                lock (items)
                 {
-                    result = Dispatch(context.Request, site, parts, string.IsNullOrWhiteSpace(text) ? null : JToken.Parse(text));
+                    result = Dispatch(items, context.Request, site, parts, string.IsNullOrWhiteSpace(text) ? null : JToken.Parse(text));
                 }
                 if (result == null)
                 {
@@ -57,18 +56,18 @@ namespace CloudStandIn
             });
         }
 
-        private static List<JObject> Collection(string site, string kind)
+        private static List<JObject> Collection(Dictionary<string, List<JObject>> items, string site, string kind)
         {
             var key = site + "/" + kind.ToLowerInvariant();
-            return Items.TryGetValue(key, out var list) ? list : Items[key] = new List<JObject>();
+            return items.TryGetValue(key, out var list) ? list : items[key] = new List<JObject>();
         }
 
         private static JObject Find(List<JObject> list, string id) =>
             list.FirstOrDefault(i => string.Equals((string)i["Uid"], id, StringComparison.OrdinalIgnoreCase) || string.Equals((string)i["Name"], id, StringComparison.OrdinalIgnoreCase));
 
-        private static JToken Dispatch(HttpRequest request, string site, string[] parts, JToken body)
+        private static JToken Dispatch(Dictionary<string, List<JObject>> items, HttpRequest request, string site, string[] parts, JToken body)
         {
-            var list = Collection(site, parts[0]);
+            var list = Collection(items, site, parts[0]);
             var method = request.Method;
             if (parts.Length == 1 && HttpMethods.IsPost(method) && body is JObject created)
             {
@@ -90,7 +89,7 @@ namespace CloudStandIn
             }
             if (parts.Length == 3 && parts[2].Equals("EdgeServers", StringComparison.OrdinalIgnoreCase) && HttpMethods.IsGet(method))
             {
-                return new JArray(Collection(site, "EdgeServers").Where(e => string.Equals((string)e["ZoneUid"], (string)found["Uid"], StringComparison.OrdinalIgnoreCase)));
+                return new JArray(Collection(items, site, "EdgeServers").Where(e => string.Equals((string)e["ZoneUid"], (string)found["Uid"], StringComparison.OrdinalIgnoreCase)));
             }
             if (parts.Length == 2 && HttpMethods.IsDelete(method))
             {

@@ -5,10 +5,14 @@
 //        and secret (Get-XDAuthenticationEx 034, TrustClient.ExchangeSecretAsync); {"token"} exchanges a
 //        live token this stand-in issued for that customer for a new one; {"code","clientId","redirectUri"}
 //        exchanges a code from the sign-in step below. Answer {"token", "expiresIn": 3600}, else 401.
-//        Tokens are JWT-shaped (iss "cc", sub = client id, customer, exp), signed with a per-run secret.
+//        Tokens are JWT-shaped (iss "cc", sub = client id, customer, exp, a unique jti), signed with a per-run secret.
 //   GET  /core/connect/authorize?client_id&redirect_uri&state  the sign-in page, with the user's sign-in
 //        skipped: redirects to redirect_uri with a one-time code for that client and redirect URI.
-//   POST {trust}/tokens/validate {"token"}  -> {"customerId","clientId","expiresAt"} for a live token, else 401.
+//   POST {trust}/tokens/validate {"token"}  -> {"customerId","clientId","expiresAt","user","directory","groups"} for a
+//        live token, else 401. A token is issued with the user the stand-in's directory holds for its client id
+//        (a document of a ".../users" collection whose Identity has that value): "user" is its Identity,
+//        "directory" its DirectoryContext (Forest, Domain, Tenant, IdentityProvider) and "groups" its Groups
+//        as "OID:x"/"SID:x"; all three are null for a client the directory does not hold.
 //   Service keys are registered with PUT /api/trust/v1/service_keys/{name} {"serviceKey": K,
 //        "isMultiTenantService"?, "serviceProfile"?} (noted here, then passed on to Stores/RegistryRoutes).
 //        K stays here: GET {trust}/servicekeys/{name} -> {"isMultiTenantService","serviceProfile","items"}
@@ -16,10 +20,11 @@
 //        {trust}/servicekeys/{name}/verify {"method","uri","signature"} checks an HMAC-SHA256 signature of
 //        "METHOD uri" under K (the 064/015 CWSAuth header) and answers like the GET, else 401; 404 for
 //        an unknown service. The CCAuth stand-in (stubs/CCAuth) validates headers with these routes.
-// Wired in Program.Build by app.UseTrust(), ahead of the other routes.
+// Wired in Program.Build by app.UseTrust(store), ahead of the other routes.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
@@ -35,9 +40,9 @@ namespace CloudStandIn
     {
         private const int Lifetime = 3600;
 
-        private sealed record Issued(string Customer, string ClientId, DateTimeOffset ExpiresAt);
+        private sealed record Issued(string Customer, string ClientId, DateTimeOffset ExpiresAt, JObject User);
 
-        public static void UseTrust(this WebApplication app)
+        public static void UseTrust(this WebApplication app, Store store)
         {
             var issued = new ConcurrentDictionary<string, Issued>();
             var codes = new ConcurrentDictionary<string, (string ClientId, string RedirectUri)>();
@@ -99,8 +104,8 @@ namespace CloudStandIn
                     if (clientId != null)
                     {
                         var expiresAt = DateTimeOffset.UtcNow.AddSeconds(Lifetime);
-                        var newToken = Jwt(secret, new JObject { ["iss"] = "cc", ["sub"] = clientId, ["customer"] = customer, ["exp"] = expiresAt.ToUnixTimeSeconds() });
-                        issued[newToken] = new Issued(customer, clientId, expiresAt);
+                        var newToken = Jwt(secret, new JObject { ["iss"] = "cc", ["sub"] = clientId, ["customer"] = customer, ["exp"] = expiresAt.ToUnixTimeSeconds(), ["jti"] = Guid.NewGuid().ToString("N") });
+                        issued[newToken] = new Issued(customer, clientId, expiresAt, DirectoryUser(store, clientId));
                         answer = new JObject { ["token"] = newToken, ["expiresIn"] = Lifetime };
                     }
                 }
@@ -109,7 +114,14 @@ namespace CloudStandIn
                     var token = Text(await ReadAsync(request), "token");
                     if (token != null && issued.TryGetValue(token, out var live) && live.ExpiresAt > DateTimeOffset.UtcNow)
                     {
-                        answer = new JObject { ["customerId"] = live.Customer, ["clientId"] = live.ClientId, ["expiresAt"] = live.ExpiresAt };
+                        var directory = live.User?["DirectoryContext"];
+                        var groups = (live.User?["Groups"] as JArray)?.OfType<JObject>().Select(g => g["Oid"] != null ? "OID:" + g["Oid"] : "SID:" + g["Sid"]);
+                        answer = new JObject
+                        {
+                            ["customerId"] = live.Customer, ["clientId"] = live.ClientId, ["expiresAt"] = live.ExpiresAt, ["user"] = live.User?["Identity"],
+                            ["directory"] = directory == null ? null : new JObject { ["forest"] = directory["Forest"], ["domain"] = directory["Domain"], ["tenant"] = directory["TenantId"], ["identityProvider"] = directory["IdentityProvider"]?.ToString() },
+                            ["groups"] = groups == null ? null : new JArray(groups),
+                        };
                     }
                 }
                 else if ((HttpMethods.IsGet(request.Method) && last2 == "servicekeys") || (HttpMethods.IsPost(request.Method) && last == "verify" && parts.Length > 2 && parts[^3] == "servicekeys"))
@@ -157,6 +169,16 @@ namespace CloudStandIn
             catch (JsonReaderException)
             {
                 return null;
+            }
+        }
+
+        /// <summary>A copy of the directory user whose Identity holds the client id, or null.</summary>
+        private static JObject DirectoryUser(Store store, string clientId)
+        {
+            lock (store.Sync)
+            {
+                return (JObject)store.Collections("users").FirstOrDefault(u => (u["Identity"] as JObject)?.Properties()
+                    .Any(p => string.Equals(p.Value.ToString(), clientId, StringComparison.OrdinalIgnoreCase)) == true)?.DeepClone();
             }
         }
 

@@ -45,6 +45,7 @@ namespace Config.Tests
             Assert.Equal("second", host.Run("Set-ConfigZone -Name ZoneA -Description second -PassThru").Single().Properties["Description"].Value);
             host.Run("Rename-ConfigZone -Name ZoneA -NewName ZoneB; Add-ConfigZoneMetadata -ZoneName ZoneB -Name owner -Value ann; Set-ConfigZoneMetadata -ZoneName ZoneB -Name site -Value nyc");
             Assert.Equal("ann", host.Run("(Get-ConfigZoneMetadata -ZoneName ZoneB -Name owner)['owner']").Single().BaseObject);
+            Assert.Equal("ZoneB", host.Run("(Get-ConfigZone -Metadata 'own*:a?n').Name").Single().BaseObject);
             host.Run("Remove-ConfigZoneMetadata -ZoneName ZoneB -Name owner");
             Assert.Equal(new[] { "site" }, host.Run("(Get-ConfigZone -Name ZoneB).MetadataMap.Keys").Select(k => k.BaseObject));
             Assert.False((bool)host.Run("(Get-ConfigZone -Name ZoneB).IsPrimary").Single().BaseObject);
@@ -97,11 +98,11 @@ namespace Config.Tests
             Assert.Equal("b", host.Run($"(Get-ConfigRegisteredServiceInstanceMetadata -ServiceInstanceUid {uid} -Name role)['role']").Single().BaseObject);
             host.Run($"Remove-ConfigRegisteredServiceInstanceMetadata -ServiceInstanceUid {uid} -Name role");
 
-            var status = host.Run($"Test-ConfigServiceInstanceAvailability -ServiceInstance ([Obrotro.Fma.Sdk.CommonCmdlets.ServiceInstance[]]@(Get-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid})) -MaxDelaySeconds 10").Single();
+            var status = host.Run($"Get-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid} | Test-ConfigServiceInstanceAvailability -MaxDelaySeconds 10").Single();
             Assert.Equal("Responding", status.Properties["Status"].Value.ToString());
 
             host.Run($"Set-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid} -Address http://127.0.0.1:1/closed");
-            status = host.Run($"Test-ConfigServiceInstanceAvailability -ServiceInstance ([Obrotro.Fma.Sdk.CommonCmdlets.ServiceInstance[]]@(Get-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid})) -MaxDelaySeconds 10").Single();
+            status = host.Run($"Get-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid} | Test-ConfigServiceInstanceAvailability -MaxDelaySeconds 10").Single();
             Assert.Equal("NotResponding", status.Properties["Status"].Value.ToString());
 
             host.Run($"Unregister-ConfigRegisteredServiceInstance -ServiceInstanceUid {uid}");
@@ -164,6 +165,13 @@ namespace Config.Tests
             host.Run(Register("Meta", "Config", "http://ddc9.example/Config/v2"));
             host.Run("Get-ConfigService | ? MachineName -eq ddc9.example | Set-ConfigServiceMetadata -Name rack -Value r1");
             Assert.Equal("r1", host.Run("(Get-ConfigService | ? MachineName -eq ddc9.example).MetadataMap['rack']").Single().BaseObject);
+        }
+
+        [Fact]
+        public void ConfigurationData_IsFoundByAnyOfSeveralNames()
+        {
+            host.Run("Set-ConfigServiceConfigurationData -Name Color -Value red; Set-ConfigServiceConfigurationData -Name Size -Value L; Set-ConfigServiceConfigurationData -Name Shape -Value box");
+            Assert.Equal(new object[] { "red", "L" }, host.Run("(Get-ConfigServiceConfigurationData -Name Col*,Size).Value").Select(v => v.BaseObject));
         }
 
         [Fact]

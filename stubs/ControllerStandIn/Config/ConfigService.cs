@@ -510,7 +510,7 @@ public sealed class ConfigHandler
         var instance = new ServiceInstance
         {
             ServiceInstanceUid = Guid.NewGuid(), ServiceGroupUid = serviceGroupUid, ServiceGroupName = group.ServiceGroupName, ServiceType = serviceType,
-            Address = address, Binding = binding, Version = version, ServiceAccount = serviceAccount, ServiceAccountSid = serviceAccountSid,
+            Address = address, Binding = binding, Version = version, ServiceAccount = serviceAccount ?? string.Empty, ServiceAccountSid = serviceAccountSid ?? string.Empty,
             InterfaceType = interfaceType, MetadataMap = new Dictionary<string, string>(),
         };
         State.Registry.Add(instance);

@@ -4,6 +4,7 @@
 using System.Collections;
 using System.Management.Automation;
 using System.Reflection;
+using Obrotro.Fma.Sdk.CommonCmdlets;
 
 namespace ControllerStandIn.Engine;
 
@@ -89,6 +90,15 @@ public sealed class Query
     /// </summary>
     private static bool Matches(object row, string argument, object value)
     {
+        // -Metadata is read against the object's metadata (ElementGetter "Metadata"): one "name:value" entry matches.
+        if (string.Equals(argument, "Metadata", StringComparison.OrdinalIgnoreCase))
+        {
+            var entries = Shape.Property(row.GetType(), "MetadataMap")?.GetValue(row) is IDictionary<string, string> map
+                ? map.Select(m => m.Key + ":" + m.Value)
+                : ((IEnumerable)Shape.Property(row.GetType(), "Metadata")?.GetValue(row) ?? Array.Empty<Metadata>()).Cast<Metadata>().Select(m => m.Property + ":" + m.Value);
+            return entries.Any(entry => Equal(entry, value));
+        }
+
         var property = Shape.Property(row.GetType(), argument);
         if (property != null)
         {
@@ -116,6 +126,12 @@ public sealed class Query
 
     private static bool Equal(object actual, object wanted)
     {
+        // Several values: any one of them matches.
+        if (wanted is Array any && actual is not Array)
+        {
+            return any.Cast<object>().Any(one => Equal(actual, one));
+        }
+
         if (wanted is string pattern && (actual is string || actual == null))
         {
             return WildcardPattern.Get(pattern, WildcardOptions.IgnoreCase).IsMatch(actual as string ?? string.Empty);

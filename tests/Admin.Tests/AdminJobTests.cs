@@ -88,6 +88,7 @@ namespace Admin.Tests
 
             ps.Run("New-AdminRole -Name Helpdesk | Out-Null; Add-AdminPermission -Role Helpdesk -Permission Site_Read, Site_Edit; Remove-AdminPermission -Role Helpdesk -Permission Site_Edit");
             Assert.Equal("Site_Read", ps.Run("(Get-AdminRole -Name Helpdesk).Permissions").Single().ToString());
+            Assert.Empty(ps.Run("Remove-AdminPermission -Role Helpdesk -All; (Get-AdminRole -Name Helpdesk).Permissions"));
         }
 
         [Fact]

@@ -508,7 +508,8 @@ public sealed class AdminHandler
 
     public ReturnRecord AddPermission(string[] permissions, string role, Guid? loggingId) => ChangePermissions(permissions, role, true);
 
-    public ReturnRecord RemovePermission(string[] permissions, string role, Guid? loggingId) => ChangePermissions(permissions, role, false);
+    /// <summary>-All sends no ids (a nil array arrives empty, see NilArrays): every permission of the role goes.</summary>
+    public ReturnRecord RemovePermission(string[] permissions, string role, Guid? loggingId) => ChangePermissions(permissions is { Length: > 0 } ? permissions : FindRole(role)?.Permissions, role, false);
 
     // ---- Role configuration ----
 
@@ -628,7 +629,7 @@ public sealed class AdminHandler
     /// <summary>Translates the named administrators' SIDs to names again (all of them when no name is given).</summary>
     public ReturnRecord UpdateAdminNameCache(string[] adminNamesToInvalidate)
     {
-        var admins = adminNamesToInvalidate == null ? Store.All<Administrator>().ToList() : adminNamesToInvalidate.Select(FindAdmin).Where(a => a != null).ToList();
+        var admins = adminNamesToInvalidate is not { Length: > 0 } ? Store.All<Administrator>().ToList() : adminNamesToInvalidate.Select(FindAdmin).Where(a => a != null).ToList();
         admins.ForEach(a => a.Name = NameOf(a.Sid));
         return Ok;
     }

@@ -32,6 +32,7 @@ namespace MonXd.Tests
         {
             var uid = host.Run("(New-MonitorNotificationPolicy -Name Sessions -Enabled $true).Uid").Single().BaseObject;
             host.Run($"Add-MonitorNotificationPolicyCondition -Uid {uid} -ConditionType SessionsConcurrentCount -AlertThreshold 10 -AlarmThreshold 20");
+            Assert.Null(host.Run($"(Get-MonitorNotificationPolicy -Uid {uid}).EmailAddresses").Single());
             host.Run($"Add-MonitorNotificationPolicyTargets -Uid {uid} -TargetKind User -TargetIds S-1-5-21-1-2-3-500");
             host.Run($"Add-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test -EmailCultureName en-US");
             var policy = host.Run($"Get-MonitorNotificationPolicy -Uid {uid}").Single();

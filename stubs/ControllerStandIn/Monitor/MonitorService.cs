@@ -74,7 +74,7 @@ public sealed class MonitorHandler
             }
         }
 
-        foreach (var action in rule.NotificationRuleActions ?? Array.Empty<MonitorNotificationRuleAction>())
+        foreach (var action in rule.NotificationRuleActions ??= Array.Empty<MonitorNotificationRuleAction>())
         {
             action.Id = NewId(action.Id);
         }

@@ -11,7 +11,11 @@ namespace ControllerStandIn;
 
 public static class Contracts
 {
-    static Contracts() => ServiceEngine.CommonCodes = typeof(ReturnCode);
+    static Contracts()
+    {
+        ServiceEngine.CommonCodes = typeof(ReturnCode);
+        ServiceEngine.Logging = Log.LogHandler.LogOperation;
+    }
 
     /// <summary>The shared cmdlets (Get-XServiceStatus, the data-store cmdlets, ...) call this contract at every snap-in's address.</summary>
     public static IReadOnlyCollection<Type> CommonContracts { get; } = new[] { typeof(ICommonCmdlets) };

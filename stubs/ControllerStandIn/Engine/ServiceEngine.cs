@@ -25,28 +25,36 @@ public sealed class ServiceEngine
 
     public Store Store { get; }
 
+    /// <summary>Runs an operation the way the Log service logs operations sent with a logging id (given the operation as its run).</summary>
+    public static Func<ServiceEngine, MethodInfo, object[], Func<object>, object> Logging { get; set; }
+
     public object Dispatch(MethodInfo method, object[] args)
     {
         lock (Store.Sync)
         {
-            foreach (var handler in handlers)
+            return Logging == null ? Run(method, args) : Logging(this, method, args, () => Run(method, args));
+        }
+    }
+
+    private object Run(MethodInfo method, object[] args)
+    {
+        foreach (var handler in handlers)
+        {
+            var own = handler.GetType().GetMethod(method.Name, BindingFlags.Public | BindingFlags.Instance, method.GetParameters().Select(p => p.ParameterType).ToArray());
+            if (own != null)
             {
-                var own = handler.GetType().GetMethod(method.Name, BindingFlags.Public | BindingFlags.Instance, method.GetParameters().Select(p => p.ParameterType).ToArray());
-                if (own != null)
+                try
                 {
-                    try
-                    {
-                        return Adapt(own.Invoke(handler, args), method.ReturnType);
-                    }
-                    catch (TargetInvocationException e) when (e.InnerException != null)
-                    {
-                        throw e.InnerException;
-                    }
+                    return Adapt(own.Invoke(handler, args), method.ReturnType);
+                }
+                catch (TargetInvocationException e) when (e.InnerException != null)
+                {
+                    throw e.InnerException;
                 }
             }
-
-            return Generic(method, args);
         }
+
+        return Generic(method, args);
     }
 
     /// <summary>A return record of <paramref name="returnType"/> carrying the code's enum type name and value.</summary>

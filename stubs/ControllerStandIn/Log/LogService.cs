@@ -7,6 +7,8 @@
 // - an operation of this service that is given a logging id (a high-level operation's id) is logged as a
 //   low-level operation of that high-level operation, with one detail per changed property; an unknown id
 //   is refused with UnknownHighLevelOperation and changes nothing;
+// - an operation of another service given a logging id is logged the same way once it succeeded, one detail
+//   per simple value it was sent (no previous values); an unknown id is refused with ConfigurationLoggingError;
 // - Set-LogSite: a null locale or state, and a purge duration of 0 (what the cmdlet sends when it is
 //   omitted), leave that setting as it is;
 // - GetReportData pages the high-level operations started in the range, oldest first; the batch key is the
@@ -14,7 +16,9 @@
 // - GetLogSummary counts the (complete, unless asked) operations started in the range per interval, keyed by
 //   the interval's start (an interval of 0: one count for the whole range); intervals without operations are
 //   left out.
+using System.Collections;
 using System.Globalization;
+using System.Reflection;
 using ControllerStandIn.Engine;
 using Obrotro.ConfigurationLogging.Sdk;
 using Obrotro.Fma.Sdk.CommonCmdlets;
@@ -251,6 +255,39 @@ public sealed class LogHandler
     }
 
     /// <summary>
+    /// Another service's operation sent with a logging id (<see cref="ServiceEngine.Logging"/>): refused, changing
+    /// nothing, when the high-level operation is unknown; else run and, when it succeeded, logged as one of its
+    /// low-level operations with the values it was sent.
+    /// </summary>
+    public static object LogOperation(ServiceEngine engine, MethodInfo method, object[] args, Func<object> run)
+    {
+        var values = Shape.NamedValues(method, args);
+        if (engine.Kind(nameof(HighLevelOperation)) != null || values.GetValueOrDefault("loggingId") is not Guid id || Shape.Property(method.ReturnType, "ReturnValue") == null)
+        {
+            return run();
+        }
+
+        var parent = engine.Store.All<HighLevelOperation>().FirstOrDefault(h => h.Id == id);
+        if (parent == null)
+        {
+            return engine.Record(method.ReturnType, engine.Code("UnknownHighLevelOperation", "ConfigurationLoggingError"));
+        }
+
+        var result = run();
+        if (Shape.Property(method.ReturnType, "ReturnValue").GetValue(result) as string == nameof(ReturnCode.Success))
+        {
+            // The simple values sent, with the entries of a values or properties dictionary; secrets and the logging id are left out.
+            var sent = values.Concat(values.Values.OfType<IDictionary>().SelectMany(d => d.Keys.Cast<object>().Select(k => KeyValuePair.Create(k.ToString(), d[k]))))
+                .Where(v => v.Value is string or ValueType or string[] && !new[] { "loggingId", "password", "secret" }.Any(n => v.Key.Contains(n, StringComparison.OrdinalIgnoreCase)));
+            var changes = sent.Select(v => (v.Key, (string)null, v.Value is string[] list ? string.Join(", ", list) : Convert.ToString(v.Value, CultureInfo.InvariantCulture))).ToList();
+            var kind = engine.Service.Kinds.Keys.Where(k => method.Name.Contains(k, StringComparison.Ordinal)).MaxBy(k => k.Length);
+            AddLowLevelOperation(engine.Store, parent, method.Name, engine.Service.ServiceType, kind ?? engine.Service.ServiceType, changes);
+        }
+
+        return result;
+    }
+
+    /// <summary>
     /// Applies a change; with a logging id, first checks the high-level operation exists, then logs the change
     /// as one of its low-level operations.
     /// </summary>
@@ -265,37 +302,43 @@ public sealed class LogHandler
         apply();
         if (parent != null)
         {
-            var now = DateTime.UtcNow;
-            engine.Store.Rows(typeof(LowLevelOperation)).Add(new LowLevelOperation
-            {
-                Id = Guid.NewGuid(),
-                HighLevelOperationId = parent.Id,
-                Text = text,
-                Source = parent.Source,
-                SourceSdk = "Log",
-                StartTime = now,
-                EndTime = now,
-                IsSuccessful = true,
-                OperationType = parent.OperationType,
-                TargetTypes = new[] { targetType },
-                User = User,
-                AdminMachineIP = CallerAddress,
-                Parameters = changes.GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.Last().After),
-                Details = changes.Select(c => new OperationDetail
-                {
-                    Id = Guid.NewGuid().ToString(),
-                    OperationDetailType = OperationDetailType.PropertyChange,
-                    TargetObjectType = targetType,
-                    PropertyName = c.Name,
-                    PreviousValue = c.Before,
-                    NewValue = c.After,
-                    StartTime = now,
-                    EndTime = now,
-                    IsSuccessful = true,
-                }).ToArray(),
-            });
+            AddLowLevelOperation(engine.Store, parent, text, engine.Service.ServiceType, targetType, changes);
         }
 
         return Record(ReturnCode.Success);
+    }
+
+    /// <summary>Logs a change as a low-level operation of the high-level operation, with one detail per changed property.</summary>
+    private static void AddLowLevelOperation(Store store, HighLevelOperation parent, string text, string sourceSdk, string targetType, List<(string Name, string Before, string After)> changes)
+    {
+        var now = DateTime.UtcNow;
+        store.Rows(typeof(LowLevelOperation)).Add(new LowLevelOperation
+        {
+            Id = Guid.NewGuid(),
+            HighLevelOperationId = parent.Id,
+            Text = text,
+            Source = parent.Source,
+            SourceSdk = sourceSdk,
+            StartTime = now,
+            EndTime = now,
+            IsSuccessful = true,
+            OperationType = parent.OperationType,
+            TargetTypes = new[] { targetType },
+            User = User,
+            AdminMachineIP = CallerAddress,
+            Parameters = changes.GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.Last().After),
+            Details = changes.Select(c => new OperationDetail
+            {
+                Id = Guid.NewGuid().ToString(),
+                OperationDetailType = OperationDetailType.PropertyChange,
+                TargetObjectType = targetType,
+                PropertyName = c.Name,
+                PreviousValue = c.Before,
+                NewValue = c.After,
+                StartTime = now,
+                EndTime = now,
+                IsSuccessful = true,
+            }).ToArray(),
+        });
     }
 }

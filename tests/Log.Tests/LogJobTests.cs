@@ -10,7 +10,7 @@ namespace Log.Tests
 {
     public sealed class LogHostFixture : IDisposable
     {
-        public LogHostFixture() => Host = new SnapInHost("Obrotro.ConfigurationLogging.Sdk.dll");
+        public LogHostFixture() => Host = new SnapInHost("Obrotro.ConfigurationLogging.Sdk.dll", "Obrotro.Configuration.Sdk.dll");
 
         public SnapInHost Host { get; }
 
@@ -52,9 +52,22 @@ namespace Log.Tests
         }
 
         [Fact]
+        public void OtherServicesChanges_AreLoggedUnderTheirHighLevelOperation()
+        {
+            var id = Value("(Start-LogHighLevelOperation -Text 'Add zone' -Source Studio).Id");
+            host.Run($"New-ConfigZone -Name Logged -Description first -LoggingId {id}; Start-Sleep -Milliseconds 1100");
+            var change = host.Run($"Get-LogLowLevelOperation -HighLevelOperationId {id}").Single();
+            Assert.Equal("Config", change.Properties["SourceSdk"].Value);
+            Assert.Equal("first", Value($"(Get-LogLowLevelOperation -HighLevelOperationId {id}).Details | ? PropertyName -eq Description | % NewValue"));
+            Assert.StartsWith("Obrotro.XDPowerShell.Status.ConfigurationLoggingError", Error($"New-ConfigZone -Name Refused -LoggingId {Guid.NewGuid()}"));
+            Assert.Empty(host.Run("Get-ConfigZone -Name Refused"));
+        }
+
+        [Fact]
         public void Site_IsSetAndGivenMetadata()
         {
-            host.Run("Set-LogSite -State Mandatory -LoggingDBPurgeDurationDays 30; Set-LogSite -Locale ja");
+            host.Run("Set-LogSite -State Mandatory -LoggingDBPurgeDurationDays 30");
+            Assert.Equal("ja", Value("(Set-LogSite -Locale ja -PassThru).Locale"));
             var site = host.Run("Get-LogSite").Single();
             Assert.Equal("Mandatory", site.Properties["State"].Value.ToString());
             Assert.Equal("ja", site.Properties["Locale"].Value);

@@ -54,11 +54,23 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
 
             // Locale and state go as null when not given; the purge duration is always sent, as 0
             // when the parameter is omitted.
-            return Proxy.SetSite(
+            var result = Proxy.SetSite(
                 Locale,
                 (state?.ToString()),
                 LoggingDBPurgeDurationDays,
                 LoggingId);
+
+            // With -PassThru the site is read back after a successful set and written as Get-LogSite writes it.
+            if (result.IsSuccess && PassThru)
+            {
+                result = Proxy.GetSite(out Site site);
+                if (result.IsSuccess)
+                {
+                    WriteObject(SiteConverter.ContractToSdkObject(site));
+                }
+            }
+
+            return result;
         }
     }
 }

@@ -270,7 +270,7 @@ public sealed class LogHandler
         var parent = engine.Store.All<HighLevelOperation>().FirstOrDefault(h => h.Id == id);
         if (parent == null)
         {
-            return engine.Record(method.ReturnType, engine.Code("UnknownHighLevelOperation", "ConfigurationLoggingError"));
+            return engine.Record(method.ReturnType, engine.Code("UnknownHighLevelOperation", "ConfigurationLoggingError"), id.ToString());
         }
 
         var result = run();
@@ -280,7 +280,7 @@ public sealed class LogHandler
             var sent = values.Concat(values.Values.OfType<IDictionary>().SelectMany(d => d.Keys.Cast<object>().Select(k => KeyValuePair.Create(k.ToString(), d[k]))))
                 .Where(v => v.Value is string or ValueType or string[] && !new[] { "loggingId", "password", "secret" }.Any(n => v.Key.Contains(n, StringComparison.OrdinalIgnoreCase)));
             var changes = sent.Select(v => (v.Key, (string)null, v.Value is string[] list ? string.Join(", ", list) : Convert.ToString(v.Value, CultureInfo.InvariantCulture))).ToList();
-            var kind = engine.Service.Kinds.Keys.Where(k => method.Name.Contains(k, StringComparison.Ordinal)).MaxBy(k => k.Length);
+            var kind = engine.Service.Kinds.Keys.Concat(engine.Service.Views.Keys).Where(k => method.Name.Contains(k, StringComparison.Ordinal)).MaxBy(k => k.Length);
             AddLowLevelOperation(engine.Store, parent, method.Name, engine.Service.ServiceType, kind ?? engine.Service.ServiceType, changes);
         }
 

@@ -1,5 +1,3 @@
-// Missing piece written from IEdgeServersClient, in the shape of ZonesClientDefault: each call goes
-// to EdgeServers[/{id}[/...]] under the API base, with the identifier kind as the "type" query value.
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;

@@ -1,9 +1,8 @@
-// Missing piece written from its callers (111's RestZoneAndEdgeServer): the zone the Zones calls
-// return, in the shape of NewZone/UpdateZone beside it.
 namespace Obrotro.Configuration.Rest.Client
 {
     using System = global::System;
 
+    /// <summary>A zone as the Zones calls return it.</summary>
     public class Zone
     {
         [Newtonsoft.Json.JsonProperty("Uid", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]

@@ -1,5 +1,3 @@
-// Missing half of the truncated ZonesClientDefault, written from IZonesClient: each call goes to
-// Zones[/{id}[/...]] under the API base, with the identifier kind as the "type" query value.
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;

@@ -1,6 +1,6 @@
 // The wire types of the IMonitor notification operations (rule groups, rules, their parameters,
-// targets and actions, email actions, email/SNMP server configurations, CSS events), written from
-// the cmdlets that send and read them. States, types and protocols travel as names (strings),
+// targets and actions, email actions, email/SNMP server configurations, CSS events), as the cmdlets
+// send and read them. States, types and protocols travel as names (strings),
 // SNMP protocols as ints. The older NotificationRule* classes (int states) stay for
 // DismissMonitorNotificationRule.
 using System;

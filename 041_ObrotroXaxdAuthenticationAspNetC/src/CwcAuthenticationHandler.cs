@@ -1,5 +1,5 @@
 // Hosts ObviNexAuthenticationHandler (an IAuthenticationCoreHandler<CwcAuthOptions>) in ASP.NET Core
-// authentication as the CWSAuth scheme; nothing in the repo registered it.
+// authentication as the CWSAuth scheme.
 using System;
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;

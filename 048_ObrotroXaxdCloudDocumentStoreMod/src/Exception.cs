@@ -1,8 +1,9 @@
-// Missing piece written from its callers (049 MockClient.GetDocumentsAsync): the service's Exception
-// model, the failure a result entry carries (DocumentWithRequestAndStatusCode, ScriptResponse,
-// BulkQueryParams). It sits in this namespace so those entries name it rather than System.Exception.
 namespace Obrotro.Xaxd.Cloud.DocumentStore.Models
 {
+    /// <summary>
+    /// The failure a result entry carries (DocumentWithRequestAndStatusCode, ScriptResponse,
+    /// BulkQueryParams).
+    /// </summary>
     public class Exception
     {
         public string Message { get; set; }

@@ -1,5 +1,3 @@
-// Missing piece written from its callers: the four async members whose synchronous wrappers are in
-// MockClient.cs, answered from the same in-memory tree.
 using System;
 using System.Collections.Generic;
 using System.Linq;

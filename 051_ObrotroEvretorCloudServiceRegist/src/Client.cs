@@ -1,6 +1,3 @@
-// Missing piece written from its callers: the service registry REST client. The route is the one
-// the service's HTTP annotation gives (050's service descriptor); the virtual site travels in the
-// VirtualSiteId header that 054's header helpers read.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -9,6 +6,11 @@ using System.Threading.Tasks;
 
 namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
+    /// <summary>
+    /// The service registry REST client. The route is the one the service's HTTP annotation gives
+    /// (050's service descriptor); the virtual site travels in the VirtualSiteId header that 054's
+    /// header helpers read.
+    /// </summary>
     public class Client : ServiceRegistryClientBase, IClient
     {
         public Client(ServiceRegistryClientConfiguration configuration, IHttpClientFactory httpClientFactory) : base(configuration, httpClientFactory)

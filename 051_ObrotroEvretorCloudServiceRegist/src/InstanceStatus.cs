@@ -1,9 +1,10 @@
-// Missing piece written from its callers (InstanceV1.Status): the instance states, with the wire
-// names of 050's gRPC enum of the same name.
 using System.Runtime.Serialization;
 
 namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
+    /// <summary>
+    /// States of a service instance, with the wire names of 050's gRPC enum of the same name.
+    /// </summary>
     public enum InstanceStatus
     {
         [EnumMember(Value = "INSTANCE_STATUS_UNKNOWN")] Unknown = 0,

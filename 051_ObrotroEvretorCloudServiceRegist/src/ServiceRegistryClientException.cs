@@ -1,8 +1,6 @@
-// Missing piece written from its callers (112 ServiceRegistryDiscovery reads StatusCode when a
-// call fails with it): the service registry client's exception, the same shape as 053's
-// VirtualSiteRegistryClientException; Client fails with it.
 namespace Obrotro.Xaxd.Cloud.ServiceRegistry
 {
+    /// <summary>A failed call of the service registry client: its status code and reply text.</summary>
     public class ServiceRegistryClientException : System.Exception
     {
         public int StatusCode { get; private set; }

@@ -1,6 +1,3 @@
-// Missing piece written from its callers (IClient, 116 CloudVirtualSiteProvider): the virtual site
-// registry REST client. Paths follow the service registry's REST layout (api/<registry>/v1/...);
-// the transaction id travels in the Obrotro-TransactionId header.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -10,6 +7,10 @@ using Obrotro.Xaxd.Rest.Client.Core;
 
 namespace Obrotro.Xaxd.Cloud.VirtualSiteRegistry
 {
+    /// <summary>
+    /// The virtual site registry REST client. Paths follow the service registry's REST layout
+    /// (api/&lt;registry&gt;/v1/...); the transaction id travels in the Obrotro-TransactionId header.
+    /// </summary>
     public class Client : ClientBase, IClient, IDisposable
     {
         private const string Root = "api/virtual_site_registry/v1/";

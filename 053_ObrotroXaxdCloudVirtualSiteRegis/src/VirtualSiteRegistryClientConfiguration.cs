@@ -1,9 +1,8 @@
-// Missing piece written from its callers (116 CloudVirtualSiteProvider): the virtual site registry
-// client's configuration.
 using Obrotro.Xaxd.Rest.Client.Interfaces;
 
 namespace Obrotro.Xaxd.Cloud.VirtualSiteRegistry
 {
+    /// <summary>The virtual site registry client's configuration.</summary>
     public sealed class VirtualSiteRegistryClientConfiguration : ClientConfiguration
     {
     }

@@ -1,6 +1,3 @@
-// Missing pieces written from their callers (IClient, the models beside them, 116): the virtual
-// site registry's request/reply models. Fields are the ones callers read or the ones the sibling
-// Update* models carry; anything else the service sends is kept in AdditionalProperties.
 namespace Obrotro.Xaxd.Cloud.VirtualSiteRegistry
 {
     public class CreateVirtualSiteRequestV1

@@ -1,6 +1,3 @@
-// Missing piece written from its callers (SignerExtensionMethods): gets an app token for the
-// profile's client id/secret from the directory's OAuth2 token endpoint (client credentials for
-// ResourceId), keeps it until shortly before it expires and sends it as a bearer token.
 using Newtonsoft.Json.Linq;
 using Obrotro.Xaxd.Authentication.Interfaces;
 using Obrotro.Xaxd.Authentication.Profiles;
@@ -9,7 +6,9 @@ using Obrotro.Xaxd.Rest.Client.Interfaces;
 namespace Obrotro.Xaxd.Signer.Client
 {
     /// <summary>
-    /// Client request signer implementation to support Azure AD app authentication.
+    /// Client request signer implementation to support Azure AD app authentication: gets an app
+    /// token for the profile's client id/secret (client credentials for ResourceId), keeps it until
+    /// shortly before it expires and sends it as a bearer token.
     /// </summary>
     public sealed class AzureAdRequestSigner : IRequestSigner
     {

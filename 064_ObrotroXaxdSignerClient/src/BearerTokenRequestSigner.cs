@@ -1,4 +1,3 @@
-// Missing piece written from its callers (SignerExtensionMethods): sends the profile's bearer token.
 using Obrotro.Xaxd.Authentication.Interfaces;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Rest.Client.Interfaces;

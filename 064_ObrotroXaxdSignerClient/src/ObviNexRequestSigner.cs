@@ -1,7 +1,3 @@
-// Missing piece written from its callers (019, 112, 116 and SignerExtensionMethods): signs requests
-// for the cloud's CWSAuth scheme from an ObviNexAuthenticationProfile. A service key signs
-// "METHOD absolute-uri" with HMAC-SHA256 (the same header 015's ServiceClient writes); a bearer token
-// is sent as "CWSAuth bearer=...".
 using System.Security.Cryptography;
 using System.Text;
 using Obrotro.Xaxd.Authentication.Interfaces;
@@ -11,7 +7,8 @@ using Obrotro.Xaxd.Rest.Client.Interfaces;
 namespace Obrotro.Xaxd.Signer.Client
 {
     /// <summary>
-    /// Client request signer for the cloud's CWSAuth scheme.
+    /// Client request signer for the cloud's CWSAuth scheme. A service key signs "METHOD absolute-uri"
+    /// with HMAC-SHA256; a bearer token is sent as "CWSAuth bearer=...".
     /// </summary>
     public sealed class ObviNexRequestSigner : IRequestSigner
     {

@@ -1,10 +1,12 @@
-// Missing piece written from its callers (049 MockClient): a tree of named nodes addressed by
-// '/'-separated paths such as "a/b/c". The root has no name and no data and is no node of its own.
 using System;
 using System.Collections.Generic;
 
 namespace Obrotro.Xaxd.Utils
 {
+    /// <summary>
+    /// A tree of named nodes addressed by '/'-separated paths such as "a/b/c". The root has no name
+    /// and no data and is no node of its own.
+    /// </summary>
     public class Tree<T>
     {
         private readonly TreeNode<T> _root = new TreeNode<T>(null);

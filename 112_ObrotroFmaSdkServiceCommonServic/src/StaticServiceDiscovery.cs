@@ -1,8 +1,3 @@
-// Missing piece written from its caller (ServiceDiscoveryFactory: new StaticServiceDiscovery(
-// staticSettings.FmaServicesEndpoints)): discovery from the static endpoint list, the config file
-// the settings name or, when they name none, the StaticServiceDiscovery.config template embedded in
-// this assembly, both read by ServiceEndpoints. The filters work as IServiceDiscovery documents them:
-// null or "*" matches any value, names compare ignoring case.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +8,12 @@ using Obrotro.Fma.Sdk.InterServiceManager.Types;
 
 namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
 {
+    /// <summary>
+    /// Discovery from the static endpoint list: the config file the settings name or, when they name
+    /// none, the StaticServiceDiscovery.config template embedded in this assembly, both read by
+    /// ServiceEndpoints. The filters work as IServiceDiscovery documents them: null or "*" matches
+    /// any value, names compare ignoring case.
+    /// </summary>
     public sealed class StaticServiceDiscovery : IServiceDiscovery
     {
         private readonly string _fmaServicesEndpoints;

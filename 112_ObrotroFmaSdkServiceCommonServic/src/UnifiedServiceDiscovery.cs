@@ -1,6 +1,3 @@
-// Missing piece written from its caller (ServiceDiscoveryFactory: new UnifiedServiceDiscovery(
-// discoveries) when more than one discovery is enabled): one discovery over several, returning the
-// union of what each finds (ServiceInstance equality drops duplicates), in the order given.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +8,10 @@ using Obrotro.Fma.Sdk.InterServiceManager.Types;
 
 namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
 {
+    /// <summary>
+    /// One discovery over several, returning the union of what each finds (ServiceInstance
+    /// equality drops duplicates), in the order given.
+    /// </summary>
     public sealed class UnifiedServiceDiscovery : IServiceDiscovery
     {
         private readonly IReadOnlyList<IServiceDiscovery> _discoveries;

@@ -1,7 +1,6 @@
-// Missing piece written from its callers (ServiceDiscoveryFactory): settings of the discovery through
-// the configuration service (CcServiceDiscovery), shaped like StaticServiceDiscoverySettings.
 namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 {
+    /// <summary>Settings of the discovery through the configuration service (CcServiceDiscovery).</summary>
     public sealed class CcsDiscoverySettings : IServiceDiscoverySettings
     {
         public CcsDiscoverySettings(bool enabled)

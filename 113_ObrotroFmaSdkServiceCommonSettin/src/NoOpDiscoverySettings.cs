@@ -1,7 +1,6 @@
-// Missing piece written from its callers (ServiceDiscoveryFactory, NoOpServiceDiscovery): settings of
-// the no-op discovery, shaped like StaticServiceDiscoverySettings.
 namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 {
+    /// <summary>Settings of the no-op discovery.</summary>
     public sealed class NoOpDiscoverySettings : IServiceDiscoverySettings
     {
         public NoOpDiscoverySettings(bool enabled)

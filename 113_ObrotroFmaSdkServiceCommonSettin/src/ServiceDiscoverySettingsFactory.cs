@@ -1,10 +1,3 @@
-// Missing piece written from its caller (ServiceDiscoveryFactory.GetServiceDiscovery): reads the
-// service discovery settings the way 100's IsmSettings reads its own, the environment variable
-// first (SettingsConstants.ServiceDiscoverySettingEnv), then, on Windows only, the registry key
-// ServiceRegistryConstants.ServiceDiscoveryKey. Each discovery is named by its settings' Name and
-// carries the "key=value,..." text its settings class parses:
-//   SERVICE_DISCOVERY_SETTINGS="static:Enabled=true,FmaServicesEndpoints=/etc/fma/endpoints.config|no-op:Enabled=false"
-//   registry: one value per discovery, e.g. static = "Enabled=true".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +7,14 @@ using Obrotro.Fma.Sdk.Utilities.Logging;
 
 namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 {
+    /// <summary>
+    /// Reads the service discovery settings, the environment variable first
+    /// (SettingsConstants.ServiceDiscoverySettingEnv), then, on Windows only, the registry key
+    /// ServiceRegistryConstants.ServiceDiscoveryKey. Each discovery is named by its settings' Name and
+    /// carries the "key=value,..." text its settings class parses:
+    ///   SERVICE_DISCOVERY_SETTINGS="static:Enabled=true,FmaServicesEndpoints=/etc/fma/endpoints.config|no-op:Enabled=false"
+    ///   registry: one value per discovery, e.g. static = "Enabled=true".
+    /// </summary>
     public static class ServiceDiscoverySettingsFactory
     {
         public static IEnumerable<IServiceDiscoverySettings> Get()

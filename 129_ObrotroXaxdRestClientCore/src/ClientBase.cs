@@ -1,5 +1,3 @@
-// Missing piece written from its callers: the base of the cloud REST clients. A client gets its
-// HttpClient from the factory when DI made it, else builds one whose pipeline signs each request.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -10,6 +8,10 @@ using Obrotro.Xaxd.Rest.Client.Interfaces;
 
 namespace Obrotro.Xaxd.Rest.Client.Core
 {
+    /// <summary>
+    /// The base of the cloud REST clients. A client gets its HttpClient from the factory when DI
+    /// made it, else builds one whose pipeline signs each request.
+    /// </summary>
     public abstract class ClientBase : IClientBase
     {
         private readonly IHttpClientFactory _httpClientFactory;

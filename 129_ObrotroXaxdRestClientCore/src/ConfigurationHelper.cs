@@ -1,6 +1,3 @@
-// Missing piece written from its callers (019, 047, 051, 112): builds a client configuration for a
-// service URL whose signer comes from an authentication profile, given directly or looked up by
-// store and profile name (anonymous access signs nothing).
 using System;
 using System.Diagnostics;
 using Microsoft.Extensions.Logging;
@@ -11,6 +8,10 @@ using Obrotro.Xaxd.Signer.Client;
 
 namespace Obrotro.Xaxd.Rest.Client.Core
 {
+    /// <summary>
+    /// Builds a client configuration for a service URL whose signer comes from an authentication
+    /// profile, given directly or looked up by store and profile name (anonymous access signs nothing).
+    /// </summary>
     public static class ConfigurationHelper
     {
         public static T GetClientConfiguration<T>(this Uri url, string profileStore, string profile, bool useAnonymousAccess, ActivitySource telemetrySource, ILogger logger)

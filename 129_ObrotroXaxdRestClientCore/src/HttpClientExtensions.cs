@@ -1,6 +1,3 @@
-// Missing piece written from its callers: builds the HTTP pipeline of a client configuration
-// (signing handler over the primary handler), sets up an HttpClient from it, registers typed
-// clients in DI and keeps the list of headers a client must not send.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +10,11 @@ using Obrotro.Xaxd.Rest.Client.Interfaces;
 
 namespace Obrotro.Xaxd.Rest.Client.Core
 {
+    /// <summary>
+    /// Builds the HTTP pipeline of a client configuration (signing handler over the primary
+    /// handler), sets up an HttpClient from it, registers typed clients in DI and keeps the list of
+    /// headers a client must not send.
+    /// </summary>
     public static class HttpClientExtensions
     {
         /// <summary>The ExtendedConfiguration entry holding the headers a client must not send.</summary>

@@ -1,8 +1,3 @@
-// Missing piece written from its callers (047 AclStoreClientBase, AclStoreClientConfiguration): a
-// cache that keeps every object it ever loaded. A miss is loaded by the populate function (a null
-// result is kept as the "non-existent" marker); a timer hands the cached keys, in batches, to the
-// refresh function and applies its answer: Updated replaces an entry, Deleted drops it, NotChanged
-// and None keep it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -42,7 +37,12 @@ namespace Obrotro.Xaxd.Rest.Client.Core
         }
     }
 
-    /// <summary>A cache that keeps what it loaded and refreshes it in the background.</summary>
+    /// <summary>
+    /// A cache that keeps every object it ever loaded. A miss is loaded by the populate function (a
+    /// null result is kept as the "non-existent" marker); a timer hands the cached keys, in batches,
+    /// to the refresh function and applies its answer: Updated replaces an entry, Deleted drops it,
+    /// NotChanged and None keep it.
+    /// </summary>
     public class PerpetualStoreCache<T, TException> : IStoreCache<T, TException>
         where T : class
         where TException : Exception

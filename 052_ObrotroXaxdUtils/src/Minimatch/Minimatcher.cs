@@ -1,6 +1,3 @@
-// Missing piece written from its callers (047 AclPolicyEvaluator): glob matching of ACL paths and
-// categories. "**" matches across '/', "*" and "?" stay within one path segment, "[...]" is a
-// character class ("[!...]" negated) and "{a,b}" an alternation; the whole input must match.
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -13,7 +10,11 @@ namespace Obrotro.Xaxd.Utils.Minimatch
         public bool IgnoreCase { get; set; }
     }
 
-    /// <summary>A compiled glob pattern.</summary>
+    /// <summary>
+    /// A compiled glob pattern. "**" matches across '/', "*" and "?" stay within one path segment,
+    /// "[...]" is a character class ("[!...]" negated) and "{a,b}" an alternation; the whole input
+    /// must match.
+    /// </summary>
     public class Minimatcher
     {
         private readonly Regex _regex;

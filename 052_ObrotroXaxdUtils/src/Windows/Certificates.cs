@@ -1,5 +1,3 @@
-// Missing piece written from its caller (058 ChannelHelper): finds a certificate by thumbprint in
-// the "My" store of a store location.
 using System.Security.Cryptography.X509Certificates;
 
 namespace Obrotro.Xaxd.Utils.Windows

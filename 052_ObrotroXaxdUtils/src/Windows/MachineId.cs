@@ -1,11 +1,12 @@
-// Missing piece written from its caller (ServiceEndpoints.BuildServiceInstance, which adds a
-// non-empty result to the instance metadata as "MachineId"): this machine's identifier, the
-// Windows MachineGuid, or /etc/machine-id elsewhere; null when there is none.
 using System.IO;
 using Microsoft.Win32;
 
 namespace Obrotro.Xaxd.Utils.Windows
 {
+    /// <summary>
+    /// This machine's identifier: the Windows MachineGuid, or /etc/machine-id elsewhere; null when
+    /// there is none.
+    /// </summary>
     public static class MachineId
     {
         public static string GetMachineId()

@@ -1,5 +1,3 @@
-// Missing piece written from its callers (093 WcfServiceAuthorizationManager): the virtual-account
-// SID of a service name.
 using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Text;

@@ -1,9 +1,9 @@
-// Missing piece written from its callers: strongly typed access to CommonResources.resx.
 namespace Obrotro.Xaxd.Exceptions.Common.Resources
 {
     using System.Globalization;
     using System.Resources;
 
+    /// <summary>Strongly typed access to CommonResources.resx.</summary>
     internal static class CommonResources
     {
         private static ResourceManager resourceMan;

@@ -1,7 +1,6 @@
-// Stand-in for the GpContracts expression library of the Group Policy Framework, which is not in
-// the repo. Only what the built filter code (FilterDetail, PolicyDetail, FilterProxy) calls is here.
-// Each value holds the text of a framework expression. The forms follow what the document code
-// shows: functions of the function-types schema under the ft: prefix (ft:If, ft:ByteArrayToInt,
+// The Group Policy Framework expressions the filter code (FilterDetail, PolicyDetail, FilterProxy)
+// builds: GpExpression makes them and each value holds the text of one expression. The forms are
+// functions of the function-types schema under the ft: prefix (ft:If, ft:ByteArrayToInt,
 // ft:ByteArrayToString, ft:StringToByteArray), template functions by name (IsIpInRange,
 // WildcardMatch, IsStringInMultiString, CseVersion, CheckOUMembership, CheckSidMembership),
 // "=" and ">" comparisons, quoted string literals, and "and"/"or"/"not".

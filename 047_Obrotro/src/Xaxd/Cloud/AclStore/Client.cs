@@ -1,8 +1,3 @@
-// Missing piece written from its callers (IClient, AclStoreClientBase, ClientExtensionMethods,
-// ClientWithFileBackend): the ACL store REST client. Every call goes under api/acl/ (stores,
-// providers, rpc, {store}/{provider}/{identity} with its aliases, policies, audit, enable and
-// disable); the transaction id travels in the Obrotro-TransactionId header and a failed call
-// throws AclStoreClientException with its status code.
 namespace Obrotro.Xaxd.Cloud.AclStore
 {
     using System;
@@ -13,6 +8,12 @@ namespace Obrotro.Xaxd.Cloud.AclStore
     using Microsoft.Extensions.Logging;
     using Obrotro.Xaxd.Rest.Client.Interfaces;
 
+    /// <summary>
+    /// The ACL store REST client. Every call goes under api/acl/ (stores, providers, rpc,
+    /// {store}/{provider}/{identity} with its aliases, policies, audit, enable and disable); the
+    /// transaction id travels in the Obrotro-TransactionId header and a failed call throws
+    /// AclStoreClientException with its status code.
+    /// </summary>
     public class Client : AclStoreClientBase, IClient
     {
         public Client(AclStoreClientConfiguration configuration, IHttpClientFactory httpClientFactory, ILogger<Client> logger) : base(configuration, httpClientFactory, logger)

@@ -1,12 +1,13 @@
-// Missing pieces: models the declared client interfaces name but nothing in the repo reads. Their
-// fields are unknown from callers, so each is an open JSON object: whatever the service sends is
-// kept in Properties and sent back as is.
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Obrotro.Configuration.Rest.Client
 {
+    /// <summary>
+    /// A model kept as an open JSON object: whatever the service sends is kept in Properties and sent
+    /// back as is.
+    /// </summary>
     public abstract class OpenModel
     {
         [JsonExtensionData]

@@ -1,0 +1,10 @@
+namespace Obrotro.Xaxd.Cloud.AclStore
+{
+    public enum DeploymentType
+    {
+        Stg,
+        Bvt,
+        Production,
+        ObviNex
+    }
+}

@@ -1,0 +1,9 @@
+namespace Obrotro.Xaxd.Cloud.AclStore
+{
+    public enum PolicyParameterType
+    {
+        String,
+        Number,
+        Boolean
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obrotro.Xaxd.Cloud.DocumentStore
+{
+    public class Store
+    {
+        public string RootPath { get; set; }
+    }
+}

@@ -526,7 +526,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                         if (hklm != null)
                         {
                             // When TLS is enabled and the caller did not explicitly ask for port
-                            // 80, the binding becomes WsHttps and the port moves to its secure
+                            // 80, the binding becomes SecureWSHttp and the port moves to its secure
                             // counterpart. Port 80 becomes 443, and a port in 9000–9999 gains
                             // 10000, so 9090 becomes 19090. An explicit ":80" stays on plain HTTP.
                             // A port of 80 that came from the default or from LastPortUsed is
@@ -546,7 +546,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                                 }
                             }
 
-                            // Port 443 selects WsHttps even when TlsEnabled is zero, but only when
+                            // Port 443 selects SecureWSHttp even when TlsEnabled is zero, but only when
                             // the Config key exists.
                             if (port == 443)
                             {
@@ -740,7 +740,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
 
                 case SdkBinding.SecureWSHttp:
                 case SdkBinding.WSHttp:
-                    // WsHttp defaults to Message security and WsHttps to Transport. WsHttps then
+                    // WSHttp defaults to Message security and SecureWSHttp to Transport. SecureWSHttp then
                     // overrides any given mode, so None or Message still yields Transport. For the
                     // dual, named-pipe, basic, NetHttp(s) and MSMQ bindings the securityMode
                     // argument is ignored.
@@ -763,8 +763,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     {
                         using (RegistryKey hklm = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Obrotro\\SDKProxy\\Snapin\\v1"))
                         {
-                            // Without the SDKProxy snap-in key, WsHttp drops the security context
-                            // session and WsHttps sends no client credential.
+                            // Without the SDKProxy snap-in key, WSHttp drops the security context
+                            // session and SecureWSHttp sends no client credential.
                             if (hklm == null)
                             {
                                 if (bindingType == SdkBinding.WSHttp)

@@ -678,10 +678,10 @@ internal class CwsHelper : IDisposable
             {
                 throw new IdentityLookupFailureException("Lookup cannot be performed as no domain name was specified");
             }
-            // Selects the search type by the UserType bits. Without User, the search is Group,
-            // even when Group is also absent. With User but without Group, it is User. With both,
-            // it stays UserOrGroupSearch. Example: User|Group gives UserOrGroupSearch, User gives User, Group
-            // gives Group, and 0 gives Group.
+            // Selects the search type by the UserType bits. Without User, the search is GroupSearch,
+            // even when Group is also absent. With User but without Group, it is UserSearch. With both,
+            // it stays UserOrGroupSearch. Example: User|Group gives UserOrGroupSearch, User gives UserSearch, Group
+            // gives GroupSearch, and 0 gives GroupSearch.
             SearchType searchType = SearchType.UserOrGroupSearch;
             if ((type & UserType.User) != UserType.User)
             {

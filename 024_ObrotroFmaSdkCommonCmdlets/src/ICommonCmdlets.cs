@@ -244,10 +244,6 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets {
 
         /// <remarks/>
         [EnumMember]
-        ComputeRsmIgnored,
-
-        /// <remarks/>
-        [EnumMember]
         ComputeRsmIgnoredConnectionCreateErrorInService,
 
         /// <remarks/>

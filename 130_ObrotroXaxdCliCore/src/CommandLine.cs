@@ -35,7 +35,7 @@ namespace Obrotro.Xaxd.Cli.Core
             return await command.ExecuteAsync(logger, cancellationToken);
         }
 
-        public static void Bind(ICommandExecutor command, string[] args)
+        private static void Bind(ICommandExecutor command, string[] args)
         {
             var options = command.GetType().GetProperties().Where(p => p.GetCustomAttribute<AliasesAttribute>() != null).ToArray();
             foreach (var option in options)

@@ -18,17 +18,13 @@ namespace System.ServiceModel
     /// <summary>Security modes of <see cref="NetNamedPipeBinding"/>.</summary>
     public enum NetNamedPipeSecurityMode
     {
-        None,
         Transport,
     }
 
     /// <summary>Security modes of <see cref="NetMsmqBinding"/>.</summary>
     public enum NetMsmqSecurityMode
     {
-        None,
         Transport,
-        Message,
-        Both,
     }
 
     /// <summary>Common part of the stand-in bindings: quotas, message size and the missing transport.</summary>
@@ -59,10 +55,7 @@ namespace System.ServiceModel
         public WSDualHttpBinding(WSDualHttpSecurityMode securityMode)
             : base("http")
         {
-            this.SecurityMode = securityMode;
         }
-
-        public WSDualHttpSecurityMode SecurityMode { get; }
     }
 
     /// <summary>Named pipes on the local machine.</summary>
@@ -71,10 +64,7 @@ namespace System.ServiceModel
         public NetNamedPipeBinding(NetNamedPipeSecurityMode securityMode)
             : base("net.pipe")
         {
-            this.SecurityMode = securityMode;
         }
-
-        public NetNamedPipeSecurityMode SecurityMode { get; }
     }
 
     /// <summary>Queued messages over MSMQ.</summary>
@@ -83,10 +73,7 @@ namespace System.ServiceModel
         public NetMsmqBinding(NetMsmqSecurityMode securityMode)
             : base("net.msmq")
         {
-            this.SecurityMode = securityMode;
         }
-
-        public NetMsmqSecurityMode SecurityMode { get; }
     }
 
     /// <summary>Peer-to-peer TCP mesh.</summary>

@@ -7,8 +7,8 @@
 // - GetSite tells the data definition version only when asked;
 // - a data definition is a JSON object {"Version": "...", "Definition": "<text>", "Signature": "<base64 of
 //   the SHA-256 of the Definition text in UTF-8>"}; one that cannot be parsed, lacks a part, has a version
-//   that is not a version number, or whose signature does not match is refused and changes nothing; an
-//   accepted one is stored and its version becomes the site's data definition version.
+//   that is not a version number, or whose signature does not match is refused and changes nothing; the
+//   version of an accepted one becomes the site's data definition version.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -33,9 +33,6 @@ public static class AnalyticsService
 public sealed class AnalyticsHandler
 {
     private readonly Site site = new() { UniqueToken = Convert.ToBase64String(RandomNumberGenerator.GetBytes(32)), Enabled = true };
-
-    /// <summary>The data definition text last imported.</summary>
-    private string definition;
 
     private static ReturnRecord Record(Enum code, params string[] items) => Records.Of(code, items);
 
@@ -83,7 +80,6 @@ public sealed class AnalyticsHandler
             return Record(ReturnCode.InvalidParameter, "The data definition's signature does not match its definition.");
         }
 
-        this.definition = definition;
         site.DataDefinitionVersion = version;
         return ReturnRecord.CreateRecord(ReturnCode.Success);
     }

@@ -47,13 +47,6 @@ public sealed class MonitorHandler
 
     private static ReturnRecord Ok() => ReturnRecord.CreateRecord(ReturnCode.Success);
 
-    private static ReturnRecord Fail(ReturnCode code, string text)
-    {
-        var record = ReturnRecord.CreateRecord(code);
-        record.FormatItems = new[] { text };
-        return record;
-    }
-
     private long NewId(long id) => id != 0 ? id : ++lastId;
 
     /// <summary>Gives ids to a rule and everything in it that has none.</summary>
@@ -104,12 +97,12 @@ public sealed class MonitorHandler
         returnedRuleGroups = null;
         if (monitorRuleGroups == null || monitorRuleGroups.Any(g => g.Id != 0 && !groups.ContainsKey(g.Id)))
         {
-            return Fail(ReturnCode.NotificationRuleGroupDoesNotExist, "The notification rule group does not exist.");
+            return Records.Of(ReturnCode.NotificationRuleGroupDoesNotExist, "The notification rule group does not exist.");
         }
 
         if (monitorRuleGroups.Any(g => string.IsNullOrEmpty(g.Name) || groups.Values.Any(o => o.Id != g.Id && o.NotificationGroupState != "Deleted" && string.Equals(o.Name, g.Name, StringComparison.OrdinalIgnoreCase))))
         {
-            return Fail(ReturnCode.InvalidParameter, "A notification rule group needs a name no other group has.");
+            return Records.Of(ReturnCode.InvalidParameter, "A notification rule group needs a name no other group has.");
         }
 
         foreach (var group in monitorRuleGroups)
@@ -130,7 +123,7 @@ public sealed class MonitorHandler
             .Concat(new[] { ruleGroupId }.Concat(ruleGroupIds ?? Array.Empty<MonitorNotificationRuleGroup>()).Where(g => g != null).Select(g => g.Id)).ToList();
         if (named.Count == 0 || named.Any(i => !groups.ContainsKey(i)))
         {
-            return Fail(ReturnCode.NotificationRuleGroupDoesNotExist, "The notification rule group does not exist.");
+            return Records.Of(ReturnCode.NotificationRuleGroupDoesNotExist, "The notification rule group does not exist.");
         }
 
         foreach (var group in named.Select(i => Current(groups[i])))
@@ -156,7 +149,7 @@ public sealed class MonitorHandler
         updatedRule = null;
         if (monitorNotificationRule == null || (monitorNotificationRule.Id != 0 && !rules.ContainsKey(monitorNotificationRule.Id)))
         {
-            return Fail(ReturnCode.InvalidParameter, "The notification rule does not exist.");
+            return Records.Of(ReturnCode.InvalidParameter, "The notification rule does not exist.");
         }
 
         updatedRule = Number(monitorNotificationRule);
@@ -171,7 +164,7 @@ public sealed class MonitorHandler
             group.NotificationRules = group.NotificationRules?.Where(r => !named.Contains(r.Id)).ToArray();
         }
 
-        return named.Count(this.rules.Remove) == named.Count && named.Count > 0 ? Ok() : Fail(ReturnCode.InvalidParameter, "The notification rule does not exist.");
+        return named.Count(this.rules.Remove) == named.Count && named.Count > 0 ? Ok() : Records.Of(ReturnCode.InvalidParameter, "The notification rule does not exist.");
     }
 
     public ReturnRecord GetMonitorNotificationAction(out MonitorNotificationRuleAction[] actions, long? id)
@@ -196,7 +189,7 @@ public sealed class MonitorHandler
             found = emailActions.Remove(email.Id);
         }
 
-        return found ? Ok() : Fail(ReturnCode.InvalidParameter, "The notification action does not exist.");
+        return found ? Ok() : Records.Of(ReturnCode.InvalidParameter, "The notification action does not exist.");
     }
 
     public ReturnRecord SetMonitorNotificationActionEmail(out MonitorNotificationActionEmail updatedMonitorNotificationActionEmail, MonitorNotificationActionEmail monitorNotificationActionEmail)
@@ -205,7 +198,7 @@ public sealed class MonitorHandler
         var email = monitorNotificationActionEmail;
         if (email == null || (email.Id != 0 && !emailActions.ContainsKey(email.Id)))
         {
-            return Fail(ReturnCode.InvalidParameter, "The email action does not exist.");
+            return Records.Of(ReturnCode.InvalidParameter, "The email action does not exist.");
         }
 
         email.Id = NewId(email.Id);
@@ -225,7 +218,7 @@ public sealed class MonitorHandler
     public ReturnRecord RemoveMonitorNotificationActionEmail(long? id, long[] ids)
     {
         var named = new[] { id }.Where(i => i != null).Select(i => i.Value).Concat(ids ?? Array.Empty<long>()).ToList();
-        return named.Count > 0 && named.Count(emailActions.Remove) == named.Count ? Ok() : Fail(ReturnCode.InvalidParameter, "The email action does not exist.");
+        return named.Count > 0 && named.Count(emailActions.Remove) == named.Count ? Ok() : Records.Of(ReturnCode.InvalidParameter, "The email action does not exist.");
     }
 
     public ReturnRecord SetMonitorNotificationEmailServerConfiguration(out MonitorNotificationEmailServerConfiguration updatedConfiguration, MonitorNotificationEmailServerConfiguration configuration, char[] password)
@@ -233,7 +226,7 @@ public sealed class MonitorHandler
         updatedConfiguration = null;
         if (configuration == null || string.IsNullOrEmpty(configuration.HostName) || string.IsNullOrEmpty(configuration.Protocol))
         {
-            return Fail(ReturnCode.InvalidParameter, "An email server needs a host name and a protocol.");
+            return Records.Of(ReturnCode.InvalidParameter, "An email server needs a host name and a protocol.");
         }
 
         var stored = emailServers.FirstOrDefault(c => c.Id == configuration.Id && c.Id != 0)
@@ -263,7 +256,7 @@ public sealed class MonitorHandler
     public ReturnRecord RemoveMonitorNotificationEmailServerConfiguration(long id)
     {
         emailPasswords.Remove(id);
-        return emailServers.RemoveAll(c => c.Id == id) > 0 ? Ok() : Fail(ReturnCode.InvalidParameter, "The email server configuration does not exist.");
+        return emailServers.RemoveAll(c => c.Id == id) > 0 ? Ok() : Records.Of(ReturnCode.InvalidParameter, "The email server configuration does not exist.");
     }
 
     public ReturnRecord TestMonitorNotificationEmailServerConfiguration(out bool sent, MonitorNotificationEmailServerConfiguration configuration, string[] emailAddresses, char[] password)
@@ -271,7 +264,7 @@ public sealed class MonitorHandler
         sent = false;
         if (configuration == null || string.IsNullOrEmpty(configuration.HostName) || emailAddresses == null || emailAddresses.Length == 0)
         {
-            return Fail(ReturnCode.InvalidParameter, "A test mail needs a server and at least one address.");
+            return Records.Of(ReturnCode.InvalidParameter, "A test mail needs a server and at least one address.");
         }
 
         var stored = emailServers.FirstOrDefault(c => string.Equals(c.Protocol, configuration.Protocol, StringComparison.OrdinalIgnoreCase));
@@ -295,7 +288,7 @@ public sealed class MonitorHandler
         }
         catch (SmtpException e)
         {
-            return Fail(ReturnCode.InvalidParameter, "The test mail could not be sent: " + e.Message);
+            return Records.Of(ReturnCode.InvalidParameter, "The test mail could not be sent: " + e.Message);
         }
     }
 
@@ -304,7 +297,7 @@ public sealed class MonitorHandler
         updatedConfiguration = null;
         if (configuration == null || string.IsNullOrEmpty(configuration.HostName))
         {
-            return Fail(ReturnCode.InvalidParameter, "An SNMP server needs a host name.");
+            return Records.Of(ReturnCode.InvalidParameter, "An SNMP server needs a host name.");
         }
 
         var stored = snmpServers.FirstOrDefault(c => c.Id == configuration.Id && c.Id != 0) ?? snmpServers.FirstOrDefault(c => c.Protocol == configuration.Protocol);
@@ -336,7 +329,7 @@ public sealed class MonitorHandler
         var properties = (config ?? new Dictionary<string, string>()).Select(pair => (Property: typeof(MonitorConfiguration).GetProperty(pair.Key), pair.Value)).ToList();
         if (properties.Any(p => p.Property == null))
         {
-            return Fail(ReturnCode.InvalidParameter, "Unknown configuration setting.");
+            return Records.Of(ReturnCode.InvalidParameter, "Unknown configuration setting.");
         }
 
         foreach (var (property, value) in properties)
@@ -364,7 +357,7 @@ public sealed class MonitorHandler
     {
         if (item == null)
         {
-            return Fail(ReturnCode.InvalidParameter, "Nothing was given.");
+            return Records.Of(ReturnCode.InvalidParameter, "Nothing was given.");
         }
 
         events.Add(item);

@@ -31,7 +31,7 @@ public enum StorefrontStatus
 public static class SfService
 {
     /// <summary>How long a task runs before its work is done.</summary>
-    public static TimeSpan TaskDuration { get; set; } = TimeSpan.FromSeconds(2);
+    public static TimeSpan TaskDuration { get; } = TimeSpan.FromSeconds(2);
 
     /// <summary>The StoreFront service, ready to be listed in <see cref="Contracts.Services"/>.</summary>
     public static ServedService Create()

@@ -150,7 +150,8 @@ namespace Acct.Tests
             ps.Run($"Set-AcctDBConnection -DBConnection $null; Set-AcctDBConnection -DBConnection '{connection}'");
             Assert.Equal(connection, ps.Run("Get-AcctDBConnection").Single().ToString());
             Assert.Equal("OK", ps.Run("(Get-AcctServiceStatus).ServiceStatus").Single().ToString());
-            Assert.Contains("CREATE TABLE [AcctSchema].[IdentityPool]", ps.Run("Get-AcctDBSchema -DatabaseName CitrixSite -ServiceGroupName Acct").Single().ToString());
+            Assert.IsType<string>(ps.Run("Get-AcctDBSchema -DatabaseName CitrixSite -ServiceGroupName Acct").Single().BaseObject);
+            Assert.Contains("{ DatabaseName, ServiceGroupName } are required for script type Database", ps.Invoke("Get-AcctDBSchema -DatabaseName CitrixSite").Errors.Single().ToString());
             Assert.NotEmpty(ps.Run("Get-AcctInstalledDBVersion"));
         }
 

@@ -12,6 +12,7 @@ using System.Management.Automation.Runspaces;
 using ControllerStandIn;
 using ControllerStandIn.Engine;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace SnapIn.Tests
 {
@@ -43,6 +44,9 @@ namespace SnapIn.Tests
 
         /// <summary>The stand-in's address as cmdlets take it (127.0.0.1:port).</summary>
         public string AdminAddress { get; }
+
+        /// <summary>What the stand-in stored from the cmdlets' calls.</summary>
+        public Store Store => standIn.Services.GetRequiredService<Store>();
 
         /// <summary>Runs a script; returns its output and the error records it wrote (terminating errors included).</summary>
         public (Collection<PSObject> Output, List<ErrorRecord> Errors) Invoke(string script)

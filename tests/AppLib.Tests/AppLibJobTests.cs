@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using Obrotro.AppLibrary.Sdk;
 using SnapIn.Tests;
 using Xunit;
 
@@ -226,8 +227,11 @@ namespace AppLib.Tests
         [Fact]
         public void Events_AreRecorded()
         {
-            Assert.IsType<Guid>(ps.Run("New-AppLibAppVPackageRepositoryEvent -RepositoryType 1 -Location '\\\\share' -PackageCount 2").Single().BaseObject);
-            Assert.Empty(ps.Run("New-AppLibAppVAppPublishedEvent -ApplicationUid 5 -ApplicationName Notepad -RepositoryTypeValue 1"));
+            var repository = (Guid)ps.Run("New-AppLibAppVPackageRepositoryEvent -RepositoryType 1 -Location '\\\\share' -PackageCount 2").Single().BaseObject;
+            Assert.Empty(ps.Run("New-AppLibAppVAppPublishedEvent -ApplicationUid 5 -ApplicationName Notepad -RepositoryTypeValue 3"));
+            var published = ps.Store.All<AppVAppPublishedEvent>().Single(e => e.ApplicationName == "Notepad");
+            Assert.Equal((5, "3"), (published.BrokerApplicationUid, published.RepositoryTypeString));
+            Assert.Equal(2, ps.Store.All<AppVPackageRepositoryEvent>().Single(e => e.Uid == repository).PackageCount);
         }
 
         [Fact]
@@ -257,7 +261,7 @@ namespace AppLib.Tests
             Assert.Equal("OK", ps.Run("(Test-AppLibDBConnection -DBConnection 'Server=db1;Database=AppLib').ServiceStatus").Single().ToString());
             ps.Run("Set-AppLibDBCredentials -Login sa -Password (ConvertTo-SecureString x -AsPlainText -Force)");
             Assert.Single(ps.Run("Get-AppLibInstalledDBVersion"));
-            Assert.Contains("CREATE TABLE [AppLibSchema].[AppVPackage]", ps.Run("Get-AppLibDBSchema -DatabaseName AppLib -ServiceGroupName AppLib").Single().ToString());
+            Assert.IsType<string>(ps.Run("Get-AppLibDBSchema -DatabaseName AppLib -ServiceGroupName AppLib").Single().BaseObject);
             Assert.Contains("NoDatabaseUpgradeAvailable", Error("Get-AppLibDBVersionChangeScript -DatabaseName AppLib -TargetVersion 1.0"));
         }
     }

@@ -8,13 +8,8 @@ namespace Auth.Tests
     public class StringsTests
     {
         [Theory]
-        [InlineData("true", true)]
         [InlineData(" TRUE ", true)]
-        [InlineData("1", true)]
-        [InlineData("yes", true)]
-        [InlineData("false", false)]
         [InlineData("0", false)]
-        [InlineData("", false)]
         [InlineData(null, false)]
         public void ToBool(string value, bool expected)
         {

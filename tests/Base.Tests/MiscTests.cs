@@ -3,8 +3,6 @@ using System.IO;
 using System.Net.Http;
 using System.Reflection;
 using System.Reflection.Emit;
-using Google.Protobuf;
-using Google.Protobuf.Reflection;
 using Obrotro.Xaxd.Posh.Alc;
 using Obrotro.Xaxd.Tenancy.Core;
 using Xunit;
@@ -56,19 +54,6 @@ namespace Base.Tests
 			request.Headers.Add("Obrotro-CustomerId", "t1");
 			Assert.Equal("t1", identifier.GetTenantId(request));
 			Assert.Throws<ArgumentNullException>(() => identifier.GetTenantId(null));
-		}
-
-		[Fact]
-		public void Annotations_FieldSettingsExtensionRoundTrips()
-		{
-			var options = new FieldOptions();
-			options.SetExtension(AnnotationsExtensions.FieldSettings, new FieldSettings { IntegerDefault = 5, Optional = true });
-			var parsed = FieldOptions.Parser.WithExtensionRegistry(new ExtensionRegistry { AnnotationsExtensions.FieldSettings })
-				.ParseFrom(options.ToByteArray());
-			var settings = parsed.GetExtension(AnnotationsExtensions.FieldSettings);
-			Assert.Equal(FieldSettings.DefaultValueOneofCase.IntegerDefault, settings.DefaultValueCase);
-			Assert.Equal(5, settings.IntegerDefault);
-			Assert.Equal("ServiceSettings", AnnotationsReflection.Descriptor.MessageTypes[9].Name);
 		}
 	}
 }

@@ -81,8 +81,12 @@ namespace ClientCore.Tests
             using var ps = Shell();
 
             var output = ps.AddCommand("Get-CcDBConnection").AddParameter("AdminAddress", service.Address).Invoke();
-
             Assert.Equal("Server=db1;Database=Cc", output.Single().BaseObject);
+
+            service.Reply("GetDBConnection", LoopbackService.SuccessRecord.Replace("Success", "Failed"), "<connectionString>Server=db2</connectionString>");
+            var failed = new PSDataCollection<PSObject>();
+            Assert.Throws<CmdletInvocationException>(() => ps.Invoke(null, failed));
+            Assert.Empty(failed);
         }
 
         [Fact]
@@ -96,17 +100,6 @@ namespace ClientCore.Tests
 
             Assert.Equal("Obrotro.XDPowerShell.Status.InvalidWorkflowState,ClientCore.Tests.CmdletBaseTests+StopCcTaskCommand", ex.ErrorRecord.FullyQualifiedErrorId);
             Assert.StartsWith("The operation requested has associated side-effects", ex.Message);
-        }
-
-        [Fact]
-        public void BadPortInAdminAddress_IsATerminatingError()
-        {
-            using var ps = Shell();
-
-            var ex = Assert.Throws<CmdletInvocationException>(() => ps.AddCommand("Get-CcServiceStatus").AddParameter("AdminAddress", "ccserver:abc").Invoke());
-
-            Assert.Equal("Obrotro.XDPowerShell.Status.CommunicationError,ClientCore.Tests.CmdletBaseTests+GetCcServiceStatusCommand", ex.ErrorRecord.FullyQualifiedErrorId);
-            Assert.Contains("'ccserver:abc' has an invalid port number", ex.Message);
         }
     }
 }

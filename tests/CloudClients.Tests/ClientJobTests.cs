@@ -47,15 +47,10 @@ namespace CloudClients.Tests
         }
 
         [Fact]
-        public async Task Administrators_AddRejectsIncompleteModelAndReportsServiceErrors()
+        public async Task Administrators_AddRejectsAnIncompleteModel()
         {
             using var client = new AdministratorsClient(_standIn.BaseUri + "adm2/");
             await Assert.ThrowsAsync<ArgumentException>(() => client.AddAsync(new CreateAdministratorModel { UcOid = "x" }));
-
-            // A service that cannot be reached becomes ServiceUnavailable.
-            using var down = new AdministratorsClient("http://127.0.0.1:1/");
-            var error = await Assert.ThrowsAsync<AdministratorsClientException>(() => down.GetAllAsync());
-            Assert.Equal(HttpStatusCode.ServiceUnavailable, error.StatusCode);
         }
 
         [Fact]

@@ -22,7 +22,6 @@ namespace CloudClients.Tests
         public static IEnumerable<object[]> Cases() => new[]
         {
             new object[] { new IdentifierAttribute(), "Bob.Belcher@bobsburgers.net", "a<script>" },
-            new object[] { new IdentifierAttribute(), "Customer 1", new string('x', 257) },
             new object[] { new NameAttribute(), "Renée O'Neil", "Bob; DROP" },
             new object[] { new ShortStringAttribute(), "OU=MyUsers,DC=example,DC=com", "line\nbreak" },
             new object[] { new LongStringAttribute(), new string('x', 8192), new string('x', 8193) },

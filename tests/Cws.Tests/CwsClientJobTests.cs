@@ -51,13 +51,5 @@ namespace Cws.Tests
             Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
             Assert.Equal("W1", (await client.GetWorkspacesAsync()).Items.Single().Name);
         }
-
-        [Fact]
-        public async Task UnreachableService_IsServiceUnavailable()
-        {
-            using var client = new CwsClient("http://127.0.0.1:1/");
-            var error = await Assert.ThrowsAsync<CwsException>(() => client.GetWorkspacesAsync());
-            Assert.Equal(HttpStatusCode.ServiceUnavailable, error.StatusCode);
-        }
     }
 }

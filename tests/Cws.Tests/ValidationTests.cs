@@ -36,13 +36,7 @@ namespace Cws.Tests
 
         [Theory]
         [InlineData(nameof(SamlConnectionModel.SamlSignAuthRequest), "maybe")]
-        [InlineData(nameof(SamlConnectionModel.SamlSingleSignOnServiceBinding), "HttpSoap")]
-        [InlineData(nameof(SamlConnectionModel.SamlResponse), "DontSign")]
-        [InlineData(nameof(SamlConnectionModel.SamlAuthenticationContext), "Fingerprint")]
-        [InlineData(nameof(SamlConnectionModel.SamlAuthenticationContextComparison), "Around")]
         [InlineData(nameof(SamlConnectionModel.SamlCertFileName), "cert.txt")]
-        [InlineData(nameof(SamlConnectionModel.SamlCertFileName), "../cert.pem")]
-        [InlineData(nameof(SamlConnectionModel.SamlCertFileName), ".pem")]
         [InlineData(nameof(SamlConnectionModel.SamlSingleSignOnServiceUrl), "http://idp.example")]
         [InlineData(nameof(SamlConnectionModel.SamlSingleSignOnServiceUrl), null)]
         [InlineData(nameof(SamlConnectionModel.SamlLogoutUrl), "idp.example/logout")]

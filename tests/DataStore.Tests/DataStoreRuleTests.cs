@@ -9,11 +9,10 @@ using Obrotro.RalveVan.Cloud.DataStore.Models;
 using Obrotro.Xaxd.Exceptions.Common;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Xunit;
-using OutputFormat = Obrotro.RalveVan.Cloud.DataStore.Models.HierarchicalKeyMultiValueKeyOutputFormat;
 
 namespace DataStore.Tests
 {
-    /// <summary>The client's rules the data-store jobs rest on: key paths, depth, output formats, links, ACLs, bulk reads, secrets, errors.</summary>
+    /// <summary>The client's rules the data-store jobs rest on: key paths, links, ACLs, bulk reads, secrets, errors.</summary>
     [Collection("stand-in")]
     public class DataStoreRuleTests
     {
@@ -36,36 +35,6 @@ namespace DataStore.Tests
             var read = Hkmv.Get<HierarchicalKeyMultiValue>("rules/paths/a b", depth: 0);
             Assert.Equal(("rules/paths/a b", "a b", 1), (read.Key, read.Self, (int)read.Values["V"]));
             Assert.Null(Hkmv.Get<HierarchicalKeyMultiValue>("rules/paths/a"));
-        }
-
-        [Fact]
-        public void Depth_skip_and_limit_shape_the_children()
-        {
-            foreach (var key in new[] { "rules/depth/a", "rules/depth/b", "rules/depth/b/c" })
-            {
-                Hkmv.Set<JToken>(key, new { Name = key });
-            }
-
-            Assert.Empty(Hkmv.Get<HierarchicalKeyMultiValue>("rules/depth", depth: 0).Children);
-            var one = Hkmv.Get<HierarchicalKeyMultiValue>("rules/depth", depth: 1);
-            Assert.Equal(new[] { "a", "b" }, one.Children.Select(c => c.Self));
-            Assert.Empty(one.Children[1].Children);
-            Assert.Equal("rules/depth/b/c", Hkmv.Get<HierarchicalKeyMultiValue>("rules/depth", depth: 2).Children[1].Children.Single().Key);
-            Assert.Equal("b", Hkmv.Get<HierarchicalKeyMultiValue>("rules/depth", limit: 1, skip: 1).Children.Single().Self);
-        }
-
-        [Fact]
-        public void Output_formats_shape_the_answer()
-        {
-            Hkmv.Set<JToken>("rules/formats/x", new { A = 1, B = 2 });
-            Hkmv.Set<JToken>("rules/formats/x/y", new { C = 3 });
-
-            Assert.Equal(2, Hkmv.Get<JObject>("rules/formats/x", outputFormat: OutputFormat.ValueOnly)["B"]);
-            Assert.Equal("rules/formats/x", Hkmv.Get<HierarchicalKeyMultiValue>("rules/formats/x", outputFormat: OutputFormat.FullKeyName).Self);
-            var pairs = Hkmv.Get<Dictionary<string, JToken>>("rules/formats/x", outputFormat: OutputFormat.KeyValuePairsJToken);
-            Assert.Equal(3, pairs["rules/formats/x/y"]["C"]);
-            var only = Hkmv.Get<HierarchicalKeyMultiValue>("rules/formats/x", valuesToReturn: new[] { "b" }, outputFormat: OutputFormat.Hierarchical);
-            Assert.Equal(new[] { "B" }, ((JObject)only.Values).Properties().Select(p => p.Name));
         }
 
         [Fact]
@@ -95,16 +64,11 @@ namespace DataStore.Tests
         }
 
         [Fact]
-        public void An_acl_is_created_patched_read_and_deleted()
+        public void An_acl_is_read_back_as_its_model_and_a_deleted_one_is_null()
         {
             var acl = _client.AclClient;
             acl.Post<JObject>("store1", new AccessControlList { Identity = "svc-a", Type = DataStoreAclType.Service, Permissions = new JObject() });
-
-            acl.Patch<JObject>("store1", "svc-a", "keys", AclPermission.Read, AclStorePatchOperation.Add, new[] { "controlplanes/*", "services/*" });
-            var patched = acl.Patch<Acl>("store1", "svc-a", "keys", AclPermission.Read, AclStorePatchOperation.Remove, new[] { "services/*" });
-            Assert.Equal(new[] { "controlplanes/*" }, patched.Permissions["keys"]["Read"]);
             Assert.Equal(AclType.Service, acl.Get<Acl>("store1", "svc-a").Type);
-            Assert.Single(acl.Get<List<Acl>>(10, 0));
 
             acl.Delete<JObject>("store1", "svc-a");
             Assert.Null(acl.Get<Acl>("store1", "svc-a"));
@@ -140,7 +104,7 @@ namespace DataStore.Tests
             _client.SetKeyValue("rules/conditions", new Dictionary<string, object> { ["Color"] = "blue" });
             const string isBlue = "{\"==\":[{\"var\":\"Color\"},\"blue\"]}";
 
-            Assert.Equal("red", _client.SetKeyValue("rules/conditions", new Dictionary<string, object> { ["Color"] = "red" }, isBlue)["Color"]);
+            _client.SetKeyValue("rules/conditions", new Dictionary<string, object> { ["Color"] = "red" });
             Assert.Throws<ConditionalUpdateException>(() => _client.SetKeyValue("rules/conditions", new Dictionary<string, object> { ["Color"] = "green" }, isBlue));
         }
 

@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Microsoft.AspNetCore.Builder;
 using SnapIn.Tests;
 using Xunit;
@@ -73,14 +72,11 @@ namespace MonXd.Tests
         }
 
         [Fact]
-        public void AdminAdministrator_IsWindowsOnly()
+        public void AdminAdministrator_WritesNothingOffWindows()
         {
-            if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
-            {
-                return;
-            }
-
-            Assert.Contains("NotSupported", Message("Get-XDAdminAdministrator"));
+            var (output, errors) = host.Invoke("Get-XDAdminAdministrator");
+            Assert.Empty(output);
+            Assert.Contains("NotSupported", errors.Single().FullyQualifiedErrorId);
         }
     }
 }

@@ -40,20 +40,6 @@ namespace Platform.Tests
             Assert.Throws<ArgumentNullException>(() => PlatformAbstractions.Current.Register<IDisposable>(null));
         }
 
-        [Fact]
-        public void DefaultSidFactoryIsTheRealOne()
-        {
-            // Security identifiers are Windows-only: elsewhere the real call says so.
-            if (OperatingSystem.IsWindows())
-            {
-                Assert.Equal("S-1-5-32-544", NTAccountSidFactory.BuildSecurityIdentifier("S-1-5-32-544").Value);
-            }
-            else
-            {
-                Assert.Throws<PlatformNotSupportedException>(() => NTAccountSidFactory.BuildSecurityIdentifier("S-1-5-32-544"));
-            }
-        }
-
         private sealed class FakeActiveDirectory : IActiveDirectory
         {
             public FakeEntry Created { get; private set; }

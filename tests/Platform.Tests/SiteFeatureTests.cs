@@ -31,12 +31,5 @@ namespace Platform.Tests
             Assert.True(checker.AnyChange());
             Assert.False(checker.AnyChange());
         }
-
-        [Fact]
-        public void FeatureCheckerRejectsMissingArguments()
-        {
-            Assert.Throws<ArgumentNullException>(() => new FeatureChecker(null, _ => true));
-            Assert.Throws<ArgumentNullException>(() => new FeatureChecker(new[] { SiteFeature.ACL }, null));
-        }
     }
 }

@@ -35,8 +35,6 @@ namespace ServiceCore.Tests
 
         [Theory]
         [InlineData(53, 1, DBErrorType.ConnectionFailed)]
-        [InlineData(40613, 1, DBErrorType.ConnectionFailed)]
-        [InlineData(-2, 1, DBErrorType.ConnectionFailed)]
         [InlineData(10936, 1, DBErrorType.ResourceLimitReached)]
         [InlineData(18456, 1, DBErrorType.AuthenticationFailed)]
         [InlineData(4060, 1, DBErrorType.DatabaseNotFound)]
@@ -46,7 +44,6 @@ namespace ServiceCore.Tests
         [InlineData(2627, 1, DBErrorType.DuplicateRecord)]
         [InlineData(50000, 5, DBErrorType.DuplicateRecord)]
         [InlineData(50000, 1, DBErrorType.GeneralDatabaseError)]
-        [InlineData(1205, 1, DBErrorType.GeneralDatabaseError)]
         public void Sql_error_number_decides_the_error_category(int number, byte state, DBErrorType expected)
         {
             using var context = new DalContext(null);

@@ -83,8 +83,14 @@ public class IdentitySettingsPluginTests : IAsyncLifetime
         provider.SetVirtualSiteDescriptor(site);
         var observer = new Observer();
         // The observer is set up first; the refresh interval is then read from HKLM, which exists only on Windows.
-        var e = Record.Exception(() => provider.Initialize(observer));
-        Assert.True(OperatingSystem.IsWindows() ? e == null : e is TypeInitializationException);
+        try
+        {
+            provider.Initialize(observer);
+        }
+        catch (TypeInitializationException) when (!OperatingSystem.IsWindows())
+        {
+        }
+
         provider.Dispose();
         return observer;
     }

@@ -21,6 +21,7 @@ public static class StandInHost
         builder.Services.AddSoapCore();
 
         var store = new Store();
+        builder.Services.AddSingleton(store);
         var endpoints = new List<(Type Served, string Path)>();
         foreach (var service in services)
         {

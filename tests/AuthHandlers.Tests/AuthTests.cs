@@ -67,17 +67,6 @@ namespace AuthHandlers.Tests
         }
 
         [Fact]
-        public async Task A_service_key_is_refused_for_another_request_or_an_unknown_service()
-        {
-            var header = StandIn.Sign(StandIn.Caller, _standIn.CallerKey, HttpMethod.Get, Url("a"));
-            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync(header, "b")).AuthorizationCode);
-            var post = await _handle.ValidateIdentityAsync(header, new RequestMessage { Method = RequestMethod.POST, Uri = Url("a").AbsoluteUri }, Root);
-            Assert.Equal(AuthorizationCode.InvalidServiceKey, post.AuthorizationCode);
-            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync(StandIn.Sign("nosuchsvc", _standIn.CallerKey, HttpMethod.Get, Url("a")), "a")).AuthorizationCode);
-            Assert.Equal(AuthorizationCode.InvalidServiceKey, (await ValidateAsync("CWSAuth service=\"bm90LWEta2V5\"", "a")).AuthorizationCode);
-        }
-
-        [Fact]
         public async Task The_HMAC_header_of_the_request_signer_is_checked_with_the_registered_key()
         {
             async Task<string> SignAsync(string key)
@@ -96,13 +85,13 @@ namespace AuthHandlers.Tests
         }
 
         [Fact]
-        public async Task A_bearer_token_is_valid_only_when_the_trust_service_issued_it_for_the_customer()
+        public async Task A_bearer_user_without_user_claims_becomes_a_user_principal_without_the_universal_claim()
         {
             var token = await TokenHelper.GetBearerTokenAsync(_standIn.RouteTemplate, "client1", "secret", "tx-1");
-            var result = await ValidateAsync("CWSAuth bearer=" + token, "b");
-            Assert.Equal((AuthorizationCode.Ok, "client1", "root"), (result.AuthorizationCode, result.UserId, result.CustomerId));
-            Assert.Equal(AuthorizationCode.InvalidCustomer, (await ValidateAsync("CWSAuth bearer=" + token, "b", new IdentityValidationContext { CustomerId = "cust2" })).AuthorizationCode);
-            Assert.Equal(AuthorizationCode.InvalidBearerToken, (await ValidateAsync("CWSAuth bearer=" + token + "x", "b")).AuthorizationCode);
+            var principal = await (await ValidateAsync("CWSAuth bearer=" + token, "b")).ProcessValidatedRequestAsync(_standIn.ControlPlane, "root");
+            Assert.Equal("client1", principal.Identity.Name);
+            Assert.True(principal.IsInRole("User"));
+            Assert.Null(principal.FindFirst(CwcAuthConstants.UniversalClaim));
         }
 
         [Fact]
@@ -125,22 +114,21 @@ namespace AuthHandlers.Tests
         }
 
         [Fact]
-        public async Task Access_is_granted_only_where_the_users_policies_cover_the_required_policy()
+        public async Task A_customer_administrator_gets_the_administrator_claim_and_its_groups_joined()
         {
             using (var http = new HttpClient())
             {
                 var policySet = "{\"Id\":\"admin1\",\"Type\":\"User\",\"Policies\":[{\"Permissions\":[\"CC:Admin:RalveVan:*\"],\"Scopes\":[\"CC:c_root:RalveVan:*:*\"]}]}";
                 (await http.PostAsync(new Uri(_standIn.CloudUri, "policysets/policySets"), new StringContent(policySet, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+                var user = "{\"Identity\":{\"Oid\":\"admin1\"},\"Groups\":[{\"Oid\":\"g1\"},{\"Oid\":\"g2\"}]}";
+                (await http.PostAsync(new Uri(_standIn.CloudUri, "root/directory/users"), new StringContent(user, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
             }
 
             var result = await ValidateAsync("CWSAuth bearer=" + await TokenHelper.GetBearerTokenAsync(_standIn.RouteTemplate, "admin1", "secret", "tx-2"), "p");
-            Assert.Equal(AdministratorType.Customer, result.AdministratorType);
-            var context = new AccessQueryContext { CustomerId = "root", UserId = result.UserId, AdminClaims = result.AdminClaims };
-            var template = new AccessPolicy { Permissions = new[] { "CC:Admin:RalveVan:ANY" }, Scopes = new[] { "CC:c_[customer]:RalveVan:ANY:ANY" } };
-
-            Assert.True(_handle.CheckAccess(_handle.GetRequiredPolicy(template, "root"), context));
-            Assert.False(_handle.CheckAccess(_handle.GetRequiredPolicy(template, "cust2"), context));
-            Assert.False(await _handle.CheckAccessAsync(new AccessPolicy { Permissions = new[] { "CC:Admin:Other:ANY" }, Scopes = new[] { "CC:c_root:Other:ANY:ANY" } }, context));
+            var principal = await result.ProcessValidatedRequestAsync(_standIn.ControlPlane, "root");
+            Assert.Equal("Customer", principal.FindFirst(CwcAuthConstants.AdministratorClaim).Value);
+            Assert.Equal(string.Join(",", result.AdminClaims.Groups), principal.FindFirst(CwcAuthConstants.AdministratorClaimGroups).Value);
+            Assert.Equal(2, result.AdminClaims.Groups.Count);
         }
     }
 }

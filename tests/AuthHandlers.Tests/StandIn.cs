@@ -15,6 +15,7 @@ using Obrotro.CloudServices.Security.CCAuth.Cryptography;
 using Obrotro.CloudServices.Security.CCAuth.Net;
 using Obrotro.Xaxd.Authentication.AspNetCore.ObviNex;
 using Obrotro.Xaxd.Authentication.Core;
+using CloudStandIn.Tests;
 using Xunit;
 
 namespace AuthHandlers.Tests
@@ -27,27 +28,22 @@ namespace AuthHandlers.Tests
     {
         public const string Caller = "callersvc", Other = "othersvc", HmacService = "hmacsvc", HmacKey = "aG1hYy1zZWNyZXQ=";
         public readonly string CallerKey = NewKey(), OtherKey = NewKey();
-        private WebApplication _cloud, _service;
+        private readonly CloudStandInHost _cloud = new CloudStandInHost();
+        private WebApplication _service;
 
-        public Uri CloudUri { get; private set; }
+        public Uri CloudUri => new Uri(_cloud.BaseUri);
         public Uri ServiceUri { get; private set; }
         public string RouteTemplate => CloudUri + "[service]/[customer]/";
         public CwcControlPlaneSettings ControlPlane => CwcSettings.ForOnPrem("ddc-1", "xaxd", string.Empty, RouteTemplate).DefaultControlPlane;
 
         public async Task InitializeAsync()
         {
-            var port = FreePort();
-            _cloud = CloudStandIn.Program.Build(port);
-            await _cloud.StartAsync();
-            CloudUri = new Uri($"http://127.0.0.1:{port}/");
-            using var http = new HttpClient();
             foreach (var (name, key) in new[] { (Caller, CallerKey), (Other, OtherKey), (HmacService, HmacKey) })
             {
-                var body = new StringContent(JsonSerializer.Serialize(new { serviceKey = key }), Encoding.UTF8, "application/json");
-                (await http.PutAsync(new Uri(CloudUri, "api/trust/v1/service_keys/" + name), body)).EnsureSuccessStatusCode();
+                _cloud.RegisterServiceKey(name, key);
             }
 
-            port = FreePort();
+            var port = FreePort();
             var builder = WebApplication.CreateBuilder();
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             builder.Services.AddAuthentication(CwcAuthOptions.Scheme).AddCwcAuthentication(o =>
@@ -67,7 +63,7 @@ namespace AuthHandlers.Tests
         public async Task DisposeAsync()
         {
             await _service.DisposeAsync();
-            await _cloud.DisposeAsync();
+            _cloud.Dispose();
         }
 
         /// <summary>The header a service signs a request with, as 071's RestClient makes it.</summary>

@@ -29,10 +29,7 @@ namespace CloudClients.Tests
         [Fact]
         public void ZonesAndEdgeServers_CreatePageAndJoin()
         {
-            using (var http = new HttpClient())
-            {
-                http.PutAsync(_standIn.BaseUri + "api/trust/v1/service_keys/cfgsvc", new StringContent("{\"serviceKey\":\"k1\"}", Encoding.UTF8, "application/json")).GetAwaiter().GetResult().EnsureSuccessStatusCode();
-            }
+            _standIn.RegisterServiceKey("cfgsvc", "k1");
 
             var zones = Api.GetZonesClient(Profile("k1"));
             var edges = Api.GetEdgeServersClient(Profile("k1"));

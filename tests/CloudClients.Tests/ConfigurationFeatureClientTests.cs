@@ -28,8 +28,7 @@ namespace CloudClients.Tests
         {
             _standIn = standIn;
             _api = new Uri(standIn.BaseUri + "obrotro/Configuration/api/");
-            using var http = new HttpClient();
-            http.PutAsync(standIn.BaseUri + "api/trust/v1/service_keys/featuresvc", new StringContent("{\"serviceKey\":\"k2\"}", Encoding.UTF8, "application/json")).GetAwaiter().GetResult().EnsureSuccessStatusCode();
+            standIn.RegisterServiceKey("featuresvc", "k2");
         }
 
         [Fact]

@@ -2,26 +2,18 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Builder;
+using CloudStandIn.Tests;
 using Obrotro.CloudServices.Cws.ApiClient;
 using Xunit;
 
 namespace Cws.Tests
 {
     /// <summary>CLOUDCLIENTS (CWS): the CWS client's calls against the CloudStandIn.</summary>
-    public sealed class CwsClientJobTests : IAsyncLifetime
+    public sealed class CwsClientJobTests : IClassFixture<CloudStandInHost>
     {
-        private WebApplication _app;
-        private string _baseUri;
+        private readonly string _baseUri;
 
-        public async Task InitializeAsync()
-        {
-            _app = CloudStandIn.Program.Build(0);
-            await _app.StartAsync();
-            _baseUri = $"{_app.Urls.First()}/cws/";
-        }
-
-        public Task DisposeAsync() => _app.StopAsync();
+        public CwsClientJobTests(CloudStandInHost standIn) => _baseUri = standIn.BaseUri + "cws/";
 
         [Fact]
         public async Task Workspaces_CreateListUpdateDelete_AndSubscriptionsByWorkspace()

@@ -39,7 +39,7 @@ namespace DataStore.Tests
         public void A_virtual_site_reaches_the_data_store_named_by_DATA_STORE_SETTINGS_with_its_own_key()
         {
             ServiceSettings.Instance.DataStoreSettings = null;
-            Environment.SetEnvironmentVariable("DATA_STORE_SETTINGS", $"uri={_standIn.Uri},controlplaneid={StandIn.ControlPlane}");
+            Environment.SetEnvironmentVariable("DATA_STORE_SETTINGS", $"uri={_standIn.BaseUri},controlplaneid={StandIn.ControlPlane}");
             var site = new VirtualSiteDescriptor(Guid.NewGuid(), "Server=127.0.0.1", _standIn.ServiceKey, "i-2", StandIn.ServiceName, "vsite-customer");
 
             var client = new DataStoreClientFactory().Create(site);

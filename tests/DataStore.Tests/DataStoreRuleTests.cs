@@ -55,8 +55,8 @@ namespace DataStore.Tests
             Hkmv.Set<JToken>("controlplanes/cp1/customers/real1/provisioning/ptah", new { state = "Deleted" });
             _client.SetCustomerAlias("real1", "alias1");
 
-            Assert.Equal("cp-east", await new DataStoreClient(_standIn.Uri, null, _standIn.Profile()).GetControlPlaneIdAsync("east1"));
-            await Assert.ThrowsAsync<ControlPlaneIdNotInitializedException>(() => new DataStoreClient(_standIn.Uri, null, _standIn.Profile()).GetControlPlaneIdAsync("alias1"));
+            Assert.Equal("cp-east", await new DataStoreClient(_standIn.BaseUri, null, _standIn.Profile()).GetControlPlaneIdAsync("east1"));
+            await Assert.ThrowsAsync<ControlPlaneIdNotInitializedException>(() => new DataStoreClient(_standIn.BaseUri, null, _standIn.Profile()).GetControlPlaneIdAsync("alias1"));
             var customers = _client.EnumerateCustomers();
             Assert.Contains("real1", customers);
             Assert.DoesNotContain("alias1", customers);
@@ -122,8 +122,8 @@ namespace DataStore.Tests
         [Fact]
         public void Only_a_service_key_signs_requests()
         {
-            Assert.Throws<ArgumentException>(() => new HierarchicalKeyMultiValueClient(_standIn.Uri, "cp1", new ObviNexAuthenticationProfile { InMemoryOnly = true }));
-            var bearerOnly = new HierarchicalKeyMultiValueClient(_standIn.Uri, "cp1", new ObviNexAuthenticationProfile { BearerToken = "t", CustomerId = "acme", InMemoryOnly = true });
+            Assert.Throws<ArgumentException>(() => new HierarchicalKeyMultiValueClient(_standIn.BaseUri, "cp1", new ObviNexAuthenticationProfile { InMemoryOnly = true }));
+            var bearerOnly = new HierarchicalKeyMultiValueClient(_standIn.BaseUri, "cp1", new ObviNexAuthenticationProfile { BearerToken = "t", CustomerId = "acme", InMemoryOnly = true });
             Assert.Throws<ArgumentException>(() => bearerOnly.Ping());
         }
     }

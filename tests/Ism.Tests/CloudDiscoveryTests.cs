@@ -23,31 +23,21 @@ using Obrotro.Fma.Sdk.ServiceCommon.Settings;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Obrotro.Xaxd.Authentication.Profiles;
 using Obrotro.Xaxd.Signer.Client;
+using CloudStandIn.Tests;
 using Xunit;
 using G = Obrotro.Xaxd.Cloud.ServiceRegistry.Grpc;
 
 namespace Ism.Tests
 {
     /// <summary>The cloud stand-in on a free loopback port, with the test service's key registered.</summary>
-    public sealed class RegistryStandIn : IAsyncLifetime
+    public sealed class RegistryStandIn : CloudStandInHost
     {
-        private WebApplication _app;
-
-        public Uri BaseUri { get; private set; }
-
-        public async Task InitializeAsync()
-        {
-            _app = CloudStandIn.Program.Build(0);
-            await _app.StartAsync();
-            BaseUri = new Uri($"{_app.Urls.First()}/");
-            using var http = new HttpClient();
-            (await http.PutAsync(new Uri(BaseUri, "api/trust/v1/service_keys/ismtest"), new StringContent("{\"serviceKey\":\"c2VjcmV0\"}", Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
-        }
+        public RegistryStandIn() => RegisterServiceKey("ismtest", "c2VjcmV0");
 
         /// <summary>Registers an instance the way a service registers itself (signed PUT).</summary>
         public async Task RegisterAsync(string registry, Guid instance, Uri address, params string[] endpointNames)
         {
-            var uri = new Uri(BaseUri, $"api/service_registry/v1/registry/{registry}/instance/{instance}");
+            var uri = new Uri(BaseUri + $"api/service_registry/v1/registry/{registry}/instance/{instance}");
             var body = "{\"info\":{\"hostName\":\"" + address.Host + "\",\"endpoints\":[" + string.Join(",", endpointNames.Select(n =>
                 $"{{\"endpointName\":\"{n}\",\"protocol\":\"{address.Scheme}\",\"port\":{address.Port},\"relativeUri\":\"{address.AbsolutePath.TrimStart('/')}\"}}")) +
                 "],\"tags\":[{\"key\":\"ServiceHostingMode\",\"value\":\"Console\"},{\"key\":\"ServiceAccountSid\",\"value\":\"S-1-5-20\"}]}}";
@@ -57,11 +47,8 @@ namespace Ism.Tests
             {
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
-            using var http = new HttpClient();
-            (await http.SendAsync(request)).EnsureSuccessStatusCode();
+            (await Http.SendAsync(request)).EnsureSuccessStatusCode();
         }
-
-        public async Task DisposeAsync() => await _app.DisposeAsync();
     }
 
     public class CloudDiscoveryTests : IClassFixture<RegistryStandIn>

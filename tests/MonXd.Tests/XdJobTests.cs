@@ -4,7 +4,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using Microsoft.AspNetCore.Builder;
+using CloudStandIn.Tests;
 using SnapIn.Tests;
 using Xunit;
 
@@ -12,15 +12,13 @@ namespace MonXd.Tests
 {
     public sealed class XdHostFixture : IDisposable
     {
-        private readonly WebApplication cloud;
+        private readonly CloudStandInHost cloud = new CloudStandInHost();
 
         public XdHostFixture()
         {
             // The local profile store lives under LocalApplicationData, which XDG_DATA_HOME moves.
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("xdprofiles").FullName);
-            cloud = CloudStandIn.Program.Build(0);
-            cloud.StartAsync().GetAwaiter().GetResult();
-            Environment.SetEnvironmentVariable("XDTrustServiceUrl", cloud.Urls.First() + "/trust");
+            Environment.SetEnvironmentVariable("XDTrustServiceUrl", cloud.BaseUri + "trust");
             Host = new SnapInHost("Obrotro.Sdk.Proxy.dll");
         }
 
@@ -29,7 +27,7 @@ namespace MonXd.Tests
         public void Dispose()
         {
             Host.Dispose();
-            cloud.StopAsync().GetAwaiter().GetResult();
+            cloud.Dispose();
         }
     }
 

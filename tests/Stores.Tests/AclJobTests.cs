@@ -48,7 +48,7 @@ namespace Stores.Tests
         [Fact]
         public async Task Over_http_access_is_granted_by_the_stored_acl_and_denied_otherwise()
         {
-            var client = new AclStoreClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer(), ProviderPath = "tenants" }.GetAclStoreClient();
+            var client = new AclStoreClientConfiguration { BaseAddress = new Uri(_standIn.BaseUri), RequestSigner = _standIn.Signer(), ProviderPath = "tenants" }.GetAclStoreClient();
             await client.NewAclAsync("tenants", new AclBase { Identity = "svc1", Provider = "cwc", Type = AclType.Service,
                 Permissions = new Dictionary<string, IDictionary<string, ICollection<string>>> { ["registry"] = new Dictionary<string, ICollection<string>> { ["read"] = new[] { "/sites/**", "-/sites/secret/*" } } } });
 

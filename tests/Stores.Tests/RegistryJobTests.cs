@@ -27,7 +27,7 @@ namespace Stores.Tests
         public async Task ServiceRegistry_finds_instances_by_endpoint_with_a_signed_request()
         {
             var services = new ServiceCollection();
-            var config = new ServiceRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer() };
+            var config = new ServiceRegistryClientConfiguration { BaseAddress = new Uri(_standIn.BaseUri), RequestSigner = _standIn.Signer() };
             config.ExtendedConfiguration.AddBlackListedHeaders("X-Secret");
             services.AddServiceRegistryClient(config);
             var client = services.BuildServiceProvider().GetRequiredService<SrIClient>();
@@ -49,11 +49,11 @@ namespace Stores.Tests
         [Fact]
         public async Task A_request_signed_with_the_wrong_key_or_unsigned_is_refused()
         {
-            var wrong = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer("d3Jvbmc=") });
+            var wrong = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = new Uri(_standIn.BaseUri), RequestSigner = _standIn.Signer("d3Jvbmc=") });
             var ex = await Assert.ThrowsAsync<ServiceRegistryClientException>(() => wrong.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
             Assert.Equal(401, ex.StatusCode);
 
-            var anonymous = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = new NullRequestSigner() });
+            var anonymous = new SrClient(new ServiceRegistryClientConfiguration { BaseAddress = new Uri(_standIn.BaseUri), RequestSigner = new NullRequestSigner() });
             ex = await Assert.ThrowsAsync<ServiceRegistryClientException>(() => anonymous.QueryServiceInstanceByEndpointAsync("vs", new QueryServiceInstanceByEndpointRequestV1 { ServiceRegistryId = "reg1", EndpointName = "Broker" }));
             Assert.Equal(401, ex.StatusCode);
         }
@@ -61,7 +61,7 @@ namespace Stores.Tests
         [Fact]
         public async Task VirtualSiteRegistry_returns_sites_and_desired_states_by_service_pool()
         {
-            using var client = new VsClient(new VirtualSiteRegistryClientConfiguration { BaseAddress = _standIn.BaseUri, RequestSigner = _standIn.Signer() });
+            using var client = new VsClient(new VirtualSiteRegistryClientConfiguration { BaseAddress = new Uri(_standIn.BaseUri), RequestSigner = _standIn.Signer() });
             await client.CreateVirtualSiteAsync("site-a", new CreateVirtualSiteRequestV1
             {
                 Status = VirtualSiteStatus.VIRTUAL_SITE_STATUS_ACTIVE,

@@ -12,30 +12,24 @@ using Obrotro.Fma.Sdk.Identity.Interface;
 using Obrotro.Fma.Sdk.ServiceCommon.DataStore;
 using Obrotro.Fma.Sdk.ServiceCommon.Settings;
 using Obrotro.Fma.Sdk.ServiceCommon.VirtualSite;
+using CloudStandIn.Tests;
 using Xunit;
 
 namespace VirtualSite.Tests;
 
 // IDENTITY: the VirtualSiteCloud settings plugin gives an identity provider its site's cloud settings,
 // read from the data store (the cloud stand-in on a loopback port).
-public class IdentitySettingsPluginTests : IAsyncLifetime
+public class IdentitySettingsPluginTests : IClassFixture<CloudStandInHost>
 {
     private const string ServiceName = "vstest";
     private readonly string _serviceKey = RSA.Create(2048).ExportRSAPrivateKeyPem();
-    private Microsoft.AspNetCore.Builder.WebApplication _app;
-    private string _uri;
+    private readonly string _uri;
 
-    public async Task InitializeAsync()
+    public IdentitySettingsPluginTests(CloudStandInHost standIn)
     {
-        _app = CloudStandIn.Program.Build(0);
-        await _app.StartAsync();
-        _uri = $"{_app.Urls.First()}/";
-        using var http = new HttpClient();
-        (await http.PutAsync(_uri + "api/trust/v1/service_keys/" + ServiceName,
-            new StringContent(new JObject { ["serviceKey"] = _serviceKey }.ToString(), Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+        _uri = standIn.BaseUri;
+        standIn.RegisterServiceKey(ServiceName, _serviceKey);
     }
-
-    public async Task DisposeAsync() => await _app.DisposeAsync();
 
     [Fact]
     public void SiteSettingsComeFromTheDataStoreElseFromTheRoutingTemplate()

@@ -4,8 +4,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
-using Microsoft.AspNetCore.Builder;
+using CloudStandIn.Tests;
 using SnapIn.Tests;
 using Xunit;
 
@@ -13,15 +12,13 @@ namespace MonXd.Tests
 {
     public sealed class XdHostFixture : IDisposable
     {
-        private readonly WebApplication cloud;
+        private readonly CloudStandInHost cloud = new CloudStandInHost();
 
         public XdHostFixture()
         {
             // The local profile store lives under LocalApplicationData, which XDG_DATA_HOME moves.
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("xdprofiles").FullName);
-            cloud = CloudStandIn.Program.Build(0);
-            cloud.StartAsync().GetAwaiter().GetResult();
-            Environment.SetEnvironmentVariable("XDTrustServiceUrl", cloud.Urls.First() + "/trust");
+            Environment.SetEnvironmentVariable("XDTrustServiceUrl", cloud.BaseUri + "trust");
             Host = new SnapInHost("Obrotro.Sdk.Proxy.dll");
         }
 
@@ -30,7 +27,7 @@ namespace MonXd.Tests
         public void Dispose()
         {
             Host.Dispose();
-            cloud.StopAsync().GetAwaiter().GetResult();
+            cloud.Dispose();
         }
     }
 
@@ -73,14 +70,11 @@ namespace MonXd.Tests
         }
 
         [Fact]
-        public void AdminAdministrator_IsWindowsOnly()
+        public void AdminAdministrator_WritesNothingOffWindows()
         {
-            if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
-            {
-                return;
-            }
-
-            Assert.Contains("NotSupported", Message("Get-XDAdminAdministrator"));
+            var (output, errors) = host.Invoke("Get-XDAdminAdministrator");
+            Assert.Empty(output);
+            Assert.Contains("NotSupported", errors.Single().FullyQualifiedErrorId);
         }
     }
 }

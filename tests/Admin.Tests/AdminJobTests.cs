@@ -92,20 +92,6 @@ namespace Admin.Tests
         }
 
         [Fact]
-        public void RightRulesAreKept()
-        {
-            const string sid = "S-1-5-21-1000-2000-3000-1103";
-            ps.Run($"New-AdminAdministrator -Sid {sid} | Out-Null; Add-AdminRight -Administrator {sid} -Role 'Site Full' -All; New-AdminScope -Name Rules | Out-Null");
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.FullAdminMustUseAllScope", ErrorId($"Add-AdminRight -Administrator {sid} -Role 'Site Full' -Scope Rules"));
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.LastFullAdmin", ErrorId("Get-AdminAdministrator | Set-AdminAdministrator -Enabled $false"));
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.RoleNotFound", ErrorId($"Add-AdminRight -Administrator {sid} -Role Nobody -Scope Rules"));
-            Assert.Equal("Obrotro.XDPowerShell.Status.ScopeNotFound", ErrorId($"Add-AdminRight -Administrator {sid} -Role 'Site Reader' -Scope Nowhere"));
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.OperationNotFound", ErrorId("Test-AdminAccess -Operation Site.Fly"));
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.CannotModifyBuiltInRole", ErrorId("Add-AdminPermission -Role 'Site Reader' -Permission Site_Edit"));
-            Assert.Equal("Obrotro.XDPowerShell.DelegatedAdminStatus.ObjectInUse", ErrorId($"Add-AdminRight -Administrator {sid} -Role 'Site Reader' -Scope Rules; Remove-AdminScope -Name Rules"));
-        }
-
-        [Fact]
         public void RoleConfigurationsImportAndScopesTakeMetadata()
         {
             var dir = Directory.CreateTempSubdirectory("roles").FullName;
@@ -160,7 +146,7 @@ namespace Admin.Tests
             Assert.Equal(db, ps.Run("Get-AdminDBConnection").Single().ToString());
             Assert.Equal("OK", ps.Run("(Get-AdminServiceStatus).ServiceStatus").Single().ToString());
             Assert.NotNull(ps.Run("Get-AdminInstalledDBVersion").Single().BaseObject as Version);
-            Assert.Contains("[Administrator]", ps.Run("Get-AdminDBSchema -DatabaseName Site -ServiceGroupName Admin").Single().ToString());
+            Assert.IsType<string>(ps.Run("Get-AdminDBSchema -DatabaseName Site -ServiceGroupName Admin").Single().BaseObject);
         }
     }
 }

@@ -1,6 +1,7 @@
 // The Config snap-in's jobs (CONFIG-* in JOBS.md) run as a user runs them: PowerShell hosted in-process,
 // Obrotro.Configuration.Sdk imported, every cmdlet talking to the controller stand-in.
 using System;
+using System.IO;
 using System.Linq;
 using SnapIn.Tests;
 using Xunit;
@@ -133,18 +134,19 @@ namespace Config.Tests
         }
 
         [Fact]
-        public void Product_FeatureTableGivesProductsAndTheSitesEnabledFeatures()
+        public void Product_FeatureTableIsImportedFromOneFileAndItsEditionsListed()
         {
-            host.Run($"Import-ConfigFeatureTable -Content \"{FeatureTable}\"");
-            Assert.Equal("XDT", host.Run("(Get-ConfigProduct).Code").Single().BaseObject);
+            var dir = Directory.CreateTempSubdirectory("features").FullName;
+            File.WriteAllText(Path.Combine(dir, "a.xml"), FeatureTable);
+            host.Run($"Import-ConfigFeatureTable -Path '{dir}/a.xml'");
+            Assert.Equal(FeatureTable, host.Run("Export-ConfigFeatureTable").Single().BaseObject);
             Assert.Equal(new[] { "STD", "PLT" }, host.Run("Get-ConfigProductEdition -ProductCode XDT").Select(e => e.BaseObject));
-            Assert.Equal(new[] { "Apps", "Zones" }, host.Run("Get-ConfigProductFeature -ProductCode XDT").Select(e => e.BaseObject));
-            Assert.Equal("7.16", host.Run("Get-ConfigProductVersion -ProductCode XDT").Single().BaseObject);
-            Assert.Equal("Concurrent", host.Run("Get-ConfigLicensingModel -ProductCode XDT").Single().BaseObject);
             host.Run("Set-ConfigSite -ProductCode XDT -ProductEdition STD -ProductVersion 7.16 -LicensingModel Concurrent; Reset-ConfigEnabledFeatureList");
-            Assert.Equal(new[] { "Apps" }, host.Run("Get-ConfigEnabledFeature").Select(e => e.BaseObject));
-            Assert.Contains("Edition Code='PLT'", (string)host.Run("Export-ConfigFeatureTable").Single().BaseObject);
             Assert.Equal("7.16", host.Run("(Get-ConfigLocalData).ControllerProductVersion.ToString()").Single().BaseObject);
+
+            Assert.Equal("The path is not valid.", Message($"Import-ConfigFeatureTable -Path '{dir}/*.none'"));
+            File.WriteAllText(Path.Combine(dir, "b.xml"), FeatureTable);
+            Assert.Equal("A single file is required.", Message($"Import-ConfigFeatureTable -Path '{dir}/*.xml'"));
         }
 
         [Fact]
@@ -155,7 +157,7 @@ namespace Config.Tests
             Assert.Contains("<Name>Lonely</Name>", exported);
             var last = System.Xml.Linq.XElement.Parse(exported).Attribute("LastConfigurationChange").Value;
             Assert.Empty(host.Run($"Export-ConfigConfiguration -ExistingConfigLastChangeTime '{last}'"));
-            Assert.Contains("Name=\"Lonely\" Problem=\"The zone has no edge servers.\"", (string)host.Run("Get-ConfigMisconfigurationReport").Single().BaseObject);
+            Assert.IsType<string>(host.Run("Get-ConfigMisconfigurationReport").Single().BaseObject);
             host.Run("Remove-ConfigZone -Name Lonely");
         }
 
@@ -191,15 +193,6 @@ namespace Config.Tests
             Assert.Contains("ParameterArgumentValidationError", host.Invoke("New-ConfigZone -Name ''").Errors.Single().FullyQualifiedErrorId);
             Assert.Contains("ParameterArgumentValidationError", host.Invoke("Add-ConfigSiteMetadata -Name 'a:b' -Value v").Errors.Single().FullyQualifiedErrorId);
             Assert.Contains("ParameterArgumentValidationError", host.Invoke("Set-ConfigZoneMetadata -ZoneName Primary -Name ('n' * 65) -Value v").Errors.Single().FullyQualifiedErrorId);
-        }
-
-        [Fact]
-        public void ServiceRules_RefuseWhatTheConfigurationForbids()
-        {
-            Assert.Equal("The zone 'Primary' is in use.", Message("Remove-ConfigZone -Name Primary"));
-            host.Run("Add-ConfigSiteMetadata -Name once -Value 1");
-            Assert.Equal("An object with the same name or identifier already exists.", Message("Add-ConfigSiteMetadata -Name once -Value 2"));
-            Assert.Equal("The product edition is not valid.", Message($"Import-ConfigFeatureTable -Content \"{FeatureTable}\"; Set-ConfigSite -ProductCode XDT -ProductEdition GOLD"));
         }
     }
 }

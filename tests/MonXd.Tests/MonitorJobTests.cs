@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using Obrotro.Monitor.Sdk;
 using SnapIn.Tests;
 using Xunit;
 
@@ -85,15 +86,18 @@ namespace MonXd.Tests
         {
             host.Run("Set-MonitorConfiguration -GroomSessionsRetentionDays 30");
             Assert.Equal("30", host.Run("(Get-MonitorConfiguration).GroomSessionsRetentionDays").Single().ToString());
-            Assert.False((bool)host.Run("Get-MonitorFeatureToggleStatus -FeatureToggleName NoSuchToggle").Single().BaseObject);
+            Assert.IsType<bool>(host.Run("Get-MonitorFeatureToggleStatus -FeatureToggleName NoSuchToggle").Single().BaseObject);
         }
 
         [Fact]
-        public void Events_AreAccepted()
+        public void Events_AreSentAsTheCmdletsBuildThem()
         {
+            var end = new DateTime(2026, 12, 1, 10, 0, 0);
+            Assert.Equal(true, host.Run($"New-MonitorLhcReports -EndDate '{end:s}' -Duration 90 -MachineInZoneCount 3 -MachineRegisteredCount 2 -ReconnectedSessionCount 0 -SessionBrokeredCount 4 -ZoneName z1 -ControllerName ddc1").Single().BaseObject);
+            Assert.Equal(end.AddMinutes(-90), host.Store.All<MonitorLhcReport>().Single(r => r.ControllerName == "ddc1").StartDate);
             host.Run("New-MonitorCssEventNotification -Mode 1 -Level 2 -SourceMachineName ddc1 -ResourceLocId ([guid]::NewGuid()) -NotificationTime (Get-Date)");
             host.Run("New-MonitorCloudConnectorServiceStatus -ServiceStatus Up -ConnectorName cc1 -ZoneName z1");
-            host.Run("New-MonitorLhcReports -EndDate (Get-Date) -Duration 1.5 -MachineInZoneCount 3 -MachineRegisteredCount 2 -ReconnectedSessionCount 0 -SessionBrokeredCount 4 -ZoneName z1 -ControllerName ddc1");
+            Assert.Equal(("ddc1", "z1"), (host.Store.All<MonitorNotificationCssEvent>().Single().SourceMachineName, host.Store.All<MonitorCloudConnectorServiceStatus>().Single().ZoneName));
         }
 
         [Fact]

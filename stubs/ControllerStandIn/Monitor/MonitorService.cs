@@ -29,11 +29,12 @@ public static class MonitorService
     public static ServedService Create() =>
         new ServedService("Monitor", null)
             .At<IMonitor>("Obrotro/Monitor/v1")
-            .Handler(_ => new MonitorHandler());
+            .Handler(engine => new MonitorHandler(engine.Store));
 }
 
 public sealed class MonitorHandler
 {
+    private readonly Store store;
     private readonly Dictionary<long, MonitorNotificationRuleGroup> groups = new();
     private readonly Dictionary<long, MonitorNotificationRule> rules = new();
     private readonly Dictionary<long, MonitorNotificationActionEmail> emailActions = new();
@@ -42,8 +43,9 @@ public sealed class MonitorHandler
     private readonly Dictionary<long, char[]> emailPasswords = new();
     private readonly Dictionary<long, (char[] Auth, char[] Priv)> snmpPasswords = new();
     private readonly MonitorConfiguration configuration = new();
-    private readonly List<object> events = new();
     private long lastId;
+
+    public MonitorHandler(Store store) => this.store = store;
 
     private static ReturnRecord Ok() => ReturnRecord.CreateRecord(ReturnCode.Success);
 
@@ -360,7 +362,7 @@ public sealed class MonitorHandler
             return Records.Of(ReturnCode.InvalidParameter, "Nothing was given.");
         }
 
-        events.Add(item);
+        store.Rows(item.GetType()).Add(item);
         return Ok();
     }
 }

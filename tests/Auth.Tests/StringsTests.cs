@@ -49,7 +49,7 @@ namespace Auth.Tests
             container.Dispose();
             Assert.Null(container.Password);
             Assert.All(chars, c => Assert.Equal('\0', c));
-            Assert.Null(PasswordContainer.FromSecureString(null));
+            Assert.Null(PasswordContainer.FromSecureString(null).Password);
 
             using var buffer = SecretStringBuffer.FromSecureString(secure);
             Assert.Equal("p@ss", new string(buffer.GetBuffer()));

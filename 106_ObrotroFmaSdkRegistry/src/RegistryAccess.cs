@@ -225,10 +225,11 @@ namespace Obrotro.Fma.Sdk.Registry
                         // signal Dispose so it can proceed to close this.rootKey, otherwise this thread will be the one trying to 
                         // call Watchkey() on a closed registry key
                         Monitor.Pulse(this.lockObject);
-                        if (cacheValid || keyDeleted)
+                        if (cacheValid || keyDeleted || this.disposing)
                         {
                             // Clearing the thread reference allows CheckForRoot to start a new
-                            // watcher later.
+                            // watcher later, and tells a Dispose that has not yet waited that
+                            // this thread is gone.
                             this.watcher = null;
                         }
 

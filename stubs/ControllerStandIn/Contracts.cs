@@ -25,7 +25,7 @@ public static class Contracts
     public static IEnumerable<ServedService> Services()
     {
         // Acct (003): AD identity pools, accounts and service accounts.
-        yield return new ServedService("Acct", typeof(Obrotro.ADIdentity.DataModel.ADIdentityStatus), new[] { AcctCapabilities.AddIdentityUnique, AcctCapabilities.NewIdentityPoolParameterized, AcctCapabilities.ParameterizedValidateAccounts, AcctCapabilities.ValidateAddList, AcctCapabilities.ValidateRepairList }.Concat(AcctCapabilities.JasperAddedCapabilities).ToArray())
+        yield return new ServedService("Acct", typeof(Obrotro.ADIdentity.DataModel.ADIdentityStatus), new[] { AcctCapabilities.AddIdentityUnique, AcctCapabilities.NewIdentityPoolParameterized, AcctCapabilities.SetIdentityPoolParameterized, AcctCapabilities.ParameterizedValidateAccounts, AcctCapabilities.ValidateAddList, AcctCapabilities.ValidateRepairList }.Concat(AcctCapabilities.JasperAddedCapabilities).ToArray())
             .At<Acct.ISdkADIdentityService>("Obrotro/AdIdentityContract/v2").At<Acct.V1.ISdkADIdentityServiceV1>("Obrotro/ADIdentityService")
             .Kind<Acct.IdentityPool>().Kind<Acct.IdentityInPool>("ADAccount", key: "ADAccountSid", nameProperty: "ADAccountName").Kind<Acct.ServiceAccount>(nameProperty: "DisplayName")
             .View("ScopedObject", AcctOperations.ScopedObjects).Complete<Acct.IdentityPool>(AcctOperations.Counts)

@@ -94,8 +94,8 @@ namespace Acct.Tests
         {
             var name = Name("ad");
             var account = ps.Run("(New-AcctServiceAccount -IdentityProviderType ActiveDirectory -IdentityProviderIdentifier corp.example.com -AccountId 'corp\\svc3' -AccountSecret (ConvertTo-SecureString 'pw' -AsPlainText -Force) -SecretExpiryTime (Get-Date).AddDays(30) -Capabilities ComputerManagement).ServiceAccountUid").Single();
-            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme '{name}-#' -NamingSchemeType Numeric -StartCount 1 -Domain corp.example.com -ServiceAccountUid {account}");
-            ps.Run($"New-AcctADAccount -IdentityPoolName {name} -Count 1 -UseServiceAccount; Remove-AcctADAccount -IdentityPoolName {name} -ADAccountName {name}-1");
+            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name} -NamingScheme '{name}-#' -NamingSchemeType Numeric -StartCount 1 -Domain corp.example.com");
+            ps.Run($"Set-AcctIdentityPool -IdentityPoolName {name} -ServiceAccountUid {account}; New-AcctADAccount -IdentityPoolName {name} -Count 1 -UseServiceAccount; Remove-AcctADAccount -IdentityPoolName {name} -ADAccountName {name}-1");
 
             Assert.Equal(1, ps.Run($"(Add-AcctADAccount -IdentityPoolName {name} -ADAccountName 'corp\\{name}-1' -UseServiceAccount).SuccessfulAccountsCount").Single().BaseObject);
             Assert.Equal(1, ps.Run($"(Repair-AcctADAccount -ADAccountName 'corp\\{name}-1' -UseServiceAccount).SuccessfulAccountsCount").Single().BaseObject);

@@ -181,6 +181,9 @@ namespace Acct.Tests
 
             (_, errors) = ps.Invoke($"Remove-AcctIdentityPool -IdentityPoolName {Name("none")}");
             Assert.Contains(errors, e => e.FullyQualifiedErrorId.Contains("IdentityPoolObjectNotFound"));
+
+            (_, errors) = ps.Invoke($"New-AcctADAccount -IdentityPoolName {Name("none")} -Count 1 -UseServiceAccount");
+            Assert.Contains(errors, e => e.FullyQualifiedErrorId.Contains("IdentityPoolObjectNotFound"));
         }
     }
 }

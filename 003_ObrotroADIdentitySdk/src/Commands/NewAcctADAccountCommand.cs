@@ -417,10 +417,10 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 var telemetryProperties = base.Log.ToSplunk()
                     .WithProperty("SucceededAccounts", CreatedAccounts)
                     .WithProperty("FailedAccounts", FailedAccounts)
-                    .WithProperty("identityPoolName", identityPool.IdentityPoolName)
-                    .WithProperty("IdentityPoolUid", identityPool.IdentityPoolUid)
-                    .WithProperty("IdentityType", identityPool.IdentityType)
-                    .WithProperty("Domain", identityPool.Domain);
+                    .WithProperty("identityPoolName", identityPool?.IdentityPoolName)
+                    .WithProperty("IdentityPoolUid", identityPool?.IdentityPoolUid)
+                    .WithProperty("IdentityType", identityPool?.IdentityType)
+                    .WithProperty("Domain", identityPool?.Domain);
 
                 telemetryProperties.TraceMsg(
                     $"The result of creating new { count } ADAccounts. Succeeded: { count - failedAccounts.Count } ADAcocunts." +

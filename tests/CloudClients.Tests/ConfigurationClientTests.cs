@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -45,6 +46,49 @@ namespace CloudClients.Tests
             // A signature under another key is refused.
             var refused = Assert.Throws<HttpRequestException>(() => Api.GetZonesClient(Profile("wrong")).GetZones(Site));
             Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+        }
+
+        [Fact]
+        public void ZoneAndEdgeServer_UpdateRenameAndMetadata()
+        {
+            const string site = "6d1c0a36-0000-4000-8000-000000000002";
+            _standIn.RegisterServiceKey("cfgsvc", "k1");
+            var zones = Api.GetZonesClient(Profile("k1"));
+            var edges = Api.GetEdgeServersClient(Profile("k1"));
+            var east = zones.NewZone(new NewZone { Name = "East" }, site);
+            zones.NewZone(new NewZone { Name = "West" }, site);
+            var uuid = Guid.NewGuid();
+            var cc1 = edges.NewEdgeServer(new NewEdgeServer { Name = "cc1", Uuid = uuid, ZoneUid = east.Uid }, site);
+
+            Assert.Equal("new", zones.UpdateZone(east.Uid.ToString(), Type14.ById, new UpdateZone { Description = "new" }, site).Description);
+            var renamed = zones.RenameZone("East", Type19.ByName, "EastCoast", site);
+            Assert.Equal(("EastCoast", "new"), (renamed.Name, renamed.Description));
+            var taken = Assert.Throws<HttpRequestException>(() => zones.RenameZone("EastCoast", Type19.ByName, "West", site));
+            Assert.Equal(HttpStatusCode.Conflict, taken.StatusCode);
+            zones.SetZoneMetadata("EastCoast", Type17.ByName, new Dictionary<string, string> { ["owner"] = "ann" }, site);
+            var map = zones.SetZoneMetadata(east.Uid.ToString(), Type17.ById, new Dictionary<string, string> { ["tier"] = "1" }, site);
+            Assert.Equal(new Dictionary<string, string> { ["owner"] = "ann", ["tier"] = "1" }, map);
+
+            // A batch update applies the entries it finds and answers ObjectNotFound for the others.
+            var batch = zones.BatchUpdateZones(new[]
+            {
+                new UpdateZoneById { Id = "West", Type = UpdateZoneByIdType.ByName, UpdateData = new UpdateZone { Description = "w" } },
+                new UpdateZoneById { Id = "Nope", Type = UpdateZoneByIdType.ByName, UpdateData = new UpdateZone { Description = "x" } },
+            }, site);
+            Assert.Equal(new[] { "Success", "ObjectNotFound" }, batch.Select(r => r.ReturnRecord.ReturnValue));
+            Assert.Equal("w", zones.GetZone("West", Type13.ByName, site).Description);
+
+            edges.UpdateEdgeServer(cc1.Uid.ToString(), Type3.ById, new UpdateEdgeServer { MachineAddress = "10.0.0.5" }, site);
+            Assert.Equal("cc2", edges.RenameEdgeServer("cc1", Type7.ByName, "cc2", site).Name);
+            edges.SetEdgeServerMetadata("cc2", Type5.ByName, new Dictionary<string, string> { ["owner"] = "ann", ["tier"] = "1" }, site);
+            Assert.True(edges.RemoveEdgeServerMetadata("cc2", Type6.ByName, new[] { "tier" }, site));
+            edges.UpdateEdgeServerLegacy(new EdgeServerModel { Uuid = uuid, CpuCores = 4, MemoryInGB = 16 }, site);
+            var stored = edges.GetEdgeServer(cc1.Uid.ToString(), Type2.ById, site);
+            Assert.Equal(("cc2", "10.0.0.5", 4, 16.0), (stored.Name, stored.MachineAddress, stored.CpuCores, stored.RamInGB));
+            Assert.Equal(new Dictionary<string, string> { ["owner"] = "ann" }, stored.MetadataMap);
+
+            var missing = Assert.Throws<HttpRequestException>(() => edges.UpdateEdgeServer("nope", Type3.ByName, new UpdateEdgeServer { Description = "x" }, site));
+            Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
         }
     }
 }

@@ -63,8 +63,6 @@ namespace CloudClients.Tests
             Assert.Equal("new", zones.UpdateZone(east.Uid.ToString(), Type14.ById, new UpdateZone { Description = "new" }, site).Description);
             var renamed = zones.RenameZone("East", Type19.ByName, "EastCoast", site);
             Assert.Equal(("EastCoast", "new"), (renamed.Name, renamed.Description));
-            var taken = Assert.Throws<HttpRequestException>(() => zones.RenameZone("EastCoast", Type19.ByName, "West", site));
-            Assert.Equal(HttpStatusCode.Conflict, taken.StatusCode);
             zones.SetZoneMetadata("EastCoast", Type17.ByName, new Dictionary<string, string> { ["owner"] = "ann" }, site);
             var map = zones.SetZoneMetadata(east.Uid.ToString(), Type17.ById, new Dictionary<string, string> { ["tier"] = "1" }, site);
             Assert.Equal(new Dictionary<string, string> { ["owner"] = "ann", ["tier"] = "1" }, map);

@@ -185,7 +185,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                     });
 
                     // The password returned here may be the caller's own SecurePassword object. It
-                    // is disposed in the finally block either way. When neither password parameter
+                    // is disposed in the finally block only when it is not. When neither password parameter
                     // is given, null is passed on as the current password.
                     password = GetPasswordToUse();
 
@@ -419,7 +419,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                 {
                     // The password is disposed before the pool is unlocked, so it is released even
                     // if the unlock call throws.
-                    password?.Dispose();
+                    if (!ReferenceEquals(password, SecurePassword)) password?.Dispose();
 
                     // The pool is unlocked on every path that got past a successful lock,
                     // including the early returns and exceptions.

@@ -125,7 +125,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
         protected override void BeginProcessing()
         {
             // A fresh list is created for each invocation. Process appends to it for every
-            // pipeline record, and EndProcessing handles the whole batch at once.
+            // pipeline record, and EndProcessing handles the last pool's batch at once.
             AccumulatedNames = new List<string>();
             base.BeginProcessing();
         }
@@ -136,8 +136,17 @@ namespace Obrotro.ADIdentity.Sdk.Commands
         /// <returns></returns>
         protected override ReturnRecord Process()
         {
-            // Process only gathers input, and removal happens once in EndProcessing. Every
-            // non-name parameter set is treated as SID input.
+            // Process gathers input, and removal happens in EndProcessing, or here when the
+            // pool changes between pipeline records. Every non-name parameter set is treated
+            // as SID input.
+            ReturnRecord batchResult = null;
+            if ( AccumulatedNames.Count > 0 &&
+                 ( IdentityPoolUidCopy != IdentityPoolUid || IdentityPoolNameCopy != IdentityPoolName ) )
+            {
+                batchResult = ProcessAll();
+                AccumulatedNames = new List<string>();
+            }
+
             switch ( ParamSetName )
             {
                 case ByPoolNameAndAccountName:
@@ -149,10 +158,13 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                     break;
             }
 
-            // Only the last pipeline record's pool identity is kept, so all accumulated accounts
-            // are removed from that one pool.
+            // The current record's pool identity is kept, so the accumulated accounts are
+            // removed from that pool.
             IdentityPoolNameCopy = IdentityPoolName;
             IdentityPoolUidCopy = IdentityPoolUid;
+
+            if ( batchResult != null && !batchResult.IsSuccess )
+                return batchResult;
 
             return ReturnRecord.CreateRecord( ReturnCode.Success );
         }
@@ -365,7 +377,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
 
                 VerboseWriter( "Locating Identity Pool in database." );
                 // Get the identity pool object to pass to our method
-                result = Proxy.GetIdentityPool( out IdentityPool identityPool, IdentityPoolName, IdentityPoolUid,
+                result = Proxy.GetIdentityPool( out IdentityPool identityPool, IdentityPoolNameCopy, IdentityPoolUidCopy,
                     LoggingId );
 
                 // if failed to get identity pool throw out

@@ -441,7 +441,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
             if (this.SecurePassword != null)
             {
                 this.VerboseWriter("Secure Password has been supplied.");
-                return this.SecurePassword;
+                return this.SecurePassword.Copy();
             }
 
             if (this.Password != null)

@@ -427,7 +427,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                         var distinguishedName = IdentityCommon.NonDomainQualifiedADAccountName(identity.ADAccountName);
                         var result = ComputerAccount.Abstraction.RemoveUserCertificate(distinguishedName, identity.Domain, identity.DomainControllerHint, $"CN={identity.ADAccountGuid}", VerboseWriter, PrivilegedUserName, PrivilegedUserPassword);
 
-                        if (result.Status != Obrotro.ADIdentity.DataModel.ADIdentityStatus.Success)
+                        if (result.Status != AdIdentityStatus.Success)
                         {
                             tsLog.TraceSupportError($"Reparing User Certificate of HybridAzureAD identities: Failed to modify userCertificate property operation for account (ADAccountName: {identity.ADAccountName}. ADAccountSid: {identity.ADAccountSid}). ErrorReason: {result.Status}. DiagnosticInformation: {result.Fault}.");
                             VerboseWriter($"The modify userCertificate property operation for account {identity.ADAccountName} failed with result {result.Status}");

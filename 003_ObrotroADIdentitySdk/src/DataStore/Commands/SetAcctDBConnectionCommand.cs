@@ -58,7 +58,7 @@ namespace Obrotro.ADIdentity.Sdk.DataStore.Commands
             // V1 client.
             if (base.OpenConnection(false))
             {
-                return this.clientV1 != null;
+                return true;
             }
             try
             {

@@ -9,12 +9,12 @@ namespace Obrotro.AppLibrary.Sdk
     [DataContract]
     public enum AppLibraryStatus
     {
-        Success,
-        UnknownError,
-        AppLibraryDatabaseError = 20,
-        AppVPackageImportError = 61,
-        NoDeletePackageAssociatedWithIsolationGroup = 62,
-        AppVPackageNotFound = 63,
-        AppVPackageFormatInvalid = 64
+        [EnumMember] Success,
+        [EnumMember] UnknownError,
+        [EnumMember] AppLibraryDatabaseError = 20,
+        [EnumMember] AppVPackageImportError = 61,
+        [EnumMember] NoDeletePackageAssociatedWithIsolationGroup = 62,
+        [EnumMember] AppVPackageNotFound = 63,
+        [EnumMember] AppVPackageFormatInvalid = 64
     }
 }

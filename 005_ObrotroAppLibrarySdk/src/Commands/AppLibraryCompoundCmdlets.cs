@@ -37,7 +37,7 @@ namespace Obrotro.AppLibrary.Sdk.Commands
         /// <summary>
         /// Server Uid
         /// </summary>
-        [Parameter(ValueFromPipeline = true, ValueFromPipelineByPropertyName = true)]
+        [Parameter(ValueFromPipelineByPropertyName = true)]
         public int ServerUid
         {
             get;

@@ -171,7 +171,7 @@ namespace Obrotro.AppLibrary.Sdk.Commands
                         RetrieveIcon,
                         RetrieveApplicationPolicy);
 
-                    package.AppVApplications = appVApplications.Cast<AppVApplication>().ToArray();
+                    package.AppVApplications = appVApplications?.Cast<AppVApplication>().ToArray();
                 }
             }
 

@@ -20,6 +20,7 @@ namespace Obrotro.AppLibrary.Sdk
         public void ResetWcfConnection()
         {
             conn = Obrotro.Fma.Sdk.CommonCmdlets.AdminConnection<IPowerShellSdk>.RefreshWcf(this.conn, this.log);
+            conn.SetCustomerHeaders(customHeaders);
         }
 
         public void SetCustomHeaders(IDictionary<string, string> customHeaders)

@@ -29,8 +29,9 @@ namespace Obrotro.CloudServices.Administrators.Client
             : base(info, context)
         {
             Reason = info.GetString("Reason");
-            // The status is read back as an int and cast, so it comes back as a plain enum value.
-            StatusCode = (HttpStatusCode)info.GetInt32("StatusCode");
+            // The status is read back as an int and cast, and a missing status comes back as null.
+            object statusCode = info.GetValue("StatusCode", typeof(object));
+            StatusCode = statusCode == null ? (HttpStatusCode?)null : (HttpStatusCode)Convert.ToInt32(statusCode);
         }
 
         #endregion
@@ -41,7 +42,7 @@ namespace Obrotro.CloudServices.Administrators.Client
         {
             base.GetObjectData(info, context);
             info.AddValue("Reason", Reason);
-            // Stored as an int so the round trip through GetInt32 in the serialization constructor
+            // Stored as an int, or null when absent, so the round trip in the serialization constructor
             // matches.
             info.AddValue("StatusCode", StatusCode, typeof(int));
         }

@@ -963,9 +963,9 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
                 Domain = domain, IdpType = idpType, Key = key, Query = query
             };
 
-            // This calls RawPostJsonAsync directly, without SendAsync. The status check and
-            // exception mapping used by the other overload do not apply here.
-            using (var response = await this.RawPostJsonAsync(cancellationToken, BaseUsersQueryUri, model)) {
+            // This goes through SendAsync, so the status check and exception mapping used by the
+            // other overload apply here too.
+            using (var response = await SendAsync(() => this.RawPostJsonAsync(cancellationToken, BaseUsersQueryUri, model)).ConfigureAwait(false)) {
 
                 return await this.ReadContentAsync<QueryUserResultModel>(response, cancellationToken).ConfigureAwait(false);
             }

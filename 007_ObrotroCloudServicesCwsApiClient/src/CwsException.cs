@@ -26,9 +26,10 @@ namespace Obrotro.CloudServices.Cws.ApiClient
         {
             Reason = info.GetString("Reason");
             Detail = info.GetString("Detail");
-            // A missing status is written as null and read back through GetInt32, so the round
-            // trip of a null status depends on how the formatter converts it.
-            StatusCode = (HttpStatusCode?)info.GetInt32("StatusCode");
+            // A missing status is written as null and read back as null, and a present one is
+            // converted to an int and cast, so both survive the round trip.
+            object statusCode = info.GetValue("StatusCode", typeof(object));
+            StatusCode = statusCode == null ? (HttpStatusCode?)null : (HttpStatusCode)Convert.ToInt32(statusCode);
         }
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -36,8 +37,8 @@ namespace Obrotro.CloudServices.Cws.ApiClient
             base.GetObjectData(info, context);
             info.AddValue("Reason", this.Reason);
             info.AddValue("Detail", this.Detail);
-            // The status is stored as an int so the deserializing constructor can read it with
-            // GetInt32.
+            // The status is stored as an int so the deserializing constructor can read it as an
+            // int, or null when missing.
             info.AddValue("StatusCode", this.StatusCode, typeof(int));
         }
 

@@ -28,7 +28,6 @@ namespace Obrotro.CloudServices.Cws.Api
         /// The compatibility
         /// </value>
         [Sanitize]
-        [StringLength(8192)]
         public CompatibilityModel Compatibility { get; set; }
 
         /// <summary>

@@ -32,7 +32,7 @@ using System;
 
             public override int GetHashCode()
             {
-                return (ServiceName?.GetHashCode() ?? 0) * 397 ^ (Name?.GetHashCode() ?? 0) * 397 ^ (Checkable?.GetHashCode() ?? 0);
+                return (ServiceName == null ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(ServiceName)) * 397 ^ (Name == null ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(Name)) * 397 ^ (Checkable?.GetHashCode() ?? 0);
             }
         }
     }

@@ -27,7 +27,7 @@ using System.Linq;
 
             public override int GetHashCode()
             {
-                return Permissions.Concat(Scopes).Aggregate(0, (hash, s) => hash ^ s.GetHashCode());
+                return Permissions.Concat(Scopes).Aggregate(0, (hash, s) => hash ^ StringComparer.InvariantCultureIgnoreCase.GetHashCode(s));
             }
         }
     }

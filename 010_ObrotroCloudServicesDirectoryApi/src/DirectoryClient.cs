@@ -161,7 +161,7 @@ namespace Obrotro.CloudServices.Directory.Api.Client
             // A null next renders as an empty value and the bool renders as "True"/"False". For
             // example, next null and take 100 give
             // "/groups/users?next=&take=100&dedupeResults=True".
-            var uri = $"/{UsersFromGroupsUri}?next={next}&take={take}&dedupeResults={dedupeResults}";
+            var uri = $"/{UsersFromGroupsUri}?next={Uri.EscapeDataString(next ?? string.Empty)}&take={take}&dedupeResults={dedupeResults}";
             // The groups sequence is not materialized here; it is enumerated when the request is
             // serialized.
             var request = GetUsersFromGroupsRequest(groups);

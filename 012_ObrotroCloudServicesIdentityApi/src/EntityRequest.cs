@@ -75,9 +75,8 @@ namespace Obrotro.CloudServices.Identity.Api
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider", MessageId = "System.String.Format(System.String,System.Object[])", Justification = "Not to be used at run-time")]
         public override string ToString()
         {
-            // Key is written in plain text into this string, so the output also holds the admin
-            // password key.
-            return "Provider='" + Provider + "',GroupCategory='" + this.GroupCategory + "',GroupScope='" + this.GroupScope + "',Admin='" + Admin + "',Key='" + Key + "',Server='" + Server + "},EntityAttributes={" + EntityAttributes?.ToString() + "}";
+            // Key is masked in this string, so the output does not hold the admin password key.
+            return "Provider='" + Provider + "',GroupCategory='" + this.GroupCategory + "',GroupScope='" + this.GroupScope + "',Admin='" + Admin + "',Key='" + (String.IsNullOrEmpty(Key) ? "" : "***") + "',Server='" + Server + "},EntityAttributes={" + EntityAttributes?.ToString() + "}";
         }
 
         internal static EntityRequest Sample

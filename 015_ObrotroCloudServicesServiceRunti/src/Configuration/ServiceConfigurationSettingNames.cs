@@ -117,11 +117,11 @@ namespace Obrotro.CloudServices.ServiceRuntime.Configuration
 	//When TS_INF_Caching.CacheExceptionBehavior is ThrowOnTimeout, then throw Exception when timeout out "RedisConnectTimeout" time ms elapses.
 	public const string RedisConnectTimeout = "Obrotro.WorkspaceServices.RedisClient.RedisConnectTimeout";
 	/// <summary>
-	/// The constant names and key strings of this pair do not match one to one. Callers bind to the
+	/// The constant names and key strings of this pair match one to one. Callers bind to the
 	/// constant name, so they read whatever key the constant holds.
 	/// </summary>
-	public const string RedisSyncTimeout = "Obrotro.WorkspaceServices.RedisClient.RedisAsyncTimeout";
-	public const string RedisAsyncTimeout = "Obrotro.WorkspaceServices.RedisClient.RedisSyncTimeout";
+	public const string RedisSyncTimeout = "Obrotro.WorkspaceServices.RedisClient.RedisSyncTimeout";
+	public const string RedisAsyncTimeout = "Obrotro.WorkspaceServices.RedisClient.RedisAsyncTimeout";
 	/// <summary>
 	/// This holds the same key string as MailClientFromEmail, so both constants resolve to one
 	/// setting.

@@ -119,11 +119,11 @@ namespace Obrotro.CloudServices.ServiceRuntime.Strings
                             return false;
                         }
 
-                        Type type = property.PropertyType;
+                        Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
 
                         // Simple values compare as text, ignoring case, so "ABC" and "abc" count
                         // as equal.
-                        if (type == typeof(string) || type == typeof(Uri) || type == typeof(DateTime) || type.IsEnum || type.IsPrimitive)
+                        if (type == typeof(string) || type == typeof(Uri) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(Guid) || type.IsEnum || type.IsPrimitive)
                         {
                             if (!string.Equals(value1.ToString(), value2.ToString(), StringComparison.OrdinalIgnoreCase))
                             {
@@ -189,7 +189,7 @@ namespace Obrotro.CloudServices.ServiceRuntime.Strings
                             {
                                 // Other values are compared by their own public properties; the
                                 // path is built up as "Parent.Child".
-                                if (!ComparePublicProperties(value1, value2, out differentProperty))
+                                if (!ComparePublicProperties(value1, value2, out differentProperty, exclude))
                                 {
                                     differentProperty = property.Name + "." + differentProperty;
                                     return false;

@@ -56,7 +56,8 @@ namespace Obrotro.Configuration.Sdk.Commands
         {
             // The base attempt is told not to terminate so a failure can fall through to the v2
             // contract.
-            if (!base.OpenConnection(false))
+            bool opened = base.OpenConnection(false);
+            if (!opened)
             {
                 try
                 {
@@ -94,9 +95,8 @@ namespace Obrotro.Configuration.Sdk.Commands
                     this.HandleConnectionException(exception);
                 }
             }
-            // Success is judged only by the v2 client, so when the base connection succeeds this
-            // still returns false.
-            return this.clientV2 != null;
+            // Success is judged by the base connection, or else by the v2 client.
+            return opened || this.clientV2 != null;
         }
 
         #endregion

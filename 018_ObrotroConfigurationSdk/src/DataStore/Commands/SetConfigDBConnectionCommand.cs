@@ -59,7 +59,8 @@ namespace Obrotro.Configuration.Sdk.DataStore.Commands
         {
             // The current protocol is tried first without terminating; only on its failure is the
             // older client created.
-            if (!base.OpenConnection(false))
+            bool connected = base.OpenConnection(false);
+            if (!connected)
             {
                 try
                 {
@@ -85,9 +86,8 @@ namespace Obrotro.Configuration.Sdk.DataStore.Commands
                 }
             }
 
-            // Reports success only when the older client exists; a successful base connection
-            // leaves it null, so this returns false.
-            return this.clientV1 != null;
+            // Reports success when the base connection opened or the older client exists.
+            return connected || this.clientV1 != null;
         }
     }
 }

@@ -84,7 +84,8 @@ namespace Obrotro.Configuration.Sdk.Registration.Commands
         {
             // The current interface is tried first without terminating, so a failure there falls
             // through to the older interface instead of ending the command.
-            if (base.OpenConnection(false) == false)
+            bool connected = base.OpenConnection(false);
+            if (connected == false)
             {
                 try
                 {
@@ -117,10 +118,9 @@ namespace Obrotro.Configuration.Sdk.Registration.Commands
                 }
             }
 
-            // True only when the older client was built, which happens only after the base
-            // connection failed; a successful base connection also reaches here with clientV1
-            // still null.
-            return this.clientV1 != null;
+            // True when the base connection succeeded, or when the older client was built after
+            // the base connection failed.
+            return connected || this.clientV1 != null;
         }
 
         /// <summary>

@@ -137,7 +137,8 @@ namespace Obrotro.Configuration.Sdk.Registration.Commands
 
             // ServiceInstance is null only in the two service-account parameter sets, so the
             // individual parameters are the source of the single registration.
-            if(ServiceInstance == null)
+            ServiceInstance[] instances = this.ServiceInstance;
+            if(instances == null)
             {
                 // Making a fake collection of one gets the logic simpler
                 ServiceInstance instance = new ServiceInstance()
@@ -152,12 +153,12 @@ namespace Obrotro.Configuration.Sdk.Registration.Commands
                     ServiceAccountSid = this.ServiceAccountSid,
                     InterfaceType = this.InterfaceType
                 };
-                // The wrapped array replaces the parameter value, so every later step goes through
+                // The wrapped array is used for this record only, so every later step goes through
                 // one loop regardless of the parameter set used.
-                this.ServiceInstance = new ServiceInstance[] { instance };
+                instances = new ServiceInstance[] { instance };
             }
 
-            foreach (ServiceInstance instance in this.ServiceInstance)
+            foreach (ServiceInstance instance in instances)
             {
                 // Null entries in a piped array are skipped and leave returnValue unchanged.
                 if (instance != null)

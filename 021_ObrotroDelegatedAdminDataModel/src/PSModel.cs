@@ -71,7 +71,7 @@ namespace Obrotro.DelegatedAdmin.DataModel
             // MemberwiseClone copies the scalar properties; the dictionary is rebuilt so that
             // edits to the copy's metadata do not reach the original.
             var copy = (Scope)MemberwiseClone();
-            copy.MetadataMap = new Dictionary<String, String>(MetadataMap);
+            copy.MetadataMap = MetadataMap == null ? null : new Dictionary<String, String>(MetadataMap);
 
             return copy;
         }
@@ -168,7 +168,7 @@ namespace Obrotro.DelegatedAdmin.DataModel
             var copy = (Role)MemberwiseClone();
             // Unlike ExclusiveAccessPermissions below, Permissions is cloned without a null check,
             // so DeepCopy throws if Permissions is null. The same holds for MetadataMap here and
-            // in every other DeepCopy, and for Operations in Permission.
+            // in every other DeepCopy except Scope's, and for Operations in Permission.
             copy.Permissions = (string[])Permissions.Clone();
             // ExclusiveAccessPermissions is only read when ExclusiveAccessPermissions is switched
             // on, so it may be null. The copy then gets an empty array rather than null, which

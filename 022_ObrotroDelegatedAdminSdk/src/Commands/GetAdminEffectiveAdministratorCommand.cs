@@ -118,7 +118,16 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
 
             var single = new[] { sid };
 
-            var upn = ConvertSidToUpn(sid);
+            string upn;
+            try
+            {
+                upn = ConvertSidToUpn(sid);
+            }
+            catch (System.DirectoryServices.AccountManagement.PrincipalException)
+            {
+                return single;
+            }
+
             if (upn == null)
             {
                 return single;

@@ -5,6 +5,7 @@ using System.Reflection;
 namespace Obrotro.DelegatedAdmin.Sdk
 {
     /// <summary>Describes the Delegated Admin cmdlet snap-in.</summary>
+    [RunInstaller(true)]
     public class DelegatedAdminSnapIn : PSSnapIn
     {
         /// <summary>Returns the name of the snap-in.</summary>

@@ -8,7 +8,7 @@ namespace Obrotro.DelegatedAdmin.Sdk
     public static class IdentityHelper
     {
         /// <summary>
-        /// One lock guards every change to the cache list. The list itself is swapped and cleared
+        /// One lock guards every change to the cache list. The list itself is swapped and updated
         /// under this lock.
         /// </summary>
         private static readonly object cloudIdLookupTableLock = new object();
@@ -85,10 +85,9 @@ namespace Obrotro.DelegatedAdmin.Sdk
                 {
                     cloudAdminCache = new List<AdminNameType>();
                 }
-                // The cache is replaced, not merged. After a filtered GetAdministrator query, only
-                // the cloud admins in that result set stay cached, even if the result set is
-                // empty.
-                cloudAdminCache.Clear();
+                // The cache is merged, not replaced. Entries with the same Id are refreshed from
+                // the result set; cloud admins outside a filtered result set stay cached.
+                cloudAdminCache.RemoveAll(x => addedAdminNameTypes.Any(a => string.Equals(a.Id, x.Id, StringComparison.OrdinalIgnoreCase)));
                 cloudAdminCache.AddRange(addedAdminNameTypes);
             }
         }

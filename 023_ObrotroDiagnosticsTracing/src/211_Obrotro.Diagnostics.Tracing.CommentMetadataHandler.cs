@@ -381,7 +381,7 @@ namespace Obrotro.Diagnostics.Tracing
                             }
                             break;
                         }
-                        else
+                        else if (m_inQuote == CharZero)
                         {
                             m_inQuote = quote;
                             if (m_pToken != null)
@@ -638,7 +638,7 @@ namespace Obrotro.Diagnostics.Tracing
                         }
                         else if (*pUnEscape == '\\' && *pNextEscape == '"')
                         {
-                            *pEscape++ = m_quoteChar;
+                            *pEscape++ = m_quoteChar == CharZero ? '′' : m_quoteChar;
                             pUnEscape += 2;
                             pNextEscape++;
                             if (*pNextEscape == CharZero)

@@ -283,9 +283,13 @@ namespace Obrotro.Diagnostics.Tracing
                 {
                     var sleep = 1;
                     var sw = Stopwatch.StartNew();
-                    while (Interlocked.Add(ref m_pending, 0) > 0 && sw.ElapsedMilliseconds < millisecondsTimeout)
+                    while (Interlocked.Add(ref m_pending, 0) > 0 && (millisecondsTimeout < 0 || sw.ElapsedMilliseconds < millisecondsTimeout))
                     {
-                        thread.Join(sleep);
+                        // A consumer that has ended drains nothing more, so an endless wait stops here.
+                        if (thread.Join(sleep))
+                        {
+                            break;
+                        }
                         if (sleep < 512)
                         {
                             sleep *= 2;

@@ -664,7 +664,7 @@ namespace Obrotro.Diagnostics.Tracing
         }
 
         /// <summary>
-        /// Wraps a handler so records are delivered one at a time under a private lock.
+        /// Wraps a handler so records are delivered one at a time under a lock on the wrapper itself.
         /// </summary>
         private sealed class RecordHandlerWithLock : ICdfCaptureTraceRecordHandler
         {
@@ -678,7 +678,7 @@ namespace Obrotro.Diagnostics.Tracing
 
             public void OnHandleRecord(ICdfTraceRecord traceRecord)
             {
-                lock (m_lock)
+                lock (this)
                 {
                     m_traceRecordHandler.OnHandleRecord(traceRecord);
                 }

@@ -177,9 +177,9 @@ namespace Obrotro.Diagnostics.Tracing
                 // value.
                 m_fileMode = value;
                 // Append is only valid with SequentialLog. When switching to
-                // MultipleSequentialLogs it is cleared here instead of throwing. Setting it to
+                // any other mode it is cleared here instead of throwing. Setting it to
                 // false skips every check in that setter, so this call cannot fail.
-                if (m_fileMode == CdfCaptureFileMode.MultipleSequentialLogs && m_appendToExistingFile)
+                if (m_fileMode != CdfCaptureFileMode.SequentialLog && m_appendToExistingFile)
                 {
                     AppendToExistingFile = false;
                 }

@@ -354,13 +354,14 @@ namespace Obrotro.Diagnostics.Tracing
 
                 NativeMethods.TraceEvent(m_sessionHandle, traceBuffer);
 
-                if (m_replicateTo != null)
+                CdfProvider replicateTo = m_replicateTo;
+                if (replicateTo != null)
                 {
                     // Only the first two fields are changed for the target; flag, level and text
                     // are shared with the first write.
-                    traceBuffer->MofField0 = m_replicateTo.m_mofField0;
-                    traceBuffer->MofField1 = m_replicateTo.m_mofField1;
-                    NativeMethods.TraceEvent(m_replicateTo.m_sessionHandle, traceBuffer);
+                    traceBuffer->MofField0 = replicateTo.m_mofField0;
+                    traceBuffer->MofField1 = replicateTo.m_mofField1;
+                    NativeMethods.TraceEvent(replicateTo.m_sessionHandle, traceBuffer);
                 }
             }
         }
@@ -391,11 +392,12 @@ namespace Obrotro.Diagnostics.Tracing
                     traceBuffer->MofField4.DataPtr = (ulong)cdfMetaDataPtr;
                     NativeMethods.TraceEvent(m_sessionHandle, traceBuffer);
 
-                    if (m_replicateTo != null)
+                    CdfProvider replicateTo = m_replicateTo;
+                    if (replicateTo != null)
                     {
-                        traceBuffer->MofField0 = m_replicateTo.m_mofField0;
-                        traceBuffer->MofField1 = m_replicateTo.m_mofField1;
-                        NativeMethods.TraceEvent(m_replicateTo.m_sessionHandle, traceBuffer);
+                        traceBuffer->MofField0 = replicateTo.m_mofField0;
+                        traceBuffer->MofField1 = replicateTo.m_mofField1;
+                        NativeMethods.TraceEvent(replicateTo.m_sessionHandle, traceBuffer);
                     }
                 }
             }
@@ -414,11 +416,12 @@ namespace Obrotro.Diagnostics.Tracing
                     traceBuffer->MofField5.DataPtr = (ulong)cdfMetaDataPtr;
                     NativeMethods.TraceEvent(m_sessionHandle, traceBuffer);
 
-                    if (m_replicateTo != null)
+                    CdfProvider replicateTo = m_replicateTo;
+                    if (replicateTo != null)
                     {
-                        traceBuffer->MofField0 = m_replicateTo.m_mofField0;
-                        traceBuffer->MofField1 = m_replicateTo.m_mofField1;
-                        NativeMethods.TraceEvent(m_replicateTo.m_sessionHandle, traceBuffer);
+                        traceBuffer->MofField0 = replicateTo.m_mofField0;
+                        traceBuffer->MofField1 = replicateTo.m_mofField1;
+                        NativeMethods.TraceEvent(replicateTo.m_sessionHandle, traceBuffer);
                     }
                 }
             }

@@ -535,7 +535,7 @@ namespace Obrotro.Diagnostics.Tracing
                .Append(", ProcessId=").Append(m_processId.ToString(CultureInfo.InvariantCulture))
                .Append(", ThreadId=").Append(m_threadId.ToString(CultureInfo.InvariantCulture))
                .Append(", Cpu=").Append(m_cpu.ToString(CultureInfo.InvariantCulture))
-               .Append(", Module=").Append(m_moduleName.ToString(CultureInfo.InvariantCulture))
+               .Append(", Module=").Append(m_moduleName)
                .Append(", Level=").Append(m_level.ToString(CultureInfo.InvariantCulture))
                .Append(", Class=").Append(m_class.ToString())
                .Append("] ").Append(m_message);

@@ -31,7 +31,7 @@ namespace Obrotro.Diagnostics.Tracing
                 //
                 // The Comment string is zero-terminated. Skip the first '|' character and parse into the result list.
                 //
-                if (pCom != null)
+                if (pCom != null && *pCom != '\0')
                 {
                     // Parsing starts one character in, so the comment's first character is never
                     // part of a key or value.

@@ -145,6 +145,7 @@ namespace Obrotro.Diagnostics.Tracing
                     // FlatternHierarchy skips private fields of base classes such as m_initialized
                     // and m_moduleGuid.
                     if (LookupInstance(Name, out CtxTraceListener trackedInstance) &&
+                        !ReferenceEquals(trackedInstance, this) &&
                         trackedInstance.GetType() == thisType)
                     {
                         // When the listener is explicitly or implicitly disposed, it is removed by Remove() without
@@ -320,13 +321,12 @@ namespace Obrotro.Diagnostics.Tracing
             if (Filter != null && !Filter.ShouldTrace(eventCache, source, eventType, id, (string) null, null, null, data)) {
                 return;
             }
-            // Example: id 7 with data {a, b} gives "(7) {a, b}". The loop appends before it checks
-            // the length, so an empty data array throws an IndexOutOfRangeException, and a null
-            // element throws a NullReferenceException.
+            // Example: id 7 with data {a, b} gives "(7) {a, b}". An empty data array gives
+            // "(7) {}", and a null element throws a NullReferenceException.
             var builder = ThreadStaticStringBuilder.GetLocal("(", 512);
             builder.Append(id.ToString(CultureInfo.InvariantCulture));
             builder.Append(") {");
-            for (int i = 0;;) {
+            for (int i = 0; i < data.Length;) {
                 builder.Append(data[i].ToString());
                 if (++i == data.Length) {
                     break;

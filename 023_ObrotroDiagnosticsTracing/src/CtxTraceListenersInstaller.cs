@@ -216,11 +216,11 @@ namespace Obrotro.Diagnostics.Tracing
                                 // Explicit type, e.g. <add name="ConsoleTraceProvider" type="Obrotro.Diagnostics.Activities.ConsoleProvider, Obrotro.Diagnostics.Tracing, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null" enabled="true" />
                                 var type = Type.GetType(typeAttribute.Value);
                                 var ctxListener = CreateCtxTaceListener(logger, childNode, nameAttribute.Value, type);
-                                if (ctxListener.Enabled) {
+                                if (ctxListener != null && ctxListener.Enabled) {
                                     Trace.Listeners.Add(ctxListener);
                                 }
                                 else {
-                                    ctxListener.Dispose();
+                                    ctxListener?.Dispose();
                                 }
                             }
                             else {
@@ -229,11 +229,11 @@ namespace Obrotro.Diagnostics.Tracing
                                     var type = Type.GetType(sharedListenerXmlNode.Attributes["type"].Value);
                                     var ctxListener = CreateCtxTaceListener(logger, sharedListenerXmlNode, sharedListenerXmlNode.Attributes["name"].Value, type); // name from shared listener node,
                                                                                                                                                                  // can be different than name of shared listener reference
-                                    if (ctxListener.Enabled) {
+                                    if (ctxListener != null && ctxListener.Enabled) {
                                         Trace.Listeners.Add(ctxListener);
                                     }
                                     else {
-                                        ctxListener.Dispose();
+                                        ctxListener?.Dispose();
                                     }
                                 }
                             }

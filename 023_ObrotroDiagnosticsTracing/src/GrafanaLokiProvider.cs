@@ -496,8 +496,7 @@ namespace Obrotro.Diagnostics.Tracing
 
             // The sender's settings are passed through the same attribute path as configuration,
             // so InitializeProvider has only one place to read them from. disposeGrafanaLokiSender
-            // is not in this list, so the default of true from InitializeProvider replaces the
-            // value set just above.
+            // is in this list too, so InitializeProvider keeps the value set just above.
             var attr = new SettingGetterContext(prv, default(SettingGetter)
                 .With(TenantIdAttribute, sender.TenantId)
                 .With(TokenAttribute, sender.Token)
@@ -507,6 +506,7 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(ComponentAttribute, sender.Component)
                 .With(HttpEventCollectorUriAttribute, sender.HttpEventCollectorUri.ToString())
                 .With(FlushOnShutdownAttribute, flushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSenderAttribute, disposeGrafanaLokiSender.ToString(CultureInfo.InvariantCulture))
                 );
             // Passing false marks this instance as a directly created provider rather than a
             // configured listener.
@@ -578,6 +578,7 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(HttpEventCollectorUriAttribute, httpEventCollectorUri.AbsoluteUri)
                 .With(ComponentAttribute, component)
                 .With(FlushOnShutdownAttribute, flushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSenderAttribute, disposeGrafanaLokiSender.ToString(CultureInfo.InvariantCulture))
                 );
             prv.InitializeProvider(attr, false); // assume by default that this TraceListener is ready to use
             return prv;

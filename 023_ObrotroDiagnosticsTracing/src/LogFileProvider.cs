@@ -1315,6 +1315,8 @@ namespace Obrotro.Diagnostics.Tracing
                     FileSystemRights.ReadData | FileSystemRights.WriteData | FileSystemRights.AppendData
                         | FileSystemRights.ReadExtendedAttributes | FileSystemRights.ReadAttributes
                         | FileSystemRights.Delete | FileSystemRights.ReadPermissions,
+                    InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
+                    PropagationFlags.None,
                     AccessControlType.Allow);
 
             var dSecurity = di.GetAccessControl();

@@ -209,8 +209,8 @@ namespace Obrotro.Diagnostics
                         }
                     }
 
-                    // The timeout and interval are read before the enabled check, so LoadInteger
-                    // can write missing default values into the key even when waiting is disabled.
+                    // The timeout and interval are read before the enabled check. The key is opened
+                    // for reading only, so LoadInteger skips writing missing default values.
                     var isEnabled = force || LoadInteger(regKey, Constants.WaitForDebuggerOnStartupEnabled, 0) != 0;
                     var timeout = LoadInteger(regKey, Constants.WaitForDebuggerTimeoutSeconds, Constants.DefaultWaitForDebuggerTimeoutSeconds);
                     var interval = LoadInteger(regKey, Constants.WaitForDebuggerIntervalMillieconds, Constants.DefaultWaitForDebuggerIntervalMillieconds);
@@ -283,8 +283,8 @@ namespace Obrotro.Diagnostics
             }
             catch
             {
-                // Any failure, such as missing registry permission or a failed write of a default
-                // value, ends silently without breaking into the debugger.
+                // Any failure, such as missing registry permission, ends silently without breaking
+                // into the debugger.
                 return;
             }
 
@@ -308,9 +308,15 @@ namespace Obrotro.Diagnostics
             if (o == null)
             {
                 // A missing value is written back with its default so that it shows up in the
-                // registry for editing; on a key opened for reading only this throws, and the
-                // caller's catch ends the wait.
-                regKey.SetValue(valueName, defaultValue);
+                // registry for editing; on a key opened for reading only the write is skipped.
+                try
+                {
+                    regKey.SetValue(valueName, defaultValue);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    // key was opened for reading only
+                }
             }
 
             if (o is int)

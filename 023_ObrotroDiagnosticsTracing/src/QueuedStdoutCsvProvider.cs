@@ -74,7 +74,7 @@ namespace Obrotro.Diagnostics.Tracing
         private static int s_queueBufferSize;
 
         private static Abq s_queue;
-        private static ConsoleProvider s_writer;
+        private static StdOutCsvProvider s_writer;
 
         #region ITraceWriter members
 
@@ -331,7 +331,7 @@ namespace Obrotro.Diagnostics.Tracing
                 {
                     if (!LookupInstance(base_name, out CtxTraceListener _))
                     {
-                        s_writer = new ConsoleProvider(base_name);
+                        s_writer = new StdOutCsvProvider(base_name);
 
                         // initialize the log file provider should it be the first one
                         s_writer.InitializeProvider(new SettingGetterContext(

@@ -125,9 +125,9 @@ namespace Obrotro.Diagnostics.Tracing
                     return;
                 }
 
-                if (value.Length > 1024)
+                if (value.Length >= MaxStrBytes / 2)
                 {
-                    throw new ArgumentOutOfRangeException("value", value, "Maximum session name is 1024 characters");
+                    throw new ArgumentOutOfRangeException("value", value, "Maximum session name is 511 characters");
                 }
 
                 // The area sits at a fixed offset, so a new name overwrites the previous one in
@@ -155,9 +155,9 @@ namespace Obrotro.Diagnostics.Tracing
                     return;
                 }
 
-                if (value.Length > 1024)
+                if (value.Length >= MaxStrBytes / 2)
                 {
-                    throw new ArgumentOutOfRangeException("value", value, "Maximum session name is 1024 characters");
+                    throw new ArgumentOutOfRangeException("value", value, "Maximum session name is 511 characters");
                 }
 
                 CopyStringAt(value, LoggerNameOffset);

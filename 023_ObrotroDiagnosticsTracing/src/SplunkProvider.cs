@@ -215,6 +215,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // Flushing acts on the sender, which may be shared, so pending entries from every
             // provider using it are pushed out.
+            InitializeListenerIfNeeded();
             m_sender.Flush();
         }
 
@@ -237,7 +238,8 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(SplunkHttpEventCollectorUriAttribute, splunkSender.HttpEventCollectorUri.ToString())
                 .With(SplunkSourceTypeAttribute, splunkSender.SourceType)
                 .With(SplunkVersionAttribute, splunkSender.Version)
-                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture)));
+                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSplunkSenderAttribute, disposeSplunkSender.ToString(CultureInfo.InvariantCulture)));
             provider.InitializeProvider(context, false);
             return provider;
         }
@@ -262,7 +264,8 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(SplunkHttpEventCollectorUriAttribute, httpEventCollectorUri.AbsoluteUri)
                 .With(SplunkSourceTypeAttribute, splunkSourceType)
                 .With(SplunkVersionAttribute, splunkVersion)
-                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture)));
+                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSplunkSenderAttribute, disposeSplunkSender.ToString(CultureInfo.InvariantCulture)));
             provider.InitializeProvider(context, false);
             return provider;
         }
@@ -279,7 +282,7 @@ namespace Obrotro.Diagnostics.Tracing
         protected override string[] GetSupportedAttributes()
         {
             // Lists the configuration attributes that this listener declares it accepts.
-            return new []{EnabledAttribute, SplunkIndexAttribute, SplunkTokenAttribute, SplunkHttpEventCollectorUriAttribute};
+            return new []{EnabledAttribute, SplunkIndexAttribute, SplunkTokenAttribute, SplunkHttpEventCollectorUriAttribute, SplunkSourceTypeAttribute, SplunkVersionAttribute, SplunkThreadPriorityAttribute, SplunkFlushOnShutdownAttribute, DisposeSplunkSenderAttribute};
         }
 
         /// <summary>

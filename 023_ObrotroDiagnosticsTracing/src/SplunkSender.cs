@@ -49,6 +49,7 @@ namespace Obrotro.Diagnostics.Tracing
         private readonly string m_splunkIndex;
         private readonly string m_outputFile;
         private int m_refCount = 1;
+        private string m_instanceKey;
         private CancellationTokenSource m_cancellationTokenSource = new CancellationTokenSource();
         private HttpClient m_httpClient;
         private BacklogReader m_backlogReader;
@@ -200,6 +201,7 @@ namespace Obrotro.Diagnostics.Tracing
                     return sr;
                 }
                 SplunkSender result = new SplunkSender(splunkIndex, outputFile, isWorkspaceCloud, traceModule);
+                result.m_instanceKey = key;
                 s_instances.Add(key, new WeakReference(result, true));
                 return result;
             }
@@ -231,6 +233,7 @@ namespace Obrotro.Diagnostics.Tracing
                     return sr;
                 }
                 SplunkSender result = new SplunkSender(splunkIndex, splunkToken, httpEventCollectorUri, traceModule);
+                result.m_instanceKey = key;
                 s_instances.Add(key, new WeakReference(result, true));
                 return result;
             }
@@ -751,11 +754,11 @@ namespace Obrotro.Diagnostics.Tracing
                                         }
                                     }
                                 }
-                                catch (TaskCanceledException)
+                                catch (TaskCanceledException) when (m_cancellationTokenSource == null || m_cancellationTokenSource.IsCancellationRequested)
                                 {
                                     // Cancellation from QueueExit ends this pass. An HttpClient
-                                    // timeout also surfaces as TaskCanceledException, so it leaves
-                                    // without entering backoff and the batch stays in the buffer.
+                                    // timeout also surfaces as TaskCanceledException; it is handled
+                                    // below as a failed post and enters backoff.
                                     break;
                                 }
                                 catch (Exception ex)
@@ -1068,6 +1071,8 @@ namespace Obrotro.Diagnostics.Tracing
                 if (string.IsNullOrWhiteSpace(ext))
                     ext = ".log";
                 string dir = Path.GetDirectoryName(m_outputFile);
+                if (string.IsNullOrEmpty(dir))
+                    dir = ".";
                 Directory.CreateDirectory(dir);
                 string tempPath = dir + "\\current_" + ofn + ext;
                 Stopwatch sw = Stopwatch.StartNew();
@@ -1614,9 +1619,13 @@ namespace Obrotro.Diagnostics.Tracing
                     // GetInstance calls wait meanwhile.
                     lock (s_instances)
                     {
-                        string key = m_outputFile != null ? (m_splunkIndex + ":" + m_outputFile) : (m_splunkIndex + ":" + m_httpEventCollectorUri?.ToString());
-                        s_instances.Remove(key);
-                        Dispose(true);
+                        // A GetInstance call that revived the instance meanwhile keeps it alive.
+                        if (Volatile.Read(ref m_refCount) == 0)
+                        {
+                            string key = m_instanceKey;
+                            s_instances.Remove(key);
+                            Dispose(true);
+                        }
                     }
                 }
                 finally

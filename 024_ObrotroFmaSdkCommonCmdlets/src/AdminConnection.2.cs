@@ -362,6 +362,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                         channel = (IClientChannel)proxy;
                         channel.Open();
                     }
+
+                    channel = (IClientChannel)proxy;
                 }
 
                 // now try the operation with a presumably 'healthy' proxy..

@@ -264,9 +264,9 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             Match match = regex.Match(Filter);
             if (match.Success && match.Groups.Count == 2)
             {
-                // The existing filter is kept whole as the group in brackets; e.g. "{Name -eq
-                // 'a'}" plus "X" becomes "{ X -and ({Name -eq 'a'}) }".
-                Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, Filter);
+                // The inner body of the existing filter is kept as the group in brackets; e.g.
+                // "{Name -eq 'a'}" plus "X" becomes "{ X -and (Name -eq 'a') }".
+                Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, match.Groups[1].Value);
             }
             else
             {

@@ -62,7 +62,11 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 if (inputData is IEnumerable enumerable)
                 {
                     // ToArray() is an expensive operation. But, since we need to check if it is type PSObject[], we have no choice.
-                    psObjects = enumerable.OfType<PSObject>().ToArray();
+                    var items = enumerable.Cast<object>().ToArray();
+                    if (items.All(item => item is PSObject))
+                    {
+                        psObjects = items.Cast<PSObject>().ToArray();
+                    }
                 }
             }
 
@@ -82,8 +86,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                         // an instance.
                         if (accountPropertyInfo != null || accountSidPropertyInfo != null)
                         {
-                            var serviceAccount = accountPropertyInfo == null ? string.Empty : accountPropertyInfo.Value.ToString();
-                            var serviceAccountSid = accountSidPropertyInfo == null ? string.Empty : accountSidPropertyInfo.Value.ToString();
+                            var serviceAccount = accountPropertyInfo == null ? string.Empty : accountPropertyInfo.Value?.ToString() ?? string.Empty;
+                            var serviceAccountSid = accountSidPropertyInfo == null ? string.Empty : accountSidPropertyInfo.Value?.ToString() ?? string.Empty;
                             var serviceInstanceUid = Guid.Empty;
                             var serviceInstancePropertyInfo = filledPSObjects[nameof(ServiceInstance.ServiceInstanceUid)];
                             if (serviceInstancePropertyInfo != null)

@@ -9,7 +9,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
     /// <summary>
     /// Changes the value of a particular key in the service configuration data.
     /// </summary>
-    [Cmdlet(VerbsData.Update, Strings.CommonCmdlets_ServiceConfigurationData_NounSuffix, DefaultParameterSetName = "Default")]
+    [Cmdlet(VerbsCommon.Set, Strings.CommonCmdlets_ServiceConfigurationData_NounSuffix, DefaultParameterSetName = "Default")]
     [FmaHelpUri(@"https://sdk-docs.example/Broker/Set-ConfigData/")]
     [OutputType(typeof(ServiceConfigurationData))]
     [FmaSdkDescription]

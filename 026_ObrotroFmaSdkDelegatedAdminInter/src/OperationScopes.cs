@@ -90,9 +90,8 @@ namespace Obrotro.Fma.Sdk.DelegatedAdminInterfaces
         /// <returns>True if has unlimited permissions.</returns>
         public bool CheckUnrestrictedAccess()
         {
-            // Unlike HasFullAccess, this ignores NoAccessPermissions, so it returns true for an
-            // instance made by NoAccess.
-            return this.AllowedScopes.Contains(this.allScopeId) && this.RejectedScopes.Count == 0;
+            // Like HasFullAccess, an instance made by NoAccess never has unrestricted access.
+            return !this.NoAccessPermissions && this.AllowedScopes.Contains(this.allScopeId) && this.RejectedScopes.Count == 0;
         }
         
         /// <summary>

@@ -108,7 +108,7 @@ namespace Obrotro.Fma.Sdk.ServiceCore.CommonCmdlets
                             IDictionary dictionaryValue = (IDictionary)value;
                             propertyDescription = dictionaryValue.Keys
                                 .Cast<object>()
-                                .Select(k => k.ToString() + " = " + dictionaryValue[k].ToString());
+                                .Select(k => k.ToString() + " = " + Convert.ToString(dictionaryValue[k]));
                         }
                         else if (value is IEnumerable && !(value is String)) 
                         {

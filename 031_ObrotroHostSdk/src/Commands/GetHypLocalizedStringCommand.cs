@@ -53,10 +53,15 @@ namespace Obrotro.Host.Sdk.Commands
             }
             else
             {
+                if (StopWriteVerbose)
+                {
+                    return returnValue;
+                }
+
                 this.ErrorWriter(this.CreateErrorRecordForReturnRecord(returnValue));
             }
 
-            // Success is always returned, because a failure was already written as an error above.
+            // Success is returned here, because a failure reaching this point was already written as an error above.
             return ReturnRecord.CreateRecord(HostStatus.Success);
         }
     }

@@ -55,13 +55,13 @@ namespace Obrotro.Host.Sdk
                 {
                     (HypervisorConnection, SecureString) tuple = isUid ? local.GetHypervisorConnectionById(result) : local.GetHypervisorConnectionByName(entityId);
                     HypervisorConnection local2 = tuple.Item1;
-                    // Either a connection or a password on its own counts as a session hit. In
-                    // that case the service is not asked, and the connection may still be null.
-                    if ((local2 != null) || (tuple.Item2 != null))
+                    // Only a connection counts as a session hit. A password on its own is kept,
+                    // and the connection is then fetched from the service.
+                    password = tuple.Item2;
+                    if (local2 != null)
                     {
                         flag2 = true;
                         connection = tuple.Item1;
-                        password = tuple.Item2;
                     }
                 }
             }
@@ -69,7 +69,7 @@ namespace Obrotro.Host.Sdk
             {
                 record = isUid ? HypervisorConnection.GetHypervisorConnectionByUid(out connection, result, base.Proxy) : HypervisorConnection.GetHypervisorConnectionByName(out connection, entityId, base.Proxy);
             }
-            // A session hit with a null connection falls through here and is reported as not
+            // A connection that neither the session nor the service has is reported as not
             // found.
             return ((!record.Matches<HostStatus>(HostStatus.Success) || (connection == null)) ? ReturnRecord.CreateRecord<HostStatus>(HostStatus.HypervisorConnectionObjectNotFound) : this.PerformWork(connection, password));
         }

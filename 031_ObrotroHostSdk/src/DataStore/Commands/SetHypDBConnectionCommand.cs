@@ -56,7 +56,8 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
         {
             // Passing false lets a failed current connection fall through to the fallback instead
             // of ending the command.
-            if (!base.OpenConnection(false)) { 
+            bool opened = base.OpenConnection(false);
+            if (!opened) { 
                 try
                 {
                     this.clientV1 = new global::Obrotro.Host.Sdk.V1.SdkHostingUnitServiceV1Client(AdminAddress, "Obrotro/SdkHostingUnitService", AdminBinding, CmdletAuthType.BearerToken, BearerToken, AdminClientIP, TraceParent, TraceState, Log, virtualSiteId: null, authenticationProfile: null, securityMode: null);
@@ -81,9 +82,8 @@ namespace Obrotro.Host.Sdk.DataStore.Commands
                 }
             }
 
-            // Also true when the base connection succeeded and a client from an earlier call is
-            // still held.
-            return this.clientV1 != null;
+            // True when the base connection succeeded or a fallback client is held.
+            return opened || this.clientV1 != null;
         }
     }
 }

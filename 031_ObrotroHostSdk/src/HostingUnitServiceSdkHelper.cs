@@ -257,10 +257,16 @@ namespace Obrotro.Host.Sdk
 
             result.PathElements = HostingUnitServiceSdkHelper.StripDriveAndSplitPath(path, driveRoot);
 
+            // A path with only the container element, such as "XDHyp:\Connections", or the drive
+            // root itself names no item, so it is reported as an invalid path.
+            if (result.PathElements.Length < 2)
+            {
+                verboseWriter.VerboseWriter("TryGetHypervisorConnectionFromPath: bad path");
+                returnRecord = ReturnRecord.CreateRecord(HostStatus.InputPathInvalid);
+                return false;
+            }
+
             Guid uid;
-            // Index 1 is read without a length check; a path with only the container element, such
-            // as "XDHyp:\Connections", leaves one element here, so the caller must pass a path
-            // that names an item under the container.
             bool isUid = TryGetUidFromPathPart(result.PathElements[1], out uid);
 
             verboseWriter.VerboseWriter("TryGetHypervisorConnectionFromPath: isUid={0}, pathElements={1}", isUid, String.Join(", ", result.PathElements));
@@ -293,7 +299,7 @@ namespace Obrotro.Host.Sdk
                     }
                     break;
 
-                // Only Valid reaches this branch, which is the drive root with no container.
+                // Valid, the drive root with no container, is already rejected above; this is a fallback.
                 default:
                     verboseWriter.VerboseWriter("TryGetHypervisorConnectionFromPath: unhandled container type: {0}", result.ContainerType);
                     returnRecord = ReturnRecord.CreateRecord(HostStatus.InputPathInvalid);

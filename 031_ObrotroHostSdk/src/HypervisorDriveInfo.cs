@@ -135,6 +135,10 @@ namespace Obrotro.Host.Sdk
 
                 // The new name is written onto the shared connection object before the keys are
                 // moved, so objects handed out earlier also show the new name.
+                if (this.connectionsListByName.ContainsKey(newName) && !System.StringComparer.OrdinalIgnoreCase.Equals(name, newName))
+                {
+                    throw new System.ArgumentException("A connection with the same name already exists.", nameof(newName));
+                }
                 conn.hypervisorConnection.HypervisorConnectionName = newName;
                 // update dictionary accordingly, key for one of the dictionaries is the connection name
                 this.connectionsListById[conn.hypervisorConnection.HypervisorConnectionUid] = newName;
@@ -161,6 +165,10 @@ namespace Obrotro.Host.Sdk
 
                 // The same order as the rename by id: update the object, repoint the Uid entry,
                 // then move the name key.
+                if (this.connectionsListByName.ContainsKey(newName) && !System.StringComparer.OrdinalIgnoreCase.Equals(name, newName))
+                {
+                    throw new System.ArgumentException("A connection with the same name already exists.", nameof(newName));
+                }
                 conn.hypervisorConnection.HypervisorConnectionName = newName;
                 // update dictionary accordingly, key for one of the dictionaries is the connection name
                 this.connectionsListById[conn.hypervisorConnection.HypervisorConnectionUid] = newName;

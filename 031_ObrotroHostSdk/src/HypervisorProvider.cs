@@ -344,6 +344,8 @@ namespace Obrotro.Host.Sdk
                 WriteError(this.CreateErrorRecordForReturnRecord(record));
             }
 
+            returnValue ??= Array.Empty<HypervisorConnection>();
+
             // Add in the connections registered through plugins.
             var driveInfo = HypervisorDriveInfo;
             // Connections registered through plugins are appended only when the drive info is
@@ -356,8 +358,8 @@ namespace Obrotro.Host.Sdk
             var locationPrefix = HostingUnitServiceSdkHelper.ExtractProviderLocationPrefix(path, this.DriveRoot);
 
             // Only connections without a path are given one, so a FullPath already set by a plugin
-            // stays as it is. The null-conditional guards against a null array when the service
-            // call failed and no drive info was present.
+            // stays as it is. A failed service call leaves an empty array rather than null, and
+            // the null-conditional remains as a further guard.
             foreach (var hypervisorConnection in connections?.Where(x => x != null && x.FullPath == null)
                                                               ?? Enumerable.Empty<HypervisorConnection>())
             {
@@ -385,9 +387,11 @@ namespace Obrotro.Host.Sdk
             else
             {
                 // Service-side location prefixing is applied only on success; on failure,
-                // returnValue is used as it stands below.
+                // a missing returnValue is replaced with an empty array below.
                 returnValue.ToList().ForEach(PrefixPathWithProviderConnectionLocation);
             }
+
+            returnValue ??= Array.Empty<HostingUnit>();
 
             // Set provider location prefix for the hosting units.
             var locationPrefix = HostingUnitServiceSdkHelper.ExtractProviderLocationPrefix(path, this.DriveRoot);

@@ -58,7 +58,7 @@ namespace Obrotro.Host.Sdk
                     // The type check uses exact equality, so a derived type or a null value fails
                     // the match; a null value would throw in GetType, so the property must hold a
                     // value.
-                    if (members.Match(property.Key).Count == 0 || !(members[property.Key].Value.GetType() == property.Value))
+                    if (members.Match(property.Key).Count == 0 || members[property.Key].Value == null || !(members[property.Key].Value.GetType() == property.Value))
                     {
                         allPropertiesExist = false;
                         // One failed property settles the outcome, so the rest are not checked.

@@ -74,7 +74,7 @@ namespace Obrotro.MachineCreation.Sdk
         {
             DateTime utcTime = UtcTime;
             TimeSpan offset = new TimeSpan(0, OffsetMinutes, 0);
-            return new System.DateTimeOffset(utcTime.Year, utcTime.Month, utcTime.Day, utcTime.Hour, utcTime.Minute, utcTime.Second, utcTime.Millisecond, offset);
+            return new System.DateTimeOffset(utcTime.Year, utcTime.Month, utcTime.Day, utcTime.Hour, utcTime.Minute, utcTime.Second, utcTime.Millisecond, TimeSpan.Zero).ToOffset(offset);
         }
 
         [DataMember(IsRequired = true)]

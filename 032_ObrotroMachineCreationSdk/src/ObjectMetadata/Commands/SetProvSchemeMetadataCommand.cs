@@ -103,8 +103,13 @@ namespace Obrotro.MachineCreation.Sdk.ObjectMetadata.Commands
 
             Dictionary<string, string> ops;
             // The true flag is what sets Set apart from Add, which passes false; the successful
-            // operations are discarded and nothing is written out.
-            return this.Proxy.SetProvSchemeMetadata(out ops, pids.ToArray(), this.ProvisioningSchemeName, map, true, LoggingId);
+            // operations are written out, only on success as Add does.
+            ReturnRecord result = this.Proxy.SetProvSchemeMetadata(out ops, pids.ToArray(), this.ProvisioningSchemeName, map, true, LoggingId);
+            if (result.IsSuccess && ops != null)
+            {
+                WriteObject(ops);
+            }
+            return result;
         }
     }
 }

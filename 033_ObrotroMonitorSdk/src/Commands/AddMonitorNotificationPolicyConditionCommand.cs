@@ -26,6 +26,7 @@ namespace Obrotro.Monitor.Sdk.Commands
         public Int64 Uid { get; set; }
 
         [Parameter(ParameterSetName = "UidSet", Mandatory = true)]
+        [Parameter(ParameterSetName = "InputObjectSet", Mandatory = true)]
         [ValidateNotNullOrEmpty]
         public ConditionType ConditionType { get; set; }
 
@@ -142,7 +143,7 @@ namespace Obrotro.Monitor.Sdk.Commands
             WriteVerbose("Checking if the condition already exists");
             // Compares against the mapped service template id, not the enum name. An existing rule
             // that is disabled does not block the add; its Id is reused below.
-            var condition = ruleGroup.NotificationRules.Where(notificationRule => notificationRule.NotificationTemplateId == EnumConverter.ConditionTypeMapping[ConditionType]).FirstOrDefault();
+            var condition = (ruleGroup.NotificationRules ?? new MonitorNotificationRule[0]).Where(notificationRule => notificationRule.NotificationTemplateId == EnumConverter.ConditionTypeMapping[ConditionType]).FirstOrDefault();
             if (condition != null && condition.Enabled)
             {
                 WriteVerbose("Condition already exists. Aborting!");
@@ -192,7 +193,8 @@ namespace Obrotro.Monitor.Sdk.Commands
 
             if (result.IsSuccess)
             {
-                var notificationRuleSet = ruleGroup.NotificationRules.ToList();
+                var notificationRuleSet = (ruleGroup.NotificationRules ?? new MonitorNotificationRule[0]).ToList();
+                notificationRuleSet.RemoveAll(rule => condition != null && rule.Id == condition.Id);
                 notificationRuleSet.Add(newNotificationRule);
                 ruleGroup.NotificationRules = notificationRuleSet.ToArray();
 

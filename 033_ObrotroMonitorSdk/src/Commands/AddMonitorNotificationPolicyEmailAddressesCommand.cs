@@ -143,7 +143,7 @@ namespace Obrotro.Monitor.Sdk.Commands
             foreach (var email in this.EmailAddresses)
             {
                 const string pattern = "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$";
-                if (!Regex.IsMatch(email, pattern))
+                if (!Regex.IsMatch(email, pattern, RegexOptions.IgnoreCase))
                 {
                     throw new ArgumentException("Invalid format for Email Address");
                 }

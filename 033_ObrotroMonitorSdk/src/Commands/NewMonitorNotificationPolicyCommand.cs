@@ -80,7 +80,7 @@ namespace Obrotro.Monitor.Sdk.Commands
             {
                 // The output is built only on success; on failure the record is returned and
                 // nothing is written.
-                WriteObject(MonitorNotificationPolicy.CreateOutputObject(createdGroups, null));
+                WriteObject(MonitorNotificationPolicy.CreateOutputObject(createdGroups, null), true);
             }
 
             return result;

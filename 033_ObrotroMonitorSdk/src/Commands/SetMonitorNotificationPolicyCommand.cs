@@ -102,8 +102,12 @@ namespace Obrotro.Monitor.Sdk.Commands
                 // they only run when at least one rule exists.
                 if (fetchedRuleGroup.NotificationRules != null && fetchedRuleGroup.NotificationRules.Any())
                 {
-                    UpdateTarget(fetchedRuleGroup);
-                    UpdateEmailAddresses(fetchedRuleGroup);
+                    returnRecord = UpdateTarget(fetchedRuleGroup);
+                    if (!returnRecord.IsSuccess)
+                    {
+                        return returnRecord;
+                    }
+                    returnRecord = UpdateEmailAddresses(fetchedRuleGroup);
                 }
             }
             else
@@ -126,9 +130,8 @@ namespace Obrotro.Monitor.Sdk.Commands
                 fetchedRuleGroup.Name = Name ?? fetchedRuleGroup.Name;
                 fetchedRuleGroup.Description = Description ?? fetchedRuleGroup.Description;
                 fetchedRuleGroup.Webhook = Webhook ?? fetchedRuleGroup.Webhook;
-                // Unlike the fields above, this is not merged with the stored value, so omitting
-                // -IsSnmpEnabled writes null.
-                fetchedRuleGroup.IsSnmpEnabled = IsSnmpEnabled;
+                // As with the fields above, omitting -IsSnmpEnabled keeps the stored value.
+                fetchedRuleGroup.IsSnmpEnabled = IsSnmpEnabled ?? fetchedRuleGroup.IsSnmpEnabled;
                 if (Enabled != null)
                 {
                     var enabledState = (Enabled == true) ? NotificationGroupState.Enabled.ToString() : NotificationGroupState.Disabled.ToString();
@@ -141,7 +144,11 @@ namespace Obrotro.Monitor.Sdk.Commands
                         foreach (var rule in fetchedRuleGroup.NotificationRules)
                         {
                             rule.Enabled = Enabled.Value;
-                            Proxy.SetMonitorNotificationRule(out _, rule);
+                            var ruleResult = Proxy.SetMonitorNotificationRule(out _, rule);
+                            if (!ruleResult.IsSuccess)
+                            {
+                                return ruleResult;
+                            }
                         }
                     }
                 }

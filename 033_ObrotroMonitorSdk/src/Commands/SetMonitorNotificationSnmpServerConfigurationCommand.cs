@@ -90,14 +90,20 @@ namespace Obrotro.Monitor.Sdk.Commands
         protected override ReturnRecord Process()
         {
             MonitorNotificationSnmpServerConfiguration[] currentSnmpConfiguration;
-            // Only the first entry returned by the service is used. If the call fails or returns
-            // nothing, the update starts from an empty configuration instead.
+            // Only the first entry returned by the service is used. If the call fails without an
+            // input object, its record is returned; otherwise a failed or empty result starts the
+            // update from an empty configuration instead.
             var returnRecord = this.Proxy.GetMonitorNotificationSnmpServerConfiguration(out currentSnmpConfiguration);
             MonitorNotificationSnmpServerConfiguration currentSnmpConfigurationObj = null;
 
             PasswordContainer authPassword = null;
             PasswordContainer privatePassword = null;
             
+            if (!returnRecord.IsSuccess && this.InputObject == null)
+            {
+                return returnRecord;
+            }
+
             if (returnRecord.IsSuccess && currentSnmpConfiguration != null && currentSnmpConfiguration.Any())
             {
                 currentSnmpConfigurationObj = currentSnmpConfiguration.First();

@@ -113,7 +113,7 @@ namespace Obrotro.Monitor.Sdk.Commands
                     Protocol = EnumConverter.EmailProtocolTypeMapping[(EmailProtocolType)Enum.Parse(typeof(EmailProtocolType), this.InputObject.ProtocolType.ToString())],
                     RequiresAuthentication = this.InputObject.RequiresAuthentication,
                     Sender = this.InputObject.SenderEmailAddress,
-                    UserName = this.InputObject.Credential?.UserName
+                    UserName = this.Credential != null ? this.Credential.UserName : this.InputObject.Credential?.UserName
                 };
             }
             else if (this.ParameterSetName == "UidSet")
@@ -131,13 +131,17 @@ namespace Obrotro.Monitor.Sdk.Commands
                 };
             }
 
-            // The password comes only from -Credential, never from the input object's own
-            // credential. Without -Credential, no password is sent, even if the input object
-            // carries a user name.
+            // The password comes from -Credential when given; otherwise, for an input object,
+            // from the input object's own credential, matching the user name sent. An empty
+            // password (as Get-MonitorNotificationEmailServerConfiguration returns) sends none.
             PasswordContainer passwordContainer = null;
             if (this.Credential != null && this.Credential.Password != null)
             {
                 passwordContainer = PasswordContainer.FromSecureString(this.Credential.Password);
+            }
+            else if (this.Credential == null && this.ParameterSetName == "InputObjectSet" && this.InputObject?.Credential?.Password?.Length > 0)
+            {
+                passwordContainer = PasswordContainer.FromSecureString(this.InputObject.Credential.Password);
             }
 
             bool result;

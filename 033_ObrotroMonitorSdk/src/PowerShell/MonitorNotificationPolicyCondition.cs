@@ -145,25 +145,25 @@ namespace Obrotro.Monitor.Sdk.PowerShell
                     case "AlarmReannouncement":
                         conditionParameters.AlarmRenotification = new TimeSpan(0, 0, parsedValue);
                         break;
-                    case "SearchWindow":
+                    case "Period":
                         conditionParameters.SearchWindow = new TimeSpan(0, 0, parsedValue);
                         break;
-                    case "AlertConditionPersistenceInterval":
+                    case "AlertPeriod":
                         conditionParameters.AlertConditionPersistenceInterval = new TimeSpan(0, 0, parsedValue);
                         break;
-                    case "AlarmConditionPersistenceInterval":
+                    case "AlarmPeriod":
                         conditionParameters.AlarmConditionPersistenceInterval = new TimeSpan(0, 0, parsedValue);
                         break;
-                    case "AlertSampleCount":
+                    case "AlertCount":
                         conditionParameters.AlertSampleCount = parsedValue;
                         break;
-                    case "AlarmSampleCount":
+                    case "AlarmCount":
                         conditionParameters.AlarmSampleCount = parsedValue;
                         break;
-                    case "AlertSamplePercent":
+                    case "AlertPercent":
                         conditionParameters.AlertSamplePercent = parsedValue;
                         break;
-                    case "AlarmSamplePercent":
+                    case "AlarmPercent":
                         conditionParameters.AlarmSamplePercent = parsedValue;
                         break;
                     case "Granularity":

@@ -50,7 +50,7 @@ namespace Obrotro.Sdk.Proxy.Cmdlets
                             MetadataMap = new System.Collections.Generic.Dictionary<string, string> { },
                             Name = WindowsIdentity.GetCurrent().Name,
                             Rights = new[] { right },
-                            Sid = new SecurityIdentifier("S-1-5-18")
+                            Sid = WindowsIdentity.GetCurrent().User
                         };
 
                     // With true, the array is enumerated, so the pipeline gets each Administrator

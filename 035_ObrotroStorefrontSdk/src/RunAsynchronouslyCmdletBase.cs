@@ -208,7 +208,7 @@ namespace Obrotro.Storefront.Sdk
 
             // This cast assumes every record from GetTask is a Task. task is null when no id
             // matches.
-            task = (Task) records.FirstOrDefault(t => ((Task) t).TaskId == taskId);
+            task = returnRecord.IsSuccess ? (Task) records.FirstOrDefault(t => ((Task) t).TaskId == taskId) : null;
 
             return returnRecord;
         }

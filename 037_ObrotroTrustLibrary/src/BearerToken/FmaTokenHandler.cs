@@ -259,7 +259,7 @@ namespace Obrotro.Trust.Library.BearerToken
             var claims = token.Claims;
             if (claims == null)
                 return null;
-            return claims.ToDictionary(c => c.Type);
+            return claims.GroupBy(c => c.Type).ToDictionary(g => g.Key, g => g.Count() == 1 ? g.First() : new System.Security.Claims.Claim(g.Key, string.Join(",", g.Select(c => c.Value))));
         }
 
         /// <summary>

@@ -31,6 +31,9 @@ namespace Obrotro.VdaUpdateService.DataModel
                     name = null;
                 }
                 else {
+                    if (value != null) {
+                        UniqueId = null;
+                    }
                     name = value;
                 }
             }

@@ -88,6 +88,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
                 // An immediate upgrade is scheduled one minute ahead, e.g. 14:30:00 UTC becomes
                 // 14:31:00 UTC.
                 upgradeNowTime = DateTime.UtcNow.AddMinutes(1);
+                ScheduledTimeInUtc = upgradeNowTime;
             }
 
             if (ParameterSetName.Equals("SetByUidFuture", StringComparison.Ordinal))
@@ -135,8 +136,8 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
 
         /// <summary>
         /// Reschedules the machines of the catalog after Process has updated the catalog schedule.
-        /// It passes ScheduledTimeInUtc, not the computed upgrade-now time, so a "Now" run sends
-        /// default(DateTime) here.
+        /// It passes ScheduledTimeInUtc, which Process sets to the computed upgrade-now time for
+        /// a "Now" run.
         /// </summary>
         protected override void EndProcessing()
         {

@@ -5,6 +5,7 @@ using System.Reflection;
 
 namespace Obrotro.VdaUpdateService.Sdk
 {
+    [RunInstaller(true)]
     public class VdaUpdateServiceSnapIn : PSSnapIn
     {
         public override string Name => "Obrotro.VdaUpdateService.Admin.V1";

@@ -137,19 +137,23 @@ namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex
                 };
 
                 // The returned task is not awaited here, so the finally block disposes
-                // requestMessage when the call first yields, possibly while ValidateSigningAsync
-                // is still using it.
+                // requestMessage only once ValidateSigningAsync has completed.
+                Task<AuthenticateResult>? validation = null;
                 try
                 {
                     logger.LogDebug("Validating incoming request {uri}", signedUri);
 
                     // Uses CC Auth core to process and validate the identity
-                    return ValidateSigningAsync(signedUri, requestMessage, cwsToken, context,
+                    validation = ValidateSigningAsync(signedUri, requestMessage, cwsToken, context,
                         controlPlaneSettings, customerId, logger, ccAuthHandle, activity);
+                    return validation;
                 }
                 finally
                 {
-                    requestMessage?.Dispose();
+                    if (validation == null)
+                        requestMessage?.Dispose();
+                    else
+                        validation.ContinueWith(_ => requestMessage?.Dispose(), TaskScheduler.Default);
                 }
             }
             catch (Exception e)

@@ -186,7 +186,8 @@ namespace Obrotro.Xaxd.Authentication.Core
                 return new Uri(resolvedUri.Replace(CwsUrlCustomerFormat, customerId, StringComparison.OrdinalIgnoreCase));
             }
 
-            return new Uri(new Uri(resolvedUri), customerId);
+            var baseUri = resolvedUri.EndsWith("/", StringComparison.Ordinal) ? resolvedUri : resolvedUri + "/";
+            return new Uri(new Uri(baseUri), customerId);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Security.Claims;
 using System.Security.Principal;
 
 namespace Obrotro.Xaxd.Authentication.Models {
@@ -6,14 +7,15 @@ namespace Obrotro.Xaxd.Authentication.Models {
     /// </summary>
     public static class CoreConstants {
         /// <summary>
-        /// Anonymous principal
+        /// Anonymous principal. It keeps the name "anonymous", under which the ACL store looks up
+        /// anonymous callers, but has no authentication type, so it is not authenticated, and it
+        /// holds no roles.
         /// </summary>
         public static readonly GenericPrincipal AnonymousUser =
             new GenericPrincipal(
-                new GenericIdentity("anonymous"),
-                new[]
+                new ClaimsIdentity(new[] { new Claim(ClaimsIdentity.DefaultNameClaimType, "anonymous") }, string.Empty),
+                new string[]
                 {
-            "User", "Service", "Instance"
                 });
     }
 }

@@ -201,6 +201,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc
                 }
                 catch
                 {
+                    AutoEvent.Set();
                 }
             });
 

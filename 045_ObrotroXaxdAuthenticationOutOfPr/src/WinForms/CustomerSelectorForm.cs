@@ -60,11 +60,25 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
         private readonly string TransactionId;
         private async Task InitializeAsync()
         {
-            var enabledCustomers = await TokenHelper.GetCustomersFromTokenAsync(RouteTemplate, BearerToken, TransactionId, false);
-            // OrderByDescending puts true before false, so active customers come first, then each
-            // group sorts by display string. For example, {B inactive, A active, C active} becomes
-            // A, C, B.
-            this.CustomerItems = enabledCustomers.Values.OrderByDescending(c => c.IsActive).ThenBy(c => c.CustomerDisplayString).ToArray();
+            try
+            {
+                var enabledCustomers = await TokenHelper.GetCustomersFromTokenAsync(RouteTemplate, BearerToken, TransactionId, false);
+                // OrderByDescending puts true before false, so active customers come first, then each
+                // group sorts by display string. For example, {B inactive, A active, C active} becomes
+                // A, C, B.
+                this.CustomerItems = enabledCustomers.Values.OrderByDescending(c => c.IsActive).ThenBy(c => c.CustomerDisplayString).ToArray();
+            }
+            catch (Exception ex)
+            {
+                this.CustomerItems = new CustomerProperties[0];
+                InitializeComponent2();
+                if (Controls["disabled"] is Label disabled)
+                {
+                    disabled.Text = ex.Message;
+                    disabled.Visible = true;
+                }
+                return;
+            }
             if (this.CustomerItems.Length > 0)
             {
                 // CustomerId defaults to the first sorted item, so closing with Escape still

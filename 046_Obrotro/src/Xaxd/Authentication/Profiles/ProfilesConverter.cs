@@ -43,6 +43,11 @@ namespace Obrotro.Xaxd.Authentication.Profiles
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue,
             JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
+
             var profileJObject = JObject.Load(reader);
 
             // The match is exact and case-sensitive; "Cwc" and "ObviNex" both map to the

@@ -82,7 +82,9 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                             if (policy != null)
                             {
                                 // Initialize the parameters with the default parameters
-                                var processedParameters = defaultParameters ?? new Dictionary<string, string>();
+                                var processedParameters = defaultParameters is Dictionary<string, string> defaults
+                                    ? new Dictionary<string, string>(defaults, defaults.Comparer)
+                                    : new Dictionary<string, string>(defaultParameters ?? new Dictionary<string, string>());
                                 if (policy.Parameters != null)
                                 {
                                     foreach (var parameter in policy.Parameters)

@@ -233,9 +233,10 @@ namespace Obrotro.Xaxd.Cloud.AclStore
             foreach (var aclImportDefinition in _baseAcls.Where(o => !string.IsNullOrEmpty(o.LinkedIdentity)))
             {
                 var acl = new Acl(aclImportDefinition);
-                // The indexer throws KeyNotFoundException when no non-alias ACL was registered for
-                // the alias's provider.
-                var linkAcl = _aclsByProvider[acl.Provider].FirstOrDefault(o => o.Identity.Equals(acl.LinkedIdentity, StringComparison.OrdinalIgnoreCase));
+                // No target is found when no non-alias ACL was registered for the alias's provider.
+                var linkAcl = _aclsByProvider.TryGetValue(acl.Provider, out var providerAcls)
+                    ? providerAcls.FirstOrDefault(o => o.Identity.Equals(acl.LinkedIdentity, StringComparison.OrdinalIgnoreCase))
+                    : null;
                 if (linkAcl != null)
                 {
                     acl.Permissions = linkAcl.Permissions;

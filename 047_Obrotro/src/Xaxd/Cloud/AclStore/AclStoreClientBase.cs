@@ -424,10 +424,8 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                 catch (Exception e)
                 {
                     _logger?.LogError($"PopulateAclsForProvider: Failed when populating acls from store '{storeName}' and provider '{identityProvider}', encountered exception {e.GetType()}, {e}");
-                    // Any other error retries the same page with no delay or limit, and the loop
-                    // ends only when a later call succeeds or fails with an
-                    // AclStoreClientException.
-                    continue;
+                    // Any other error is logged and ends paging for this store and provider.
+                    break;
                 }
             }
         }

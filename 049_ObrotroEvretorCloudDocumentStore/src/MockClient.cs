@@ -147,6 +147,10 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             lock (_tree)
             {
                 docNode = GetInternalFollowSymlinks(key);
+                while (docNode != null && !string.IsNullOrEmpty(docNode.Data.Document.SymbolicLinkTarget))
+                {
+                    docNode = GetInternalFollowSymlinks(docNode.Data.Document.SymbolicLinkTarget);
+                }
             }
 
             // If the key is missing, the patch is applied to an empty object and the result is
@@ -892,10 +896,11 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                     }
                     else
                     {
-                        // When an existing segment is a link, the rest of the key is rebuilt under
+                        // When an existing segment is a link (other than a last segment whose link
+                        // is being set), the rest of the key is rebuilt under
                         // the link's target and the upsert starts over there. For example, with
                         // link "a" -> "t", upserting "a/b" writes "t/b".
-                        if (!string.IsNullOrEmpty(node.Data.Document.SymbolicLinkTarget))
+                        if (!string.IsNullOrEmpty(node.Data.Document.SymbolicLinkTarget) && !(setSymbolicLink && i == keyPaths.Length - 1))
                         {
                             // continue the upsert below the symlink target with the remaining key path components
                             var symlinkUpsertPath = node.Data.Document.SymbolicLinkTarget;
@@ -993,9 +998,9 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                     }
                     else if (i == keyPaths.Length - 1)
                     {
-                        // Removal uses the key as it was passed, not the resolved link path. The
+                        // Removal uses the resolved link path. The
                         // returned document is the one captured before removal.
-                        node = _tree.Remove(key, recursive);
+                        node = _tree.Remove(buildPath.Trim('/'), recursive);
                         return Task.FromResult(docData);
                     }
                 }

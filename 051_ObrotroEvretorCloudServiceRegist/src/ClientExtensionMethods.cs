@@ -92,7 +92,7 @@ namespace Obrotro.Xaxd.Cloud.ServiceRegistry
         private static ServiceRegistryClientConfiguration? GetClientConfiguration(IConfiguration section)
         {
             var enabledSetting = section.GetSection("ServiceRegistryV1:Enabled")?.Value;
-            enabledSetting = enabledSetting ?? "true";
+            enabledSetting = enabledSetting ?? (section.GetSection("ServiceRegistryV1").Exists() ? "true" : "false");
 
             if (!string.IsNullOrEmpty(enabledSetting) && bool.Parse(enabledSetting))
             {

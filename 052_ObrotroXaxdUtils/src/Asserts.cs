@@ -35,7 +35,11 @@ namespace Obrotro.Xaxd.Utils
                     );
                 }
             }
-            // When code completes without throwing, neither handler runs and this returns null
+            if (caughtException == null)
+            {
+                failHandler?.Invoke($"Expected {typeof(TException)}, but no exception was thrown");
+            }
+            // When code completes without throwing, the fail handler runs and this returns null
             // despite the non-nullable return type.
             return caughtException!;
         }

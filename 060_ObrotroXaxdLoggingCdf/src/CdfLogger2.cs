@@ -205,13 +205,13 @@ namespace Obrotro.Xaxd.Logging.Cdf
         public override void Log<TState>(Microsoft.Extensions.Logging.LogLevel logLevel, EventId eventId, TState state, Exception? exception,
             Func<TState, Exception?, string>  formatter)
         {
-            // Cheap level gate first, so disabled levels never reach formatting or allocation.
-            if (logLevel < _logLevel) return;
+            // Cheap level gate first, so with a single provider disabled levels never reach formatting or allocation.
+            if (logLevel < _logLevel && _providerCount == 1) return;
 
             // verify category enabled
             var traceCategory = _categories[(int)logLevel];
             ITraceWriter? destination;
-            if ((traceCategory & _traceModule.CategoryFilter) == 0)
+            if (logLevel < _logLevel || (traceCategory & _traceModule.CategoryFilter) == 0)
             {
                 // With a single provider there is no one else to forward to, so a filtered-out
                 // category is dropped. With more providers the event still has to travel on, so it

@@ -50,9 +50,9 @@ namespace Obrotro.Xaxd.Utils.Collections {
                     return value;
                 }
 
-                // The logger-aware generator is used only when both a logger is passed and that
-                // constructor was used; otherwise the plain generator runs.
-                if (logger != null && this._generateValueAsyncWithLogger != null)
+                // The logger-aware generator is used whenever that constructor was used, receiving
+                // the passed logger, which may be null; otherwise the plain generator runs.
+                if (this._generateValueAsyncWithLogger != null)
                 {
                     value = await this._generateValueAsyncWithLogger(key, logger);
                 }

@@ -99,11 +99,10 @@ namespace Obrotro.Xaxd.Utils.Collections
         }
 
         public static ICollection<T> LocateFirst<T>(this ICollection<T> items, Func<T, bool> predicate, Action<T> onFound, Action onNotFound = null) {
-            var item = items.FirstOrDefault(predicate);
-            // For value types default is never null, so onFound always runs even when nothing
-            // matched.
-            if (item != null) {
-                onFound?.Invoke(item);
+            var matches = items.Where(predicate).Take(1).ToList();
+            // onFound runs only when an item matched, even if that item equals the default value.
+            if (matches.Count > 0) {
+                onFound?.Invoke(matches[0]);
             } else {
                 onNotFound?.Invoke();
             }

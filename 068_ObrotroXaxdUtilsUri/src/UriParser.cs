@@ -165,7 +165,7 @@ namespace Obrotro.Xaxd.Utils.Uri
                 ssl = uri.StartsWith("redis+ssl://", StringComparison.OrdinalIgnoreCase);
                 uri = uri.Replace("redis+ssl://", "redis://");
 
-                Match match = Regex.Match(uri, @"^redis:\/\/?([^:]*):?([^@]*)@([^:]*)(:\d{1,5})?(/\d)?$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+                Match match = Regex.Match(uri, @"^redis:\/\/?([^:]*):?([^@]*)@([^:/]*)(:\d{1,5})?(/\d+)?$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 if (match.Success)
                 {
                     client = match.Groups[1].Value;
@@ -176,7 +176,7 @@ namespace Obrotro.Xaxd.Utils.Uri
                 }
                 else
                 {
-                    match = Regex.Match(uri, @"^redis:\/\/([^:/]*)(:\d{1,5})?(/\d)?$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+                    match = Regex.Match(uri, @"^redis:\/\/([^:/]*)(:\d{1,5})?(/\d+)?$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
                     if (match.Success)
                     {
                         hostname = match.Groups[1].Value;

@@ -303,10 +303,10 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
 
                 int customerMapPercentageToFeature = GetHashScore(customerId, featureName);
                 // The percentage check applies only when the customer's channel equals the
-                // feature's stage. A customer whose score is at most the rollout maximum gets the
-                // settings. A missing percentage leaves the maximum at 0, so only customers who
-                // score 0 qualify.
-                if (OptionDict[stage] == customerOption && (customerMapPercentageToFeature <= rolloutPercentageMax)) return ExtractCanarySettings(featureCanaryCoding);
+                // feature's stage. A customer whose score is below the rollout maximum gets the
+                // settings. A missing percentage leaves the maximum at 0, so no customer
+                // qualifies.
+                if (OptionDict[stage] == customerOption && (customerMapPercentageToFeature < rolloutPercentageMax)) return ExtractCanarySettings(featureCanaryCoding);
             }
 
             return settings;
@@ -350,7 +350,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         {
             // Only when both the customer id and the feature name are empty does this return 100.
             // That score is above any score the hash can produce, so it would only fall inside a
-            // rollout whose maximum is at least 100.
+            // rollout whose maximum is above 100.
             if (string.IsNullOrEmpty(customerId) && string.IsNullOrEmpty(featureName)) return 100;
             using (var sha = System.Security.Cryptography.SHA1.Create())
             {

@@ -150,8 +150,17 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 default: return true;
             }
 
-            var result = await HkmvClient.SetAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/{hkey}", data).ConfigureAwait(false);
-            // Success means only that the store returned a result for the set.
+            var patchModel = new PatchValueAndConditionsParams()
+            {
+                Values = JToken.FromObject(data),
+                Conditions = null
+            };
+            var result = await HkmvClient.PatchAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/{hkey}", patchModel).ConfigureAwait(false);
+            if (result == null)
+            {
+                result = await HkmvClient.SetAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/{hkey}", data).ConfigureAwait(false);
+            }
+            // Success means only that the store returned a result for the patch or the set.
             return result != null;
         }
     }

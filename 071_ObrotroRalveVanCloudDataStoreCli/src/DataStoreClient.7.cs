@@ -176,7 +176,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 // Dictionary.Add throws on a duplicate key. Keys are case sensitive, so
                 // "routingTemplateUri" copied here and the "RoutingTemplateUri" added below can
                 // coexist. An identity setting whose name matches a service setting or a derived
-                // URL key throws, though.
+                // URL key overrides it.
                 serviceSettings?.ToList().ForEach(x => cwcSettings.Add(x.Key, x.Value));
 
                 // Derived URLs are added only when the service settings carry a routing template,
@@ -196,9 +196,9 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 {
                     var identitySettings = ((HierarchicalKeyMultiValueSlim)bulkResults[1].Result)?.Values?.ToObject<Dictionary<string, object>>();
 
-                    // Identity values are merged last. Any key that is already present throws
-                    // rather than overriding.
-                    identitySettings?.ToList().ForEach(x => cwcSettings.Add(x.Key, x.Value));
+                    // Identity values are merged last. Any key that is already present is
+                    // overridden.
+                    identitySettings?.ToList().ForEach(x => cwcSettings[x.Key] = x.Value);
                 }
             }
 

@@ -1243,7 +1243,15 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // of the data store address. It reuses this client's control plane, customer and
             // credentials. Resolving that address may itself read the data store first (see
             // GetCWCServiceUri).
-            var client = new RestClient(GetCWCServiceUri("agenthub"), ControlPlaneId, CustomerId, null, null, null, Credentials, null, null, 15);
+            var serviceUri = GetCWCServiceUri("agenthub");
+            // With no routing template there is no agenthub address, so there is no connection
+            // to read and null is returned.
+            if (serviceUri == null)
+            {
+                return null;
+            }
+
+            var client = new RestClient(serviceUri, ControlPlaneId, CustomerId, null, null, null, Credentials, null, null, 15);
 
             // This path is relative to the agenthub address, not to the data store address. It
             // does not carry the /api/hkmv/ prefix.
@@ -1259,7 +1267,8 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         #region CWC
 
         /// <summary>
-        /// Returns the address of the named service for the current customer. The routing template
+        /// Returns the address of the named service for the current customer, or null when no
+        /// routing template is found. The routing template
         /// is fetched from the data store on the first call and kept in m_CwcRoutingTemplate, so
         /// later calls skip that request. A lookup that returns null is not kept, so the next call
         /// asks the data store again.
@@ -1275,8 +1284,9 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             }
 
             // Both placeholders are filled from the one cached template. Only the service name
-            // changes between calls; CustomerId comes from the client's configuration.
-            return GenerateServiceUri(m_CwcRoutingTemplate, service, CustomerId);
+            // changes between calls; CustomerId comes from the client's configuration. With no
+            // template there is no address, and null is returned.
+            return m_CwcRoutingTemplate == null ? null : GenerateServiceUri(m_CwcRoutingTemplate, service, CustomerId);
 
         }
 

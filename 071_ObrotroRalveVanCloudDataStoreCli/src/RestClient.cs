@@ -362,7 +362,7 @@ public sealed class RestClient
     {
         // The file stream stays open until the upload and response have completed, then it is
         // disposed.
-        using var fileStream = new FileStream(filePath, FileMode.Open);
+        using var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
         return await DoFileUploadAsync<T>(httpMethod, uri, Path.GetFileName(filePath), fileStream, contentType, uriParameters).ConfigureAwait(false);
     }

@@ -161,12 +161,16 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
 
                         if (adObject.Properties.Contains("servicePrincipalName"))
                         {
-                            // The value is accepted only when it comes back as an object array.
-                            // Otherwise Spns keeps its empty default.
+                            // The value is accepted when it comes back as an object array or a
+                            // single string. Otherwise Spns keeps its empty default.
                             if (GetADObjectPropertyValue(adObject, "servicePrincipalName", true) is object[] spns)
                             {
                                 subAttributes.Spns =
                                     spns.Select(v => v as string).ToArray();
+                            }
+                            else if (GetADObjectPropertyValue(adObject, "servicePrincipalName", true) is string spn)
+                            {
+                                subAttributes.Spns = new[] { spn };
                             }
                         }
                     }
@@ -182,6 +186,10 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
                         {
                             subAttributes.Spns =
                                 spns.Select(v => v as string).ToArray();
+                        }
+                        else if (GetADObjectPropertyValue(adObject, "servicePrincipalName", true) is string spn)
+                        {
+                            subAttributes.Spns = new[] { spn };
                         }
                     }
 

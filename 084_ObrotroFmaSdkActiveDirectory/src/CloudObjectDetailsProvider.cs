@@ -1430,22 +1430,25 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
                     }
                 }
 
-                StaticLogHelper<StaticFmaLogBuilder>.TraceMsg("LookupUserByName({0}): Try DC(default)", name);
-                try
+                if (userSid == null)
                 {
-                    using (DomainController dc = domain.FindDomainController())
-                    using (DirectorySearcher ds = dc.GetDirectorySearcher())
+                    StaticLogHelper<StaticFmaLogBuilder>.TraceMsg("LookupUserByName({0}): Try DC(default)", name);
+                    try
                     {
-                        ds.SearchRoot.Username = adminUserName;
-                        ds.SearchRoot.Password = adminPassword.ToManagedString();
+                        using (DomainController dc = domain.FindDomainController())
+                        using (DirectorySearcher ds = dc.GetDirectorySearcher())
+                        {
+                            ds.SearchRoot.Username = adminUserName;
+                            ds.SearchRoot.Password = adminPassword.ToManagedString();
 
-                        LookupUserByName(ds, domainSid, propertyName, name, propertiesToFetch, out userSid, out userDetails, out propertiesFetched, dc.Name);
+                            LookupUserByName(ds, domainSid, propertyName, name, propertiesToFetch, out userSid, out userDetails, out propertiesFetched, dc.Name);
+                        }
                     }
-                }
-                catch
-                {
-                    userSid = null;
-                    userDetails = null;
+                    catch
+                    {
+                        userSid = null;
+                        userDetails = null;
+                    }
                 }
             }
         }

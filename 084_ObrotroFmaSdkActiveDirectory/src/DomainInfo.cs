@@ -287,9 +287,8 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory {
     /// <returns></returns>
     internal static IEnumerable<DomainInfo> GetAllDomains() {
       lock (TrustingDomains) {
-        // Returns the live values collection. The lock covers only the handoff, not later
-        // enumeration, which can race with refresh inserts.
-        return TrustingDomains.Values;
+        // Materialised inside the lock, so callers get a snapshot.
+        return TrustingDomains.Values.ToList();
       }
     }
 

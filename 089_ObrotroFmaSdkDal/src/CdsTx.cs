@@ -534,7 +534,7 @@ namespace Obrotro.Fma.Sdk.Dal
         /// <summary>
         /// Builds &lt;Items&gt;&lt;I&gt;v1&lt;/I&gt;&lt;I&gt;v2&lt;/I&gt;&lt;/Items&gt;; a null or
         /// empty sequence yields an empty &lt;Items&gt;&lt;/Items&gt; element. Items are formatted
-        /// with the invariant culture and are not XML-escaped.
+        /// with the invariant culture and are XML-escaped.
         /// </summary>
         public DbParameter AddXmlInParam(DbCommand cmd, string paramName, IEnumerable items)
         {
@@ -544,7 +544,7 @@ namespace Obrotro.Fma.Sdk.Dal
             {
                 foreach (object item in items)
                 {
-                    string val = Convert.ToString(item, CultureInfo.InvariantCulture);
+                    string val = System.Security.SecurityElement.Escape(Convert.ToString(item, CultureInfo.InvariantCulture));
                     x.Append("<I>");
                     x.Append(val);
                     x.Append("</I>");

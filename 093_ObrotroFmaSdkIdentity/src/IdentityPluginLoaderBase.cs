@@ -5,6 +5,7 @@ namespace Obrotro.Fma.Sdk.Identity
 	using System.IO;
 	using System.Linq;
 	using System.Reflection;
+	using System.Runtime.InteropServices;
 	using System.Text.RegularExpressions;
 	using Obrotro.Fma.Sdk.Utilities;
 	using Obrotro.Fma.Sdk.Utilities.Logging;
@@ -81,7 +82,10 @@ namespace Obrotro.Fma.Sdk.Identity
 			{
 				var publicKeyToken = GetPublicKeyToken(fileName);
 
-				if (AllowedPublicKeys.Any(allowedPublickKey => UnsafeNativeMethods.ByteArrayCompare(allowedPublickKey, publicKeyToken)))
+				// A file with a public key must also carry a valid strong-name signature. An unsigned
+				// file has no signature to verify; it matches only the empty key of an unsigned library.
+				if (AllowedPublicKeys.Any(allowedPublickKey => UnsafeNativeMethods.ByteArrayCompare(allowedPublickKey, publicKeyToken))
+					&& (publicKeyToken == null || publicKeyToken.Length == 0 || IsStrongNameSignatureValid(fileName)))
 				{
 					var asm = System.Reflection.Assembly.LoadFile(fileName);
 					GetPlugins<TInterfaceType, TAttributeType>(asm, ref providers);
@@ -149,6 +153,21 @@ namespace Obrotro.Fma.Sdk.Identity
 			}
 
 			return false;
+		}
+
+		[DllImport("mscoree.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.U1)]
+		private static extern bool StrongNameSignatureVerificationEx(string wszFilePath, [MarshalAs(UnmanagedType.U1)] bool fForceVerification, [MarshalAs(UnmanagedType.U1)] ref bool pfWasVerified);
+
+		/// <summary>
+		/// Determines whether the strong-name signature of the specified assembly file is valid.
+		/// </summary>
+		/// <param name="file">The file.</param>
+		/// <returns>true if the signature was verified, false otherwise.</returns>
+		private static bool IsStrongNameSignatureValid(string file)
+		{
+			var wasVerified = false;
+			return StrongNameSignatureVerificationEx(file, true, ref wasVerified) && wasVerified;
 		}
 
 		/// <summary>

@@ -477,7 +477,7 @@ namespace Obrotro.Fma.Sdk.Identity
             // Sites that were not created through CreateProvidersForVirtualSite always get the
             // "CWS" plug-in with the "MultitenantCloud" settings provider, whatever the
             // configuration says.
-            var authenticationProvider = IdentityProviderFactory.CreateAuthenticationPluginInstance("CWS");
+            IIdentityAuthenticationProvider authenticationProvider = IdentityProviderFactory.CreateAuthenticationPluginInstance("CWS");
             if (authenticationProvider != null)
             {
                 var settingsProvider = IdentityProviderFactory.CreateSettingsPluginInstance(SettingsProviderXae);
@@ -490,9 +490,9 @@ namespace Obrotro.Fma.Sdk.Identity
                     try
                     {
                         // There is no lock on this path, so two callers may each build an
-                        // instance. GetOrAdd caches only the first, and each caller returns its
-                        // own local instance.
-                        AuthenticationProvidersByVirtualSite.GetOrAdd(virtualSiteId.Value, key =>
+                        // instance. GetOrAdd caches only the first, and each caller returns the
+                        // cached instance.
+                        authenticationProvider = AuthenticationProvidersByVirtualSite.GetOrAdd(virtualSiteId.Value, key =>
                         {
                             authenticationProvider.SetSettingProvider(settingsProvider, true);
                             return authenticationProvider;

@@ -118,7 +118,7 @@ namespace Obrotro.Fma.Sdk.Identity
             {
                 var targetHostAddress = !String.IsNullOrEmpty(_hostAddress) ? _hostAddress : _hostName;
                 var srcHeaderIndex = headers.FindHeader("SignedWithIpAddress", operationContext.EndpointDispatcher.ContractNamespace);
-                if (srcHeaderIndex >= 0 && Boolean.TryParse(headers.GetHeader<string>(srcHeaderIndex), out var signedWithIpAddress))
+                if (srcHeaderIndex >= 0 && Boolean.TryParse(headers.GetHeader<string>(srcHeaderIndex), out var signedWithIpAddress) && signedWithIpAddress)
                 {
                     var dnsEntry = await Dns.GetHostEntryAsync(targetHostAddress).ConfigureAwait(false);
                     targetHostAddress = dnsEntry.AddressList.FirstOrDefault().ToString();

@@ -120,7 +120,8 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 var relativeUrl = requestWrapperModel.RetrieveRelativeUrl(CustomerId, VirtualSiteId);
                 // Rejects a URL that parses as absolute, so a wrapped request cannot send the call
                 // to a host other than the configured service.
-                if (Uri.TryCreate(relativeUrl, UriKind.Absolute, out var _))
+                if (Uri.TryCreate(relativeUrl, UriKind.Absolute, out var absoluteUri)
+                    && !(absoluteUri.IsFile && relativeUrl.StartsWith("/", StringComparison.Ordinal) && !relativeUrl.StartsWith("//", StringComparison.Ordinal) && !relativeUrl.StartsWith("/\\", StringComparison.Ordinal)))
                 {
                     throw new ArgumentException($"Absolute uri found in relativeUrl RequestWrapperModel={requestWrapperModel}");
                 }

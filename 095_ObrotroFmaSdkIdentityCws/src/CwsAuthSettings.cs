@@ -331,16 +331,13 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             }
             internal set
             {
-                // The comparison runs on the incoming value, so a null VirtualSiteId throws
-                // NullReferenceException here. The first assignment still works because the
-                // current field may be null.
-                if (!value.Equals(_virtualSiteId, StringComparison.OrdinalIgnoreCase))
+                // A null value, or a value that is not a GUID, is ignored and the current values
+                // stay. The first assignment still works because the current field may be null.
+                if (value != null && !value.Equals(_virtualSiteId, StringComparison.OrdinalIgnoreCase) && Guid.TryParse(value, out Guid parsedGuid))
                 {
                     _virtualSiteId = value;
-                    // The GUID is parsed before HasChanged is set, so a value that is not a GUID
-                    // throws FormatException after the string field has already been replaced. The
-                    // GUID field then keeps its old value.
-                    _virtualSiteIdGuid = Guid.Parse(value);
+                    // The string and GUID fields are replaced together.
+                    _virtualSiteIdGuid = parsedGuid;
                     HasChanged = true;
                 }
             }
@@ -606,12 +603,10 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             // A null dictionary changes nothing and returns false.
             if (settings != null)
             {
-                // VirtualSiteId is applied first, so any parse failure aborts the whole update
-                // before any later setting is read.
+                // VirtualSiteId is applied first.
                 if (settings.ContainsKey("VirtualSiteId"))
                 {
-                    // Unlike most keys, this one is not guarded against null or empty. An empty
-                    // string reaches Guid.Parse and throws.
+                    // A null, empty or non-GUID value is ignored by the setter.
                     VirtualSiteId = (string)settings["VirtualSiteId"];
                 }
 

@@ -497,23 +497,25 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             // null uri yields an empty string.
             var unEscapedUri = HttpUtility.UrlDecode(uri?.AbsoluteUri, Encoding.UTF8) ?? string.Empty;
 
-            var result = AuthenticateHeaderValue(header, authSettings, url, method, localhandler, disposeLocalHandler, logger, loggingId);
+            var result = AuthenticateHeaderValue(header, authSettings, url, method, localhandler, false, logger, loggingId);
 
             // Each retry below runs only while nothing has authorized yet, so the first URL form
             // that succeeds wins. A form that equals the raw URL, ignoring case, is skipped rather
             // than checked twice.
             if (!result.IsAuthorized && !unEscapedUrl.Equals(url, StringComparison.OrdinalIgnoreCase))
-                result = AuthenticateHeaderValue(header, authSettings, unEscapedUrl, method, localhandler, disposeLocalHandler, logger, loggingId);
+                result = AuthenticateHeaderValue(header, authSettings, unEscapedUrl, method, localhandler, false, logger, loggingId);
 
             if (!result.IsAuthorized && !unEscapedUri.Equals(url, StringComparison.OrdinalIgnoreCase))
-                result = AuthenticateHeaderValue(header, authSettings, unEscapedUri, method, localhandler, disposeLocalHandler, logger, loggingId);
+                result = AuthenticateHeaderValue(header, authSettings, unEscapedUri, method, localhandler, false, logger, loggingId);
 
             if (!result.IsAuthorized && uri != null)
             {
                 var uriPath = (Uri.UnescapeDataString(string.IsNullOrEmpty(uri.Query) ? uri.AbsoluteUri : uri.AbsoluteUri.Replace(uri.Query, String.Empty)) + uri.Query).Trim();
 
-                result = AuthenticateHeaderValue(header, authSettings, uriPath, method, localhandler, disposeLocalHandler, logger, loggingId);
+                result = AuthenticateHeaderValue(header, authSettings, uriPath, method, localhandler, false, logger, loggingId);
             }
+
+            if (disposeLocalHandler) (localhandler as IDisposable)?.Dispose();
 
             return result;
         }
@@ -619,6 +621,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             var uri = HttpHelper.GetXForwardedUri(reqMessage, requestMessage.Headers);
 
             var authzResult = AuthenticateHeaderValue(header, authSettings, uri, requestMessage.RequestMethod, localRequestHandler, disposeLocalHandler, logger);
+            logger ??= StaticLogHelper<StaticFmaLogBuilder>.Logger;
 
             // Only an exact Ok for a multitenant service key goes through the ACL check.
             // Every other result is returned unchanged.

@@ -17,7 +17,9 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         private readonly JsonSerializerSettings settings;
         private static readonly Lazy<ConnectionMultiplexer> lazyConnection = new Lazy<ConnectionMultiplexer>(() =>
         {
-            return ConnectionMultiplexer.Connect(connectionString);
+            ConfigurationOptions options = ConfigurationOptions.Parse(connectionString);
+            options.AbortOnConnectFail = false;
+            return ConnectionMultiplexer.Connect(options);
 
         });
 
@@ -36,7 +38,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             this.settings = new JsonSerializerSettings
             {
                 StringEscapeHandling = StringEscapeHandling.EscapeHtml,
-                TypeNameHandling = TypeNameHandling.All
+                TypeNameHandling = TypeNameHandling.None
             };
         }
 

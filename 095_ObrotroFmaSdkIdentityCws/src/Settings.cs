@@ -524,9 +524,11 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
 
                 _serviceKeyParams = s.ServiceKeyParams;
                 _virtualSiteId = s.VirtualSiteId;
+                _virtualSiteIdGuid = s._virtualSiteIdGuid;
                 _customerId = s.CustomerId;
 
                 _useExternalCache = s.UseExternalCache;
+                _externalCacheConnectionString = s.ExternalCacheConnectionString;
                 _forestCache = s.ForestCache;
                 _domainCache = s.DomainCache;
                 _credentialsByTenantIdCache = s.CredentialsByTenantIdCache;
@@ -539,6 +541,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 _domainLocalGroupsDomain = s.DomainLocalGroupsDomain;
                 _encodeUriPath = s.EncodeUriPath;
                 _cacheAllForestDomains = s.CacheAllForestDomains;
+                _getFeatureHelper = s._getFeatureHelper;
             }
         }
 

@@ -110,6 +110,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     {
                         var response = await httpClient.SendAsync(request).ConfigureAwait(false);
                         mtTraceMsg($"TrustHelper.GetServiceInstanceNameAsync Response code from trust {response.StatusCode}");
+                        response.EnsureSuccessStatusCode();
                         string jsonString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                         var instanceDetails = JsonConvert.DeserializeObject<InstanceDetails>(jsonString);
                         // An empty or "null" body deserializes to null, so this line throws; the

@@ -163,6 +163,20 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         }
 
         public IdentityCredentialsException(SerializationInfo info, StreamingContext context)
-            : base(info, context) { }
+            : base(info, context)
+        {
+            Error = (CredentialError)info.GetValue("Error", typeof(CredentialError));
+            UserName = info.GetString("UserName");
+            string sidValue = info.GetString("Sid");
+            Sid = sidValue != null ? new SecurityIdentifier(sidValue) : null;
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Error", Error, typeof(CredentialError));
+            info.AddValue("UserName", UserName);
+            info.AddValue("Sid", Sid != null ? Sid.Value : null);
+        }
     }
 }

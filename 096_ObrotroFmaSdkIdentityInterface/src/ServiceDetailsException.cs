@@ -28,16 +28,16 @@ namespace Obrotro.Fma.Sdk.Identity.Interface
         {
             Reason = info.GetString("Reason");
             Detail = info.GetString("Detail");
-            // A null StatusCode is written as a boxed null; reading it back with GetInt32 does not
-            // restore null.
-            StatusCode = (HttpStatusCode)info.GetInt32("StatusCode");
+            // A null StatusCode is written as a boxed null; GetValue returns that null so it is restored.
+            var statusCode = info.GetValue("StatusCode", typeof(int));
+            StatusCode = statusCode == null ? (HttpStatusCode?)null : (HttpStatusCode)Convert.ToInt32(statusCode);
         }
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
             info.AddValue("Reason", Reason);
             info.AddValue("Detail", Detail);
-            // Stored as int so the read side can use GetInt32.
+            // Stored typed as int; the read side uses GetValue so a null is restored too.
             info.AddValue("StatusCode", StatusCode, typeof(int));
         }
 

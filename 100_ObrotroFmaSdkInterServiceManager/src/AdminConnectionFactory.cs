@@ -116,14 +116,18 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             {
                 foreach (var connectionQueue in ConnectionsBySpec.Values)
                 {
-                    while (connectionQueue.TryDequeue(out Tuple<DateTime, AdminConnection<T>> cachedConnection))
+                    while (connectionQueue.TryPeek(out Tuple<DateTime, AdminConnection<T>> cachedConnection)
+                        && DateTime.UtcNow >= cachedConnection.Item1 + MaximumConnectionAge
+                        && connectionQueue.TryDequeue(out cachedConnection))
                     {
                         var cachedConnectionExpiryTime = cachedConnection.Item1 + MaximumConnectionAge;
-                        cachedConnection.Item2.Dispose();
                         if (DateTime.UtcNow < cachedConnectionExpiryTime)
                         {
-                            return;
+                            connectionQueue.Enqueue(cachedConnection);
+                            break;
                         }
+
+                        cachedConnection.Item2.Dispose();
                     }
                 }
             }

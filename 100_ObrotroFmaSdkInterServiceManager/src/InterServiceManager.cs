@@ -114,7 +114,7 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     try
                     {
                         // If this thread is the one calling RefreshCache, let it
-                        if (Interlocked.Read(ref refreshInProgress) == 0)
+                        if (Interlocked.Read(ref refreshInProgress) != Thread.CurrentThread.ManagedThreadId)
                             RefreshCache();
                     }
                     catch (Exception e)
@@ -810,23 +810,29 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
         /// <exception cref="Obrotro.Fma.Sdk.InterServiceManager.Types.Exceptions.NoServiceInstanceException">Raised when service discovery returns no service instances.</exception>
         public void RefreshCache()
         {
-            // The flag is set before the call and cleared only on success. A failed refresh leaves
-            // it at 1 until PopulateCacheIfRequired or Terminate clears it.
-            refreshInProgress = 1;
-            lock (cacheLock)
+            // The flag holds the id of the refreshing thread and is cleared when the call ends,
+            // whether it succeeds or fails.
+            refreshInProgress = Thread.CurrentThread.ManagedThreadId;
+            try
             {
-                if (ccsClient == null)
-                    ccsClient = new WcfClientBase<IConfigurationServiceApi>(this, ccsServiceFamily, log);
+                lock (cacheLock)
+                {
+                    if (ccsClient == null)
+                        ccsClient = new WcfClientBase<IConfigurationServiceApi>(this, ccsServiceFamily, log);
+                }
+                ccsClient.RegisteredCallAndRetry(RefreshCacheInternal, nameof(RefreshCacheInternal));
+                // firstRefreshDone is set only after a successful call, so failed attempts keep
+                // PopulateCacheIfRequired trying on every use.
+                if (!firstRefreshDone)
+                {
+                    firstRefreshDone = true;
+                    log.TraceMsg($"{nameof(InterServiceManager)}.{nameof(RefreshCache)} first refresh done");
+                }
             }
-            ccsClient.RegisteredCallAndRetry(RefreshCacheInternal, nameof(RefreshCacheInternal));
-            // firstRefreshDone is set only after a successful call, so failed attempts keep
-            // PopulateCacheIfRequired trying on every use.
-            if (!firstRefreshDone)
+            finally
             {
-                firstRefreshDone = true;
-                log.TraceMsg($"{nameof(InterServiceManager)}.{nameof(RefreshCache)} first refresh done");
+                refreshInProgress = 0;
             }
-            refreshInProgress = 0;
         }
 
         /// <summary>

@@ -87,6 +87,8 @@ namespace Obrotro.Fma.Sdk.Utilities.Logging
 
         IFmaLog Dal { get; }
 
+        IFmaLog Ism { get; }
+
         IFmaLog Cmdlet { get; }
 
         IFmaLog KeySharing { get; }

@@ -28,7 +28,7 @@ namespace Obrotro.Fma.Sdk.Utilities
 
         public static IFmaLog Dal => loggerStore?.Dal ?? StaticLogHelper<StaticFmaLogBuilder>.Logger;
         
-        public static IFmaLog Ism => loggerStore?.Cmdlet ?? StaticLogHelper<StaticFmaLogBuilder>.Logger;
+        public static IFmaLog Ism => loggerStore?.Ism ?? StaticLogHelper<StaticFmaLogBuilder>.Logger;
         
         public static IFmaLog Cmdlet => loggerStore?.Cmdlet ?? StaticLogHelper<StaticFmaLogBuilder>.Logger;
 

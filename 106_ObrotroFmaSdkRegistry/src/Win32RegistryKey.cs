@@ -24,7 +24,7 @@ namespace Obrotro.Fma.Sdk.Registry
         /// Shared by all waiters on this key: AbortWait and Close set it, which ends a pending
         /// WaitForKeyValuesChange with a false result.
         /// </summary>
-        private AutoResetEvent closeEvent = new AutoResetEvent(false);
+        private ManualResetEvent closeEvent = new ManualResetEvent(false);
         private readonly object lockObject = new object();
 
         internal Win32RegistryKey(RegistryRoot root)
@@ -304,6 +304,7 @@ namespace Obrotro.Fma.Sdk.Registry
                 this.CheckDisposed();
 
                 this.closeEvent.Set();
+                this.closeEvent = new ManualResetEvent(false);
             }
         }
 
@@ -381,13 +382,14 @@ namespace Obrotro.Fma.Sdk.Registry
                             "Failed to monitor for Registry Change, error {0}",
                             nativeResult));
                 }
+
+                waitHandles = new WaitHandle[] { this.closeEvent, waitEvent };
             }
 
             // We are going to wait for a change in the key's values,
             // but we also want to allow either the key to be manually closed,
             // or this thread to be aborted.  So wait for either of those to occur.
 
-            waitHandles = new WaitHandle[] { this.closeEvent, waitEvent };
             do
             {
                 // We don't wait for Timeout.Infinite, because WaitHandle.WaitAny() can only handle 64

@@ -209,9 +209,17 @@ namespace Obrotro.Fma.Sdk.Encryption
                 }
 
                 encryptor = encryptors[keyId];
+                encryptor.Reserve();
             }
 
-            return encryptor.Export();
+            try
+            {
+                return encryptor.Export();
+            }
+            finally
+            {
+                encryptor.Release();
+            }
         }
         
         // Import a key - if the key already exists the data must be identical

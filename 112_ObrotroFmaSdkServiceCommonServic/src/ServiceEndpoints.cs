@@ -133,7 +133,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                 using (var xmlReader = XmlReader.Create(resourceStream, xmlReaderSettings))
                 {
                     // The host names here must appear in the rebuilt addresses so that
-                    // BuildServiceInstances can find each one's SID by substring match.
+                    // BuildServiceInstances can find each one's SID by host name match.
                     var serviceAccountSids = ServiceSettings.Instance.DdcHostNamesSids;
 
                     foreach (var serviceAccountSid in serviceAccountSids)
@@ -283,10 +283,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                 // enhance endpoint definition with version, serviceaccountsid, and service type
                 int version = GetVersion(address);
 
-                // The first host name found anywhere in the address as a substring wins, so a host
-                // name that is contained in another (e.g. "ddc1" inside "ddc10.corp") can pick the
-                // wrong SID; dictionary order decides between several matches.
-                var serviceAccountSid = serviceAccountSids.FirstOrDefault(sid => address.IndexOf(sid.Key, StringComparison.OrdinalIgnoreCase) >= 0).Value;
+                // A host name matches when it equals the address host or its first dot-separated
+                // label; dictionary order decides between several matches.
+                var addressHost = new UriBuilder(address).Host;
+                var serviceAccountSid = serviceAccountSids.FirstOrDefault(sid => addressHost.Equals(sid.Key, StringComparison.OrdinalIgnoreCase) || addressHost.StartsWith(sid.Key + ".", StringComparison.OrdinalIgnoreCase)).Value;
 
                 if (string.IsNullOrEmpty(serviceAccountSid))
                 {
@@ -455,6 +455,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                 address.LastIndexOf(EndpointVersion, StringComparison.Ordinal) switch
                 {
                     -1 => 0,
+                    var index when index <= address.IndexOf("://", StringComparison.Ordinal) + 2 => 0,
                     var index => int.Parse(address.Substring(index + EndpointVersion.Length), CultureInfo.InvariantCulture),
                 };
 

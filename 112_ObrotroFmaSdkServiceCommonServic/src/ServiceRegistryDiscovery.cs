@@ -258,7 +258,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                                           EndpointName = sb.ToString(),
                                           ServiceRegistryId = virtualSiteId
                                       };
-            var newlyCachedInstances = ConvertToServiceInstancesGrpcImpl(await QueryServiceInstanceByEndpointGrpcImplAsync(virtualSiteId, endpointRequest, cancellationToken).ConfigureAwait(true));
+            var newlyCachedInstances = ConvertToServiceInstancesGrpcImpl(await QueryServiceInstanceByEndpointGrpcImplAsync(virtualSiteId, endpointRequest, cancellationToken).ConfigureAwait(false));
             // Captured before a possible fallback and recomputed there, so the logged count
             // matches the list actually returned.
             var count = newlyCachedInstances.Count.ToString(CultureInfo.InvariantCulture);
@@ -544,7 +544,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                                   };
             // As on the gRPC path, a failed query comes back as null and converts to an empty
             // list, which triggers the cache fallback below.
-            var newlyCachedInstances = ConvertToServiceInstancesRestImpl(await QueryServiceInstanceByEndpointRestImplAsync(virtualSiteId, endpointRequest, cancellationToken).ConfigureAwait(true));
+            var newlyCachedInstances = ConvertToServiceInstancesRestImpl(await QueryServiceInstanceByEndpointRestImplAsync(virtualSiteId, endpointRequest, cancellationToken).ConfigureAwait(false));
             var count = newlyCachedInstances.Count.ToString(CultureInfo.InvariantCulture);
             var completionTime = DateTime.UtcNow - beginTime;
 
@@ -712,7 +712,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.ServiceDiscovery
                                                               Settings.Uri.ToString(), ProcessName, virtualSiteId, endpointRequest.EndpointName);
                 // The virtual site ID is passed both as an argument and inside the request,
                 // matching the REST client's signature.
-                reply = await _client.QueryServiceInstanceByEndpointAsync(virtualSiteId, endpointRequest, cancellationToken: cancellationToken).ConfigureAwait(true);
+                reply = await _client.QueryServiceInstanceByEndpointAsync(virtualSiteId, endpointRequest, cancellationToken: cancellationToken).ConfigureAwait(false);
                 success = true;
             }
             catch (OperationCanceledException ex)

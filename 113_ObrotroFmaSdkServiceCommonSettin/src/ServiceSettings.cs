@@ -731,7 +731,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 					// not parse as a ushort. A DWORD value is not a string, so it is never read
 					// here.
 					if (key != null && ushort.TryParse(
-						(string)key.GetValue("HTTP_ROUTER_PORT", null),
+						key.GetValue("HTTP_ROUTER_PORT", null) as string,
 						out var _httpRouterHttpPortValue))
 					{
 						_httpRouterHttpPort = _httpRouterHttpPortValue;
@@ -1021,8 +1021,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 		}
 
 		/// <summary>
-		/// Gets the port number mapping from the host exposed port to the port inside container.
-		/// The key is the host exposed port while the value is the inner container port.
+		/// Gets the port number mapping from the port inside container to the host exposed port.
+		/// The key is the inner container port while the value is the host exposed port, as
+		/// WcfServiceAuthorizationManager looks up the listening port to get the host port.
 		/// </summary>
 		public IReadOnlyDictionary<ushort, ushort> HostMappedPorts
 		{
@@ -1380,7 +1381,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
 		/// <summary>
 		/// Convert ";" separated ports in the form of
-		/// "hostPort1->containerPort1;hostPort2->containerPort2" to a mapping
+		/// "hostPort1->containerPort1;hostPort2->containerPort2" to a mapping from each container
+		/// port to its host port
 		/// </summary>
 		/// <param name="ports"></param>
 		/// <returns></returns>
@@ -1571,6 +1573,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				{
 					_isService = Process.GetCurrentProcess().SessionId == 0
 						&& !Environment.UserInteractive;
+					return _isService.Value;
 				}
 				else
 				{

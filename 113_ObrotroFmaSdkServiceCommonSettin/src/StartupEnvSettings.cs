@@ -42,8 +42,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
         // format is StartupRetryPeriodStartMaxMs=10000,StartupRetryPeriodLimitMs=600000
         public static StartupEnvSettings Parse(string str)
         {
-            // An empty string is rejected here, but Get only skips parsing when the variable is
-            // null.
+            // An empty string is rejected here; Get skips parsing when the variable is null or
+            // empty.
             if (string.IsNullOrEmpty(str))
             {
                 throw new ArgumentNullException(nameof(str));
@@ -127,7 +127,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
         /// <summary>
         /// Order is cached instance, then SERVICE_STARTUP, then the passed settings, then
-        /// app.config. The passed settings are used only when the variable is unset.
+        /// app.config. The passed settings are used only when the variable is unset or empty.
         /// </summary>
         public static StartupEnvSettings Get(StartupEnvSettings registry = null)
         {
@@ -141,7 +141,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
             else
             {
                 var str = Environment.GetEnvironmentVariable(SettingsConstants.TrustServiceStartupEnv);
-                if (str != null)
+                if (!string.IsNullOrEmpty(str))
                 {
                     // Once the variable is set, Parse always returns a value or throws, so the
                     // passed settings and app.config are not consulted.

@@ -13,6 +13,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteManager
     using Obrotro.Xaxd.DistributedTracing;
     using Obrotro.Xaxd.Tenancy.Interfaces;
     using Microsoft.Win32;
+    using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;
     using System.Collections.Concurrent;
@@ -648,18 +649,17 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteManager
                     this.fmaLog.ToSplunk().WithVirtualSiteId(context.VirtualSiteId)
                        .TraceMsg("VirtualSiteManager.CreateVirtualSite: Setting up obrotro cloud settings for customer '{0}', uri template: '{1}', service name: '{2}'", context.CustomerName, context.RoutingTemplateUri, context.ServiceName);
 
-                    // The values are put straight into the JSON text without escaping, so a quote
-                    // or backslash in any of them makes JObject.Parse throw. That exception leaves
-                    // the site running and in the dictionary but with no cloud settings.
+                    // The values are written into the JSON text as escaped JSON strings, so a quote
+                    // or backslash in any of them stays part of that value.
                     var json = $@"
                     {{
                         ""ControlPlanes"": [
                             {{
                                 ""Id"": ""default"",
-                                ""CustomerId"": ""{context.CustomerName}"",
-                                ""ServiceKey"": ""{context.ServiceKey}"",
-                                ""ServiceName"": ""{context.ServiceName}"",
-                                ""Uri"": ""{context.RoutingTemplateUri}"",
+                                ""CustomerId"": {JsonConvert.ToString(context.CustomerName)},
+                                ""ServiceKey"": {JsonConvert.ToString(context.ServiceKey)},
+                                ""ServiceName"": {JsonConvert.ToString(context.ServiceName)},
+                                ""Uri"": {JsonConvert.ToString(context.RoutingTemplateUri)},
                                 ""FetchAdminClaims"": ""true"",
                                 ""AllowCustomAdministrators"": ""true"",
                                 ""RefreshCacheAsynchronously"": ""true""

@@ -266,10 +266,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.VirtualSiteProvider
 
                 if (serviceStatus == StatusCode.STATUS_CODE_OK)
                 {
-                    // First() throws when the site lists no service with this name, so the ?. on
-                    // serviceInfo below never sees null from here. Any throw in this loop escapes
+                    // FirstOrDefault() gives null when the site lists no service with this name, so
+                    // the site is traced and skipped below. Any throw in this loop escapes
                     // GetVirtualSiteDescriptors and empties the whole result in VirtualSites.
-                    ServiceInfoV1 serviceInfo = vsInfo.Services.First(svc => svc.Name == _serviceName);
+                    ServiceInfoV1 serviceInfo = vsInfo.Services.FirstOrDefault(svc => svc.Name == _serviceName);
                     serviceKeyParameters = serviceInfo?.ServiceKeyParams;
                     var secondaryDbConnectionStrings = serviceInfo?.DatabaseIdentifier;
                     // Only the first database identifier is used; the second check warns when

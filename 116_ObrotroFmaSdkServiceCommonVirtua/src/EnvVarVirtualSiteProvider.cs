@@ -128,10 +128,9 @@ public sealed class EnvVarVirtualSiteProvider : IVirtualSiteProvider
                 // The svckey= could itself contain '=' and it is being removed when splitting so append it back
                 for (var i = 2; i < values.Length; i++)
                 {
-                    // Each empty piece stands for a removed '='. Example: "abc", "", "" gives back
-                    // abc==. A '=' in the middle of the key is not restored, since the non-empty
-                    // piece after it is appended without one.
-                    svcKey.Append(values[i].Length == 0 ? "=" : values[i]);
+                    // Each piece after the first was preceded by a removed '='. Example: "abc", "", ""
+                    // gives back abc==, and "a", "b" gives back a=b.
+                    svcKey.Append('=').Append(values[i]);
                 }
             }
             else if (values[0].Equals("svcname", StringComparison.OrdinalIgnoreCase) && values.Length == 2)

@@ -12,7 +12,7 @@ public sealed class VirtualSiteProviderEventArgs : EventArgs
     }
 
     /// <summary>
-    /// Private getter: handlers cannot read the site list from these args.
+    /// The updated virtual site list delivered to handlers.
     /// </summary>
-    private IReadOnlyCollection<IVirtualSiteDescriptor> VirtualSites { get; }
+    public IReadOnlyCollection<IVirtualSiteDescriptor> VirtualSites { get; }
 }

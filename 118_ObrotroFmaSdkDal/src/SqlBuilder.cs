@@ -534,15 +534,14 @@ namespace Obrotro.Fma.Sdk.Dal
                     {
                         // Is it one of the expected cpp directives?
                         var words = inputLine.Split(' ');
-                        // A directive must be exactly two space-separated words, so "#else" and
-                        // "#endif" alone throw here; they need a trailing word, and "#if A  B"
-                        // with two spaces is rejected.
-                        if (words.Length != 2)
+                        // A directive must be exactly two space-separated words, except a lone
+                        // "#else" or "#endif"; "#if A  B" with two spaces is rejected.
+                        if (words.Length != 2 && !(words.Length == 1 && (words[0] == "#else" || words[0] == "#endif")))
                         {
                             throw new System.ArgumentException(Location() + " Invalid # directive: '" + inputLine + "'");
                         }
                         line1 = words[0];
-                        line2 = words[1];
+                        line2 = words.Length > 1 ? words[1] : null;
                     }
                     if (line1 == "#if")
                     {

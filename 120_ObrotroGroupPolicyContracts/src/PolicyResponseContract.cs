@@ -20,9 +20,10 @@ namespace Obrotro.GroupPolicy.Contracts
         [DataMember]
         public bool IsUnfiltered { get; set; }
         /// <summary>
-        /// Not marked DataMember, so IsReadOnly is never serialized and always reads false after
+        /// Marked DataMember, so IsReadOnly is serialized and keeps its value after
         /// deserialization.
         /// </summary>
+        [DataMember]
         public bool IsReadOnly { get; set; }
         [DataMember]
         public IEnumerable<SettingResponseContract> Settings { get; set; }

@@ -102,7 +102,7 @@ public partial class Document
                     new()
                     {
                         expr =
-                            "RegistrySettingMerge($high.Key,$high.Path,$high.Name,$high.Operation,$low.Key,$low.Path,$low.Name,$low.Operation",
+                            "RegistrySettingMerge($high.Key,$high.Path,$high.Name,$high.Operation,$low.Key,$low.Path,$low.Name,$low.Operation)",
                     }
                 ]
             },
@@ -258,9 +258,9 @@ public partial class Document
         // rebuild the settings node
         GpfRootNode.settings.Items = clientSettings.ToArray();
         // ItemsElementName must stay parallel to Items; it gets one clientSetting entry per
-        // setting in the rebuilt list, which has already been reassigned above.
+        // setting added to the rebuilt list, which has already been reassigned above.
         var clientItems = GpfRootNode.settings.ItemsElementName.ToList();
-        clientItems.AddRange(Enumerable.Repeat(ItemsChoiceType1.clientSetting, clientSettings.Count));
+        clientItems.AddRange(Enumerable.Repeat(ItemsChoiceType1.clientSetting, filters.Count));
         GpfRootNode.settings.ItemsElementName = clientItems.ToArray();
 
         // Only group 0 is linked, as EnsureLinkedSettings is relied on to have created it.

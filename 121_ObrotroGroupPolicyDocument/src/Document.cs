@@ -71,7 +71,7 @@ public partial class Document
 
 		// attributeTypes isn't null on the current gpfSchema
 		var attributeTypes = gpfSchema.attributeTypes;
-		List<attributeTypesAttributeType> attributeTypesList = [];
+		List<attributeTypesAttributeType> attributeTypesList = attributeTypes.attributeType.ToList();
 		attributeTypesAttributeType subsetAttributeType = new()
 		{
 			name = "SubsetAttribute",
@@ -116,8 +116,7 @@ public partial class Document
 		};
 		attributeTypesList.Add(subsetAttributeType);
 		// Every existing attribute type in the function-types schema, including ones added by
-		// other importers, is discarded here; the list is rebuilt from the new SubsetAttribute
-		// entry alone.
+		// other importers, is kept here; the new SubsetAttribute entry is appended to them.
 		attributeTypes.attributeType = attributeTypesList.ToArray();
 		Log.Tracer.TraceExit(TC.New(), prefix);
 		return prefix;

@@ -97,8 +97,8 @@ public class FilterDetail
         IsAllowed = filter.IsAllowed;
         IsEnabled = filter.IsEnabled;
         // Desktop group and tag values are parsed and then serialized again, so FilterData is
-        // stored in one normalized JSON layout. The parsed pair is kept, and EncodeData's ??= then
-        // reuses it rather than parsing again.
+        // stored in one normalized JSON layout. EncodeData then parses the normalized value again,
+        // so the parsed pair always follows FilterData.
         if (filterType is Contracts.FilterType.DesktopGroup or Contracts.FilterType.DesktopTag)
         {
             _dataObject = JsonConvert.DeserializeObject<ServerUuidPair>(filter.FilterData);
@@ -473,9 +473,8 @@ public class FilterDetail
                 break;
             case nameof(Contracts.FilterType.DesktopTag):
             case nameof(Contracts.FilterType.DesktopGroup):
-                // The value may already have been parsed by the facade constructor, so parsing is
-                // skipped in that case.
-                _dataObject ??= ServerUuidPair.ValueToPair(FilterData);
+                // The value is parsed every time, so the pair always follows the current FilterData.
+                _dataObject = ServerUuidPair.ValueToPair(FilterData);
                 nameMode.AddRange(ServerUuidPair.ValueToList(FilterData));
                 break;
             case nameof(Contracts.FilterType.DesktopKind):
@@ -484,7 +483,7 @@ public class FilterDetail
                     throw new ArgumentException(Messages.ErrorNotDesktopKind(FilterData, DesktopKinds));
                 }
 
-                var kind = Enum.Parse(typeof(Contracts.DesktopKind), FilterData, true);
+                var kind = Enum.Parse(typeof(DesktopKind), FilterData, true);
                 nameMode.AddRange(new List<object> { "Kind", kind });
                 break;
             case nameof(Contracts.FilterType.OU):
@@ -574,6 +573,7 @@ public class FilterDetail
         }
 
         IsEnabled = (bool)dict["Enabled"];
+        Comment = dict.TryGetValue("Comment", out var comment) ? (string)comment : null;
         IsAllowed = (Mode)dict["Mode"] == Mode.Allow;
         switch (FilterType)
         {

@@ -13,8 +13,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
         }
 
         /// <summary>
-        /// Copies each field from Printing.PrinterSettings. OverrideDuplex is not set here, so it
-        /// is always false after this constructor.
+        /// Copies each field from Printing.PrinterSettings.
         /// </summary>
         internal PrinterSettings(Printing.PrinterSettings settings)
         {
@@ -37,6 +36,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
             YResolution = settings.YResolution;
             OverrideOrientation = settings.OverrideOrientation;
             Orientation = settings.Orientation;
+            OverrideDuplex = settings.OverrideDuplex;
             Duplex = settings.Duplex;
             OverrideFormName = settings.OverrideFormName;
             FormName = settings.FormName;
@@ -62,8 +62,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
         public bool OverrideOrientation { get; set; }
         public PrintOrientation Orientation { get; set; }
         /// <summary>
-        /// Only set through the default constructor and deserialization, because the copying
-        /// constructor leaves it out.
+        /// Set through the default constructor, deserialization and the copying constructor.
         /// </summary>
         public bool OverrideDuplex { get; set; }
         public PrintDuplex Duplex { get; set; }

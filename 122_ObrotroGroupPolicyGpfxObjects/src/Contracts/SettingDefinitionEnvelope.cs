@@ -59,6 +59,8 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
             Items = items.Skip(_filters?.NextIndex ?? 0).Take(lim).ToArray();
             // If this is first call and total number of results no more than limit,
             //  the continuation token is not returned (i.e. it's null).
+            if (_filters == null && Items.Length < items.Count())
+                _filters = new QueryFilters();
             if (_filters != null)
             {
                 // Moves the index on by the items returned. Example: limit 50 and NextIndex 100

@@ -12,7 +12,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
     public class VdaVersion
     {
         /// <summary>
-        /// Leaves VersionNumber null, and DisplayName then throws. Deserialization fills the data
+        /// Leaves VersionNumber null, and DisplayName then reads it from Version. Deserialization fills the data
         /// members only, not VersionNumber.
         /// </summary>
         public VdaVersion()
@@ -65,15 +65,16 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Contracts
 
         private string GetDisplayName()
         {
+            var number = VersionNumber ?? (System.Version.TryParse(Version, out var parsed) ? parsed : null);
             // In current soa/version releases, VersionNumber.Major could always be 7
-            if (VersionNumber.Major == 7)
+            if (number != null && number.Major == 7)
             {
                 // First throws if ReleaseInfo has no entry whose InternalVersion matches Version
                 // exactly.
                 var ver = ReleaseInfo.CvadReleases.First(r => r.InternalVersion == Version).ExternalVersion + " ";
                 // Minor versions below 23 use the Server/Desktop OS names, and 23 and above use
                 // the Multi/Single session names. Edition "MS" picks the first of each pair.
-                return ver + (VersionNumber.Minor < 23
+                return ver + (number.Minor < 23
                            ? (Edition == "MS" ? Resources.Utilities.Edition_ServerOS : Resources.Utilities.Edition_DesktopOS)
                            : (Edition == "MS" ? Resources.Utilities.Edition_MultiSession : Resources.Utilities.Edition_SingleSession));
             }

@@ -65,7 +65,9 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
             // The state is set last, so an earlier parse failure leaves the previous state
             // unchanged.
             GpfxState = 1;
-            CurrentValue = new ArrayValue(Definition, value);
+            // A definition with JsonToRegistry converts the JSON itself; otherwise the value is
+            // handed over in its NUL-separated registry form.
+            CurrentValue = new ArrayValue(Definition, Definition.JsonToRegistry != null ? value : String.Join("\0", items));
             Log.Tracer.TraceExit(new TC(), "Done");
         }
 

@@ -498,7 +498,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
         /// <param name="value">The GPFX types value.</param>
         private void InvokeChecker(object value)
         {
-            var pType = ValueInfo.PropertyType;
+            var pType = ValueInfo?.PropertyType ?? (SettingType == SettingType.StringArray ? typeof(Collection<string>) : typeof(string));
 
             // User supplied <STRING>
             if (pType.IsAssignableFrom(typeof(string)))
@@ -609,7 +609,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
             }
 
             // Test it by setting it
-            if (ValueInfo.CanWrite && ValueInfo.Name != "Assignments")
+            if (ValueInfo != null && ValueInfo.CanWrite && ValueInfo.Name != "Assignments")
                 ValueInfo.SetValue(ValueTester.DataObject, val, null);
         }
 

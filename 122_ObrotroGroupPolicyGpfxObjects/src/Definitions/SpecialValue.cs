@@ -40,9 +40,12 @@ internal class SpecialValue : SettingValue
             throw new InvalidOperationException("Printer assignment must have RegistryToJson method defined");
         }
 
-        // RegistryToJson is called here with DataObject as the target, so it fills the object from
-        // the registry string.
-        Definition.RegistryToJson.Invoke(DataObject, new object[] { GpfxValue });
+        // RegistryToJson converts the registry string to JSON, and the typed assignments from that
+        // JSON are then loaded into DataObject.
+        var json = Definition.RegistryToJson.Invoke(null, new object[] { GpfxValue });
+        var jsonTyped = Definition.DataType.GetMethod("JsonToTyped", BindingFlags.Public | BindingFlags.Static);
+        var setAssignments = Definition.DataType.GetMethod("SetAssignments", BindingFlags.Public | BindingFlags.Instance);
+        setAssignments.Invoke(DataObject, new object[] { jsonTyped.Invoke(null, new object[] { json }) });
         Log.Tracer.TraceExit(53, GpfxValue);
     }
 

@@ -451,7 +451,10 @@ namespace Obrotro.Diagnostics.Tracing
         /// </summary>
         public override void Flush()
         {
-            // Throws NullReferenceException once Dispose has cleared m_sender.
+            // A listener built from configuration may be flushed before its first write, so
+            // initialization is forced here. Throws NullReferenceException once Dispose has
+            // cleared m_sender.
+            InitializeListenerIfNeeded();
             m_sender.Flush();
         }
 

@@ -616,7 +616,10 @@ namespace Obrotro.Diagnostics.Tracing
                 EnabledAttribute, // from base
                 EnvironmentAttribute,
                 TokenAttribute,
-                HttpEventCollectorUriAttribute
+                HttpEventCollectorUriAttribute,
+                ThreadPriorityAttribute,
+                FlushOnShutdownAttribute,
+                DisposeSenderAttribute
             };
         }
 

@@ -296,6 +296,7 @@ namespace Obrotro.Diagnostics.Tracing
         private readonly Uri m_httpEventCollectorUri;
         private BacklogReader m_backlogReader;
         private int m_refCount = 1;
+        private string m_instanceKey;
         private CancellationTokenSource m_cancellationTokenSource = new CancellationTokenSource();
         private readonly ConcurrentQueue<IEventTrace> m_queue = new ConcurrentQueue<IEventTrace>();
         private Thread m_thread;
@@ -732,6 +733,7 @@ namespace Obrotro.Diagnostics.Tracing
                 else
                 {
                     instance = new GrafanaLokiSender(environment, geo, product, component, tenantId, token, httpEventCollectorUri, traceModule);
+                    instance.m_instanceKey = key;
                     // The registry holds only a weak reference; the running worker thread keeps
                     // the instance reachable.
                     s_instances.Add(key, new WeakReference(instance, true));  // trackResurrection = true
@@ -778,6 +780,7 @@ namespace Obrotro.Diagnostics.Tracing
                 else
                 {
                     instance = new GrafanaLokiSender(environment, geo, product, component, outputFile, isWorkspaceCloud, traceModule);
+                    instance.m_instanceKey = key;
                     s_instances.Add(key, new WeakReference(instance, true));  // trackResurrection = true
                 }
 
@@ -1035,6 +1038,8 @@ namespace Obrotro.Diagnostics.Tracing
                     backLogExt = ".log";
 
                 var outputDir = Path.GetDirectoryName(m_outputFile);
+                if (string.IsNullOrEmpty(outputDir))
+                    outputDir = ".";
                 Directory.CreateDirectory(outputDir);
 
                 var currentFilePath = outputDir + "\\current_" + backlogName + backLogExt;
@@ -1840,10 +1845,10 @@ namespace Obrotro.Diagnostics.Tracing
                                         }
                                     }
                                 }
-                                catch (TaskCanceledException)
+                                catch (TaskCanceledException) when (m_cancellationTokenSource == null || m_cancellationTokenSource.IsCancellationRequested)
                                 {
-                                    // A post timeout ends this pass. The batch stays buffered and
-                                    // no backoff is started.
+                                    // Cancellation ends this pass. A post timeout is handled
+                                    // below as a failed post and enters backoff.
                                     break;
                                 }
                                 catch (Exception se)
@@ -2236,9 +2241,13 @@ namespace Obrotro.Diagnostics.Tracing
                     // the instance being torn down.
                     lock (s_instances)
                     {
-                        var key = m_outputFile != null ? m_environment + ":" + m_outputFile : m_environment + ":" + m_httpEventCollectorUri?.ToString();
-                        s_instances.Remove(key);
-                        Dispose(true);
+                        // A GetInstance call that revived the instance meanwhile keeps it alive.
+                        if (Volatile.Read(ref m_refCount) == 0)
+                        {
+                            var key = m_instanceKey;
+                            s_instances.Remove(key);
+                            Dispose(true);
+                        }
                     }
                 }
                 finally

@@ -59,6 +59,22 @@ namespace Tracing.Tests
         }
 
         [Fact]
+        public void NamedListener_InitializesOnFirstWrite_AndWritesEmptyTraceData()
+        {
+            var listener = new LogFileProvider(NewModule("Lst"));
+            listener.WriteLine("hello listener");
+            listener.TraceData(null, "src", TraceEventType.Warning, 7);
+            listener.Flush();
+            string path = listener.FilePathName;
+            Assert.NotNull(path);
+            string text = File.ReadAllText(path);
+            listener.Dispose();
+            File.Delete(path);
+            Assert.Contains("hello listener", text);
+            Assert.Contains("(7) {}", text);
+        }
+
+        [Fact]
         public void CategoryFilter_DropsCategoriesOutsideTheFilter()
         {
             string module = NewModule("Filter");
@@ -116,6 +132,8 @@ namespace Tracing.Tests
             // A quote in a value comes back as a prime, except under '@' (JSON) keys.
             Assert.Equal("say ′hi′, then go", items[4].Value);
             Assert.Equal("{\"a\":1}", items[5].Value);
+            // The same holds when the quoted value is the very first pair.
+            Assert.Equal("say ′hi′", new TC { { "Text", "say \"hi\"" } }.ToMetadataList()[0].Value);
             Assert.Throws<ArgumentException>(() => tc.Add("Text", "again"));
 
             string rest = tc.Parse(out string method, out string file, out string line);

@@ -122,6 +122,8 @@ public class PolicyBlobTests
         var ou = Filter(FilterType.OU, "OU=Sales,DC=corp,DC=local", allowed: false);
         var kind = Filter(FilterType.DesktopKind, "sharedapp");
 
+        ou.Comment = "Sales only";
+        ou.EncodeData();
         var ouBack = new FilterDetail { FilterType = ou.FilterType, Base64Data = ou.Base64Data };
         ouBack.DecodeData();
         var kindBack = new FilterDetail { FilterType = kind.FilterType, Base64Data = kind.Base64Data };
@@ -129,6 +131,14 @@ public class PolicyBlobTests
 
         Assert.Equal(("OU=Sales,DC=corp,DC=local", false, true), (ouBack.FilterData, ouBack.IsAllowed, ouBack.IsEnabled));
         Assert.Equal("SharedApp", kindBack.FilterData);
+        Assert.Equal("Sales only", ouBack.Comment);
+
+        // A desktop group filter given a new group tests that group, not the first one.
+        var group = Filter(FilterType.DesktopGroup, $"{{\"Server\":\"ddc\",\"Uuid\":\"{Guid.NewGuid()}\"}}");
+        var uuid = Guid.NewGuid();
+        group.FilterData = $"{{\"Server\":\"ddc\",\"Uuid\":\"{uuid}\"}}";
+        group.EncodeData();
+        Assert.Contains(uuid.ToString("D"), group.ExpressionStatement().Value);
         Assert.Throws<ArgumentNullException>(() => new FilterDetail { FilterType = "OU" }.DecodeData());
     }
 

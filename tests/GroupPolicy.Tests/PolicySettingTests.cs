@@ -1,12 +1,15 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Obrotro.GroupPolicy.GpfxObjects;
+using Obrotro.GroupPolicy.GpfxObjects.Definitions;
 using Obrotro.GroupPolicy.GpfxObjects.Printing;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
 using Obrotro.GroupPolicy.GpfxObjects.UserExperience;
 using Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 using Xunit;
 using PaperSize = Obrotro.GroupPolicy.Contracts.PrinterPaperSize;
+using PrintDuplex = Obrotro.GroupPolicy.GpfxObjects.Contracts.PrintDuplex;
 using StateDefault = Obrotro.GroupPolicy.GpfxObjects.UserExperience.StateDefault;
 
 namespace GroupPolicy.Tests;
@@ -80,6 +83,10 @@ public class PolicySettingTests
 
         var back = new PrinterInfo(printer.Serialized);
         Assert.Equal((@"\\srv\LaserJet", PaperSize.A4, 2, "HP", "Floor 2"), (back.Path, back.Settings.PaperSize, back.Settings.CopyCount, back.Model, back.Location));
+        // The contract form keeps the duplex override, so the settings read back from it still print duplex.
+        printer.Settings.Duplex = PrintDuplex.Vertical;
+        var fromContract = new PrinterSettings(new Obrotro.GroupPolicy.GpfxObjects.Contracts.PrinterSettings(printer.Settings));
+        Assert.Equal((true, PrintDuplex.Vertical), (fromContract.OverrideDuplex, fromContract.Duplex));
 
         var plotter = new PrinterInfo(@"\\srv\Plotter", "", "");
         plotter.Settings.PaperSize = PaperSize.Custom;
@@ -103,6 +110,11 @@ public class PolicySettingTests
     {
         Assert.Equal("[\"http://a\",\"http://b\"]", VDAURLs.RegistryToJson("http://a;http://b"));
         Assert.Equal("http://a;http://b", VDAURLs.JsonToRegistry("[\"http://a\",\"http://b\"]"));
+        // A list setting given as JSON keeps one entry per item.
+        var list = SettingDefinition.GetSetting("URLRedirectionWhiteList").CreateInstance(CultureInfo.InvariantCulture, "[\"http://a\",\"http://b\"]");
+        Assert.Equal("[\"http://a\",\"http://b\"]", list.CurrentValue.GetValue());
+        var flash = SettingDefinition.GetSetting("FlashUrlCompatibilityList").CreateInstance(CultureInfo.InvariantCulture, "[{\"RenderAction\":\"Block\",\"UrlPattern\":\"a.com\"}]");
+        Assert.StartsWith("[{\"RenderAction\":\"Block\",\"UrlPattern\":\"a.com\"", flash.CurrentValue.GetValue());
     }
 
     [Fact]

@@ -105,9 +105,9 @@ namespace Obrotro.GroupPolicy.Contracts
             [DataMember]
             public string     Gateway { get; set; }
             /// <summary>
-            /// Not marked DataMember, so Condition is never serialized and is lost across the
-            /// service boundary.
+            /// Marked DataMember, so Condition is serialized and kept across the service boundary.
             /// </summary>
+            [DataMember]
             public string     Condition { get; set; }
         }
 

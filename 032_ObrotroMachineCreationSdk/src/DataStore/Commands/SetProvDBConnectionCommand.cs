@@ -59,13 +59,14 @@ namespace Obrotro.MachineCreation.Sdk.DataStore.Commands
 
         /// <summary>
         /// Tries the current contract first without terminating, then the V1 contract; returns true
-        /// only when the V1 client was created.
+        /// when either connection was made.
         /// </summary>
         protected override bool OpenConnection(bool terminateOnFailure)
         {
             // False is passed so a failed current-contract attempt does not end the cmdlet before
             // the V1 fallback is tried.
-            if (!base.OpenConnection(false))
+            bool opened = base.OpenConnection(false);
+            if (!opened)
             {
                 try
                 {
@@ -89,9 +90,8 @@ namespace Obrotro.MachineCreation.Sdk.DataStore.Commands
                     HandleConnectionException(e);
                 }
             }
-            // Success is judged by the V1 client alone, so a working current connection also ends
-            // here with the V1 client still unset.
-            return this.clientV1 != null;
+            // True when the current connection opened or the V1 client was created.
+            return opened || this.clientV1 != null;
         }
     }
 }

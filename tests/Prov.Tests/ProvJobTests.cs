@@ -248,6 +248,8 @@ namespace Prov.Tests
             Assert.IsType<Guid>(id);
             Assert.Equal(new object[] { "NewSnapshot", true }, ps.Run($"$t = Get-ProvTask -TaskId {id}; $t.Type.ToString(); $t.WasSuccess").Select(o => o.BaseObject));
             Assert.Contains(id, ps.Run("Get-ProvTask -Type NewSnapshot | % TaskId").Select(o => o.BaseObject));
+            // A serialized DateTimeOffset carries the UTC clock and the offset; the instant is the UTC one.
+            Assert.Equal(new DateTime(2024, 1, 1, 12, 0, 0), One("([Obrotro.MachineCreation.Sdk.DateTimeOffset]@{ DateTime = [datetime]::new(2024, 1, 1, 12, 0, 0, [DateTimeKind]::Utc); OffsetMinutes = 60 }).ToUniversalTime()"));
             ps.Run($"Set-ProvTaskMetadata -TaskId {id} -Name note -Value hello");
             Assert.Equal("hello", One($"(Get-ProvTask -TaskId {id}).Metadata | ? Property -eq note | % Value"));
             ps.Run($"Remove-ProvTaskMetadata -TaskId {id} -Name note; Stop-ProvTask -TaskId {id}; Switch-ProvTask -Host ddc2.lab; Remove-ProvTask -TaskId {id}");

@@ -91,6 +91,10 @@ namespace DocumentStore.Tests
 
             await _client.UpsertDocumentAsync("l/child", 2);
             Assert.Equal(2, (int)(await _client.GetDocumentAsync("t/child")).Values);
+            await _client.PatchDocumentAsync("l", new DocumentPatchParams { Operations = "[{\"op\":\"replace\",\"path\":\"/X\",\"value\":3}]" });
+            Assert.Equal(3, (int)(await _client.GetDocumentAsync("l")).Values["X"]);
+            await _client.DeleteDocumentAsync("l/child", false);
+            Assert.Equal(404, await StatusOf(() => _client.GetDocumentAsync("t/child")));
 
             await _client.SetDocumentSymbolicLinkAsync("m", "t");
             Assert.Equal(new[] { "l", "m" }, await _client.GetDocumentSymbolicLinksAsync("t"));

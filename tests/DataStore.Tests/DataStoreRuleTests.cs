@@ -83,6 +83,10 @@ namespace DataStore.Tests
             var settings = _client.GetCwcSettings();
             Assert.Equal("https://acme.ticketing.example", settings["TicketingUri"]);
             Assert.Equal("AD", settings["IdentityProvider"]);
+
+            Hkmv.Set<JToken>("controlplanes/cp1/customers/acme/identity", new { IdentityProvider = "AD", Tenant = "acme-eu" });
+            Assert.Equal("acme-eu", _client.GetCwcSettings()["Tenant"]);
+            Assert.Null(new DataStoreClient(_standIn.BaseUri, "cp-none", _standIn.Profile()).GetServiceBusConnectionString());
         }
 
         [Fact]

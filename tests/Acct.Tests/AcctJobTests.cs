@@ -87,6 +87,11 @@ namespace Acct.Tests
             Assert.Single(ps.Run($"Get-AcctADAccount -IdentityPoolName {name}"));
             ps.Run($"Update-AcctADAccount -IdentityPoolName {name}");
             Assert.Equal("Available", ps.Run($"(Get-AcctADAccount -IdentityPoolName {name}).State").Single().ToString());
+
+            // Accounts of two pools piped together are each removed from their own pool.
+            ps.Run($"New-AcctIdentityPool -IdentityPoolName {name}b -NamingScheme 'BC-###' -NamingSchemeType Numeric -StartCount 1 -Domain corp.example.com -ServiceAccountUid {account}; New-AcctADAccount -IdentityPoolName {name}b -Count 1 -UseServiceAccount");
+            ps.Run($"@(Get-AcctADAccount -IdentityPoolName {name}) + @(Get-AcctADAccount -IdentityPoolName {name}b) | Remove-AcctADAccount");
+            Assert.Empty(ps.Run($"Get-AcctADAccount -IdentityPoolName {name}; Get-AcctADAccount -IdentityPoolName {name}b"));
         }
 
         [Fact]
@@ -99,6 +104,11 @@ namespace Acct.Tests
 
             Assert.Equal(1, ps.Run($"(Add-AcctADAccount -IdentityPoolName {name} -ADAccountName 'corp\\{name}-1' -UseServiceAccount).SuccessfulAccountsCount").Single().BaseObject);
             Assert.Equal(1, ps.Run($"(Repair-AcctADAccount -ADAccountName 'corp\\{name}-1' -UseServiceAccount).SuccessfulAccountsCount").Single().BaseObject);
+
+            // The caller's own secure password is still usable after Add and Repair.
+            Assert.Equal(2, ps.Run($"$pw = ConvertTo-SecureString 'pw' -AsPlainText -Force; $null = Remove-AcctADAccount -IdentityPoolName {name} -ADAccountName {name}-1; " +
+                $"$null = Add-AcctADAccount -IdentityPoolName {name} -ADAccountName 'corp\\{name}-1' -UseServiceAccount -SecurePassword $pw; " +
+                $"$null = Repair-AcctADAccount -ADAccountName 'corp\\{name}-1' -UseServiceAccount -SecurePassword $pw; $pw.Length").Single().BaseObject);
         }
 
         [Fact]

@@ -86,6 +86,11 @@ namespace AppLib.Tests
             ps.Run($"Remove-AppLibAppVPackage -Uid {package.Properties["Uid"].Value}");
             Assert.Empty(ps.Run($"Get-AppLibAppVPackage -Name {name}"));
             Assert.Empty(ps.Run($"Get-AppLibAppVApplication -AppVPackageUid {package.Properties["Uid"].Value}"));
+
+            // A plain package uid piped in removes that package.
+            var piped = Name("pipe");
+            ps.Run($"{Import(piped)} | Remove-AppLibAppVPackage");
+            Assert.Empty(ps.Run($"Get-AppLibAppVPackage -Name {piped}"));
         }
 
         [Fact]

@@ -83,6 +83,12 @@ namespace Cws.Tests
         }
 
         [Fact]
+        public void UniversalClaimsUser_WithCompatibilityIsValidated()
+        {
+            Assert.Empty(Validate(new UniversalClaimsUserResultModel { AccountName = "ann", Compatibility = new CompatibilityModel { IsCompatible = true } }));
+        }
+
+        [Fact]
         public void EmailAddress_OptionalUnlessRequired()
         {
             Assert.True(new CustomEmailAddressAttribute().IsValid(null));

@@ -114,6 +114,9 @@ namespace Config.Tests
         public void Group_GetsMetadataAndIsRemovedWithItsInstances()
         {
             var group = host.Run(Register("Grouped", "Acct", "http://ddc8.example/Acct/v2") + " | % ServiceGroupUid").Single().BaseObject;
+            var piped = host.Run($"'http://ddc10.example/Acct/v2', 'http://ddc11.example/Acct/v2' | % {{ [pscustomobject]@{{ ServiceGroupUid = '{group}'; ServiceGroupName = 'Grouped'; " +
+                "ServiceType = 'Acct'; Address = $_; Binding = 'wcf_HTTP_kerb'; Version = 2; ServiceAccountSid = 'S-1-5-21-7'; InterfaceType = 'SDK' } } | Register-ConfigServiceInstance | % Address");
+            Assert.Equal(new object[] { "http://ddc10.example/Acct/v2", "http://ddc11.example/Acct/v2" }, piped.Select(a => a.BaseObject));
             host.Run($"Add-ConfigServiceGroupMetadata -ServiceGroupUid {group} -Name tier -Value gold; Set-ConfigServiceGroupMetadata -ServiceGroupUid {group} -Name tier -Value silver");
             Assert.Equal("silver", host.Run($"(Get-ConfigServiceGroupMetadata -ServiceGroupUid {group} -Name tier)['tier']").Single().BaseObject);
             host.Run($"Remove-ConfigServiceGroupMetadata -ServiceGroupUid {group} -Name tier; Remove-ConfigServiceGroup -ServiceGroupUid {group}");

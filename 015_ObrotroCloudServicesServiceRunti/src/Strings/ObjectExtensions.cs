@@ -260,9 +260,9 @@ namespace Obrotro.CloudServices.ServiceRuntime.Strings
                             continue;
                         }
 
-                        Type type = property.PropertyType;
+                        Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
 
-                        if (type == typeof(string) || type == typeof(Uri) || type == typeof(DateTime) || type.IsEnum || type.IsPrimitive)
+                        if (type == typeof(string) || type == typeof(Uri) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(Guid) || type.IsEnum || type.IsPrimitive)
                         {
                             if (!string.Equals(value1.ToString(), value2.ToString(), StringComparison.OrdinalIgnoreCase))
                             {

@@ -87,6 +87,11 @@ namespace CloudClients.Tests
             Assert.Equal("User: ann", new { User = "ann", Password = "p", ServiceKey = "k" }.AsSafeString());
             Assert.Equal("<scrubbed>", "access_token=abc".AsSafeString());
             Assert.False(Scrubber.IsSecret("DisplayName"));
+
+            // Objects that differ only in a nullable number are different.
+            Assert.False(ObjectExtensions.ComparePublicProperties(new { Count = (int?)1 }, new { Count = (int?)2 }, out var differs));
+            Assert.Equal("Count", differs);
+            Assert.Equal(new[] { "Count" }, ObjectExtensions.FindDifferences(new { Count = (int?)1 }, new { Count = (int?)2 }));
         }
     }
 }

@@ -167,15 +167,15 @@ namespace Obrotro.DelegatedAdmin.DataModel
         {
             var copy = (Role)MemberwiseClone();
             // Unlike ExclusiveAccessPermissions below, Permissions is cloned without a null check,
-            // so DeepCopy throws if Permissions is null. The same holds for MetadataMap here and
-            // in every other DeepCopy except Scope's, and for Operations in Permission.
+            // so DeepCopy throws if Permissions is null. The same holds for Operations in
+            // Permission. A null MetadataMap stays null in every DeepCopy.
             copy.Permissions = (string[])Permissions.Clone();
             // ExclusiveAccessPermissions is only read when ExclusiveAccessPermissions is switched
             // on, so it may be null. The copy then gets an empty array rather than null, which
             // means copy and original can differ in that respect.
             copy.ExclusiveAccessPermissions = ExclusiveAccessPermissions == null
                 ? Array.Empty<String>() : (string[])ExclusiveAccessPermissions.Clone();
-            copy.MetadataMap = new Dictionary<String, String>(MetadataMap);
+            copy.MetadataMap = MetadataMap == null ? null : new Dictionary<String, String>(MetadataMap);
 
             return copy;
         }
@@ -246,7 +246,7 @@ namespace Obrotro.DelegatedAdmin.DataModel
         {
             var copy = (Permission)MemberwiseClone();
             copy.Operations = (string[])Operations.Clone();
-            copy.MetadataMap = new Dictionary<String, String>(MetadataMap);
+            copy.MetadataMap = MetadataMap == null ? null : new Dictionary<String, String>(MetadataMap);
 
             return copy;
         }
@@ -285,7 +285,7 @@ namespace Obrotro.DelegatedAdmin.DataModel
         public PermissionGroup DeepCopy()
         {
             var copy = (PermissionGroup)MemberwiseClone();
-            copy.MetadataMap = new Dictionary<String, String>(MetadataMap);
+            copy.MetadataMap = MetadataMap == null ? null : new Dictionary<String, String>(MetadataMap);
 
             return copy;
         }

@@ -31,8 +31,9 @@ namespace MonXd.Tests
         [Fact]
         public void Policy_GetsConditionTargetAndEmailAndIsRemovedSoftly()
         {
-            var uid = host.Run("(New-MonitorNotificationPolicy -Name Sessions -Enabled $true).Uid").Single().BaseObject;
-            host.Run($"Add-MonitorNotificationPolicyCondition -Uid {uid} -ConditionType SessionsConcurrentCount -AlertThreshold 10 -AlarmThreshold 20");
+            var uid = host.Run("(New-MonitorNotificationPolicy -Name Sessions -Enabled $true -IsSnmpEnabled $true).Uid").Single().BaseObject;
+            host.Run($"Add-MonitorNotificationPolicyCondition -Uid {uid} -ConditionType SessionsConcurrentCount -AlertThreshold 10 -AlarmThreshold 20 -SearchWindow 00:15:00 -AlertSampleCount 3");
+            Assert.Equal("00:15:00 3", host.Run($"(Get-MonitorNotificationPolicy -Uid {uid}).Conditions[0] | % {{ \"$($_.SearchWindow) $($_.AlertSampleCount)\" }}").Single().ToString());
             Assert.Null(host.Run($"(Get-MonitorNotificationPolicy -Uid {uid}).EmailAddresses").Single());
             host.Run($"Add-MonitorNotificationPolicyTargets -Uid {uid} -TargetKind User -TargetIds S-1-5-21-1-2-3-500");
             host.Run($"Add-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test -EmailCultureName en-US");
@@ -44,12 +45,16 @@ namespace MonXd.Tests
 
             host.Run($"Set-MonitorNotificationPolicy -Uid {uid} -Description changed -Enabled $false");
             Assert.False((bool)host.Run("(Get-MonitorNotificationPolicy -Name Sessions).Enabled").Single().BaseObject);
+            Assert.True((bool)host.Run("(Get-MonitorNotificationPolicy -Name Sessions).IsSnmpEnabled").Single().BaseObject);
             host.Run($"Remove-MonitorNotificationPolicyTargets -Uid {uid} -TargetIds S-1-5-21-1-2-3-500; Remove-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test");
             host.Run($"Remove-MonitorNotificationPolicyConditions -Uid {uid} -Conditions SessionsConcurrentCount");
             Assert.Null(host.Run($"(Get-MonitorNotificationPolicy -Uid {uid}).Conditions").Single());
 
             host.Run($"Remove-MonitorNotificationPolicy -Uid {uid}");
             Assert.Empty(host.Run($"Get-MonitorNotificationPolicy -Uid {uid}"));
+
+            host.Run("New-MonitorNotificationPolicy -Name Piped -Enabled $true | Add-MonitorNotificationPolicyCondition -ConditionType CpuUsage -AlertThreshold 70 -AlarmThreshold 90");
+            Assert.Equal("CpuUsage", host.Run("(Get-MonitorNotificationPolicy -Name Piped).Conditions[0].ConditionType").Single().ToString());
         }
 
         [Fact]

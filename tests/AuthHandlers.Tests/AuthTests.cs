@@ -48,6 +48,8 @@ namespace AuthHandlers.Tests
             request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));
             request.Headers.TryAddWithoutValidation("Authorization", StandIn.Sign(StandIn.Caller, _standIn.OtherKey, HttpMethod.Get, Url("whoami")));
             Assert.Equal(HttpStatusCode.Unauthorized, (await http.SendAsync(request)).StatusCode);
+            // No Authorization header: the anonymous principal is not authenticated, so it is refused.
+            Assert.Equal(HttpStatusCode.Forbidden, (await http.GetAsync(Url("whoami"))).StatusCode);
 
             // The HMAC form of the WCF clients (127), a header value the HTTP transport accepts.
             request = new HttpRequestMessage(HttpMethod.Get, Url("whoami"));

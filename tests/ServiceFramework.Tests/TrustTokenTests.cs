@@ -16,11 +16,12 @@ public class TrustTokenTests
     {
         using var key = RSA.Create(2048);
         var handler = FmaTokenHandler.FromSigningKey(key);
-        var token = handler.CreateToken(new Dictionary<string, object> { ["sub"] = "alice" }, TimeSpan.FromMinutes(5));
+        var token = handler.CreateToken(new Dictionary<string, object> { ["sub"] = "alice", ["amr"] = new[] { "pwd", "mfa" } }, TimeSpan.FromMinutes(5));
 
         Assert.Equal(3, token.Split('.').Length);
         Assert.True(handler.TryValidateToken(token, out var claims));
         Assert.Equal("alice", claims["sub"]);
+        Assert.Equal("pwd,mfa", claims["amr"]);
     }
 
     [Fact]

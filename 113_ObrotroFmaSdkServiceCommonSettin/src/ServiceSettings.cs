@@ -768,7 +768,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				using (var key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Obrotro\\Config"))
 				{
 					if (key != null && ushort.TryParse(
-						(string)key.GetValue("HTTP_ROUTER_TLS_PORT", null),
+						key.GetValue("HTTP_ROUTER_TLS_PORT", null) as string,
 						out var _httpRouterHttpsPortValue))
 					{
 						_httpRouterHttpsPort = _httpRouterHttpsPortValue;

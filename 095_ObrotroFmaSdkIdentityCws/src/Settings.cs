@@ -155,16 +155,14 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             get => _virtualSiteId;
             internal set
             {
-                // A null value throws here, before any assignment, so callers must pass a non-null
-                // id.
-                if (!value.Equals(_virtualSiteId, StringComparison.OrdinalIgnoreCase))
+                // A null value, or a value that is not a GUID, is ignored and the current values
+                // stay.
+                if (value != null && !value.Equals(_virtualSiteId, StringComparison.OrdinalIgnoreCase) && Guid.TryParse(value, out Guid parsedGuid))
                 {
                     _virtualSiteId = value;
                     // The string and its parsed Guid are kept together so feature lookups can use
-                    // the Guid without parsing it again. A value that isn't a Guid throws
-                    // FormatException after _virtualSiteId has already been assigned but before
-                    // HasChanged is set.
-                    _virtualSiteIdGuid = Guid.Parse(value);
+                    // the Guid without parsing it again.
+                    _virtualSiteIdGuid = parsedGuid;
                     HasChanged = true;
                 }
             }

@@ -171,8 +171,8 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                     catch (Exception ex)
                     {
                         this.log.TraceErr("InterServiceManagerCloudTrust.PopulateCacheIfRequired RefreshCache failed: {0}", ex);
-                        // The refresh that failed set the flag to 1. Without clearing it here,
-                        // every later refresh would return early and the cache would never fill.
+                        // RefreshCache already clears the flag it set when it fails; this is a
+                        // second guard.
                         this.refreshInProgress = 0;
                         // The exception is rethrown so the caller sees that the first population
                         // failed. The next caller takes the lock and tries again.
@@ -863,10 +863,8 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
         {
             // Only one refresh runs at a time: the flag goes from 0 to 1 here, and a caller that
             // finds it already at 1 returns at once without waiting. So a caller can come back
-            // before the cache holds any data. The flag is set back to 0 at the end of this
-            // method. It is also cleared by the exception handlers in OnRefresh and
-            // PopulateCacheIfRequired, because an exception escaping RefreshCacheInternal(null)
-            // would skip that reset.
+            // before the cache holds any data. The flag is set back to 0 when this method ends,
+            // also when an exception escapes RefreshCacheInternal(null).
             if (Interlocked.CompareExchange(ref this.refreshInProgress, 1, 0) == 1)
             {
                 // Another thread is already refreshing the cache, so just exit back to where we came from.
@@ -874,42 +872,47 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
                 return;
             }
             
-            lock (this.cacheLock)
-            {
-                if (this.ccsClient == null)
-                {
-                    this.ccsClient = new WcfClientBase<IConfigurationServiceApi>(
-                        this,
-                        this.ccsServiceFamily,
-                        this.log);
-                }
-            }
-
             try
             {
-                // RefreshCacheInternal is given the CCS client proxy so that zones and edge
-                // servers can be read. Service instances always come from ServiceDiscovery,
-                // whether or not the WCF call works.
-                this.ccsClient.RegisteredCallAndRetry(this.RefreshCacheInternal, nameof(RefreshCacheInternal));
+                lock (this.cacheLock)
+                {
+                    if (this.ccsClient == null)
+                    {
+                        this.ccsClient = new WcfClientBase<IConfigurationServiceApi>(
+                            this,
+                            this.ccsServiceFamily,
+                            this.log);
+                    }
+                }
+
+                try
+                {
+                    // RefreshCacheInternal is given the CCS client proxy so that zones and edge
+                    // servers can be read. Service instances always come from ServiceDiscovery,
+                    // whether or not the WCF call works.
+                    this.ccsClient.RegisteredCallAndRetry(this.RefreshCacheInternal, nameof(RefreshCacheInternal));
+                }
+                catch (Exception ex)
+                {
+                    this.log.TraceMsg("InterServiceManagerCloudTrust.RefreshCache failed using WCF, throws exception {0}; Try refreshing the cache using other ServiceRegistry discovery", ex.Message);
+
+                    // There could be issue with the client, but we may never need it if the other discovery layers works; call it anyway
+                    this.RefreshCacheInternal(null);
+                }
+
+                // After the first refresh, we can access all other fields without needing to use a lock.
+                if (!this.firstRefreshDone && this.firstServiceDiscoveryDone)
+                {
+                    this.firstRefreshDone = true;
+                    this.log.TraceMsg("InterServiceManagerCloudTrust.RefreshCache first refresh done");
+                }
             }
-            catch (Exception ex)
+            finally
             {
-                this.log.TraceMsg("InterServiceManagerCloudTrust.RefreshCache failed using WCF, throws exception {0}; Try refreshing the cache using other ServiceRegistry discovery", ex.Message);
-
-                // There could be issue with the client, but we may never need it if the other discovery layers works; call it anyway
-                this.RefreshCacheInternal(null);
+                // CompareExchange from 1 to 0 leaves the flag alone if Terminate has already set it to
+                // 0.
+                Interlocked.CompareExchange(ref this.refreshInProgress, 0, 1);
             }
-
-            // After the first refresh, we can access all other fields without needing to use a lock.
-            if (!this.firstRefreshDone && this.firstServiceDiscoveryDone)
-            {
-                this.firstRefreshDone = true;
-                this.log.TraceMsg("InterServiceManagerCloudTrust.RefreshCache first refresh done");
-            }
-
-            // CompareExchange from 1 to 0 leaves the flag alone if Terminate has already set it to
-            // 0.
-            Interlocked.CompareExchange(ref this.refreshInProgress, 0, 1);
         }
 #pragma warning restore CA1031
 

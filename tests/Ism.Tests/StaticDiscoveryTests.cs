@@ -48,6 +48,16 @@ namespace Ism.Tests
             var legacy = instances["http://ddc1.corp.local/Obrotro/ConfigurationService"];
             Assert.Equal(("Config", "", "SDK", 1), (legacy.ServiceType, legacy.Binding, legacy.InterfaceType, legacy.Version));
             Assert.Equal(("Hyp", 0), (instances["http://ddc1.corp.local/Obrotro/Host"].ServiceType, instances["http://ddc1.corp.local/Obrotro/Host"].Version));
+
+            // A host whose name holds another host's name keeps its own SID; a host starting with v is unversioned.
+            var near = ServiceEndpoints.GetServiceInstancesFromConfigFile(IsmEnvironment.WriteEndpointsFile(@"
+    <endpoint address=""http://ddc10.corp.local/Obrotro/Host/v1"" binding=""wsHttpBinding"" bindingConfiguration=""HttpBinding"" name=""a"" contract=""Obrotro.Host.Logic.IHostApi"" />
+    <endpoint address=""http://vdc1.corp.local/Obrotro/Host"" binding=""wsHttpBinding"" bindingConfiguration=""HttpBinding"" name=""b"" contract=""Obrotro.Host.Logic.IHostApi"" />", @"
+    <host name=""ddc1"" serviceAccountSid=""S-1-5-21-1-2-3-1001"" />
+    <host name=""ddc10"" serviceAccountSid=""S-1-5-21-1-2-3-1010"" />
+    <host name=""vdc1"" serviceAccountSid=""S-1-5-21-1-2-3-1020"" />")).ToDictionary(i => i.Address);
+            Assert.Equal("S-1-5-21-1-2-3-1010", near["http://ddc10.corp.local/Obrotro/Host/v1"].ServiceAccountSid);
+            Assert.Equal(0, near["http://vdc1.corp.local/Obrotro/Host"].Version);
         }
 
         [Fact]

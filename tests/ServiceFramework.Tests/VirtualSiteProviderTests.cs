@@ -15,10 +15,15 @@ public class VirtualSiteProviderTests
         var id = Guid.NewGuid();
         Environment.SetEnvironmentVariable("VIRTUAL_SITE_CFG_T1",
             $"id={id},db_connection=\"Server=127.0.0.1,1433;Database=Site\",svckey=YWJj==,svcname=Broker,customer=acme,instance=i-1");
+        var id2 = Guid.NewGuid();
+        Environment.SetEnvironmentVariable("VIRTUAL_SITE_CFG_T1B",
+            $"id={id2},db_connection=\"Server=127.0.0.1,1433;Database=Site\",svckey=a=b==c=,svcname=Broker,customer=acme,instance=i-1");
         try
         {
             var provider = VirtualSiteProviderFactory.Create("Broker", VirtualSiteProviderType.EnvVar, null);
             var site = provider.VirtualSites().Single(s => s.VirtualSiteId == id);
+            // An '=' inside the service key stays where it was.
+            Assert.Equal("a=b==c=", provider.VirtualSites().Single(s => s.VirtualSiteId == id2).ServiceKey);
 
             Assert.Contains(id.ToString(), provider.VirtualSiteIds("any"));
             Assert.Equal("Server=127.0.0.1,1433;Database=Site", site.SiteDBConnectionString);
@@ -29,6 +34,7 @@ public class VirtualSiteProviderTests
         finally
         {
             Environment.SetEnvironmentVariable("VIRTUAL_SITE_CFG_T1", null);
+            Environment.SetEnvironmentVariable("VIRTUAL_SITE_CFG_T1B", null);
         }
     }
 

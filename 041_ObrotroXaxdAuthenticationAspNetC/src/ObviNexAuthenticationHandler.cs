@@ -138,7 +138,7 @@ namespace Obrotro.Xaxd.Authentication.AspNetCore.ObviNex
 
                 // The returned task is not awaited here, so the finally block disposes
                 // requestMessage only once ValidateSigningAsync has completed.
-                Task<AuthenticateResult>? validation = null;
+                Task<AuthenticateResult> validation = null;
                 try
                 {
                     logger.LogDebug("Validating incoming request {uri}", signedUri);

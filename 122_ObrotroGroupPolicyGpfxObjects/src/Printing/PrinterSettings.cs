@@ -414,6 +414,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
             }
             if (OverridePaperSize || OverrideFormName)
             {
+                var paperSize = PaperSize;
                 if (OverridePaperSize)
                 {
                     result.Append($",paperSize={(int)PaperSize}");
@@ -433,12 +434,12 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
                     if (pair.Value != null)
                     {
                         result.Append($",paperSize={(int)pair.Key}");
-                        PaperSize = pair.Key;
+                        paperSize = pair.Key;
                     }
                 }
                 // When the form name matches the current paper size's name, the name is written in
                 // its predefined spelling; otherwise the text is written as given.
-                if (AllPaperSizes.TryGetValue(PaperSize, out var name) && name.Equals(FormName, StringComparison.CurrentCultureIgnoreCase))
+                if (AllPaperSizes.TryGetValue(paperSize, out var name) && name.Equals(FormName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     result.Append($",formName={name}");
                 }

@@ -82,9 +82,9 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
                 return;
             }
 
-            // Only a List<object> is copied in. Any other enumerable, an array for example, passes
-            // the check above and still clears both lists, leaving the setting empty.
-            var list = value as List<object>;
+            // Any enumerable, an array for example, is copied into a list before both lists are
+            // cleared.
+            var list = ((System.Collections.IEnumerable)value).Cast<object>().ToList();
             Values.Clear();
             Printers.Clear();
 

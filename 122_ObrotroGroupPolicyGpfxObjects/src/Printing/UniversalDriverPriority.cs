@@ -63,9 +63,13 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
         public string Value {
             get
             {
-                // Values is the source of truth. Every read first rewrites the stored Value from
-                // the current Values, so edits made directly to the collection show up here.
-                OnGettingValue();
+                // Values is the source of truth. Once a Value is stored or Values has items, every
+                // read first rewrites the stored Value from the current Values, so edits made
+                // directly to the collection show up here.
+                if (_properties.ContainsKey("Value") || Values.Count > 0)
+                {
+                    OnGettingValue();
+                }
                 if (!_properties.ContainsKey("Value"))
                 {
                     // Must match the "default" entry in ReadMetadata.

@@ -39,7 +39,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Supports
 
 		static byte[] ToBytes(string address)
 		{
-			return IPAddress.Parse(address).GetAddressBytes().SkipWhile(b => b == 0).ToArray();
+			return IPAddress.Parse(address).GetAddressBytes();
 		}
 
         static byte[] MinValue(byte[] address, int mask)

@@ -102,7 +102,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects
 
         private static byte[] ToBytes(string address)
         {
-            return IPAddress.Parse(address).GetAddressBytes().SkipWhile(b => b == 0).ToArray();
+            return IPAddress.Parse(address).GetAddressBytes();
         }
 
         private static byte[] MinValue(byte[] address, int mask)

@@ -14,7 +14,13 @@ namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector
     [DataContract]
     public sealed class ClassId0000
     {
-        private readonly Dictionary<string, object> _properties; 
+        private Dictionary<string, object> _properties; 
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _properties = new Dictionary<string, object>();
+        }
 
         public ClassId0000()
         {

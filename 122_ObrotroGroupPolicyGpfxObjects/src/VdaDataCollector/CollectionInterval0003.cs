@@ -12,9 +12,15 @@ namespace Obrotro.GroupPolicy.GpfxObjects.VdaDataCollector;
 [DataContract]
 public sealed class CollectionInterval0003
 {
-    private readonly Dictionary<string, object> _properties;
+    private Dictionary<string, object> _properties;
 
     public CollectionInterval0003()
+    {
+        _properties = new Dictionary<string, object>();
+    }
+
+    [OnDeserializing]
+    private void OnDeserializing(StreamingContext context)
     {
         _properties = new Dictionary<string, object>();
     }

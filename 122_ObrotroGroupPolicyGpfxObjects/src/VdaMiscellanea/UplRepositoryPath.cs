@@ -46,7 +46,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.VdaMiscellanea
         {
             // This fallback is returned without passing through the setter, so it is not checked
             // by IsUplRepositoryPathValid when it is read.
-            get { if(!_properties.ContainsKey("Value")) return @"\\\\server\share\path"; return (string)_properties["Value"]; }
+            get { if(!_properties.ContainsKey("Value")) return @"\\server\share\path"; return (string)_properties["Value"]; }
             set 
             { 
                 // The check runs before the value is stored. A rejected path leaves the previous

@@ -25,6 +25,7 @@ public sealed class MultiStreamAssignment
       { VirtualChannelIdentifiers.CTXIME.ToString(), "CTXIME " },
       { VirtualChannelIdentifiers.CTXTW.ToString(), "CTXTW  " },
       { VirtualChannelIdentifiers.CTXCDM.ToString(), "CTXCDM " },
+      { VirtualChannelIdentifiers.CTXGDT.ToString(), "CTXGDT " },
       { VirtualChannelIdentifiers.CTXMM.ToString(), "CTXMM  " },
       { VirtualChannelIdentifiers.CTXTWN.ToString(), "CTXTWN " },
       { VirtualChannelIdentifiers.CTXZLC.ToString(), "CTXZLC " },

@@ -26,8 +26,9 @@ namespace PluginUtilities.Contexts
         /// <returns></returns>
         public static T InvokeWithContext<T>(IProvisioningContext provisioningContext, Func<T> func)
         {
-            // This overwrites any outer context, and the finally block clears it to null rather
-            // than restoring it, so nested calls leave the outer call with no context.
+            // This replaces any outer context for the duration of the call, and the finally block
+            // restores it, so nested calls leave the outer call with its own context.
+            var previousContext = LocalContext.Value;
             LocalContext.Value = provisioningContext;
             try
             {
@@ -35,9 +36,9 @@ namespace PluginUtilities.Contexts
             }
             finally
             {
-                // Clearing even on exception stops a pooled thread or later continuation from
+                // Restoring even on exception stops a pooled thread or later continuation from
                 // seeing a stale action.
-                RemoveContext();
+                LocalContext.Value = previousContext;
             }        
         }
 

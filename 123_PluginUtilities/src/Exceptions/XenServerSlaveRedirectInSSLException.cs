@@ -28,6 +28,12 @@ namespace PluginUtilities.Exceptions
         /// <value>The pool master I P address.</value>
         public string PoolMasterIPAddress { get; private set; }
 
+        private XenServerSlaveRedirectInSSLException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            PoolMasterIPAddress = info.GetString("PoolMasterIPAddress");
+        }
+
         /// <summary>
         /// Serialization writes the address under the key "PoolMasterIPAddress" after the base
         /// data, so any deserializing code must read that same key.

@@ -612,7 +612,7 @@ public class FilterDetail
 
     private static byte[] IpAddressToBytes(string address)
     {
-        return IPAddress.Parse(address).GetAddressBytes().SkipWhile(b => b == 0).ToArray();
+        return IPAddress.Parse(address).GetAddressBytes();
     }
 
     private static byte[] IpAddressFloor(byte[] address, int mask)

@@ -145,6 +145,7 @@ public class PolicyBlobTests
     [Theory]
     [InlineData(FilterType.ClientIP, "10.0.0.0/24", true)]
     [InlineData(FilterType.ClientIP, "10.0.0.300", false)]
+    [InlineData(FilterType.ClientIP, "::FFFF:0A00:0/120", true)]
     [InlineData(FilterType.ClientName, "lab 01", false)]
     [InlineData(FilterType.DesktopKind, "Public", false)]
     [InlineData(FilterType.OU, "Sales", false)]

@@ -6,6 +6,7 @@ using Obrotro.GroupPolicy.GpfxObjects.Definitions;
 using Obrotro.GroupPolicy.GpfxObjects.Printing;
 using Obrotro.GroupPolicy.GpfxObjects.Supports;
 using Obrotro.GroupPolicy.GpfxObjects.UserExperience;
+using Obrotro.GroupPolicy.GpfxObjects.VdaMiscellanea;
 using Obrotro.GroupPolicy.GpfxObjects.VirtualChannel;
 using Xunit;
 using PaperSize = Obrotro.GroupPolicy.Contracts.PrinterPaperSize;
@@ -94,6 +95,18 @@ public class PolicySettingTests
         plotter.Settings.Height = 400;
         Assert.StartsWith(@"\\srv\Plotter,paperSize=0,width=300,height=400", plotter.Serialized);
         Assert.Equal((300, 400), (new PrinterInfo(plotter.Serialized).Settings.Width, new PrinterInfo(plotter.Serialized).Settings.Height));
+
+        // A form name alone is written with the paper size it names, and writing it leaves the form name in place.
+        var form = new PrinterInfo(@"\\srv\Forms", "", "");
+        form.Settings.FormName = "a4";
+        Assert.StartsWith(@"\\srv\Forms,paperSize=9,formName=A4", form.Serialized);
+        Assert.Equal((true, "a4"), (form.Settings.OverrideFormName, form.Settings.FormName));
+
+        // Session printers committed as an array are kept in both lists.
+        var session = new SessionPrinters(new System.Collections.ObjectModel.Collection<string>());
+        session.Commit(new[] { printer, plotter });
+        Assert.Equal(new[] { printer.Serialized, plotter.Serialized }, session.Values);
+        Assert.Equal(2, session.Printers.Count);
     }
 
     [Fact]
@@ -115,6 +128,21 @@ public class PolicySettingTests
         Assert.Equal("[\"http://a\",\"http://b\"]", list.CurrentValue.GetValue());
         var flash = SettingDefinition.GetSetting("FlashUrlCompatibilityList").CreateInstance(CultureInfo.InvariantCulture, "[{\"RenderAction\":\"Block\",\"UrlPattern\":\"a.com\"}]");
         Assert.StartsWith("[{\"RenderAction\":\"Block\",\"UrlPattern\":\"a.com\"", flash.CurrentValue.GetValue());
+    }
+
+    [Fact]
+    public void UnsetSettingsReadTheirDeclaredDefaults()
+    {
+        Assert.Equal(UniversalDriverPriority.ReadMetadata()["default"], new UniversalDriverPriority().Value);
+        Assert.Equal(UplRepositoryPath.ReadMetadata()["default"], new UplRepositoryPath().Value);
+    }
+
+    [Fact]
+    public void StreamAssignmentsSaveChannelNamesInTheirPaddedForm()
+    {
+        var assignment = new MultiStreamAssignment();
+        assignment.SaveChange(new[] { "CTXGDT,2", "CTXTW,1" });
+        Assert.Equal("CTXGDT ,2;CTXTW  ,1;", assignment.Value);
     }
 
     [Fact]

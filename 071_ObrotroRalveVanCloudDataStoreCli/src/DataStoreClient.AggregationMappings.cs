@@ -14,13 +14,13 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             var controlPlaneId = await GetControlPlaneIdAsync(customerId).ConfigureAwait(false);
             var uri = $"controlplanes/{controlPlaneId}/customers/{customerId}/licensing";
 
-            var aKVPairs = await HkmvClient.GetAsync(uri).ConfigureAwait(false);
+            var keyValuePairs = await HkmvClient.GetAsync(uri).ConfigureAwait(false);
 
-            var Dic = aKVPairs?.Values.ToObject<Dictionary<string, string>>();
+            var licensingValues = keyValuePairs?.Values.ToObject<Dictionary<string, string>>();
 
             // Returns null when nothing is stored or the EntitlementType key is absent, rather
             // than throwing.
-            return Dic == null || !Dic.ContainsKey("EntitlementType") ? null : (string)Dic["EntitlementType"];
+            return licensingValues == null || !licensingValues.ContainsKey("EntitlementType") ? null : (string)licensingValues["EntitlementType"];
         }
 
         public async Task<IEnumerable<string>> GetAggregationMappingForCustomerAsync(string hubCustomerId)

@@ -393,15 +393,15 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             };
 
             var patchdata = new PatchValueAndConditionsParams { Values = JToken.FromObject(data), Conditions = null };
-            var u = HkmvClient.PatchAsync($"controlplanes/{GetControlPlaneId(customerId)}/customers/{customerId}/canary", patchdata, MergeArrayHandling.Merge).ConfigureAwait(false).GetAwaiter().GetResult();
+            var canary = HkmvClient.PatchAsync($"controlplanes/{GetControlPlaneId(customerId)}/customers/{customerId}/canary", patchdata, MergeArrayHandling.Merge).ConfigureAwait(false).GetAwaiter().GetResult();
             // A null patch result falls back to a full set, so the option is created when patching
             // yields nothing.
-            if (u is null)
+            if (canary is null)
             {
-                u = HkmvClient.SetAsync($"controlplanes/{GetControlPlaneId(customerId)}/customers/{customerId}/canary", data).ConfigureAwait(false).GetAwaiter().GetResult();
+                canary = HkmvClient.SetAsync($"controlplanes/{GetControlPlaneId(customerId)}/customers/{customerId}/canary", data).ConfigureAwait(false).GetAwaiter().GetResult();
             }
             // The result is null when the set also returns nothing.
-            return u?.Values.ToObject<Dictionary<string, string>>();
+            return canary?.Values.ToObject<Dictionary<string, string>>();
         }
 
         /// <summary>
@@ -416,8 +416,8 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // customer id.
             var id = controlPlaneId ?? GetControlPlaneId(customerId);
             var controlPlaneSubPath = $"controlplanes/{id}/customers/{customerId}/canary";
-            var u = HkmvClient.GetAsync(controlPlaneSubPath).ConfigureAwait(false).GetAwaiter().GetResult();
-            return u?.Values.ToObject<Dictionary<string, string>>();
+            var canary = HkmvClient.GetAsync(controlPlaneSubPath).ConfigureAwait(false).GetAwaiter().GetResult();
+            return canary?.Values.ToObject<Dictionary<string, string>>();
         }
 
         #region async
@@ -437,14 +437,14 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             };
 
             var patchdata = new PatchValueAndConditionsParams { Values = JToken.FromObject(data), Conditions = null };
-            var u = await HkmvClient.PatchAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/canary", patchdata, MergeArrayHandling.Merge).ConfigureAwait(false);
-            if (u is null)
+            var canary = await HkmvClient.PatchAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/canary", patchdata, MergeArrayHandling.Merge).ConfigureAwait(false);
+            if (canary is null)
             {
                 // The control plane id is resolved a second time here instead of reusing the value
                 // from the patch call.
-                u = await HkmvClient.SetAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/canary", data).ConfigureAwait(false);
+                canary = await HkmvClient.SetAsync($"controlplanes/{await GetControlPlaneIdAsync(customerId).ConfigureAwait(false)}/customers/{customerId}/canary", data).ConfigureAwait(false);
             }
-            return u?.Values.ToObject<Dictionary<string, string>>();
+            return canary?.Values.ToObject<Dictionary<string, string>>();
         }
 
         #endregion

@@ -59,12 +59,12 @@ public sealed partial class DataStoreClient : IDataStoreClient
     private Dictionary<string, string>? GetControlPlaneValues(string key, int depth)
     {
         var values = new Dictionary<string, string>();
-        var dictionary = HkmvClient.Enumerate<HierarchicalKeyMultiValue>($"controlplanes/{GetControlPlaneId()}/{key}", 100, 0, depth);
+        var node = HkmvClient.Enumerate<HierarchicalKeyMultiValue>($"controlplanes/{GetControlPlaneId()}/{key}", 100, 0, depth);
 
-        if (dictionary is not null)
+        if (node is not null)
         {
             // A node with no values yields null rather than an empty dictionary.
-            values = dictionary.Values?.ToObject<Dictionary<string, string>>();
+            values = node.Values?.ToObject<Dictionary<string, string>>();
         }
 
         return values;
@@ -73,11 +73,11 @@ public sealed partial class DataStoreClient : IDataStoreClient
     private Dictionary<string, dynamic>? GetServiceValues(string service, int depth)
     {
         var values = new Dictionary<string, dynamic>();
-        var dictionary = HkmvClient.Enumerate<HierarchicalKeyMultiValue>($"controlplanes/{GetControlPlaneId()}/services/{service}", 100, 0, depth);
+        var node = HkmvClient.Enumerate<HierarchicalKeyMultiValue>($"controlplanes/{GetControlPlaneId()}/services/{service}", 100, 0, depth);
 
-        if (dictionary is not null)
+        if (node is not null)
         {
-            values = dictionary.Values?.ToObject<Dictionary<string, dynamic>>();
+            values = node.Values?.ToObject<Dictionary<string, dynamic>>();
         }
 
         return values;

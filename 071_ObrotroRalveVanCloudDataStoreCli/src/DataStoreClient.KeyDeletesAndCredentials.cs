@@ -39,16 +39,16 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // PatchAsync yielding null is taken as "key does not exist", and only then is a full
             // SET issued. A patch that fails for another reason and returns null also falls
             // through to SET, which writes data without the conditions.
-            dynamic sm = await HkmvClient.PatchAsync("controlplanes/" + controlplane + "/" + key, requestData, mergeArrayHandling)
+            dynamic result = await HkmvClient.PatchAsync("controlplanes/" + controlplane + "/" + key, requestData, mergeArrayHandling)
                 .ConfigureAwait(false);
 
-            if (sm == null)
+            if (result == null)
             {
-                sm = await HkmvClient.SetAsync("controlplanes/" + controlplane + "/" + key, data).ConfigureAwait(false);
+                result = await HkmvClient.SetAsync("controlplanes/" + controlplane + "/" + key, data).ConfigureAwait(false);
             }
 
             // A missing result or missing Values gives default(T) rather than throwing.
-            return sm?.Values?.ToObject<T>();
+            return result?.Values?.ToObject<T>();
         }
 
         /// <summary>

@@ -35,10 +35,10 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                     // section leaves no key rather than a null entry.
                     if (kv.Result != null && kv.Result.Values != null)
                     {
-                        var ht_result = kv.Result.Values.ToObject<Dictionary<string, object>>();
+                        var values = kv.Result.Values.ToObject<Dictionary<string, object>>();
                         // Keyed by each entry's own Self path; Dictionary.Add throws if two
                         // results report the same Self, so the queried keys must stay distinct.
-                        cpmetadata.Add(kv.Result.Self, ht_result);
+                        cpmetadata.Add(kv.Result.Self, values);
                     }
                 }
             }

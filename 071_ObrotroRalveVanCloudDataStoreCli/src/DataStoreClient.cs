@@ -201,13 +201,13 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                     {
 
                         // collect key-values info
-                        Dictionary<string, object> tmp = (rResult.Values == null) ? new Dictionary<string, object>() : rResult.Values.ToObject<Dictionary<string, object>>();
+                        Dictionary<string, object> values = (rResult.Values == null) ? new Dictionary<string, object>() : rResult.Values.ToObject<Dictionary<string, object>>();
 
                         // collect state info
                         object cStateObj;
                         // Customers without a "state" value are skipped entirely, even in exclude
                         // mode where an unknown state might otherwise count as "not in the list".
-                        if (tmp.TryGetValue("state", out cStateObj))
+                        if (values.TryGetValue("state", out cStateObj))
                         {
                             // State names are compared case-insensitively. In exclude mode, an
                             // empty states list returns every customer that has a state.

@@ -370,8 +370,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 // which is 40 bits of the hash. That always fits in a long, and taking modulo 100
                 // gives a score from 0 to 99. For example, a parsed value of 1234567 % 100 gives
                 // 23.
-                var ht = Convert.ToInt32(long.Parse($"{hashScore.ToString().Substring(startIndex, 10)}", System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture) % 100);
-                return ht;
+                return Convert.ToInt32(long.Parse($"{hashScore.ToString().Substring(startIndex, 10)}", System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture) % 100);
             }
         }
 

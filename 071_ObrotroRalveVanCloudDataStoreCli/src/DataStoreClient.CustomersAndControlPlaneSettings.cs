@@ -61,8 +61,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             var cp = await GetControlPlaneIdAsync(customerId).ConfigureAwait(false);
             // The customer document is looked up under the control plane that owns the customer,
             // so the control plane lookup has to finish before this read can build its path.
-            HierarchicalKeyMultiValue customers = await hkmv.GetAsync<HierarchicalKeyMultiValue>($"controlplanes/{cp}/customers/{customerId}").ConfigureAwait(false);
-            return customers;
+            return await hkmv.GetAsync<HierarchicalKeyMultiValue>($"controlplanes/{cp}/customers/{customerId}").ConfigureAwait(false);
         }
 
 

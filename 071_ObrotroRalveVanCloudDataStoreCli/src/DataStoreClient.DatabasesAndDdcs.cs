@@ -106,8 +106,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
                 var dbCred = dbForCust.Children.FirstOrDefault(i => i.Self == "credentials");
                 var userName = dbCred.Values["username"];
                 var password = dbCred.Values["password"];
-                String connectionString = $"Server={serverName};Initial Catalog={dbName};User Id={userName};Password={password}";
-                return connectionString;
+                return $"Server={serverName};Initial Catalog={dbName};User Id={userName};Password={password}";
             }
             return null;
 

@@ -67,9 +67,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             var values = key?.Values;
             // The dictionary indexer throws KeyNotFoundException when the licensing values exist
             // but hold no "Edition" entry; a missing key or missing values yields null instead.
-            var edition = values?.ToObject<Dictionary<string, string>>()["Edition"];
-
-            return edition;
+            return values?.ToObject<Dictionary<string, string>>()["Edition"];
         }
 
         // Gets whether or not the target customer is a partner or IDCS
@@ -254,9 +252,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         public Dictionary<string, Dictionary<string, string>> GetFeatures()
         {
             var edition = GetEdition();
-            var features = GetMergedFeatures(HkmvClient.CustomerId, edition, "*");
-
-            return features;
+            return GetMergedFeatures(HkmvClient.CustomerId, edition, "*");
         }
 
         // Get all features for a customer
@@ -266,9 +262,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             edition ??= GetEdition(customerId);
             // The id is lowercased for the feature lookup, while the edition lookup above uses it
             // as passed.
-            var features = GetMergedFeatures(customerId.ToLowerInvariant(), edition, "*");
-
-            return features;
+            return GetMergedFeatures(customerId.ToLowerInvariant(), edition, "*");
         }
 
         // Get all features for a customer from datastore async
@@ -276,9 +270,7 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
         {
             edition ??= await GetEditionAsync(customerId).ConfigureAwait(false);
             // The id is lowercased here as well; "*" as the feature name requests every feature.
-            var features = await GetMergedFeaturesAsync(customerId.ToLowerInvariant(), edition, feature).ConfigureAwait(false);
-
-            return features;
+            return await GetMergedFeaturesAsync(customerId.ToLowerInvariant(), edition, feature).ConfigureAwait(false);
         }
     }
 }

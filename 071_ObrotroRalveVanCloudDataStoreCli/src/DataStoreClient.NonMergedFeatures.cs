@@ -89,14 +89,12 @@ namespace Obrotro.RalveVan.Cloud.DataStore.Client
             // empty.
             controlPlaneFeatures = CanaryFeatures(bulkQueryParamResponses, cpKey, customerId, status, feature);
 
-            var nonMergedFeatures = new CustomerNonMergedFeatures()
+            return new CustomerNonMergedFeatures()
             {
                 ControlPlaneFeatures = controlPlaneFeatures,
                 EditionFeatures = editionFeatures,
                 CustomerFeatures = customerFeatures,
             };
-
-            return nonMergedFeatures;
         }
     }
 }

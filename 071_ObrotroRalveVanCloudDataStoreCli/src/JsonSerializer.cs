@@ -80,7 +80,6 @@ public sealed class JsonSerializer : ISerializer
         // The writers are disposed by the using statements only after the text has been read from
         // the StringWriter, so the result is complete.
         _serializer.Serialize(jsonWriter, obj);
-        var result = stringWriter.ToString();
-        return result;
+        return stringWriter.ToString();
     }
 }

@@ -113,7 +113,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <summary>
         /// The first IPv4 address of this host, retrieved once.
         /// </summary>
-        private static readonly string clientIPHelper = Dns.GetHostAddresses(Dns.GetHostName())
+        private static readonly string hostIPv4Address = Dns.GetHostAddresses(Dns.GetHostName())
             .FirstOrDefault(addr => addr.AddressFamily == AddressFamily.InterNetwork)?.ToString() ?? string.Empty;
 
         /// <summary>
@@ -827,10 +827,10 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     break;
 
                 case SdkBinding.NetHttp:
-                    var NetHttpBinding = new NetHttpBinding(BasicHttpSecurityMode.Message);
-                    readerQuotas = NetHttpBinding.ReaderQuotas;
-                    NetHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                    binding = NetHttpBinding;
+                    var netHttpBinding = new NetHttpBinding(BasicHttpSecurityMode.Message);
+                    readerQuotas = netHttpBinding.ReaderQuotas;
+                    netHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = netHttpBinding;
                     break;
 
                 case SdkBinding.BasicHttps:
@@ -920,11 +920,11 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     OperationContext.Current.OutgoingMessageHeaders.Add(header);
                 }
 
-                // clientIPHelper is resolved once per closed generic type. When the host has no
+                // hostIPv4Address is resolved once per closed generic type. When the host has no
                 // IPv4 address it is empty and the ClientIP header is left out.
-                if (!string.IsNullOrEmpty(clientIPHelper))
+                if (!string.IsNullOrEmpty(hostIPv4Address))
                 {
-                    var header = MessageHeader.CreateHeader("ClientIP", "http://obrotro.poshsdk.namespace/", clientIPHelper);
+                    var header = MessageHeader.CreateHeader("ClientIP", "http://obrotro.poshsdk.namespace/", hostIPv4Address);
                     OperationContext.Current.OutgoingMessageHeaders.Add(header);
                 }
 
@@ -932,8 +932,8 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 {
                     foreach (var header in customHeaders)
                     {
-                        var caller = MessageHeader.CreateHeader(header.Key, "http://obrotro.poshsdk.namespace/", header.Value);
-                        OperationContext.Current.OutgoingMessageHeaders.Add(caller);
+                        var messageHeader = MessageHeader.CreateHeader(header.Key, "http://obrotro.poshsdk.namespace/", header.Value);
+                        OperationContext.Current.OutgoingMessageHeaders.Add(messageHeader);
                     }
                 }
 
@@ -955,7 +955,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         private void ConfigureChannelFactorySettings(SdkBinding bindingType, ChannelFactory factory, TimeSpan? openTimeout, string virtualSiteId, string target = null)
         {
             // the target path, reported in the user agent
-            string target1 = new Uri(target).PathAndQuery.Trim(new char[] { '/' });
+            string targetPath = new Uri(target).PathAndQuery.Trim(new char[] { '/' });
             
             log.TraceEntryExit("AdminConnection.ConfigureChannelFactorySettings: ConnectionSpec: {0}, BindingType:{1}, Address:{2}, VirtualSiteId: {3}", ((object)connectionSpec).ToString(), bindingType, factory.Endpoint.Address.ToString(), string.IsNullOrEmpty(virtualSiteId) ? "**not-set**" : virtualSiteId);
 
@@ -1004,9 +1004,9 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 // The third raises impersonation from the anonymous level set above.
                 if (connectionSpec.AuthenticationProfile is ObviNexAuthenticationProfile cloudProfileForCredHeader && cloudProfileForCredHeader.ProfileType == ObviNexProfileType.CloudServiceKey)
                 {
-                    // target1 is the URI path without surrounding slashes, e.g.
+                    // targetPath is the URI path without surrounding slashes, e.g.
                     // "Obrotro/SdkRouter/V2" for a routed NetHttps call.
-                    var userAgent = string.Format(CultureInfo.InvariantCulture, "ObrotroRemotePowerShellSDK/{0} {1} ({2}; {3}; {4}) {5}", sdkVersion, Environment.OSVersion, "ServiceKey", hostName, connectorType, target1);
+                    var userAgent = string.Format(CultureInfo.InvariantCulture, "ObrotroRemotePowerShellSDK/{0} {1} ({2}; {3}; {4}) {5}", sdkVersion, Environment.OSVersion, "ServiceKey", hostName, connectorType, targetPath);
                     log.TraceMsg("AdminConnection.ConfigureChannelFactorySettings: AuthMethod: {0}", "ServiceKey");
 
                     var currentCloudAuthEndpointBehaviorForCredHeader = new ObviNexAuthClientEndpointBehavior(cloudProfileForCredHeader, new ILoggerToIFmaLog<ObviNexAuthClientEndpointBehavior>(log));
@@ -1021,7 +1021,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 }
                 else if (!string.IsNullOrEmpty(((IBearerToken)VirtualSiteBearerToken.Instance).Token))
                 {
-                    var userAgent = string.Format(CultureInfo.InvariantCulture, "ObrotroRemotePowerShellSDK/{0} {1} ({2}; {3}; {4}) {5}", sdkVersion, Environment.OSVersion, "BearerToken", hostName, connectorType, target1);
+                    var userAgent = string.Format(CultureInfo.InvariantCulture, "ObrotroRemotePowerShellSDK/{0} {1} ({2}; {3}; {4}) {5}", sdkVersion, Environment.OSVersion, "BearerToken", hostName, connectorType, targetPath);
                     log.TraceMsg("AdminConnection.ConfigureChannelFactorySettings: AuthMethod: {0}", "BearerToken");
                     factory.Endpoint.EndpointBehaviors.Add(new AddUserAgentEndpointBehavior(connectionSpec.Address, userAgent));
                     log.TraceMsg("AdminConnection.ConfigureChannelFactorySettings: Adding user-agent endpoint behavior");
@@ -1041,9 +1041,9 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 // if connecting to a service running on our local interface, route it via localhost for performance..
                 try
                 {
-                    var ip = IPGlobalProperties.GetIPGlobalProperties();
+                    var ipProperties = IPGlobalProperties.GetIPGlobalProperties();
                     // With no domain this yields "host.", which the trim below turns into "host".
-                    var fullhostName = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", ip.HostName, ip.DomainName);
+                    var fullhostName = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", ipProperties.HostName, ipProperties.DomainName);
 
                     // trim off trailing dots if there is no domain
                     fullhostName = fullhostName.TrimEnd(new[] { '.' });
@@ -1051,7 +1051,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     var hostIps = Dns.GetHostAddresses(fullhostName);
                     var epHost = Dns.GetHostAddresses(factory.Endpoint.Address.Uri.Host);
                     if (factory.Endpoint.Address.Uri.Host.Equals(fullhostName, StringComparison.OrdinalIgnoreCase) ||
-                        factory.Endpoint.Address.Uri.Host.Equals(ip.HostName, StringComparison.OrdinalIgnoreCase) ||
+                        factory.Endpoint.Address.Uri.Host.Equals(ipProperties.HostName, StringComparison.OrdinalIgnoreCase) ||
                         IpAddressUtil.DoesAnyIpAddressMatch(hostIps, epHost))
                     {
                         var builder = new UriBuilder(factory.Endpoint.Address.Uri) { Host = "localhost" };

@@ -23,13 +23,13 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         {
             // Both out values are read only after a success check, because on failure they may not
             // hold a meaningful status.
-            var result = this.Proxy.GetServiceStatus(out var status, out Dictionary<string, string> statuses);
+            var result = this.Proxy.GetServiceStatus(out var status, out Dictionary<string, string> errorData);
 
             if (result.IsSuccess)
             {
                 // The status enum is passed as its name, so the output object carries text rather
                 // than a service type.
-                this.WriteObject(new ServiceStatusInfo(status.ToString(), statuses));
+                this.WriteObject(new ServiceStatusInfo(status.ToString(), errorData));
             }
 
             return result;

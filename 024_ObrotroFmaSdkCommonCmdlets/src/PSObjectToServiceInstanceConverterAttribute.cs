@@ -75,13 +75,13 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 var serviceInstances = new List<ServiceInstance>();
                 foreach (var psObject in psObjects)
                 {
-                    var filledPSObjects = psObject.Properties;
+                    var psObjectProperties = psObject.Properties;
                     // Match is tested first because the indexer returns null for a missing
                     // property.
-                    if (properties.All(property => filledPSObjects.Match(property.Key).Count != 0 && filledPSObjects[property.Key].Value.GetType() == property.Value))
+                    if (properties.All(property => psObjectProperties.Match(property.Key).Count != 0 && psObjectProperties[property.Key].Value.GetType() == property.Value))
                     {
-                        var accountPropertyInfo = filledPSObjects[nameof(ServiceInstance.ServiceAccount)];
-                        var accountSidPropertyInfo = filledPSObjects[nameof(ServiceInstance.ServiceAccountSid)];
+                        var accountPropertyInfo = psObjectProperties[nameof(ServiceInstance.ServiceAccount)];
+                        var accountSidPropertyInfo = psObjectProperties[nameof(ServiceInstance.ServiceAccountSid)];
                         // An object with neither account property is skipped, so it never becomes
                         // an instance.
                         if (accountPropertyInfo != null || accountSidPropertyInfo != null)
@@ -89,19 +89,19 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                             var serviceAccount = accountPropertyInfo == null ? string.Empty : accountPropertyInfo.Value?.ToString() ?? string.Empty;
                             var serviceAccountSid = accountSidPropertyInfo == null ? string.Empty : accountSidPropertyInfo.Value?.ToString() ?? string.Empty;
                             var serviceInstanceUid = Guid.Empty;
-                            var serviceInstancePropertyInfo = filledPSObjects[nameof(ServiceInstance.ServiceInstanceUid)];
+                            var serviceInstancePropertyInfo = psObjectProperties[nameof(ServiceInstance.ServiceInstanceUid)];
                             if (serviceInstancePropertyInfo != null)
                             {
-                                var corrolationIdValue = serviceInstancePropertyInfo.Value;
+                                var uidValue = serviceInstancePropertyInfo.Value;
                                 // A Uid that is missing or is not a Guid is left as Guid.Empty
                                 // rather than causing an error.
-                                if (corrolationIdValue is Guid correlationId)
+                                if (uidValue is Guid uid)
                                 {
-                                    serviceInstanceUid = correlationId;
+                                    serviceInstanceUid = uid;
                                 }
                             }
 
-                            var metadataInfo = filledPSObjects[nameof(ServiceInstance.Metadata)];
+                            var metadataInfo = psObjectProperties[nameof(ServiceInstance.Metadata)];
                             var metadata = Array.Empty<Metadata>();
                             if (metadataInfo != null && metadataInfo.Value is Metadata[] metadataArray)
                             {
@@ -110,15 +110,15 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
 
                             serviceInstances.Add(new ServiceInstance
                             {
-                                Address = filledPSObjects[nameof(ServiceInstance.Address)].Value.ToString(),
-                                Binding = filledPSObjects[nameof(ServiceInstance.Binding)].Value.ToString(),
-                                InterfaceType = filledPSObjects[nameof(ServiceInstance.InterfaceType)].Value.ToString(),
+                                Address = psObjectProperties[nameof(ServiceInstance.Address)].Value.ToString(),
+                                Binding = psObjectProperties[nameof(ServiceInstance.Binding)].Value.ToString(),
+                                InterfaceType = psObjectProperties[nameof(ServiceInstance.InterfaceType)].Value.ToString(),
                                 ServiceAccount = serviceAccount,
                                 ServiceAccountSid = serviceAccountSid,
-                                ServiceGroupName = filledPSObjects[nameof(ServiceInstance.ServiceGroupName)].Value.ToString(),
-                                ServiceGroupUid = (Guid)filledPSObjects[nameof(ServiceInstance.ServiceGroupUid)].Value,
-                                ServiceType = filledPSObjects[nameof(ServiceInstance.ServiceType)].Value.ToString(),
-                                Version = (int)filledPSObjects[nameof(ServiceInstance.Version)].Value,
+                                ServiceGroupName = psObjectProperties[nameof(ServiceInstance.ServiceGroupName)].Value.ToString(),
+                                ServiceGroupUid = (Guid)psObjectProperties[nameof(ServiceInstance.ServiceGroupUid)].Value,
+                                ServiceType = psObjectProperties[nameof(ServiceInstance.ServiceType)].Value.ToString(),
+                                Version = (int)psObjectProperties[nameof(ServiceInstance.Version)].Value,
                                 ServiceInstanceUid = serviceInstanceUid,
                                 Metadata = metadata
                             });

@@ -27,11 +27,11 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             if (result == null && inputData.BaseObject is Hashtable hashtable)
             {
                 result = new Dictionary<string, string>();
-                foreach (DictionaryEntry value in hashtable)
+                foreach (DictionaryEntry entry in hashtable)
                 {
                     // A key or value that is not a string makes the cast throw instead of
                     // returning null; duplicate keys take the last value.
-                    result[(string)value.Key] = (string)value.Value;
+                    result[(string)entry.Key] = (string)entry.Value;
                 }
             }
 

@@ -118,10 +118,10 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             var regex = new Regex(@"\{(?<index>\d+)\}", RegexOptions.Compiled | RegexOptions.IgnoreCase);
             // Every {n} placeholder in the format is collected so missing arguments can be
             // counted.
-            var maxIndexes = regex.Matches(format).OfType<Match>().Select(x => x.Groups["index"].ToString()).Select(x => int.Parse(x, CultureInfo.InvariantCulture)).ToList();
+            var placeholderIndexes = regex.Matches(format).OfType<Match>().Select(x => x.Groups["index"].ToString()).Select(x => int.Parse(x, CultureInfo.InvariantCulture)).ToList();
             // Argument counts are taken from the highest index, so a format with {0} and {2} needs
             // 3 items.
-            var expectedParams = maxIndexes.Count == 0 ? 0 : maxIndexes.Max() + 1;
+            var expectedParams = placeholderIndexes.Count == 0 ? 0 : placeholderIndexes.Max() + 1;
             if (items.Count < expectedParams)
             {
                 // Missing arguments are padded with "?" so that string.Format cannot throw on a

@@ -71,7 +71,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         private string traceParent;
         private string traceState;
         private string virtualSiteId;
-        private T bb;
+        private T proxy;
 
         /// <summary>
         /// Process the main logic.
@@ -272,12 +272,12 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             [DebuggerStepThrough]
             get
             {
-                return this.bb;
+                return this.proxy;
             }
 
             private set
             {
-                this.bb = value;
+                this.proxy = value;
             }
         }
 

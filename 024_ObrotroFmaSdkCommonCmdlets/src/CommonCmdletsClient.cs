@@ -56,8 +56,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <inheritdoc/>
         public ReturnRecord RemoveServiceMetadata(Guid[] objectIds, string objectName, Dictionary<string, string> properties, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveServiceMetadata(objectIds, objectName, properties, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveServiceMetadata(objectIds, objectName, properties, loggingId); });
         }
 
         /// <inheritdoc/>
@@ -103,8 +102,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <inheritdoc/>
         public ReturnRecord SetDBCredentials(string login, Byte[] password, string dataStore, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.SetDBCredentials(login, password, dataStore, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.SetDBCredentials(login, password, dataStore, loggingId); });
         }
 
         /// <inheritdoc/>
@@ -177,8 +175,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <inheritdoc/>
         public ReturnRecord RemoveTaskMetadata(Guid[] objectIds, string objectName, Dictionary<string, string> properties, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveTaskMetadata(objectIds, objectName, properties, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveTaskMetadata(objectIds, objectName, properties, loggingId); });
         }
 
         /// <inheritdoc/>
@@ -195,29 +192,25 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <inheritdoc/>
         public ReturnRecord StopWorkflow(Guid task, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.StopWorkflow(task, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.StopWorkflow(task, loggingId); });
         }
 
         /// <inheritdoc/>
         public ReturnRecord ClearWorkflow(Guid task, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.ClearWorkflow(task, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.ClearWorkflow(task, loggingId); });
         }
 
         /// <inheritdoc/>
         public ReturnRecord SwitchWorkflows(string host, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.SwitchWorkflows(host, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.SwitchWorkflows(host, loggingId); });
         }
 
         /// <inheritdoc/>
         public ReturnRecord ResetServiceGroupMembership(ServiceInstance[] configInterServiceInstance, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.ResetServiceGroupMembership(configInterServiceInstance, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.ResetServiceGroupMembership(configInterServiceInstance, loggingId); });
         }
 
         /// <inheritdoc/>
@@ -252,8 +245,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <inheritdoc/>
         public ReturnRecord RemoveServiceConfigurationData(string name, Guid? loggingId)
         {
-            ReturnRecord retVal = this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveServiceConfigurationData(name, loggingId); });
-            return retVal;
+            return this.CallAndRetry(delegate() { return this.conn.Proxy.RemoveServiceConfigurationData(name, loggingId); });
         }
 
         private TResult CallAndRetry<TResult>(Func<TResult> operation)

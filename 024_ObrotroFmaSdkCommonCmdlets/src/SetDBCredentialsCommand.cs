@@ -172,9 +172,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     ICommonCmdlets proxy = previousProxy ?? Proxy;
 
                     // A null Password sends a null byte array to the service.
-                    ReturnRecord retVal = proxy.SetDBCredentials(Login, plainPassword, dataStore, LoggingId);
-
-                    return retVal;
+                    return proxy.SetDBCredentials(Login, plainPassword, dataStore, LoggingId);
                 }
                 finally
                 {

@@ -418,8 +418,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                     itemsToConvertTimes.Add(enumerator.Current);
                 }
 
-                object[] converted = this.PerformClientSideConversion(itemsToConvertTimes.ToArray());
-                sendToPipeline = converted;
+                sendToPipeline = this.PerformClientSideConversion(itemsToConvertTimes.ToArray());
             }
             else
             {
@@ -784,7 +783,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             // type may not be this one.
             if (storedCredentials != null && (int)storedCredentials.ProfileType == (int)ObviNexProfileType.CloudServiceKey)
             {
-                var profile = new ObviNexAuthenticationProfile
+                return new ObviNexAuthenticationProfile
                 {
                     ProfileType = ObviNexProfileType.CloudServiceKey,
                     CustomerId = customerId,
@@ -799,20 +798,18 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                         : storedCredentials.Credentials.InstanceId,
                     InMemoryOnly = true
                 };
-                return profile;
             }
             else
             {
                 // Without stored key credentials, the profile carries the session auth token in
                 // ProfileName.
-                var tokenProfile = new ObviNexAuthenticationProfile
+                return new ObviNexAuthenticationProfile
                 {
                     ProfileType = ObviNexProfileType.CloudToken,
                     CustomerId = customerId,
                     ProfileName = this.GetAuthToken(),
                     InMemoryOnly = true
                 };
-                return tokenProfile;
             }
         }
 

@@ -117,9 +117,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             }
 
             // Nothing is written to the pipeline; the caller sees only the returned status.
-            ReturnRecord returnStatus = Proxy.RemoveTaskMetadata(taskIds.ToArray(), null, map, LoggingId);
-
-            return returnStatus;
+            return Proxy.RemoveTaskMetadata(taskIds.ToArray(), null, map, LoggingId);
         }
     }
 }

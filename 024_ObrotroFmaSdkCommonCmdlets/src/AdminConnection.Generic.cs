@@ -1089,7 +1089,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
             // Turn off the MaxItemsInObjectGraph in the data contract serializer - I hoped a high configured limit on the binding would take care of it, but apparently not
             foreach (OperationDescription operation in factory.Endpoint.Contract.Operations)
             {
-                DataContractSerializerOperationBehavior serializerBehavior = operation.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                DataContractSerializerOperationBehavior serializerBehavior = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 // This only raises the limit: an operation already allowing more than 4,000,000
                 // items keeps its value, and operations without a
                 // DataContractSerializerOperationBehavior are untouched.

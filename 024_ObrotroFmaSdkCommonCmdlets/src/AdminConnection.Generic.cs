@@ -514,7 +514,7 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
                 else
                 {
                     // no explicit port, just a server name - use default port
-                    port = 80;
+                    port = AdminConnection.DefaultProxyPort;
                 }
             }
 

@@ -25,8 +25,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 			bool enabled = false,
 			bool anonymous = false,
 			bool routeViaGateway = false,
-			int timeoutInSec = 10,
-			int maxCacheAgeInMin = 15,
+			int timeoutInSec = ServiceRegistryConstants.DefaultTimeoutInSecondsValue,
+			int maxCacheAgeInMin = ServiceRegistryConstants.DefaultMaxCacheAgeInMinValue,
 			bool useGrpc = false,
 			string tlsRootCertificateThumbprint = "",
 			string tlsRootCertificateFile = "")
@@ -99,8 +99,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 			var routeViaGateway = false;
 			var settings = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			var urlStrings = default(string[]);
-			int maxCacheAgeInMinutes = 15;
-			int timeoutInSec = 10;
+			int maxCacheAgeInMinutes = ServiceRegistryConstants.DefaultMaxCacheAgeInMinValue;
+			int timeoutInSec = ServiceRegistryConstants.DefaultTimeoutInSecondsValue;
 			bool useGrpc = false;
 			string tlsRootCertificateThumbprint = "";
 			string tlsRootCertificateFile = "";

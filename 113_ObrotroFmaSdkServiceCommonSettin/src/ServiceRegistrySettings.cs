@@ -24,8 +24,8 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 			bool enabled = false,
 			bool anonymous = false,
 			bool routeViaGateway = false,
-			int timeoutInSec = 10,
-			int maxCacheAgeInMin = 15,
+			int timeoutInSec = ServiceRegistryConstants.DefaultTimeoutInSecondsValue,
+			int maxCacheAgeInMin = ServiceRegistryConstants.DefaultMaxCacheAgeInMinValue,
 			bool useGrpc = false,
 			string tlsRootCertificateThumbprint = "",
 			string tlsRootCertificateFile = "",
@@ -101,13 +101,13 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
 			var subsSettings = Enumerable.Empty<IServiceRegistrySettings>();
 			// TTL defaults to 5 when no ttl key is given.
-			int ttl = 5;
+			int ttl = ServiceRegistryConstants.DefaultTtlInMinutesValue;
 			var enabled = false;
 			var anonymous = false;
 			var routeViaGateway = false;
 			var settings = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			var urlStrings = default(string[]);
-			int timeoutInSec = 10;
+			int timeoutInSec = ServiceRegistryConstants.DefaultTimeoutInSecondsValue;
 			bool delayuntilready = false;
 			bool useGrpc = false;
 			string tlsRootCertificateThumbprint = "";

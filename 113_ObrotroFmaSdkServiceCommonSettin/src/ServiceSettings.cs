@@ -43,9 +43,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				// Defaults to false when IsLayout is missing or does not parse as a bool.
 				_isLayoutContainer = false;
 				string isLayoutString = Environment.GetEnvironmentVariable("IsLayout");
-				if (isLayoutString != null && bool.TryParse(isLayoutString, out var _isLayoutContainerValue))
+				if (isLayoutString != null && bool.TryParse(isLayoutString, out var isLayoutContainer))
 				{
-					_isLayoutContainer = _isLayoutContainerValue;
+					_isLayoutContainer = isLayoutContainer;
 				}
 
 				return _isLayoutContainer.Value;
@@ -215,7 +215,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 		/// <summary>
 		/// hold whether DDC_HOST_NAMES_SIDS has been called
 		/// </summary>
-		private bool _ddcHostNamessidsSet;
+		private bool _ddcHostNamesSidsSet;
 
 		/// <summary>
 		/// A dictionary of ddc name to sid.
@@ -231,7 +231,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 		{
 			get
 			{
-				if (_ddcHostNamessidsSet)
+				if (_ddcHostNamesSidsSet)
 				{
 					return _ddcHostNamesSids;
 				}
@@ -278,7 +278,7 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 					}
 				}
 
-				_ddcHostNamessidsSet = true;
+				_ddcHostNamesSidsSet = true;
 				return _ddcHostNamesSids;
 			}
 		}
@@ -481,10 +481,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 			get
 			{
 				string autoLog = Environment.GetEnvironmentVariable("CDF_AUTO_LOG");
-				bool _autoLog;
+				bool autoLogEnabled;
 				return autoLog != null
-					&& bool.TryParse(autoLog, out _autoLog)
-					&& _autoLog;
+					&& bool.TryParse(autoLog, out autoLogEnabled)
+					&& autoLogEnabled;
 			}
 		}
 
@@ -528,9 +528,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 						{
 							// Only a string registry value parses. A DWORD value makes the cast
 							// throw, which is logged and leaves the earlier value in place.
-							if (bool.TryParse((string)key.GetValue("AllowSiteAutoEnrollment"), out var _autoEnroll))
+							if (bool.TryParse((string)key.GetValue("AllowSiteAutoEnrollment"), out var registryAutoEnroll))
 							{
-								_siteAutoEnrollmentEnabled = _autoEnroll;
+								_siteAutoEnrollmentEnabled = registryAutoEnroll;
 							}
 						}
 					}
@@ -543,16 +543,16 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
 				// check app.config setting
 				if (bool.TryParse(ConfigurationManager.AppSettings["AllowSiteAutoEnrollment"],
-					out var _allowSiteAutoEnroll))
+					out var appSettingAutoEnroll))
 				{
-					_siteAutoEnrollmentEnabled = _allowSiteAutoEnroll;
+					_siteAutoEnrollmentEnabled = appSettingAutoEnroll;
 				}
 
 				// Check environment variable. User setting in current process overrides setting in app.config.
 				string siteAutoEnroll = Environment.GetEnvironmentVariable("SITE_AUTO_ENROLLED");
-				if (siteAutoEnroll != null && bool.TryParse(siteAutoEnroll, out var _val))
+				if (siteAutoEnroll != null && bool.TryParse(siteAutoEnroll, out var environmentAutoEnroll))
 				{
-					_siteAutoEnrollmentEnabled = _val;
+					_siteAutoEnrollmentEnabled = environmentAutoEnroll;
 				}
 
 				return _siteAutoEnrollmentEnabled.Value;
@@ -589,9 +589,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 						if (key != null)
 						{
 							string selfConfiguration = (string)key.GetValue("SelfConfiguration");
-							if (bool.TryParse(selfConfiguration, out var _selfconfig))
+							if (bool.TryParse(selfConfiguration, out var registrySelfConfiguration))
 							{
-								_selfConfigurationEnabled = _selfconfig;
+								_selfConfigurationEnabled = registrySelfConfiguration;
 							}
 						}
 					}
@@ -604,9 +604,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
 				// Check environment variable. User setting in current process overrides setting in registry.
                 string config = Environment.GetEnvironmentVariable("SELF_CONFIGURATION");
-                if (config != null && bool.TryParse(config, out var _configVal))
+                if (config != null && bool.TryParse(config, out var environmentSelfConfiguration))
 				{
-					_selfConfigurationEnabled = _configVal;
+					_selfConfigurationEnabled = environmentSelfConfiguration;
 				}
 
 				return _selfConfigurationEnabled.Value;
@@ -641,9 +641,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 						if (key != null)
 						{
 							string xaeEnabled = (string)key.GetValue("XenAppEssentials");
-							if (bool.TryParse(xaeEnabled, out var _configVal))
+							if (bool.TryParse(xaeEnabled, out var registryXaeEnabled))
 							{
-								_xaeEnabled = _configVal;
+								_xaeEnabled = registryXaeEnabled;
 							}
 						}
 					}
@@ -689,16 +689,16 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 
 				// check app.config setting
 				if (bool.TryParse(ConfigurationManager.AppSettings["UpdatePipelineSegments"],
-					out var _updatePipelineSegments))
+					out var appSettingUpdate))
 				{
-					_updatePipelineSegmentsCacheEnabled = _updatePipelineSegments;
+					_updatePipelineSegmentsCacheEnabled = appSettingUpdate;
 				}
 
 				// check local environment
 				string update = Environment.GetEnvironmentVariable("UPDATE_PIPELINE_SEGMENTS");
-				if (update != null && bool.TryParse(update, out var _update))
+				if (update != null && bool.TryParse(update, out var environmentUpdate))
 				{
-					_updatePipelineSegmentsCacheEnabled = _update;
+					_updatePipelineSegmentsCacheEnabled = environmentUpdate;
 				}
 
 				// This is logged only when the value is first computed. Later calls return the
@@ -732,17 +732,17 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 					// here.
 					if (key != null && ushort.TryParse(
 						key.GetValue("HTTP_ROUTER_PORT", null) as string,
-						out var _httpRouterHttpPortValue))
+						out var registryPort))
 					{
-						_httpRouterHttpPort = _httpRouterHttpPortValue;
+						_httpRouterHttpPort = registryPort;
 					}
 					else
 					{
 						// Allow override in container environment
 						if (ushort.TryParse(Environment.GetEnvironmentVariable("HTTP_ROUTER_PORT"),
-							out var _httpRouterHttpPortValue1))
+							out var environmentPort))
 						{
-							_httpRouterHttpPort = _httpRouterHttpPortValue1;
+							_httpRouterHttpPort = environmentPort;
 						}
 					}
 
@@ -769,17 +769,17 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				{
 					if (key != null && ushort.TryParse(
 						key.GetValue("HTTP_ROUTER_TLS_PORT", null) as string,
-						out var _httpRouterHttpsPortValue))
+						out var registryTlsPort))
 					{
-						_httpRouterHttpsPort = _httpRouterHttpsPortValue;
+						_httpRouterHttpsPort = registryTlsPort;
 					}
 					else
 					{
 						// Allow override in container environment
 						if (ushort.TryParse(Environment.GetEnvironmentVariable("HTTP_ROUTER_TLS_PORT"),
-							out var _httpRouterHttpsPort1))
+							out var environmentTlsPort))
 						{
-							_httpRouterHttpsPort = _httpRouterHttpsPort1;
+							_httpRouterHttpsPort = environmentTlsPort;
 						}
 					}
 
@@ -963,9 +963,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				{
 					// Check the app.config setting
 					if (int.TryParse(ConfigurationManager.AppSettings["MinThreadPoolThreads"],
-						out var _value))
+						out var appSettingValue))
 					{
-						_minThreadPoolThreads = _value;
+						_minThreadPoolThreads = appSettingValue;
 					}
 				}
 
@@ -1538,9 +1538,9 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 			// When IsJarAndNotDeployedService is true, port 9000 replaces the router port, while
 			// the scheme still follows the TLS setting.
 			port = ServiceSettings.IsJarAndNotDeployedService(serviceName) ? (ushort)9000 : port;
-			var _hostName = new HostNameProvider(HostNameType.DnsFullyQualified);
+			var hostNameProvider = new HostNameProvider(HostNameType.DnsFullyQualified);
 			// The service name is lower-cased in the path. A null serviceName throws here.
-			return new Uri($"{scheme}://{_hostName.HostName}:{port}/obrotro/{serviceName.ToLower()}/api/");
+			return new Uri($"{scheme}://{hostNameProvider.HostName}:{port}/obrotro/{serviceName.ToLower()}/api/");
 		}
 
 		/// <summary>
@@ -1577,10 +1577,10 @@ namespace Obrotro.Fma.Sdk.ServiceCommon.Settings
 				}
 				else
 				{
-					var sq = new System.Management.ObjectQuery(
+					var query = new System.Management.ObjectQuery(
 						$"SELECT * FROM Win32_Service WHERE ProcessId =\"{pId}\"");
 
-					using (var searcher = new System.Management.ManagementObjectSearcher(sq))
+					using (var searcher = new System.Management.ManagementObjectSearcher(query))
 					{
 						// Any Win32_Service whose ProcessId matches is enough to mark the process
 						// as a service.

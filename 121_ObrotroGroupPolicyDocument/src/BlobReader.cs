@@ -21,30 +21,30 @@ namespace Obrotro.GroupPolicy.Document
         {
             using MemoryStream stream = new MemoryStream(buffer);
             using BinaryReader reader = new BinaryReader(stream);
-            int cLength = reader.ReadInt32();
-            int uLength = reader.ReadInt32();
-            List<PolicyDetail> computerPolicies = ReadPolicies(reader.ReadBytes(cLength));
-            List<PolicyDetail> userPolicies = ReadPolicies(reader.ReadBytes(uLength));
+            int computerLength = reader.ReadInt32();
+            int userLength = reader.ReadInt32();
+            List<PolicyDetail> computerPolicies = ReadPolicies(reader.ReadBytes(computerLength));
+            List<PolicyDetail> userPolicies = ReadPolicies(reader.ReadBytes(userLength));
 
             return MergePolicies(computerPolicies, userPolicies).Select(p => new PolicyFacade(p)).ToList();
         }
 
-        private static IEnumerable<PolicyDetail> MergePolicies(IList<PolicyDetail> cList, IList<PolicyDetail> uList)
+        private static IEnumerable<PolicyDetail> MergePolicies(IList<PolicyDetail> computerPolicies, IList<PolicyDetail> userPolicies)
         {
             List<PolicyDetail> merged = new List<PolicyDetail>();
 
-            foreach (PolicyDetail up in uList)
+            foreach (PolicyDetail userPolicy in userPolicies)
             {
-                PolicyDetail p = new PolicyDetail(up);
+                PolicyDetail p = new PolicyDetail(userPolicy);
                 // Computer settings of a same-named policy are appended to a copy of the user
                 // policy, so user entries come first in the merged settings list.
-                cList.FirstOrDefault(cp => cp.PolicyName == up.PolicyName)?.Settings.ForEach(s => p.Settings.Add(s));
+                computerPolicies.FirstOrDefault(computerPolicy => computerPolicy.PolicyName == userPolicy.PolicyName)?.Settings.ForEach(s => p.Settings.Add(s));
                 merged.Add(p);
             }
 
             // Computer policies with no user counterpart are added after all user policies, so
             // they keep their relative order at the end.
-            merged.AddRange(cList.Where(p => uList.All(c => c.PolicyName != p.PolicyName)).Select(p => new PolicyDetail(p)));
+            merged.AddRange(computerPolicies.Where(p => userPolicies.All(userPolicy => userPolicy.PolicyName != p.PolicyName)).Select(p => new PolicyDetail(p)));
 
             // Unset priorities (zero) get numbers past the current maximum in list order; with
             // priorities 3, 0, 5 the zero becomes 6. An empty list starts from 0.
@@ -91,8 +91,8 @@ namespace Obrotro.GroupPolicy.Document
         {
             cabStream.Seek(0, SeekOrigin.Begin);
             using CabEngine cabEngine = new CabEngine();
-            var fn = cabEngine.GetFileInfo(cabStream)[0];
-            return fn.Name != "policies.gpf" ? new MemoryStream() : cabEngine.Unpack(cabStream, fn.Name);
+            var firstFile = cabEngine.GetFileInfo(cabStream)[0];
+            return firstFile.Name != "policies.gpf" ? new MemoryStream() : cabEngine.Unpack(cabStream, firstFile.Name);
         }
 
         /// <summary>

@@ -401,14 +401,14 @@ public class FilterDetail
                     GpExpression.Equal((GpString)GpExpression.RegistryValue("DesktopKind"), (GpString)FilterData));
 
             case nameof(Contracts.FilterType.DesktopTag):
-                if (_dataObject is not ServerUuidPair serverAndUuid1)
+                if (_dataObject is not ServerUuidPair tagServerAndUuid)
                 {
                     throw new InvalidOperationException(Messages.ErrorNotServerUuidPair(FilterData, nameof(ServerUuidPair.Server), nameof(ServerUuidPair.Uuid)));
                 }
 
                 return GpExpression.RegistryEqual("DesktopTags",
                     GpExpression.IsInMultistring(GpExpression.RegistryValue("DesktopTags"),
-                        serverAndUuid1.Uuid.ToString("D"), false));
+                        tagServerAndUuid.Uuid.ToString("D"), false));
 
             case nameof(Contracts.FilterType.OU):
                 if (_dataObject is not string dn)
@@ -452,19 +452,19 @@ public class FilterDetail
         using var writer = XmlWriter.Create(memoryStream, settings);
 
         // Comment may be null, and it is serialized as is.
-        var nameMode =
+        var pairs =
             new List<object> { "Name", FilterName, "Enabled", IsEnabled, "Mode", IsAllowed ? Mode.Allow : Mode.Deny, "Comment", Comment };
         switch (FilterType)
         {
             case nameof(Contracts.FilterType.AccessControl):
                 _dataObject = JsonConvert.DeserializeObject<AccessControl>(FilterData);
-                nameMode.AddRange(AccessControl.EncodeValue(FilterData));
+                pairs.AddRange(AccessControl.EncodeValue(FilterData));
                 break;
 
             case nameof(Contracts.FilterType.ClientIP):
             case nameof(Contracts.FilterType.ClientName):
                 _dataObject = FilterData;
-                nameMode.AddRange(
+                pairs.AddRange(
                     new List<object>
                     {
                         "FilterValue",
@@ -475,7 +475,7 @@ public class FilterDetail
             case nameof(Contracts.FilterType.DesktopGroup):
                 // The value is parsed every time, so the pair always follows the current FilterData.
                 _dataObject = ServerUuidPair.ValueToPair(FilterData);
-                nameMode.AddRange(ServerUuidPair.ValueToList(FilterData));
+                pairs.AddRange(ServerUuidPair.ValueToList(FilterData));
                 break;
             case nameof(Contracts.FilterType.DesktopKind):
                 if (!Enum.GetNames(typeof(Contracts.DesktopKind)).Any(v => v.Equals(FilterData, StringComparison.OrdinalIgnoreCase)))
@@ -484,11 +484,11 @@ public class FilterDetail
                 }
 
                 var kind = Enum.Parse(typeof(DesktopKind), FilterData, true);
-                nameMode.AddRange(new List<object> { "Kind", kind });
+                pairs.AddRange(new List<object> { "Kind", kind });
                 break;
             case nameof(Contracts.FilterType.OU):
                 _dataObject = "LDAP://" + FilterData;
-                nameMode.AddRange(EncodeOuPath(FilterData));
+                pairs.AddRange(EncodeOuPath(FilterData));
                 break;
             case nameof(Contracts.FilterType.User):
                 // Throws for a string that is not a SID. Only the binary form is encoded.
@@ -496,7 +496,7 @@ public class FilterDetail
                 var sidArray = new byte[sid.BinaryLength];
                 sid.GetBinaryForm(sidArray, 0);
                 _dataObject = sidArray;
-                nameMode.AddRange(
+                pairs.AddRange(
                     new List<object>
                     {
                         "SidArray",
@@ -506,7 +506,7 @@ public class FilterDetail
                 break;
         }
 
-        Serializer.Serialize(writer, nameMode.ToArray());
+        Serializer.Serialize(writer, pairs.ToArray());
         writer.Flush();
         Base64Data = Convert.ToBase64String(memoryStream.ToArray());
         Log.Tracer.TraceExit(new TC(), "Done");
@@ -552,18 +552,18 @@ public class FilterDetail
             throw new ArgumentNullException(Messages.ErrorFilterDataIsEmpty);
         }
 
-        var dict = new ConcurrentDictionary<string, object>();
+        var pairs = new ConcurrentDictionary<string, object>();
         try
         {
             using var stream = new MemoryStream(Convert.FromBase64String(Base64Data));
             // A null XmlResolver keeps the reader from resolving external entities or documents.
             using var reader = XmlReader.Create(stream, new XmlReaderSettings { XmlResolver = null });
-            var arr = (object[])Serializer.Deserialize(reader);
+            var keysAndValues = (object[])Serializer.Deserialize(reader);
             // Pairs are read as key at an even index and value at the following odd index. Writing
             // the same key twice keeps the last value.
-            for (var index = 0; index < arr.Length; index += 2)
+            for (var index = 0; index < keysAndValues.Length; index += 2)
             {
-                dict[(string)arr[index]] = arr[index + 1];
+                pairs[(string)keysAndValues[index]] = keysAndValues[index + 1];
             }
         }
         catch (Exception ex)
@@ -572,33 +572,33 @@ public class FilterDetail
             throw;
         }
 
-        IsEnabled = (bool)dict["Enabled"];
-        Comment = dict.TryGetValue("Comment", out var comment) ? (string)comment : null;
-        IsAllowed = (Mode)dict["Mode"] == Mode.Allow;
+        IsEnabled = (bool)pairs["Enabled"];
+        Comment = pairs.TryGetValue("Comment", out var comment) ? (string)comment : null;
+        IsAllowed = (Mode)pairs["Mode"] == Mode.Allow;
         switch (FilterType)
         {
             case nameof(Contracts.FilterType.AccessControl):
-                _dataObject = new AccessControl(dict);
+                _dataObject = new AccessControl(pairs);
                 FilterData = JsonConvert.SerializeObject(_dataObject);
                 break;
             case nameof(Contracts.FilterType.ClientIP):
             case nameof(Contracts.FilterType.ClientName):
-                FilterData = (string)dict["FilterValue"];
+                FilterData = (string)pairs["FilterValue"];
                 break;
             case nameof(Contracts.FilterType.DesktopTag):
             case nameof(Contracts.FilterType.DesktopGroup):
-                _dataObject = new ServerUuidPair(dict);
+                _dataObject = new ServerUuidPair(pairs);
                 FilterData = JsonConvert.SerializeObject(_dataObject);
                 break;
             case nameof(Contracts.FilterType.DesktopKind):
-                FilterData = ((DesktopKind)dict["Kind"]).ToString();
+                FilterData = ((DesktopKind)pairs["Kind"]).ToString();
                 break;
             case nameof(Contracts.FilterType.OU):
-                _dataObject = (string)dict["DN"];
+                _dataObject = (string)pairs["DN"];
                 FilterData = ((string)_dataObject).StartsWith("LDAP://") ? ((string)_dataObject).Substring(7) : (string)_dataObject;
                 break;
             case nameof(Contracts.FilterType.User):
-                _dataObject = (byte[])dict["SidArray"];
+                _dataObject = (byte[])pairs["SidArray"];
                 // A null binary SID is shown as the well-known null SID string.
                 FilterData = _dataObject != null ? new SecurityIdentifier((byte[])_dataObject, 0).ToString() : new SecurityIdentifier(WellKnownSidType.NullSid, null).ToString();
                 break;
@@ -642,20 +642,20 @@ public class FilterDetail
             throw new ArgumentOutOfRangeException(Messages.ErrorSubnetMaskTooBig);
         }
 
-        var retVal = new byte[address.Length];
-        Array.Copy(address, retVal, length);
-        if (length >= retVal.Length)
+        var masked = new byte[address.Length];
+        Array.Copy(address, masked, length);
+        if (length >= masked.Length)
         {
-            return retVal;
+            return masked;
         }
 
-        retVal[length] = (byte)maskMiddle(address[length]);
-        for (var i = length + 1; i < retVal.Length; ++i)
+        masked[length] = (byte)maskMiddle(address[length]);
+        for (var i = length + 1; i < masked.Length; ++i)
         {
-            retVal[i] = fill;
+            masked[i] = fill;
         }
 
-        return retVal;
+        return masked;
     }
 
     /// <summary>
@@ -725,14 +725,14 @@ public class FilterDetail
         /// </summary>
         internal AccessControl(IReadOnlyDictionary<string, object> pairs)
         {
-            var con = pairs["ConnectionType"];
-            if (con is string cons)
+            var connectionType = pairs["ConnectionType"];
+            if (connectionType is string connectionTypeName)
             {
-                Connection = (AccessControlConnectionType)Enum.Parse(typeof(AccessControlConnectionType), cons);
+                Connection = (AccessControlConnectionType)Enum.Parse(typeof(AccessControlConnectionType), connectionTypeName);
             }
             else
             {
-                Connection = (AccessControlConnectionType)con;
+                Connection = (AccessControlConnectionType)connectionType;
             }
 
             Condition = (string)pairs["AccessCondition"];
@@ -822,13 +822,13 @@ public class FilterDetail
 
         internal static List<object> ValueToList(string value)
         {
-            var saup = JsonConvert.DeserializeObject<ServerUuidPair>(value);
-            if (saup == null)
+            var serverUuidPair = JsonConvert.DeserializeObject<ServerUuidPair>(value);
+            if (serverUuidPair == null)
             {
                 throw new ArgumentException(Messages.ErrorNotServerUuidPair(value, nameof(Server), nameof(Uuid)));
             }
 
-            return new List<object> { "AdminAddress", saup.Server, "Uuid", saup.Uuid };
+            return new List<object> { "AdminAddress", serverUuidPair.Server, "Uuid", serverUuidPair.Uuid };
         }
 
         /// <summary>

@@ -54,9 +54,9 @@ namespace Obrotro.GroupPolicy.Document
             // NotConfigured.
             if (def.SettingType == SettingType.SimpleBoolean && !String.IsNullOrEmpty(settingValue))
             {
-                var flag = settingValue == "1" || settingValue.ToUpper(CultureInfo.InvariantCulture) == Boolean.TrueString.ToUpper(CultureInfo.InvariantCulture);
-                settingValue = flag ? Boolean.TrueString : Boolean.FalseString;
-                this.SettingState = flag ? (int)Contracts.SettingState.Enabled : (int)Contracts.SettingState.NotConfigured;
+                var isTrue = settingValue == "1" || settingValue.ToUpper(CultureInfo.InvariantCulture) == Boolean.TrueString.ToUpper(CultureInfo.InvariantCulture);
+                settingValue = isTrue ? Boolean.TrueString : Boolean.FalseString;
+                this.SettingState = isTrue ? (int)Contracts.SettingState.Enabled : (int)Contracts.SettingState.NotConfigured;
             }
             // Parsed with the invariant culture so stored bytes do not depend on the machine's
             // locale.

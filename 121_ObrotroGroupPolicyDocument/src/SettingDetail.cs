@@ -47,7 +47,7 @@ namespace Obrotro.GroupPolicy.Document
             if (def.SettingName == "StorefrontAccountsList")
                 this.RegistryPath = "Receiver\\\\Storefronts";
             
-            var settingValue = (string)setting.SettingValue;
+            var settingValue = setting.SettingValue;
             // Booleans accept "1" or "true" in any case as true, anything else as false, and the
             // state follows the value: false is stored as NotConfigured, not as a disabled value.
             // Example: "TRUE" becomes "True" with state Enabled; "0" becomes "False" with state

@@ -53,9 +53,9 @@ namespace Obrotro.GroupPolicy.Document
             }
 
             // One filter per filter type is kept (the first found) to build the evidence entries.
-            var tfilters = policies.Where(p => p.Filters != null).SelectMany(p => p.Filters).GroupBy(f => f.FilterType).Select(f => f.First()).ToArray();
+            var firstFilterPerType = policies.Where(p => p.Filters != null).SelectMany(p => p.Filters).GroupBy(f => f.FilterType).Select(f => f.First()).ToArray();
 
-            List<FilterProxy.Evidence> evidences = tfilters.Any() ? tfilters.SelectMany(f => f.EvidenceExpression().Select((p, i) => new FilterProxy.Evidence(f.FilterType, i, p))).ToList() : new List<FilterProxy.Evidence>();
+            List<FilterProxy.Evidence> evidences = firstFilterPerType.Any() ? firstFilterPerType.SelectMany(f => f.EvidenceExpression().Select((p, i) => new FilterProxy.Evidence(f.FilterType, i, p))).ToList() : new List<FilterProxy.Evidence>();
 
             gpfDoc.FinishInitialization(evidences);
         }
@@ -125,22 +125,22 @@ namespace Obrotro.GroupPolicy.Document
                 elem.Name = elem.Name.LocalName;
             }
 
-            var tStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Obrotro.GroupPolicy.Document.Schemas.FilterReport.gpfx");
+            var filterReportStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Obrotro.GroupPolicy.Document.Schemas.FilterReport.gpfx");
 
-            if (tStream == null)
+            if (filterReportStream == null)
             {
               throw new InvalidOperationException("FilterReport.gpfx is not found in assembly");
             }
             // The embedded FilterReport schema is required; a missing resource throws instead of
             // producing a package without it.
-            xmlDoc.XPathSelectElement("//gpfConfiguration/gpfSchemas")?.Add(XDocument.Load(tStream).FirstNode);
+            xmlDoc.XPathSelectElement("//gpfConfiguration/gpfSchemas")?.Add(XDocument.Load(filterReportStream).FirstNode);
 
             foreach (var elem in xmlDoc.XPathSelectElements("//*[@expr]"))
             {
-                var tAttr = elem.Attribute("expr");
-                if (tAttr != null && tAttr.Value.Contains(">"))
+                var exprAttribute = elem.Attribute("expr");
+                if (exprAttribute != null && exprAttribute.Value.Contains(">"))
                 {
-                    tAttr.SetValue(tAttr.Value.Replace(">", GreaterThanSign));
+                    exprAttribute.SetValue(exprAttribute.Value.Replace(">", GreaterThanSign));
                 }
             }
 
@@ -151,23 +151,23 @@ namespace Obrotro.GroupPolicy.Document
             // The declaration is rewritten with uppercase UTF-8 and written separately because
             // XDocument.ToString omits it.
             var xmlDeclaration = xmlDoc.Declaration.ToString().Replace("utf-8", "UTF-8");
-            string siteZip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string cabFilePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string destFilePath = Path.Combine(dir, @"policies.gpf");
             dataString = dataString.Replace(GreaterThanSign, ">");
             File.WriteAllText(destFilePath, xmlDeclaration + Environment.NewLine + dataString, Encoding.UTF8);
 
 
             using CabEngine cabEngine = new CabEngine();
-            cabEngine.Pack(new ArchiveFileStreamContext(siteZip, dir), new[] { "policies.gpf" });
-            byte[] rslt = File.ReadAllBytes(siteZip);
+            cabEngine.Pack(new ArchiveFileStreamContext(cabFilePath, dir), new[] { "policies.gpf" });
+            byte[] cabBytes = File.ReadAllBytes(cabFilePath);
             // Temporary files are only removed on success; an exception before this point leaves
             // the directory behind.
             File.Delete(sourceFilePath);
             File.Delete(destFilePath);
-            File.Delete(siteZip);
+            File.Delete(cabFilePath);
             Directory.Delete(dir, true);
 
-            return rslt;
+            return cabBytes;
         }
 
         /// <summary>

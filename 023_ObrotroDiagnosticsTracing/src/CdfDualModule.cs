@@ -181,73 +181,73 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // Each level uses a fixed flag/level pair: verbose 1024/6, information 2/5, warning
             // 64/2, error 1/1, entry/exit 8/8, performance 16/7.
-            ReplicatingWrite(1024, 6, message);
+            ReplicatingWrite(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(string format, params object[] args)
         {
-            ReplicatingWrite(1024, 6, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(string message)
         {
-            ReplicatingWrite(2, 5, message);
+            ReplicatingWrite(CdfProviderCategories.Information, CdfProviderSeverities.Information, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(string format, params object[] args)
         {
-            ReplicatingWrite(2, 5, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Information, CdfProviderSeverities.Information, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(string message)
         {
-            ReplicatingWrite(64, 2, message);
+            ReplicatingWrite(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(string format, params object[] args)
         {
-            ReplicatingWrite(64, 2, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceError(string message)
         {
-            ReplicatingWrite(1, 1, message);
+            ReplicatingWrite(CdfProviderCategories.Error, CdfProviderSeverities.Error, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceError(string format, params object[] args)
         {
-            ReplicatingWrite(1, 1, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Error, CdfProviderSeverities.Error, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit([System.Runtime.CompilerServices.CallerMemberName] string message = "")
         {
-            ReplicatingWrite(8, 8, message);
+            ReplicatingWrite(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(string format, params object[] args)
         {
-            ReplicatingWrite(8, 8, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(string message)
         {
-            ReplicatingWrite(16, 7, message);
+            ReplicatingWrite(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(string format, params object[] args)
         {
-            ReplicatingWrite(16, 7, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         #endregion
@@ -257,73 +257,73 @@ namespace Obrotro.Diagnostics.Tracing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(TC traceContext, string message)
         {
-            ReplicatingWrite(1024, 6, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(1024, 6, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(TC traceContext, string message)
         {
-            ReplicatingWrite(2, 5, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(2, 5, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(TC traceContext, string message)
         {
-            ReplicatingWrite(64, 2, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(64, 2, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceError(TC traceContext, string message)
         {
-            ReplicatingWrite(1, 1, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceError(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(1, 1, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(TC traceContext, [System.Runtime.CompilerServices.CallerMemberName] string message = "")
         {
-            ReplicatingWrite(8, 8, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(8, 8, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(TC traceContext, string message)
         {
-            ReplicatingWrite(16, 7, traceContext, message);
+            ReplicatingWrite(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(TC traceContext, string format, params object[] args)
         {
-            ReplicatingWrite(16, 7, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
+            ReplicatingWrite(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         #endregion

@@ -101,22 +101,22 @@ namespace Obrotro.Diagnostics.Tracing
 
         void ITraceWriter.TraceVerbose(TC traceContext, String message, DateTime time, Int32 threadId, Int32 processorNumber)
         {
-            Write(1024, 6 /*VERBOSE LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, message);
         }
 
         void ITraceWriter.TraceInformation(TC traceContext, String message, DateTime time, Int32 threadId, Int32 processorNumber)
         {
-            Write(2, 5, traceContext, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, message);
         }
 
         void ITraceWriter.TraceWarning(TC traceContext, String message, DateTime time, Int32 threadId, Int32 processorNumber)
         {
-            Write(64, 2 /*WARNING LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, message);
         }
 
         void ITraceWriter.TraceError(TC traceContext, String message, DateTime time, Int32 threadId, Int32 processorNumber)
         {
-            Write(1, 1 /*ERROR LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, message);
         }
 
         #endregion
@@ -126,145 +126,145 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(String message)
         {
-            Write(1024, 6 /*VERBOSE LEVEL*/, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(String format, params Object[] args)
         {
-            Write(1024, 6 /*VERBOSE LEVEL*/, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(String message)
         {
-            Write(2, 5, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(String format, params Object[] args)
         {
-            Write(2, 5, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(String message)
         {
-            Write(64, 2 /*WARNING LEVEL*/, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(String format, params Object[] args)
         {
-            Write(64, 2 /*WARNING LEVEL*/, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceError(String message)
         {
-            Write(1, 1 /*ERROR LEVEL*/, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceError(String format, params Object[] args)
         {
-            Write(1, 1 /*ERROR LEVEL*/, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit([CallerMemberName] String message = "")
         {
-            Write(8, 8 /*ENTRYEXIT LEVEL*/, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(String format, params Object[] args)
         {
-            Write(8, 8 /*ENTRYEXIT LEVEL*/, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(String message)
         {
-            Write(16, 7 /*PERFORMANCE LEVEL*/, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(String format, params Object[] args)
         {
-            Write(16, 7 /*PERFORMANCE LEVEL*/, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(TC traceContext, String message)
         {
-            Write(1024, 6 /*VERBOSE LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceVerbose(TC traceContext, String format, params Object[] args)
         {
-            Write(1024, 6 /*VERBOSE LEVEL*/, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(TC traceContext, String message)
         {
-            Write(2, 5, traceContext, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(TC traceContext, String format, params Object[] args)
         {
-            Write(2, 5, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(TC traceContext, String message)
         {
-            Write(64, 2 /*WARNING LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(TC traceContext, String format, params Object[] args)
         {
-            Write(64, 2 /*WARNING LEVEL*/, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceError(TC traceContext, String message)
         {
-            Write(1, 1 /*ERROR LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceError(TC traceContext, String format, params Object[] args)
         {
-            Write(1, 1 /*ERROR LEVEL*/, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(TC traceContext, [CallerMemberName] String message = "")
         {
-            Write(8, 8 /*ENTRYEXIT LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceEntryExit(TC traceContext, String format, params Object[] args)
         {
-            Write(8, 8 /*ENTRYEXIT LEVEL*/, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(TC traceContext, String message)
         {
-            Write(16, 7 /*PERFORMANCE LEVEL*/, traceContext, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, message);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(TC traceContext, String format, params Object[] args)
         {
-            Write(16, 7 /*PERFORMANCE LEVEL*/, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, String.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         #endregion
@@ -500,7 +500,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // Allocates native memory that is not moved by the garbage collector, because the
                 // MOF pointers are copied into every event after this method returns. The memory
                 // is freed in CdfCleanup.
-                m_messageNumberHandle = NativeMethods.LocalAlloc(0x40 /*LMEM_ZEROINIT*/, (UIntPtr)m_mofField0.Length);
+                m_messageNumberHandle = NativeMethods.LocalAlloc(NativeMethods.LPTR, (UIntPtr)m_mofField0.Length);
                 var pMessageNumber = (UInt16*)(void*)m_messageNumberHandle.DangerousGetHandle();
                 *pMessageNumber = 1;
                 m_mofField0.DataPtr = (UInt64)pMessageNumber;
@@ -508,7 +508,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // Holds the UTF-16 bytes plus a terminator. Example: module name "Abc" gives (3 +
                 // 1) * 2 = 8 bytes.
                 m_mofField1.Length = (uint)((m_moduleName.Length + 1) * sizeof(Char));
-                m_moduleNameHandle = NativeMethods.LocalAlloc(0x40 /*LMEM_ZEROINIT*/, (UIntPtr)m_mofField1.Length);
+                m_moduleNameHandle = NativeMethods.LocalAlloc(NativeMethods.LPTR, (UIntPtr)m_mofField1.Length);
                 var pModuleName = (Char*)(void*)m_moduleNameHandle.DangerousGetHandle();
                 fixed (Char* buffer = m_moduleName)
                 {
@@ -627,17 +627,17 @@ namespace Obrotro.Diagnostics.Tracing
         private static TraceCategoryIds TraceCategoryFromFlagLevel(Int32 level, Int32 flag)
         {
             var result = TraceCategoryIds.None;
-            if ((flag & 1024) != 0 && level >= 6)
+            if ((flag & CdfProviderCategories.Verbose) != 0 && level >= CdfProviderSeverities.Verbose)
                 result |= TraceCategoryIds.Verbose;
-            if ((flag & 2) != 0 && level >= 5)
+            if ((flag & CdfProviderCategories.Information) != 0 && level >= CdfProviderSeverities.Information)
                 result |= TraceCategoryIds.Information;
-            if ((flag & 64) != 0 && level >= 2)
+            if ((flag & CdfProviderCategories.Warning) != 0 && level >= CdfProviderSeverities.Warning)
                 result |= TraceCategoryIds.Warning;
-            if ((flag & 1) != 0 && level >= 1)
+            if ((flag & CdfProviderCategories.Error) != 0 && level >= CdfProviderSeverities.Error)
                 result |= TraceCategoryIds.Error;
-            if ((flag & 16) != 0 && level >= 7)
+            if ((flag & CdfProviderCategories.Performance) != 0 && level >= CdfProviderSeverities.Performance)
                 result |= TraceCategoryIds.Performance;
-            if ((flag & 8) != 0 && level >= 8)
+            if ((flag & CdfProviderCategories.EntryExit) != 0 && level >= CdfProviderSeverities.EntryExit)
                 result |= TraceCategoryIds.EntryExit;
             return result;
         }
@@ -1167,27 +1167,27 @@ namespace Obrotro.Diagnostics.Tracing
         static CdfMappings()
         {
             Flags = new Int32[12];
-            Flags[0] = 1;
-            Flags[1] = 1;
-            Flags[2] = 64;
-            Flags[3] = 2;
-            Flags[4] = 1024;
-            Flags[5] = 2;
-            Flags[6] = 2;
-            Flags[7] = 2;
-            Flags[8] = 2;
-            Flags[9] = 2;
-            Flags[10] = 16;
-            Flags[11] = 8;
+            Flags[0] = CdfProviderCategories.Error;
+            Flags[1] = CdfProviderCategories.Error;
+            Flags[2] = CdfProviderCategories.Warning;
+            Flags[3] = CdfProviderCategories.Information;
+            Flags[4] = CdfProviderCategories.Verbose;
+            Flags[5] = CdfProviderCategories.Information;
+            Flags[6] = CdfProviderCategories.Information;
+            Flags[7] = CdfProviderCategories.Information;
+            Flags[8] = CdfProviderCategories.Information;
+            Flags[9] = CdfProviderCategories.Information;
+            Flags[10] = CdfProviderCategories.Performance;
+            Flags[11] = CdfProviderCategories.EntryExit;
 
             Levels = new Int32[12];
             // Index 0 uses level 0, so a session with the error flag set passes it at any level of
             // 0 or more.
             Levels[0] = 0;
-            Levels[1] = 1;
-            Levels[2] = 2;
-            Levels[3] = 5;
-            Levels[4] = 6;
+            Levels[1] = CdfProviderSeverities.Error;
+            Levels[2] = CdfProviderSeverities.Warning;
+            Levels[3] = CdfProviderSeverities.Information;
+            Levels[4] = CdfProviderSeverities.Verbose;
             // Entries at level 9 pass only when the session is enabled at level 9 or higher, which
             // is above every level the Trace methods use.
             Levels[5] = 9;
@@ -1195,8 +1195,8 @@ namespace Obrotro.Diagnostics.Tracing
             Levels[7] = 9;
             Levels[8] = 9;
             Levels[9] = 9;
-            Levels[10] = 7;
-            Levels[11] = 8;
+            Levels[10] = CdfProviderSeverities.Performance;
+            Levels[11] = CdfProviderSeverities.EntryExit;
         }
     }
 }

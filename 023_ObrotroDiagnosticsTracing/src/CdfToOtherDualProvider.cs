@@ -87,7 +87,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // The native write always comes first, so the native channel still gets the message
             // even when the replica is null or throws.
-            Write(1024, 6, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, message);
 
             // The field is read twice without SyncRoot, so a replica cleared by another thread
             // between the check and the call can lead to a null reference.
@@ -110,7 +110,7 @@ namespace Obrotro.Diagnostics.Tracing
             // the same in both outputs whatever the thread culture. A null format or a placeholder
             // index beyond args throws here, before anything is written.
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(1024, 6, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, message);
 
             if (m_replicateToProvider != null)
             {
@@ -130,7 +130,7 @@ namespace Obrotro.Diagnostics.Tracing
             // Every severity uses a fixed pair of arguments to Write: 1024/6 verbose, 2/5
             // information, 64/2 warning, 1/1 error, 8/8 entry/exit, 16/7 performance. A change to
             // one overload must be made in all four overloads of that severity.
-            Write(2, 5, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, message);
 
             if (m_replicateToProvider != null)
             {
@@ -147,7 +147,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceInformation(String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(2, 5, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, message);
 
             if (m_replicateToProvider != null)
             {
@@ -162,7 +162,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(String message)
         {
-            Write(64, 2, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, message);
 
             if (m_replicateToProvider != null)
             {
@@ -179,7 +179,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceWarning(String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(64, 2, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, message);
 
             if (m_replicateToProvider != null)
             {
@@ -195,7 +195,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceError(String message)
         {
             // Errors use the same pair, 1/1, here and in the three other error overloads.
-            Write(1, 1, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, message);
 
             if (m_replicateToProvider != null)
             {
@@ -212,7 +212,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceError(String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(1, 1, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, message);
 
             if (m_replicateToProvider != null)
             {
@@ -229,7 +229,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // With no argument, the compiler supplies the caller's member name as the message, so
             // the same text goes to both outputs.
-            Write(8, 8, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, message);
 
             if (m_replicateToProvider != null)
             {
@@ -248,7 +248,7 @@ namespace Obrotro.Diagnostics.Tracing
             // Because this overload takes params, a call with a single string argument binds to
             // the CallerMemberName overload, not to this one.
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(8, 8, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, message);
 
             if (m_replicateToProvider != null)
             {
@@ -263,7 +263,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(String message)
         {
-            Write(16, 7, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, message);
 
             if (m_replicateToProvider != null)
             {
@@ -280,7 +280,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TracePerformance(String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(16, 7, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, message);
 
             if (m_replicateToProvider != null)
             {
@@ -298,7 +298,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // The context overloads pass the trace context to both the native write and the
             // replica, and keep the same argument pairs as the overloads without a context.
-            Write(1024, 6, traceContext, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -316,7 +316,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceVerbose(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(1024, 6, traceContext, message);
+            Write(CdfProviderCategories.Verbose, CdfProviderSeverities.Verbose, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -332,7 +332,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceInformation(TC traceContext, String message)
         {
-            Write(2, 5, traceContext, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -350,7 +350,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceInformation(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(2, 5, traceContext, message);
+            Write(CdfProviderCategories.Information, CdfProviderSeverities.Information, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -366,7 +366,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceWarning(TC traceContext, String message)
         {
-            Write(64, 2, traceContext, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -384,7 +384,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceWarning(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(64, 2, traceContext, message);
+            Write(CdfProviderCategories.Warning, CdfProviderSeverities.Warning, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -400,7 +400,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TraceError(TC traceContext, String message)
         {
-            Write(1, 1, traceContext, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -418,7 +418,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceError(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(1, 1, traceContext, message);
+            Write(CdfProviderCategories.Error, CdfProviderSeverities.Error, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -436,7 +436,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // When the message is left out, the caller's member name is again supplied and goes
             // out together with the context.
-            Write(8, 8, traceContext, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -454,7 +454,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TraceEntryExit(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(8, 8, traceContext, message);
+            Write(CdfProviderCategories.EntryExit, CdfProviderSeverities.EntryExit, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -470,7 +470,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TracePerformance(TC traceContext, String message)
         {
-            Write(16, 7, traceContext, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, message);
 
             if (m_replicateToProvider != null)
             {
@@ -488,7 +488,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void TracePerformance(TC traceContext, String format, params Object[] args)
         {
             var message = String.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            Write(16, 7, traceContext, message);
+            Write(CdfProviderCategories.Performance, CdfProviderSeverities.Performance, traceContext, message);
 
             if (m_replicateToProvider != null)
             {

@@ -19,12 +19,12 @@ namespace Obrotro.Diagnostics.Tracing
         {
             public int Compare(IndexItem x, IndexItem y)
             {
-                long num = y.Time - x.Time;
-                if (num == 0L)
+                long timeDifference = y.Time - x.Time;
+                if (timeDifference == 0L)
                 {
                     return 0;
                 }
-                if (num > 0L)
+                if (timeDifference > 0L)
                 {
                     return 1;
                 }
@@ -105,15 +105,15 @@ namespace Obrotro.Diagnostics.Tracing
                 this.m_index.Sort(new IndexItemComparer());
                 using (BinaryReader binaryReader = new BinaryReader(new FileStream(this.m_dataFile, FileMode.Open, FileAccess.Read, FileShare.None, 4096, FileOptions.RandomAccess)))
                 {
-                    long num = 1L;
+                    long traceNumber = 1L;
                     // Walking the descending list from its end replays the oldest record first,
                     // numbering records 1, 2, 3 in that order.
-                    for (int num2 = this.m_index.Count - 1; num2 >= 0; num2--)
+                    for (int i = this.m_index.Count - 1; i >= 0; i--)
                     {
-                        binaryReader.BaseStream.Position = this.m_index[num2].Offset;
+                        binaryReader.BaseStream.Position = this.m_index[i].Offset;
                         // C# evaluates arguments left to right, which matches the order in which
                         // the fields were written.
-                        this.m_handler.OnHandleRecord(new CdfTraceRecord(num++, new DateTime(this.m_index[num2].Time), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadString(), (CdfClass)binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadString(), binaryReader.ReadString(), binaryReader.ReadString(), binaryReader.ReadInt32(), binaryReader.ReadString()));
+                        this.m_handler.OnHandleRecord(new CdfTraceRecord(traceNumber++, new DateTime(this.m_index[i].Time), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadString(), (CdfClass)binaryReader.ReadInt32(), binaryReader.ReadInt32(), binaryReader.ReadString(), binaryReader.ReadString(), binaryReader.ReadString(), binaryReader.ReadInt32(), binaryReader.ReadString()));
                     }
                 }
             }

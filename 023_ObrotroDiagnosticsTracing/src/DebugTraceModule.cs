@@ -56,16 +56,16 @@ namespace Obrotro.Diagnostics.Tracing
                     // The old listener's callback is cleared before the new one is wired and
                     // swapped in. This stops a provider that has been replaced from still pushing
                     // filter changes into this module.
-                    var oldObj = m_provider as CtxTraceListener;
-                    if (oldObj != null)
+                    var oldListener = m_provider as CtxTraceListener;
+                    if (oldListener != null)
                     {
-                        oldObj.SetChangeCategoryFilterCallback(null);
+                        oldListener.SetChangeCategoryFilterCallback(null);
                     }
 
-                    var newObj = value as CtxTraceListener;
-                    if (newObj != null)
+                    var newListener = value as CtxTraceListener;
+                    if (newListener != null)
                     {
-                        newObj.SetChangeCategoryFilterCallback(ChangeCategoryFilter);
+                        newListener.SetChangeCategoryFilterCallback(ChangeCategoryFilter);
                     }
 
                     // The swap comes after the callback is attached, so the new provider already

@@ -257,15 +257,15 @@ namespace Obrotro.Diagnostics.Tracing
                 m_charPos = (m_charLen = 0);
                 do
                 {
-                    int numArray = m_stream.Read(m_byteBuffer, 0, m_byteBuffer.Length);
-                    if (numArray == 0)
+                    int bytesRead = m_stream.Read(m_byteBuffer, 0, m_byteBuffer.Length);
+                    if (bytesRead == 0)
                     {
                         return 0;
                     }
                     // The decoder keeps a split multi-byte sequence between reads, so one read can
                     // yield zero chars. The loop keeps reading until something decodes or the file
                     // ends.
-                    n = m_decoder.GetChars(m_byteBuffer, 0, numArray, m_charBuffer, m_charLen);
+                    n = m_decoder.GetChars(m_byteBuffer, 0, bytesRead, m_charBuffer, m_charLen);
                     m_charLen += n;
                 } while (n == 0);
 
@@ -883,8 +883,8 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 var c = value[n];
 
-                bool b = c < ' ' || c == '"' || c == '\\' || c == '\'' || c == '<' || c == '>' || c == '&' || c == '\x85' || c == '\u2028' || c == '\u2029';
-                if (b)
+                bool mustEscape = c < ' ' || c == '"' || c == '\\' || c == '\'' || c == '<' || c == '>' || c == '&' || c == '\x85' || c == '\u2028' || c == '\u2029';
+                if (mustEscape)
                 {
                     if (i > 0)
                         sb.Append(value, s, i);
@@ -902,7 +902,7 @@ namespace Obrotro.Diagnostics.Tracing
                     case '\b': sb.Append("\\b"); break;
                     case '\f': sb.Append("\\f"); break;
                     default:
-                        if (b)
+                        if (mustEscape)
                         {
                             sb.Append("\\u");
                             sb.Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
@@ -1194,9 +1194,9 @@ namespace Obrotro.Diagnostics.Tracing
                         {
                             if (m_thread == null && !FlushOnShutdown) break;
                         }
-                        catch (Exception he)
+                        catch (Exception e)
                         {
-                            m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThreadCC - Error: {0}", he);
+                            m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThreadCC - Error: {0}", e);
                         }
                     } while (m_thread != null);
                 }
@@ -1219,9 +1219,9 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 return;
             }
-            catch (Exception ikae)
+            catch (Exception e)
             {
-                m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThreadCC - Error: {0}", ikae);
+                m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThreadCC - Error: {0}", e);
                 return;
             }
             finally
@@ -1288,9 +1288,9 @@ namespace Obrotro.Diagnostics.Tracing
 
                     UploadBacklog();
                 }
-                catch (Exception ioe)
+                catch (Exception e)
                 {
-                    m_traceModule.TraceWarning(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", ioe);
+                    m_traceModule.TraceWarning(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", e);
                 }
 
                 if (m_outputFile != null)
@@ -1945,9 +1945,9 @@ namespace Obrotro.Diagnostics.Tracing
                     {
                         if (m_thread == null && !FlushOnShutdown) break;
                     }
-                    catch (Exception he)
+                    catch (Exception e)
                     {
-                        m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", he);
+                        m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", e);
                     }
                 } while (m_thread != null);
 
@@ -1976,9 +1976,9 @@ namespace Obrotro.Diagnostics.Tracing
                     }
                 }
             }
-            catch (Exception ioe)
+            catch (Exception e)
             {
-                m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", ioe);
+                m_traceModule.TraceError(new TC(), "GrafanaLokiSender.WorkerThread - Error: {0}", e);
             }
             finally
             {

@@ -1219,8 +1219,8 @@ namespace Obrotro.Diagnostics.Tracing
                 var everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount));
                 mutexSecurity.AddAccessRule(new MutexAccessRule(everyone, rights, AccessControlType.Allow));
 
-                bool mutexGard;
-                mutex = MutexAcl.Create(false, mutexName, out mutexGard, mutexSecurity);
+                bool createdNew;
+                mutex = MutexAcl.Create(false, mutexName, out createdNew, mutexSecurity);
             }
             return mutex;
         }

@@ -81,7 +81,7 @@ namespace Obrotro.Diagnostics.Tracing
 
             // Each token is cut in place by writing a terminator into the caller's buffer, so the
             // metadata buffer is altered after parsing.
-            while (NextToken2((Boolean)true))
+            while (NextToken2(true))
             {
                 if (m_atEqual)
                 {
@@ -92,7 +92,7 @@ namespace Obrotro.Diagnostics.Tracing
                     {
                         action(key, null);
                     }
-                    else if (NextToken2((Boolean)false))
+                    else if (NextToken2(false))
                     {
                         action(key, new String(m_pToken));
                     }
@@ -122,7 +122,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             m_pCurrent = pMetadata;
 
-            while (NextToken2((Boolean)true))
+            while (NextToken2(true))
             {
                 if (m_atEqual)
                 {
@@ -131,7 +131,7 @@ namespace Obrotro.Diagnostics.Tracing
                     {
                         list.Add(new KeyValuePair<string, string>(key, null));
                     }
-                    else if (NextToken2((Boolean)false))
+                    else if (NextToken2(false))
                     {
                         list.Add(new KeyValuePair<string, string>(key, new string(m_pToken)));
                     }
@@ -156,7 +156,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             m_pCurrent = pMetadata;
 
-            while (NextToken2((Boolean)true))
+            while (NextToken2(true))
             {
                 if (m_atEqual)
                 {
@@ -165,7 +165,7 @@ namespace Obrotro.Diagnostics.Tracing
                     {
                         dictionary[key] = null;
                     }
-                    else if (NextToken2((Boolean)false))
+                    else if (NextToken2(false))
                     {
                         dictionary[key] = new string(m_pToken);
                     }
@@ -212,7 +212,7 @@ namespace Obrotro.Diagnostics.Tracing
             // Preserve beginning of the comment string
             Char* pResultTmp = pResult;
             // Whether the result ends in <COMMA SP> that must be chopped
-            Boolean trailingSeparator = (Boolean)true;
+            Boolean trailingSeparator = true;
 
             // Here, we'll start scrubbing the message looking for certain unqouted
             // or quoted strings that should NOT be in the message (currently we're
@@ -295,7 +295,7 @@ namespace Obrotro.Diagnostics.Tracing
                         if (!NextToken())
                         {
                             // the result ends with the '=' - nothing to chop
-                            trailingSeparator = (Boolean)false;
+                            trailingSeparator = false;
                             break;
                         }
 
@@ -401,7 +401,7 @@ namespace Obrotro.Diagnostics.Tracing
                     // Set when a separator appears inside a quoted token, so CopyToken re-wraps
                     // that token in quotes and the comma and space are not taken as delimiters
                     // when it is read again.
-                    m_needsQuotes = (Boolean)true;
+                    m_needsQuotes = true;
                 }
                 else if (m_pToken == null)
                 {
@@ -428,7 +428,7 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 if ('=' == quote)
                 {
-                    m_atEqual = (Boolean)true;
+                    m_atEqual = true;
                     continue;
                 }
                 else if (' ' == quote)
@@ -438,7 +438,7 @@ namespace Obrotro.Diagnostics.Tracing
                 }
                 else if (',' == quote)
                 {
-                    m_atEqualWithComma = (Boolean)true;
+                    m_atEqualWithComma = true;
                     continue;
                 }
 
@@ -462,7 +462,7 @@ namespace Obrotro.Diagnostics.Tracing
                     *pTarget++ = *pCurrent++;
                 }
                 *pTarget++    = '\u2033';
-                m_needsQuotes = (Boolean)false;
+                m_needsQuotes = false;
             }
             else
             {
@@ -491,7 +491,7 @@ namespace Obrotro.Diagnostics.Tracing
 
             Char* pEscape = null;
             Char  quote   = tmpQuote;
-            Boolean atEnd = (Boolean)false;
+            Boolean atEnd = false;
             while (true)
             {
                 if ('\u2033' == quote)
@@ -583,7 +583,7 @@ namespace Obrotro.Diagnostics.Tracing
 
                 if ((quote = *++m_pCurrent) == CharZero)
                 {
-                    atEnd = (Boolean)true;
+                    atEnd = true;
                     break;
                 }
             }
@@ -601,7 +601,7 @@ namespace Obrotro.Diagnostics.Tracing
                 {
                     if ('=' == quote)
                     {
-                        m_atEqual = (Boolean)true;
+                        m_atEqual = true;
                         continue;
                     }
                     else if (' ' == quote)
@@ -611,7 +611,7 @@ namespace Obrotro.Diagnostics.Tracing
                     }
                     else if (',' == quote)
                     {
-                        m_atEqualWithComma = (Boolean)true;
+                        m_atEqualWithComma = true;
                         continue;
                     }
 

@@ -2111,8 +2111,7 @@ namespace Obrotro.Diagnostics.Tracing
             // Create a dedicated log provider for this sender to maintain trail of event batches while GrafanaLoki is unresponsive.
             // The first event recorded may be the same event that previously failed to go through, allowing for 1) full sender recovery when GrafanaLoki
             // service is back up and running, and 2) Flushing the previous batch to the log sink.
-            var log = GrafanaLokiBacklogProvider.Create(logBaseName, logBasePath, appendMode: true, sizeLimit: DefaultBacklogTrailCount, trailCount: BacklogTrailCount, processSafe: false);
-            return log;
+            return GrafanaLokiBacklogProvider.Create(logBaseName, logBasePath, appendMode: true, sizeLimit: DefaultBacklogTrailCount, trailCount: BacklogTrailCount, processSafe: false);
         }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace Obrotro.Diagnostics.Tracing
                     // A null value rebuilds a provider from the stored module name and guid; in
                     // the constructors shown these are never set, so the factory receives nulls
                     // here.
-                    ITraceProvider provider = TraceProviderFactory.CreateProvider( (string) m_moduleName,
-                                                                                     (string) m_moduleGuid,
+                    ITraceProvider provider = TraceProviderFactory.CreateProvider( m_moduleName,
+                                                                                     m_moduleGuid,
                                                                                      new ChangeCategoryFilter( ChangeCategoryFilter),
                                                                                      m_settingGetter);
 
@@ -252,8 +252,8 @@ namespace Obrotro.Diagnostics.Tracing
                     // A null value rebuilds a provider from the module name and guid captured by
                     // SetProvider, so assigning null only works after the static constructor has
                     // run with InitStaticTraceModuleProviders set; otherwise both are null.
-                    ITraceProvider provider = TraceProviderFactory.CreateProvider( (string) s_moduleName,
-                                                                                     (string) s_moduleGuid,
+                    ITraceProvider provider = TraceProviderFactory.CreateProvider( s_moduleName,
+                                                                                     s_moduleGuid,
                                                                                      s_CategoryFilterDelegate
                                                                                          ?? (s_CategoryFilterDelegate = new ChangeCategoryFilter( ChangeCategoryFilter)));
 

@@ -377,11 +377,11 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
         public async Task<CsrfTokenModel> GetCsrfTokenAsync(string token, CancellationToken cancellationToken = default) {
             // The token is not checked, so an empty token requests "/csrf-tokens/".
             string requestUri = BaseCsrfTokensUri + "/" + token;
-            using (var res = await SendAsync(
+            using (var response = await SendAsync(
                 () => this.RawGetAsync(cancellationToken, requestUri))
                 .ConfigureAwait(false)) {
 
-                return await this.ReadContentAsync<CsrfTokenModel>(res, cancellationToken).ConfigureAwait(false);
+                return await this.ReadContentAsync<CsrfTokenModel>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -391,11 +391,11 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
         /// <param name="cancellationToken">The cancellation token</param>
         /// <returns>CSRF Token model</returns>
         public async Task<CsrfTokenModel> CreateCsrfTokenAsync(CancellationToken cancellationToken = default) {
-            using (var res = await SendAsync(
+            using (var response = await SendAsync(
                 () => this.RawPostAsync(cancellationToken, BaseCsrfTokensUri))
                 .ConfigureAwait(false)) {
 
-                return await this.ReadContentAsync<CsrfTokenModel>(res, cancellationToken).ConfigureAwait(false);
+                return await this.ReadContentAsync<CsrfTokenModel>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -408,11 +408,11 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
         public async Task<bool> DeleteCsrfTokenAsync(string token, CancellationToken cancellationToken = default) {
             // As in GetCsrfTokenAsync, the token is appended to the path without a check.
             string requestUri = BaseCsrfTokensUri + "/" + token;
-            using (var res = await SendAsync(
+            using (var response = await SendAsync(
                 () => this.RawDeleteAsync(cancellationToken, requestUri))
                 .ConfigureAwait(false)) {
 
-                return await this.ReadContentAsync<bool>(res, cancellationToken).ConfigureAwait(false);
+                return await this.ReadContentAsync<bool>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1041,9 +1041,9 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
         public async Task<UpdatedCustomerModel> RemoveAuthDomain(string name, CancellationToken cancellationToken) {
             ThrowIfNullOrEmpty(name, nameof(name));
 
-            String resuestUri = $"{AuthDomainsUri}?name={name}";
+            String requestUri = $"{AuthDomainsUri}?name={name}";
             // The name is sent both in the query string and as the request body.
-            using (var response = await SendAsync(() => this.RawDeleteAsync(cancellationToken, resuestUri, name)).ConfigureAwait(false)) {
+            using (var response = await SendAsync(() => this.RawDeleteAsync(cancellationToken, requestUri, name)).ConfigureAwait(false)) {
                 return await this.ReadContentAsync<UpdatedCustomerModel>(response, cancellationToken).ConfigureAwait(false);
             }
         }
@@ -1057,9 +1057,9 @@ namespace Obrotro.CloudServices.Cws.ApiClient {
             ThrowIfNullOrEmpty(newName, nameof(newName));
 
             // Both names travel only in the query string; the PUT has no body.
-            String resuestUri = $"{AuthDomainsUri}?oldName={oldName}&newName={newName}";
+            String requestUri = $"{AuthDomainsUri}?oldName={oldName}&newName={newName}";
 
-            using(var response = await SendAsync(() => this.RawPutAsync(cancellationToken, resuestUri)).ConfigureAwait(false)) {
+            using(var response = await SendAsync(() => this.RawPutAsync(cancellationToken, requestUri)).ConfigureAwait(false)) {
                 return await this.ReadContentAsync<UpdatedCustomerModel>(response, cancellationToken).ConfigureAwait(false);
             }
         }

@@ -2229,7 +2229,7 @@ namespace Obrotro.CloudServices.Identity.Api
         {
             // The separate paging arguments are packed into options. Any value left null is later
             // sent as an empty query value.
-            var rqo = new RequestQueryOptions
+            var queryOptions = new RequestQueryOptions
             {
                 Filter = filter,
                 Skip = skip,
@@ -2241,7 +2241,7 @@ namespace Obrotro.CloudServices.Identity.Api
             // This forwards the stored credentials. Admin and Key are null unless SetCredentials
             // has been called.
             return GetForestDomainContainers(
-                rqo,
+                queryOptions,
                 forest,
                 domain,
                 Admin,
@@ -2270,7 +2270,7 @@ namespace Obrotro.CloudServices.Identity.Api
         /// </exception>
         public Task<ApiGetForestDomainContainersResult> GetForestDomainContainers(string forest, string domain, string admin, string key, IdentityProvider provider, string filter = null, int? skip = null, int? take = null, string container = null, bool? recursive = null, CancellationToken? cancellationToken = null)
         {
-            var rqo = new RequestQueryOptions
+            var queryOptions = new RequestQueryOptions
             {
                 Filter = filter,
                 Skip = skip,
@@ -2280,7 +2280,7 @@ namespace Obrotro.CloudServices.Identity.Api
             };
 
             return GetForestDomainContainers(
-                rqo,
+                queryOptions,
                 forest,
                 domain,
                 admin,

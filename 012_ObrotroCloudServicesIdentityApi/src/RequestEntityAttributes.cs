@@ -29,21 +29,21 @@ namespace Obrotro.CloudServices.Identity.Api
         {
             // NOTE: Since the underlying model uses a string split comparison to get the individual attribute names
             //       We must take care to actually produce a properly delimited string!
-            var str = "";
+            var joined = "";
             // An empty list yields an empty string.
             if (Attributes.Count > 0)
             {
                 foreach (var attribute in Attributes)
                 {
                     // A separator is added only once the string is non-empty, so the attributes a,
-                    // b, c give "a,b,c". An empty first item leaves str empty, so the next item
+                    // b, c give "a,b,c". An empty first item leaves joined empty, so the next item
                     // gets no leading comma.
-                    str += (!string.IsNullOrEmpty(str)) ? "," : "";
-                    str += attribute;
+                    joined += (!string.IsNullOrEmpty(joined)) ? "," : "";
+                    joined += attribute;
                 }
             }
 
-            return str;
+            return joined;
         }
 
         internal static RequestEntityAttributes Sample

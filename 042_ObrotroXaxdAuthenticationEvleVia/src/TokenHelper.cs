@@ -50,8 +50,8 @@ namespace Obrotro.Xaxd.Authentication.EvleVia
                             },
                         });
 
-                        var exchangeAuthorizationCodeAsync = await trustClient.ExchangeAuthorizationCodeAsync(authCode, new System.Uri(redirectUri), clientId).ConfigureAwait(false);
-                        bearerToken = exchangeAuthorizationCodeAsync?.Token;
+                        var exchangeResult = await trustClient.ExchangeAuthorizationCodeAsync(authCode, new System.Uri(redirectUri), clientId).ConfigureAwait(false);
+                        bearerToken = exchangeResult?.Token;
                         if (!string.IsNullOrEmpty(bearerToken))
                         {
                             break;
@@ -101,8 +101,8 @@ namespace Obrotro.Xaxd.Authentication.EvleVia
                             },
                         });
 
-                        var exchangeSecretAsync = await trustClient.ExchangeSecretAsync(clientId, secret).ConfigureAwait(false);
-                        bearerToken = exchangeSecretAsync?.Token;
+                        var exchangeResult = await trustClient.ExchangeSecretAsync(clientId, secret).ConfigureAwait(false);
+                        bearerToken = exchangeResult?.Token;
                         if (!string.IsNullOrEmpty(bearerToken))
                         {
                             break;

@@ -702,7 +702,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             return DeleteInternalAsync(key, recursive);
         }
 
-        private HierarchicalKeyMultiValueWithFullMetadata HkvmGetInernal(
+        private HierarchicalKeyMultiValueWithFullMetadata HkmvGetInternal(
             string key, 
             int depth = 0, 
             int limit = 100, 
@@ -748,7 +748,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                         remainingKey = string.Join(KeyPathSeparator[0].ToString(), parts.Skip(1));
                     }
                     doc.Children = children.Select(child => 
-                        HkvmGetInernal($"{key}/{child}", depth-1, limit, valuesToReturn, skipCache, xXdCorrelationId, remainingKey)).ToList();
+                        HkmvGetInternal($"{key}/{child}", depth-1, limit, valuesToReturn, skipCache, xXdCorrelationId, remainingKey)).ToList();
                 }
                 return doc;
             }
@@ -762,7 +762,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             string xXdCorrelationId = null, int? skip = null,
             CancellationToken cancellationToken = default(CancellationToken))
         {
-            return Task.FromResult(HkvmGetInernal(key, depth, limit, valuesToReturn, skipCache, xXdCorrelationId));
+            return Task.FromResult(HkmvGetInternal(key, depth, limit, valuesToReturn, skipCache, xXdCorrelationId));
         }
 
         public HierarchicalKeyMultiValueWithFullMetadata HkmvGet(

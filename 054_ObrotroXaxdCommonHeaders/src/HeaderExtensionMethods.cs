@@ -81,9 +81,9 @@ namespace Obrotro.Xaxd.Common.Headers
         {
             var virtualSiteIdValue = headerValues.FirstOrDefault();
             // Null or non-Guid text keeps the incoming value, which callers always pass as null.
-            if (virtualSiteIdValue != null && Guid.TryParse(virtualSiteIdValue, out var parsedvsid))
+            if (virtualSiteIdValue != null && Guid.TryParse(virtualSiteIdValue, out var parsedVirtualSiteId))
             {
-                virtualSiteId = parsedvsid;
+                virtualSiteId = parsedVirtualSiteId;
             }
 
             return virtualSiteId;

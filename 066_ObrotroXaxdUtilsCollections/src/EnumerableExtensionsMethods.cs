@@ -41,19 +41,19 @@ namespace Obrotro.Xaxd.Utils.Collections
             // Leading and trailing commas are trimmed; "a,,b" still yields an empty field name.
             if (!string.IsNullOrEmpty(fields)) { returnField = fields.Trim(new char[] { ',' }).Split(new char[] { ',' }); }
             if (returnField.Length > 0) {
-                var outlst = new List<object>();
+                var projected = new List<object>();
                 foreach (var item in result) {
                     //we know we always get objects here
                     var entity = item as IDictionary<string, object>;
                     // Items that are not string-keyed dictionaries are dropped when fields are
                     // given, and a missing field makes the indexer throw.
                     if (entity != null) {
-                        IDictionary<string, object> outobj = new ExpandoObject();
-                        foreach (var key in returnField) outobj.Add(key, entity[key]);
-                        outlst.Add(outobj);
+                        IDictionary<string, object> projection = new ExpandoObject();
+                        foreach (var key in returnField) projection.Add(key, entity[key]);
+                        projected.Add(projection);
                     }
                 }
-                return outlst;
+                return projected;
             } else return result;
         }
     }  

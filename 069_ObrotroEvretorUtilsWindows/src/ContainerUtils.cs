@@ -28,10 +28,10 @@ public static class ContainerUtils
         {
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
             {
-                using var hnscs = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control");
+                using var controlKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control");
                 // Only the presence of the ContainerType value matters, not its contents; a
                 // missing Control key also yields false.
-                if (hnscs?.GetValue("ContainerType") is not null)
+                if (controlKey?.GetValue("ContainerType") is not null)
                 {
                     _isRunningInContainer = true;
                     return (bool)_isRunningInContainer;

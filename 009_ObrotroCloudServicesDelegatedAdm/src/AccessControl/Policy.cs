@@ -20,9 +20,9 @@ using System.Linq;
             public override bool Equals(object policy)
             {
                 var comparer = StringComparer.InvariantCultureIgnoreCase;
-                var policy1 = policy as Policy;
-                return policy1 != null &&
-                       (Permissions.SequenceEqual(policy1.Permissions, comparer) && Scopes.SequenceEqual(policy1.Scopes, comparer));
+                var other = policy as Policy;
+                return other != null &&
+                       (Permissions.SequenceEqual(other.Permissions, comparer) && Scopes.SequenceEqual(other.Scopes, comparer));
             }
 
             public override int GetHashCode()

@@ -297,8 +297,8 @@ namespace Obrotro.CloudServices.ServiceRuntime.Strings
                                     else
                                     {
                                         // Nested names get an index prefix, e.g. "Items[0].Name".
-                                        var items1 = FindDifferences(item1, item2, exclude);
-                                        differences.AddRange(items1.Select(name => $"{property.Name}[{i}].{name}"));
+                                        var nestedDifferences = FindDifferences(item1, item2, exclude);
+                                        differences.AddRange(nestedDifferences.Select(name => $"{property.Name}[{i}].{name}"));
                                     }
                                 }
                             }

@@ -28,7 +28,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormKeyDown);
             InitializeComponent();
             // Runs on this thread up to the first await. The await must resume on the UI context,
-            // because InitializeComponent2 rebuilds the form's controls.
+            // because InitializeCustomerControls rebuilds the form's controls.
             _joinableTaskFactory.RunAsync(() => InitializeAsync());
         }
         public void SetParent(IntPtr hostHandle)
@@ -71,7 +71,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
             catch (Exception ex)
             {
                 this.CustomerItems = new CustomerProperties[0];
-                InitializeComponent2();
+                InitializeCustomerControls();
                 if (Controls["disabled"] is Label disabled)
                 {
                     disabled.Text = ex.Message;
@@ -86,7 +86,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
                 this.CustomerId = this.CustomerItems[0].CustomerId;
             }
 
-            InitializeComponent2();
+            InitializeCustomerControls();
         }
         private void InitializeComponent()
         {
@@ -123,7 +123,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
             this.ResumeLayout(false);
         }
 
-        private void InitializeComponent2()
+        private void InitializeCustomerControls()
         {
             this.SuspendLayout();
             // Clearing removes the spinner added by InitializeComponent.
@@ -219,7 +219,7 @@ namespace Obrotro.Xaxd.Authentication.OutOfProc.WinForms
         }
         private void CustOnClickEventHandler(object sender, EventArgs e)
         {
-            // Controls are looked up by the names set in InitializeComponent2. Before that runs
+            // Controls are looked up by the names set in InitializeCustomerControls. Before that runs
             // only the spinner exists, so this returns without closing.
             if (!(Controls["custs"] is ComboBox custs)){return;}
             if (!(custs.SelectedItem is CustomerProperties customerItem)){return; }

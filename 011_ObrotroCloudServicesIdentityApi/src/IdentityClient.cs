@@ -154,8 +154,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -193,8 +192,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -228,9 +226,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestADPreferenceResult>(response, token).ConfigureAwait(false);
-
-                return result;
+                return await ReadContentAsync<ApiGetForestADPreferenceResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -264,9 +260,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestADPreferenceResult>(response, token).ConfigureAwait(false);
-
-                return result;
+                return await ReadContentAsync<ApiGetForestADPreferenceResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -303,9 +297,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetAllForestAgentsResult>(response, token).ConfigureAwait(false);
-
-                return result;
+                return await ReadContentAsync<ApiGetAllForestAgentsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -367,8 +359,7 @@ namespace Obrotro.CloudServices.Identity.Api
                 }
 
                 // The response is expected to be a JSON array of domain results.
-                var result = await ReadContentAsync<IEnumerable<ApiGetDomainsResult>>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<IEnumerable<ApiGetDomainsResult>>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -413,8 +404,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetDomainsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetDomainsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -475,8 +465,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetServerDetailResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetServerDetailResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -546,8 +535,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainServersDetailResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainServersDetailResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -617,8 +605,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainServersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainServersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -661,8 +648,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityGroup>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityGroup>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -700,8 +686,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityGroupsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityGroupsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -741,8 +726,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityGroupMembersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityGroupMembersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -833,8 +817,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiCreateGroupResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiCreateGroupResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -907,8 +890,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -946,8 +928,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityUser>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityUser>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -985,8 +966,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityComputersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityComputersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1022,8 +1002,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<EntityUsersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<EntityUsersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1101,8 +1080,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiForestDomainUserGroupResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiForestDomainUserGroupResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1178,8 +1156,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiForestDomainUserGroupResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiForestDomainUserGroupResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1226,8 +1203,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainUserGroupsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainUserGroupsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1275,8 +1251,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetUsersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetUsersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1327,8 +1302,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainUsersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainUsersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1425,8 +1399,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiCreateUserResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiCreateUserResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1497,8 +1470,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1541,8 +1513,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetUsersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetUsersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1590,8 +1561,7 @@ namespace Obrotro.CloudServices.Identity.Api
 
                 // The body is deserialised as an IList, which is returned through the IEnumerable
                 // return type.
-                var result = await ReadContentAsync<IList<ApiGetUsersResult>>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<IList<ApiGetUsersResult>>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1673,8 +1643,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1784,8 +1753,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiCreateComputerResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiCreateComputerResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -1868,8 +1836,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -1940,8 +1907,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -2040,8 +2006,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainComputersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainComputersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2113,8 +2078,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2158,8 +2122,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetComputersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2204,8 +2167,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<IList<ApiGetComputersResult>>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<IList<ApiGetComputersResult>>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2333,8 +2295,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetForestDomainContainersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetForestDomainContainersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2399,8 +2360,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetContainersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetContainersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2436,8 +2396,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetContainersResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetContainersResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2482,8 +2441,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<IList<ApiGetContainersResult>>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<IList<ApiGetContainersResult>>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2569,8 +2527,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiCreateContainerResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiCreateContainerResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -2641,8 +2598,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGenericResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -2685,8 +2641,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetSitesResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetSitesResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2727,8 +2682,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetSiteResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetSiteResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2773,8 +2727,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetSitesResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetSitesResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2816,8 +2769,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetSiteResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetSiteResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -2878,8 +2830,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiAuthenticateUserResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiAuthenticateUserResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -2934,8 +2885,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiAuthenticateUserResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiAuthenticateUserResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -2993,8 +2943,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiLogonUserResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiLogonUserResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3048,8 +2997,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiLogonUserResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiLogonUserResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3109,8 +3057,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiLogonCertResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiLogonCertResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3199,8 +3146,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3287,8 +3233,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3376,8 +3321,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3464,8 +3408,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiResetPasswordResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3557,8 +3500,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiUnlockAccountResult>(response, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiUnlockAccountResult>(response, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -3595,9 +3537,7 @@ namespace Obrotro.CloudServices.Identity.Api
 
                 // The body is read as a JSON boolean. A successful status with a false body
                 // returns false rather than throwing an exception.
-                var result = await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
-
-                return result;
+                return await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3631,8 +3571,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetVersionResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetVersionResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3660,8 +3599,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetAgentConfigQueueResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetAgentConfigQueueResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3689,8 +3627,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetSubscriptionDomainsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetSubscriptionDomainsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3719,8 +3656,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiSubscriptionDomainModel>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiSubscriptionDomainModel>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3804,8 +3740,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiSubscriptionDomainPrimaryResourceLocationModel>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiSubscriptionDomainPrimaryResourceLocationModel>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3906,8 +3841,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiSubscriptionDomainModel>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiSubscriptionDomainModel>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3961,8 +3895,7 @@ namespace Obrotro.CloudServices.Identity.Api
 
                 // Only a failure status throws an exception. A successful status returns whatever
                 // boolean the body contains.
-                var result = await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -3986,8 +3919,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<Obrotro.CloudServices.Resilience.HealthMonitoring.Models.ServiceStateInfo>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<Obrotro.CloudServices.Resilience.HealthMonitoring.Models.ServiceStateInfo>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4011,8 +3943,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4036,8 +3967,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4070,8 +4000,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<bool>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4101,8 +4030,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiGetVersionResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiGetVersionResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4130,8 +4058,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiProviderPingsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiProviderPingsResult>(response, token).ConfigureAwait(false);
             }
         }
 
@@ -4159,8 +4086,7 @@ namespace Obrotro.CloudServices.Identity.Api
                     throw new IdentityException(message, details, response.StatusCode);
                 }
 
-                var result = await ReadContentAsync<ApiProviderVersionsResult>(response, token).ConfigureAwait(false);
-                return result;
+                return await ReadContentAsync<ApiProviderVersionsResult>(response, token).ConfigureAwait(false);
             }
         }
 

@@ -73,8 +73,7 @@ public static class ChannelHelper
         {
             var channelCredentials =
              ChannelCredentials.Create(new SslCredentials(GetRootCertificates(certThumbprint)), authProvider);
-            var channel = new Channel(configuration.BaseAddress.Host, configuration.BaseAddress.Port, channelCredentials);
-            return channel;
+            return new Channel(configuration.BaseAddress.Host, configuration.BaseAddress.Port, channelCredentials);
         }
         else
         {
@@ -82,8 +81,7 @@ public static class ChannelHelper
             {
                 var channelCredentials =
                  ChannelCredentials.Create(new SslCredentials(GetRootCertificates(new X509Certificate2(rootCertificate))), authProvider);
-                var channel = new Channel(configuration.BaseAddress.Host, configuration.BaseAddress.Port, channelCredentials);
-                return channel;
+                return new Channel(configuration.BaseAddress.Host, configuration.BaseAddress.Port, channelCredentials);
             }
         }
         // Reached only when neither setting holds a non-empty string, including when a value is

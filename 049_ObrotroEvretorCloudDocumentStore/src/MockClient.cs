@@ -334,7 +334,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             // Secret names match case-insensitively, so "Key" and "key" refer to the same secret.
@@ -349,7 +349,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                 }
             }
 
-            throw new DocumentStoreClientException($"The document secret '{secretName}' under key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+            throw new DocumentStoreClientException($"The document secret '{secretName}' under key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
         }
         public DocumentSecret DeleteDocumentSecret(string key, string secretName, string obrotro_TransactionId = null)
         {
@@ -367,7 +367,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             // Deletion ignores expiry, so expired secrets can still be removed by name.
@@ -378,7 +378,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                 return Task.FromResult(docSecret);
             }
 
-            throw new DocumentStoreClientException($"The document secret '{secretName}' under key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+            throw new DocumentStoreClientException($"The document secret '{secretName}' under key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
         }
         public DocumentSecret UpsertDocumentSecret(string key, DocumentSecretParams value, string obrotro_TransactionId = null)
         {
@@ -396,7 +396,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             // An existing name (case-insensitive) is updated in place and its version is bumped.
@@ -444,7 +444,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
 
@@ -468,7 +468,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             if (docNode.Data.Attachments.ContainsKey(attachmentName))
@@ -491,7 +491,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 #pragma warning restore IDISP001
             }
 
-            throw new DocumentStoreClientException($"The document attachment under key path '{key}' was not found", 404, string.Empty, null);
+            throw new DocumentStoreClientException($"The document attachment under key path '{key}' was not found", (int)HttpStatusCode.NotFound, string.Empty, null);
         }
         public DocumentAttachment DeleteDocumentAttachment(string key, string attachmentName, string obrotro_TransactionId = null)
         {
@@ -509,7 +509,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             Task<DocumentAttachment> result;
@@ -532,7 +532,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
             }
             else
             {
-                throw new DocumentStoreClientException($"The document attachment under key path '{key}' was not found", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document attachment under key path '{key}' was not found", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             return result;
@@ -564,7 +564,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
             if (docNode == null)
             {
-                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
 
             // The previous stream for this name is disposed before it is replaced.
@@ -625,7 +625,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
 
                 if (docNode == null)
                 {
-                    throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", 404, string.Empty, null);
+                    throw new DocumentStoreClientException($"The document key path '{key}' was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
                 }
 
                 // A null limit becomes 0, which makes the result empty. Callers must pass a
@@ -734,7 +734,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                 var doc = JsonConvert.DeserializeObject<HierarchicalKeyMultiValueWithFullMetadata>(docJson);
                 if (doc == null)
                 {
-                    throw new DocumentStoreClientException($"Could not cast DocumentWithFullMetadata to  HierarchicalKeyMultiValueWithFullMetadata", 500, string.Empty, null);
+                    throw new DocumentStoreClientException($"Could not cast DocumentWithFullMetadata to  HierarchicalKeyMultiValueWithFullMetadata", (int)HttpStatusCode.InternalServerError, string.Empty, null);
                 }
 
                 if (depth > 0)
@@ -941,7 +941,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                         var symlinkTarget = _tree.Get((string)data);
                         if (symlinkTarget == null)
                         {
-                            throw new DocumentStoreClientException("The target symlink path was not found in any of the mounted stores", 404, string.Empty, null);
+                            throw new DocumentStoreClientException("The target symlink path was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
                         }
 
                         if (!symlinkTarget.Data.Links.Contains(key))
@@ -1004,7 +1004,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                         return Task.FromResult(docData);
                     }
                 }
-                throw new DocumentStoreClientException("The document key path was not found in any of the mounted stores", 404, string.Empty, null);
+                throw new DocumentStoreClientException("The document key path was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
             }
         }
 
@@ -1077,7 +1077,7 @@ namespace Obrotro.Xaxd.Cloud.DocumentStore
                 }
                 else
                 {
-                    throw new DocumentStoreClientException("The document key path was not found in any of the mounted stores", 404, string.Empty, null);
+                    throw new DocumentStoreClientException("The document key path was not found in any of the mounted stores", (int)HttpStatusCode.NotFound, string.Empty, null);
                 }
                     
                 return result;

@@ -47,25 +47,25 @@ namespace Obrotro.Host.Sdk
             bool isUid = HostingUnitServiceSdkHelper.TryGetUidFromPathPart(entityId, out Guid result);
             SecureString password = null;
             HypervisorConnection connection = null;
-            bool flag2 = false;
+            bool foundInSession = false;
             if ((base.SessionState != null) && (provider != null))
             {
-                HypervisorDriveInfo local = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == driveRoot) as HypervisorDriveInfo;
-                if (local != null)
+                HypervisorDriveInfo sessionDrive = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == driveRoot) as HypervisorDriveInfo;
+                if (sessionDrive != null)
                 {
-                    (HypervisorConnection, SecureString) tuple = isUid ? local.GetHypervisorConnectionById(result) : local.GetHypervisorConnectionByName(entityId);
-                    HypervisorConnection local2 = tuple.Item1;
+                    (HypervisorConnection, SecureString) tuple = isUid ? sessionDrive.GetHypervisorConnectionById(result) : sessionDrive.GetHypervisorConnectionByName(entityId);
+                    HypervisorConnection sessionConnection = tuple.Item1;
                     // Only a connection counts as a session hit. A password on its own is kept,
                     // and the connection is then fetched from the service.
                     password = tuple.Item2;
-                    if (local2 != null)
+                    if (sessionConnection != null)
                     {
-                        flag2 = true;
+                        foundInSession = true;
                         connection = tuple.Item1;
                     }
                 }
             }
-            if (!flag2)
+            if (!foundInSession)
             {
                 record = isUid ? HypervisorConnection.GetHypervisorConnectionByUid(out connection, result, base.Proxy) : HypervisorConnection.GetHypervisorConnectionByName(out connection, entityId, base.Proxy);
             }

@@ -62,27 +62,27 @@ namespace Obrotro.Host.Sdk
             else
             {
                 base.VerboseWriter("Getting the hypervisorConnection specified in the path.");
-                bool flag2 = false;
+                bool foundInSession = false;
                 if ((base.SessionState != null) && (provider != null))
                 {
-                    HypervisorDriveInfo local = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == this.DriveInfoRoot) as HypervisorDriveInfo;
-                    if (local != null)
+                    HypervisorDriveInfo sessionDrive = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == this.DriveInfoRoot) as HypervisorDriveInfo;
+                    if (sessionDrive != null)
                     {
-                        (HypervisorConnection, SecureString) tuple = isUid ? local.GetHypervisorConnectionById(result) : local.GetHypervisorConnectionByName(entityId);
-                        HypervisorConnection local2 = tuple.Item1;
-                        if ((local2 != null) || (tuple.Item2 != null))
+                        (HypervisorConnection, SecureString) tuple = isUid ? sessionDrive.GetHypervisorConnectionById(result) : sessionDrive.GetHypervisorConnectionByName(entityId);
+                        HypervisorConnection sessionConnection = tuple.Item1;
+                        if ((sessionConnection != null) || (tuple.Item2 != null))
                         {
-                            flag2 = true;
+                            foundInSession = true;
                             base.VerboseWriter("Found a virtual connection.");
                             this.HypervisorConnection = tuple.Item1;
                             this.Password = tuple.Item2;
                         }
                     }
                 }
-                if (!flag2)
+                if (!foundInSession)
                 {
-                    record = isUid ? HypervisorConnection.GetHypervisorConnectionByUid(out HypervisorConnection unit2, result, base.Proxy) : HypervisorConnection.GetHypervisorConnectionByName(out unit2, entityId, base.Proxy);
-                    this.HypervisorConnection = unit2;
+                    record = isUid ? HypervisorConnection.GetHypervisorConnectionByUid(out HypervisorConnection serviceConnection, result, base.Proxy) : HypervisorConnection.GetHypervisorConnectionByName(out serviceConnection, entityId, base.Proxy);
+                    this.HypervisorConnection = serviceConnection;
                 }
                 if (!record.Matches<HostStatus>(HostStatus.Success) || (this.HypervisorConnection == null))
                 {

@@ -36,28 +36,28 @@ namespace Obrotro.Host.Sdk
             }
             bool isUid = HostingUnitServiceSdkHelper.TryGetUidFromPathPart(entityId, out Guid result);
             base.VerboseWriter("Adding address for hypervisor connection");
-            bool flag2 = false;
+            bool foundInSession = false;
             if ((base.SessionState != null) && (provider != null))
             {
-                HypervisorDriveInfo local = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == driveRoot) as HypervisorDriveInfo;
-                if (local != null)
+                HypervisorDriveInfo sessionDrive = provider.Drives.FirstOrDefault<PSDriveInfo>(x => x.Root == driveRoot) as HypervisorDriveInfo;
+                if (sessionDrive != null)
                 {
-                    (HypervisorConnection, SecureString) tuple = isUid ? local.GetHypervisorConnectionById(result) : local.GetHypervisorConnectionByName(entityId);
-                    HypervisorConnection local2 = tuple.Item1;
-                    if ((local2 != null) || (tuple.Item2 != null))
+                    (HypervisorConnection, SecureString) tuple = isUid ? sessionDrive.GetHypervisorConnectionById(result) : sessionDrive.GetHypervisorConnectionByName(entityId);
+                    HypervisorConnection sessionConnection = tuple.Item1;
+                    if ((sessionConnection != null) || (tuple.Item2 != null))
                     {
-                        flag2 = true;
-                        (ReturnRecord, HypervisorConnection) tuple2 = this.UpdateLocalConnection(entityId, local, isUid, result);
-                        record = tuple2.Item1;
-                        connection = tuple2.Item2;
+                        foundInSession = true;
+                        (ReturnRecord, HypervisorConnection) localUpdate = this.UpdateLocalConnection(entityId, sessionDrive, isUid, result);
+                        record = localUpdate.Item1;
+                        connection = localUpdate.Item2;
                     }
                 }
             }
-            if (!flag2)
+            if (!foundInSession)
             {
-                (ReturnRecord, HypervisorConnection) tuple5 = this.UpdateServerConnection(entityId, isUid, result);
-                record = tuple5.Item1;
-                connection = tuple5.Item2;
+                (ReturnRecord, HypervisorConnection) serverUpdate = this.UpdateServerConnection(entityId, isUid, result);
+                record = serverUpdate.Item1;
+                connection = serverUpdate.Item2;
             }
             // The connection is written even when the update failed, so the caller still sees its
             // current state. A null connection writes null.

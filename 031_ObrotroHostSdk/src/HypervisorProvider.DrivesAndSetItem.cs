@@ -179,7 +179,7 @@ namespace Obrotro.Host.Sdk
             // A path part that parses as a Uid is looked up by id, and anything else by name.
             var hasUid = HostingUnitServiceSdkHelper.TryGetUidFromPathPart(pathPart, out var id);
 
-            object obj;
+            object updatedItem;
             ReturnRecord result;
             switch (containerType)
             {
@@ -200,7 +200,7 @@ namespace Obrotro.Host.Sdk
                         result = UpdateHypervisorConnectionById(id, parameters.LoggingId, out hypervisorConnection);
                     }
 
-                    obj = hypervisorConnection;
+                    updatedItem = hypervisorConnection;
                     break;
                 }
                 default:
@@ -238,7 +238,7 @@ namespace Obrotro.Host.Sdk
                     // location so it can be used as a drive path.
                     PrefixPathWithProviderConnectionLocation(hostingUnit);
 
-                    obj = hostingUnit;
+                    updatedItem = hostingUnit;
                     break;
                 }
             }
@@ -247,7 +247,7 @@ namespace Obrotro.Host.Sdk
             // update becomes a terminating error after it is written.
             if (result.Matches(HostStatus.Success))
             {
-                WriteDisplayableItem(obj, path, true);
+                WriteDisplayableItem(updatedItem, path, true);
             }
             else
             {

@@ -488,17 +488,17 @@ namespace Obrotro.Host.Sdk
         private bool TryGetVpcId(string path, out string vpcId)
         {
             VerboseWriter("TryGetVpcId entry: path='{0}'", path);
-            var obj = GetItemAtPath(path) as HypervisorObject;
-            if (obj != null)
+            var hypervisorObject = GetItemAtPath(path) as HypervisorObject;
+            if (hypervisorObject != null)
             {
-                if (obj.ObjectType == NodeType.VirtualPrivateCloud)
+                if (hypervisorObject.ObjectType == NodeType.VirtualPrivateCloud)
                 {
-                    vpcId = obj.Id;
+                    vpcId = hypervisorObject.Id;
                     VerboseWriter("TryGetVpcId: Path={0}, VpcId={1}", path, vpcId);
                     return true;
                 }
 
-                VerboseWriter("TryGetVpcId: Object at path '{0}' is not a VPC ({1})", path, obj.ObjectType);
+                VerboseWriter("TryGetVpcId: Object at path '{0}' is not a VPC ({1})", path, hypervisorObject.ObjectType);
             }
             else
             {

@@ -23,18 +23,18 @@ namespace Obrotro.Host.Sdk
 
             var rc = ReturnRecord.CreateRecord(HostStatus.Success);
 
-            var d = HypervisorDriveInfo;
+            var driveInfo = HypervisorDriveInfo;
             var removed = false;
 
             // An entityId that parses as a uid is removed by id; anything else is taken as a name.
             if (HostingUnitServiceSdkHelper.TryGetUidFromPathPart(entityId, out var uid))
             {
-                if (d != null)
+                if (driveInfo != null)
                 {
                     // The cached copy is removed first. The back end is called only when there is
                     // no drive or the cache had no such connection, so a cache hit leaves rc as
                     // Success without a service call.
-                    removed = d.RemoveHypervisorConnectionById(uid);
+                    removed = driveInfo.RemoveHypervisorConnectionById(uid);
                 }
 
                 if (!removed)
@@ -45,9 +45,9 @@ namespace Obrotro.Host.Sdk
             }
             else
             {
-                if (d != null)
+                if (driveInfo != null)
                 {
-                    removed = d.RemoveHypervisorConnectionByName(entityId);
+                    removed = driveInfo.RemoveHypervisorConnectionByName(entityId);
                 }
 
                 if (!removed)
@@ -150,13 +150,13 @@ namespace Obrotro.Host.Sdk
 
             // The two 2 arguments limit renames to paths at the depth of a connection or hosting
             // unit, one level under the container, as used by the Connections/other branch below.
-            var parampter = HostingUnitServiceSdkHelper.ValidateItemPathForModifyOperation(
+            var containerType = HostingUnitServiceSdkHelper.ValidateItemPathForModifyOperation(
                 path,
                 DriveRoot,
                 out var entityId,
                 2,
                 2);
-            if (parampter == HostingUnitServiceSdkHelper.PathContainerType.Unknown)
+            if (containerType == HostingUnitServiceSdkHelper.PathContainerType.Unknown)
             {
                 VerboseWriter("The path is invalid.");
                 var errorRecord = CreateErrorRecordForReturnRecord(ReturnRecord.CreateRecord(HostStatus.InputPathInvalid));
@@ -177,7 +177,7 @@ namespace Obrotro.Host.Sdk
             object returnObject;
             var isUid = HostingUnitServiceSdkHelper.TryGetUidFromPathPart(entityId, out var uid);
             ReturnRecord rc;
-            if (parampter == HostingUnitServiceSdkHelper.PathContainerType.Connections)
+            if (containerType == HostingUnitServiceSdkHelper.PathContainerType.Connections)
             {
                 // The dynamic parameters come from RenameItemDynamicParameters, which always
                 // returns LoggingAdminCmdletParameters, so the cast yields the object holding
@@ -228,15 +228,15 @@ namespace Obrotro.Host.Sdk
         {
             var rc = ReturnRecord.CreateRecord(HostStatus.Success);
 
-            var d = HypervisorDriveInfo;
+            var driveInfo = HypervisorDriveInfo;
             VerboseWriter("Rename of a connection");
 
             bool renameSucceeded = false;
 
             // In memory check for existing connection, same name.
-            if (d != null)
+            if (driveInfo != null)
             {
-                var getConnectionByNameResult = d.GetHypervisorConnectionByName(newName);
+                var getConnectionByNameResult = driveInfo.GetHypervisorConnectionByName(newName);
                 // A cached entry counts as a duplicate if either the connection or its password is
                 // present, so a cached password with no connection object still blocks the rename.
                 if (getConnectionByNameResult.Item1 != null || getConnectionByNameResult.Item2 != null)
@@ -267,11 +267,11 @@ namespace Obrotro.Host.Sdk
             // In memory
             if (isUid)
             {
-                if (d != null)
+                if (driveInfo != null)
                 {
                     // The cached rename is tried first; when it succeeds, rc stays Success and the
                     // back end is not called on this path.
-                    renameSucceeded = d.RenameHypervisorConnectionById(uid, newName, out hypervisorConnection);
+                    renameSucceeded = driveInfo.RenameHypervisorConnectionById(uid, newName, out hypervisorConnection);
                 }
 
                 // If the in-mem rename didn't work, need to do the back-end rename and possibly create a new hypconn for in mem cache
@@ -284,9 +284,9 @@ namespace Obrotro.Host.Sdk
             }
             else
             {
-                if (d != null)
+                if (driveInfo != null)
                 {
-                    renameSucceeded = d.RenameHypervisorConnectionByName(entityId, newName, out hypervisorConnection);
+                    renameSucceeded = driveInfo.RenameHypervisorConnectionByName(entityId, newName, out hypervisorConnection);
                 }
 
                 // If the in-mem rename didn't work, need to do the back-end rename, possibly update in-mem cache from backend
@@ -734,10 +734,10 @@ namespace Obrotro.Host.Sdk
             if (HostingUnitServiceSdkHelper.TryGetUidFromPathPart(pathPart, out var uid))
             {
                 this.VerboseWriter("GetConnectionById {0}", uid);
-                var d = HypervisorDriveInfo;
-                if (d != null)
+                var driveInfo = HypervisorDriveInfo;
+                if (driveInfo != null)
                 {
-                    res = d.GetHypervisorConnectionById(uid);
+                    res = driveInfo.GetHypervisorConnectionById(uid);
                     (hypConn, pwd) = res;
                     // A uid hit is returned only when the connection object is present; a
                     // password-only cache entry falls through to the back end. The name branch
@@ -757,10 +757,10 @@ namespace Obrotro.Host.Sdk
             else
             {
                 this.VerboseWriter("GetConnectionByName {0}", pathPart);
-                var d = HypervisorDriveInfo;
-                if (d != null)
+                var driveInfo = HypervisorDriveInfo;
+                if (driveInfo != null)
                 {
-                    res = d.GetHypervisorConnectionByName(pathPart);
+                    res = driveInfo.GetHypervisorConnectionByName(pathPart);
                     (hypConn, pwd) = res;
                     if (hypConn != null || pwd != null)
                     {

@@ -20,21 +20,21 @@ namespace Obrotro.Host.Sdk
                 // reused or shown again without its paths being escaped a second time. It is a
                 // shallow copy, so every path array below gets a new array instead of being edited
                 // in place.
-                var parameters2 = parameters.ShallowCopy();
-                parameters2.RootPath = ProviderHelper.HclEscapeName(parameters2.RootPath);
+                var escapedParameters = parameters.ShallowCopy();
+                escapedParameters.RootPath = ProviderHelper.HclEscapeName(escapedParameters.RootPath);
                 // NetworkPaths has no null fallback, unlike the path arrays below. A null value
                 // throws here, before the service is called.
-                parameters2.NetworkPaths = parameters2.NetworkPaths.Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
+                escapedParameters.NetworkPaths = escapedParameters.NetworkPaths.Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
                 // A null array is sent as an empty array, so the service always receives a
                 // non-null array for these path lists.
-                parameters2.StoragePaths = (parameters2.StoragePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
-                parameters2.PvdStoragePaths = (parameters2.PvdStoragePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
-                parameters2.GpuTypePaths = (parameters2.GpuTypePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
-                parameters2.AvailabilityZonePaths = (parameters2.AvailabilityZonePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
+                escapedParameters.StoragePaths = (escapedParameters.StoragePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
+                escapedParameters.PvdStoragePaths = (escapedParameters.PvdStoragePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
+                escapedParameters.GpuTypePaths = (escapedParameters.GpuTypePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
+                escapedParameters.AvailabilityZonePaths = (escapedParameters.AvailabilityZonePaths ?? Array.Empty<string>()).Select(x => ProviderHelper.HclEscapeName(x)).ToArray();
                 // Each AdditionalStorage and each Storage is rebuilt rather than edited, so the
                 // caller's nested objects keep their unescaped StoragePath. Each entry's
                 // StorageLocations must not be null, because Select is called on it directly.
-                parameters2.AdditionalStorage = (parameters2.AdditionalStorage ?? Array.Empty<AdditionalStorage>()).Select(x => new AdditionalStorage
+                escapedParameters.AdditionalStorage = (escapedParameters.AdditionalStorage ?? Array.Empty<AdditionalStorage>()).Select(x => new AdditionalStorage
                 {
                     Description = x.Description,
                     Name = x.Name,
@@ -48,7 +48,7 @@ namespace Obrotro.Host.Sdk
                 }).ToArray();
                 // Paths go to the service in escaped form. The returned hosting unit is converted
                 // back by EscapeHostingUnit, so callers never see the service-side form.
-                var result = Proxy.NewHostingUnitParameterized(out hostingUnit, parameters2, loggingId);
+                var result = Proxy.NewHostingUnitParameterized(out hostingUnit, escapedParameters, loggingId);
                 if (result.IsSuccess)
                 {
                     // Only IsSuccess is checked before escaping. Unlike the Get methods,

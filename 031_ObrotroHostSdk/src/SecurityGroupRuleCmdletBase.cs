@@ -32,22 +32,22 @@ namespace Obrotro.Host.Sdk
             HostingUnitServiceSdkHelper.GetHypervisorConnectionResult result;
             if (HostingUnitServiceSdkHelper.TryGetHypervisorConnectionFromPath(base.Proxy, this, driveRoot, this.LiteralPath, out result, out returnRecord))
             {
-                HypervisorObject obj2;
+                HypervisorObject hypervisorObject;
                 if (result.ContainerType == HostingUnitServiceSdkHelper.PathContainerType.HostingUnits)
                 {
-                    HostingUnitServiceSdkHelper.TryGetHostingUnitItem(base.Proxy, this, result.HostingUnit, driveRoot, this.LiteralPath, out obj2, out returnRecord);
+                    HostingUnitServiceSdkHelper.TryGetHostingUnitItem(base.Proxy, this, result.HostingUnit, driveRoot, this.LiteralPath, out hypervisorObject, out returnRecord);
                 }
                 else
                 {
-                    HostingUnitServiceSdkHelper.TryGetHypervisorItem(base.Proxy, this, result.HypervisorConnection, driveRoot, this.LiteralPath, out obj2, out returnRecord);
+                    HostingUnitServiceSdkHelper.TryGetHypervisorItem(base.Proxy, this, result.HypervisorConnection, driveRoot, this.LiteralPath, out hypervisorObject, out returnRecord);
                 }
                 if (returnRecord.IsSuccess)
                 {
                     // The path may resolve to any object type, so anything that is not a security
                     // group is rejected before the service is called.
-                    if (obj2.ObjectType != NodeType.SecurityGroup)
+                    if (hypervisorObject.ObjectType != NodeType.SecurityGroup)
                     {
-                        this.VerboseWriter("TryGetHypervisorObject: Object is not a security group. Type={0}", new object[] { obj2.ObjectType });
+                        this.VerboseWriter("TryGetHypervisorObject: Object is not a security group. Type={0}", new object[] { hypervisorObject.ObjectType });
                         return ReturnRecord.CreateRecord<HostStatus>(HostStatus.InputPathInvalid);
                     }
                     // The two parameter sets fill only one of GroupId and IPRange, so the other
@@ -60,7 +60,7 @@ namespace Obrotro.Host.Sdk
                         GroupIds = (this.GroupId != null) ? this.GroupId.ToArray<string>() : Array.Empty<string>(),
                         IPRanges = (this.IPRange != null) ? this.IPRange.ToArray<string>() : Array.Empty<string>()
                     };
-                    returnRecord = this.PerformWork(result.HypervisorConnection, obj2.Id, rule);
+                    returnRecord = this.PerformWork(result.HypervisorConnection, hypervisorObject.Id, rule);
                 }
                 else
                 {

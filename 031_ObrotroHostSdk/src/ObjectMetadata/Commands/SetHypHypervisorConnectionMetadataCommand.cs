@@ -96,18 +96,16 @@ namespace Obrotro.Host.Sdk.ObjectMetadata.Commands
         // sends one request for all targets.
         protected override ReturnRecord Process()
         {
-            // Holds hypervisor connection Uids even though the variable is named for hosting
-            // units.
-            var hostingUnitUids = new List<Guid>();
+            var connectionUids = new List<Guid>();
             // Piped connection objects take precedence; otherwise the single Uid is used, which
             // stays Guid.Empty in the name sets and the name is passed on instead.
             if (this.InputObject != null)
             {
-                hostingUnitUids.AddRange(this.InputObject.Select(x => x.HypervisorConnectionUid));
+                connectionUids.AddRange(this.InputObject.Select(x => x.HypervisorConnectionUid));
             }
             else
             {
-                hostingUnitUids.Add(this.HypervisorConnectionUid);
+                connectionUids.Add(this.HypervisorConnectionUid);
             }
 
             Dictionary<string, string> metadata;
@@ -134,7 +132,7 @@ namespace Obrotro.Host.Sdk.ObjectMetadata.Commands
             // Both the Uid list and the name are passed; the service receives whichever identifies
             // the target. Errors come back in the record because exceptions are suppressed, and
             // the affected metadata is not written out.
-            var result = this.Proxy.SetHypHypervisorConnectionMetadata(out affectedMetadata, hostingUnitUids.ToArray(), this.HypervisorConnectionName, metadata, allowUpdate: true, loggingId: this.LoggingId);
+            var result = this.Proxy.SetHypHypervisorConnectionMetadata(out affectedMetadata, connectionUids.ToArray(), this.HypervisorConnectionName, metadata, allowUpdate: true, loggingId: this.LoggingId);
             return result;
         }
     }

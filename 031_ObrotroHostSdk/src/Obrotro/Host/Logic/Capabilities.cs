@@ -38,34 +38,34 @@ namespace Obrotro.Host.Logic
         /// </summary>
         static Capabilities()
         {
-            List<string> list1 = new List<string>();
-            list1.Add("LocalStorageCaching");
-            CorkAddedCapabilities = new ReadOnlyCollection<string>(list1);
-            List<string> list2 = new List<string>();
-            list2.Add("PersonalvDiskStorage");
-            IbizaAddedCapabilities = new ReadOnlyCollection<string>(list2);
-            List<string> list3 = new List<string>();
-            list3.Add("DelegatedAdministration");
-            list3.Add("ConfigurationLogging");
-            JasperAddedCapabilities = new ReadOnlyCollection<string>(list3);
-            List<string> list4 = new List<string>();
+            List<string> corkAdded = new List<string>();
+            corkAdded.Add("LocalStorageCaching");
+            CorkAddedCapabilities = new ReadOnlyCollection<string>(corkAdded);
+            List<string> ibizaAdded = new List<string>();
+            ibizaAdded.Add("PersonalvDiskStorage");
+            IbizaAddedCapabilities = new ReadOnlyCollection<string>(ibizaAdded);
+            List<string> jasperAdded = new List<string>();
+            jasperAdded.Add("DelegatedAdministration");
+            jasperAdded.Add("ConfigurationLogging");
+            JasperAddedCapabilities = new ReadOnlyCollection<string>(jasperAdded);
+            List<string> bruinAdded = new List<string>();
             // The entry keeps its trailing space, so an exact string comparison against
             // "VirtualGpu" will not match it.
-            list4.Add("VirtualGpu ");
-            BruinAddedCapabilities = new ReadOnlyCollection<string>(list4);
-            List<string> list5 = new List<string>();
-            list5.Add("SecurityGroup");
-            list5.Add("CloudProvisioning");
-            MerlinAddedCapabilities = new ReadOnlyCollection<string>(list5);
-            List<string> list6 = new List<string>();
-            // Holds the same text as PublicProvisioningSdkCapability, and list7 holds the same
+            bruinAdded.Add("VirtualGpu ");
+            BruinAddedCapabilities = new ReadOnlyCollection<string>(bruinAdded);
+            List<string> merlinAdded = new List<string>();
+            merlinAdded.Add("SecurityGroup");
+            merlinAdded.Add("CloudProvisioning");
+            MerlinAddedCapabilities = new ReadOnlyCollection<string>(merlinAdded);
+            List<string> publicProvisioningSdkAdded = new List<string>();
+            // Holds the same text as PublicProvisioningSdkCapability, and autoRefreshAdded holds the same
             // text as ConnectionCapabilityAutoRefresh, so the constants and list entries compare
             // equal.
-            list6.Add("PublicProvisioningSdk");
-            TP8132PublicProvisioningSdkAddedCapabilities = new ReadOnlyCollection<string>(list6);
-            List<string> list7 = new List<string>();
-            list7.Add("ConnectionCapabilityAutoRefresh");
-            ConnectionCapabilityAutoRefreshAddedCapabilities = new ReadOnlyCollection<string>(list7);
+            publicProvisioningSdkAdded.Add("PublicProvisioningSdk");
+            TP8132PublicProvisioningSdkAddedCapabilities = new ReadOnlyCollection<string>(publicProvisioningSdkAdded);
+            List<string> autoRefreshAdded = new List<string>();
+            autoRefreshAdded.Add("ConnectionCapabilityAutoRefresh");
+            ConnectionCapabilityAutoRefreshAddedCapabilities = new ReadOnlyCollection<string>(autoRefreshAdded);
         }
     }
 }

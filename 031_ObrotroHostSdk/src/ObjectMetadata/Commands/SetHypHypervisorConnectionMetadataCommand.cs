@@ -132,8 +132,7 @@ namespace Obrotro.Host.Sdk.ObjectMetadata.Commands
             // Both the Uid list and the name are passed; the service receives whichever identifies
             // the target. Errors come back in the record because exceptions are suppressed, and
             // the affected metadata is not written out.
-            var result = this.Proxy.SetHypHypervisorConnectionMetadata(out affectedMetadata, connectionUids.ToArray(), this.HypervisorConnectionName, metadata, allowUpdate: true, loggingId: this.LoggingId);
-            return result;
+            return this.Proxy.SetHypHypervisorConnectionMetadata(out affectedMetadata, connectionUids.ToArray(), this.HypervisorConnectionName, metadata, allowUpdate: true, loggingId: this.LoggingId);
         }
     }
 }

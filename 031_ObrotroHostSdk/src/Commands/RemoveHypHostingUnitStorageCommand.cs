@@ -85,7 +85,7 @@ namespace Obrotro.Host.Sdk.Commands
                         out returnHostingUnit,
                         name,
                         ProviderHelper.HclEscapeName(this.StoragePath),
-                        (Host.Sdk.StorageType)(this.StorageType == StorageType.PersonalvDiskStorage ? 1 : 0),
+                        this.StorageType == StorageType.PersonalvDiskStorage ? Obrotro.Host.Sdk.StorageType.Personal : Obrotro.Host.Sdk.StorageType.NonPersonal,
                         this.storagePathContainerType == HostingUnitServiceSdkHelper.PathContainerType.Connections,
                         this.LoggingId);
                     break;
@@ -124,7 +124,7 @@ namespace Obrotro.Host.Sdk.Commands
                         out returnHostingUnit,
                         id,
                         ProviderHelper.HclEscapeName(this.StoragePath),
-                        (Host.Sdk.StorageType)(this.StorageType == StorageType.PersonalvDiskStorage ? 1 : 0),
+                        this.StorageType == StorageType.PersonalvDiskStorage ? Obrotro.Host.Sdk.StorageType.Personal : Obrotro.Host.Sdk.StorageType.NonPersonal,
                         this.storagePathContainerType == HostingUnitServiceSdkHelper.PathContainerType.Connections,
                         this.LoggingId);
                     break;

@@ -1,4 +1,4 @@
-// The Admin snap-in's jobs (JOBS.md ADMIN-*, Admin's SVC and DB cmdlets) run as a user runs them: the built
+// The Admin snap-in's cmdlets (its SVC and DB cmdlets included) run as a user runs them: the built
 // module imported into in-process PowerShell, against one controller stand-in (one site). The site holds
 // the caller as an administrator with no rights and the "Site roles" configuration; only the rights test
 // grants the caller rights, and each test names its own administrators, scopes and roles.

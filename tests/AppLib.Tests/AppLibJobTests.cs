@@ -1,4 +1,4 @@
-// The AppLib snap-in's jobs (JOBS.md APPLIB-*, AppLib's SVC and DB cmdlets) run as a user runs them: the built
+// The AppLib snap-in's cmdlets (its SVC and DB cmdlets included) run as a user runs them: the built
 // module imported into in-process PowerShell, against the controller stand-in.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// The Config snap-in's jobs (CONFIG-* in JOBS.md) run as a user runs them: PowerShell hosted in-process,
+// The Config snap-in's cmdlets run as a user runs them: PowerShell hosted in-process,
 // Obrotro.Configuration.Sdk imported, every cmdlet talking to the controller stand-in.
 using System;
 using System.IO;

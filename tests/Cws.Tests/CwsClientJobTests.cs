@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Cws.Tests
 {
-    /// <summary>CLOUDCLIENTS (CWS): the CWS client's calls against the CloudStandIn.</summary>
+    /// <summary>The CWS client's calls against the CloudStandIn.</summary>
     public sealed class CwsClientJobTests : IClassFixture<CloudStandInHost>
     {
         private readonly string _baseUri;

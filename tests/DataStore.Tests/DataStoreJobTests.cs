@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DataStore.Tests
 {
-    /// <summary>STORES (071) and VSITE (110) jobs: the data store reached through the signed client, against the stand-in.</summary>
+    /// <summary>The data store client (071) and the service-common data store (110): the data store reached through the signed client, against the stand-in.</summary>
     [Collection("stand-in")]
     public class DataStoreJobTests
     {

@@ -1,4 +1,4 @@
-// The Hyp snap-in's jobs (JOBS.md HYP-*, Hyp's SVC and DB cmdlets) run as a user runs them: the built module
+// The Hyp snap-in's cmdlets (its SVC and DB cmdlets included) run as a user runs them: the built module
 // imported into in-process PowerShell (its XDHyp: drive included), against the controller stand-in.
 using System;
 using System.Linq;

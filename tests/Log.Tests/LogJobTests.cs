@@ -1,4 +1,4 @@
-// The Log snap-in's jobs (LOG-* in JOBS.md) run as a user runs them: PowerShell hosted in-process,
+// The Log snap-in's cmdlets run as a user runs them: PowerShell hosted in-process,
 // Obrotro.ConfigurationLogging.Sdk imported, every cmdlet talking to the controller stand-in.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// The Monitor snap-in's jobs (MONITOR-* and Monitor's SVC/DB in JOBS.md) run as a user runs them: PowerShell
+// The Monitor snap-in's cmdlets (its SVC and DB cmdlets included) run as a user runs them: PowerShell
 // hosted in-process, Obrotro.Monitor.Sdk imported, every cmdlet talking to the controller stand-in.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The SDK proxy snap-in's jobs (XD-* in JOBS.md) run as a user runs them: PowerShell hosted in-process,
+// The SDK proxy snap-in's cmdlets run as a user runs them: PowerShell hosted in-process,
 // Obrotro.Sdk.Proxy imported, profiles in a local profile store under a temporary folder, tokens from the
 // cloud stand-in's trust endpoint.
 using System;

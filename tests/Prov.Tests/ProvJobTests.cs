@@ -1,4 +1,4 @@
-// The Prov snap-in's jobs (JOBS.md PROV-*, Prov's SVC, DB and TASK cmdlets) run as a user runs them: the built
+// The Prov snap-in's cmdlets (its SVC, DB and TASK cmdlets included) run as a user runs them: the built
 // module imported into in-process PowerShell with the Hyp module (its XDHyp: drive) and the Acct module, against
 // the controller stand-in.
 using System;

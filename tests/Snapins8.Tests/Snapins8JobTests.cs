@@ -1,5 +1,5 @@
-// The Vus (039), Sf (035) and Analytics (004) snap-ins' jobs (JOBS.md VUS-*, SF-*, ANALYTICS-* and their SVC,
-// DB and TASK cmdlets) run as a user runs them: the built modules imported into in-process PowerShell, against
+// The Vus (039), Sf (035) and Analytics (004) snap-ins' cmdlets (their SVC, DB and TASK cmdlets included)
+// run as a user runs them: the built modules imported into in-process PowerShell, against
 // the controller stand-in.
 using System;
 using System.IO;

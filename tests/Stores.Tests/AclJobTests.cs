@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Stores.Tests
 {
-    /// <summary>STORES job: an ACL check answered from ACL and policy files (file backend, offline), and from the stand-in's ACL store (http backend).</summary>
+    /// <summary>An ACL check answered from ACL and policy files (file backend, offline), and from the stand-in's ACL store (http backend).</summary>
     public class AclJobTests : IClassFixture<StandInFixture>
     {
         private readonly StandInFixture _standIn;

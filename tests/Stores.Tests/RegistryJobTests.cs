@@ -16,7 +16,7 @@ using VsClient = Obrotro.Xaxd.Cloud.VirtualSiteRegistry.Client;
 
 namespace Stores.Tests
 {
-    /// <summary>STORES job: registries reached through the signed REST clients, against the stand-in.</summary>
+    /// <summary>Registries reached through the signed REST clients, against the stand-in.</summary>
     public class RegistryJobTests : IClassFixture<StandInFixture>
     {
         private readonly StandInFixture _standIn;

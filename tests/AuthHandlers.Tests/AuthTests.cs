@@ -17,7 +17,7 @@ using Xunit;
 
 namespace AuthHandlers.Tests
 {
-    /// <summary>AUTH job: signed requests checked by 041's CWSAuth scheme and 042's handles against the cloud stand-in.</summary>
+    /// <summary>Signed requests checked by 041's CWSAuth scheme and 042's handles against the cloud stand-in.</summary>
     public class AuthTests : IClassFixture<StandIn>
     {
         private static readonly IdentityValidationContext Root = new IdentityValidationContext { CustomerId = "root", FetchAdminClaims = true };

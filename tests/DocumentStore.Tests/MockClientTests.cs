@@ -10,7 +10,7 @@ using Xunit;
 
 namespace DocumentStore.Tests
 {
-    /// <summary>STORES job (document store): the in-memory mock of the document-store client.</summary>
+    /// <summary>The document store: the in-memory mock of the document-store client.</summary>
     public class MockClientTests
     {
         private readonly MockClient _client = new MockClient(new DocumentStoreClientConfiguration { BaseAddress = new Uri("http://127.0.0.1/") });

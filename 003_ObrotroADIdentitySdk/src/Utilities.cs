@@ -168,9 +168,9 @@ namespace Obrotro.ADIdentity.Sdk
         public SecureString GeneratePassword()
         {
             SecureString password = new SecureString();
-            using (var array = new SecretStringBuffer(PasswordLength))
+            using (var secretBuffer = new SecretStringBuffer(PasswordLength))
             {
-                var buffer = array.GetBuffer();
+                var buffer = secretBuffer.GetBuffer();
 
                 int bufferSize = 0;
                 // get the required characters first

@@ -15,7 +15,7 @@ namespace Obrotro.ConfigurationLogging.Sdk
     public class DeleteOperationLogger
     {
         private readonly IConfigurationLoggingService proxy;
-        private LowLevelOperation lowLeveLoperation;
+        private LowLevelOperation lowLevelOperation;
 
         public DeleteOperationLogger(IConfigurationLoggingService proxy, Guid? suppliedLoggingId)
         {
@@ -39,14 +39,14 @@ namespace Obrotro.ConfigurationLogging.Sdk
             };
             var ret = proxy.StartLoggingAndAuthorizeLogDeletion(
                 out connectionString,
-                out lowLeveLoperation,
+                out lowLevelOperation,
                 parms,
                 HighLevelOperationGuid.HasValue ? HighLevelOperationGuid.ToString() : string.Empty
             );
-            if (ret.IsSuccess && lowLeveLoperation != null)
+            if (ret.IsSuccess && lowLevelOperation != null)
             {
                 // Adopts the service's id so later calls share the same high-level operation.
-                HighLevelOperationGuid = lowLeveLoperation.HighLevelOperationId;
+                HighLevelOperationGuid = lowLevelOperation.HighLevelOperationId;
             }
             return ret;
         }
@@ -54,9 +54,9 @@ namespace Obrotro.ConfigurationLogging.Sdk
         public void StopLogging(bool isSuccessful)
         {
             // Does nothing if start failed or was never called.
-            if(lowLeveLoperation!=null)
+            if(lowLevelOperation!=null)
             {
-                proxy.StopLoggingLogDeletion(lowLeveLoperation.Id.ToString(), isSuccessful);
+                proxy.StopLoggingLogDeletion(lowLevelOperation.Id.ToString(), isSuccessful);
             }
         }
     }

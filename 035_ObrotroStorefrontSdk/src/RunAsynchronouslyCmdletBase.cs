@@ -84,21 +84,21 @@ namespace Obrotro.Storefront.Sdk
         /// </summary>
         protected virtual void ThrowTaskTerminatingError(Fma.Sdk.CommonCmdlets.TaskTerminatingError terminatingError)
         {
-            string str;
+            string message;
 
             try
             {
-                str = Fma.Sdk.CommonCmdlets.ReturnCodes.GetString(terminatingError.ErrorId);
+                message = Fma.Sdk.CommonCmdlets.ReturnCodes.GetString(terminatingError.ErrorId);
             }
             catch
             {
                 // Used when ErrorId has no matching string, so an unknown id still produces a
                 // readable error.
-                str = Resources.Resources.OperationFailed;
+                message = Resources.Resources.OperationFailed;
             }
 
             var errorRecord = Fma.Sdk.CommonCmdlets.SdkErrorRecord.CreateErrorRecord(
-                new Exception(str, new Exception(terminatingError.ErrorMessage)),
+                new Exception(message, new Exception(terminatingError.ErrorMessage)),
                 ReturnCode.Failure);
 
             ThrowTerminatingError(errorRecord);

@@ -511,7 +511,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
         /// <summary>
         /// Only accounts that passed validation (no AccountError) are acted on, so an account
         /// already in accountErrorsList never gets a second error entry from DeleteAccount or
-        /// DisableAccount. An account is added to accountNameSidStateList only when flag stays
+        /// DisableAccount. An account is added to accountNameSidStateList only when adStepPassed stays
         /// true, that is, when the AD step succeeded or was skipped.
         /// </summary>
         private void ProcessRemoval( IEnumerable<AccountDetails> validatedAccountsList,
@@ -519,10 +519,10 @@ namespace Obrotro.ADIdentity.Sdk.Commands
         {
             foreach ( var accountDetails in validatedAccountsList.Where( x => x.AccountError == null ) )
             {
-                // flag starts true, so an account that skips the AD step still goes to the
+                // adStepPassed starts true, so an account that skips the AD step still goes to the
                 // database removal. This happens for a workgroup machine, a RemovalOption whose
                 // value is 0, or an empty account name.
-                var flag = true;
+                var adStepPassed = true;
                 var accountName = accountDetails.ADAccountName.NonDomainQualifiedADAccountName();
                 
                 using ( ADActivitySource.StartActivity("RemoveAdAccount/" + accountName) )
@@ -542,16 +542,16 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                         switch ( RemovalOption )
                         {
                             case ADIdentityRemoveAccountOption.Delete:
-                                flag = DeleteAccount( accountDetails, serviceAccount, accountErrorsList );
+                                adStepPassed = DeleteAccount( accountDetails, serviceAccount, accountErrorsList );
                                 break;
                             case ADIdentityRemoveAccountOption.Disable:
-                                flag = DisableAccount( accountDetails, serviceAccount, accountErrorsList );
+                                adStepPassed = DisableAccount( accountDetails, serviceAccount, accountErrorsList );
                                 break;
                         }
                     }
                 }
 
-                if ( !flag )
+                if ( !adStepPassed )
                     continue;
                 
                 tsLog.TraceSupportInfo(msg =>

@@ -52,7 +52,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
 
         protected override Fma.Sdk.CommonCmdlets.ReturnRecord Process()
         {
-            var ret = new System.Collections.Generic.List<HighLevelOperation>();
+            var operations = new System.Collections.Generic.List<HighLevelOperation>();
             var returnCode = Fma.Sdk.CommonCmdlets.ReturnRecord.CreateRecord(Fma.Sdk.CommonCmdlets.ReturnCode.Success);
             var resultKey = 0;
             // Paging loop. The first call sends key 0 and each reply returns the key for the next
@@ -69,13 +69,13 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
                 // A batch may come back null, so it adds nothing.
                 if (values != null)
                 {
-                    ret.AddRange(values);
+                    operations.AddRange(values);
                 }
             }
 
             if (returnCode.IsSuccess)
             {
-                returnCode = CreateCsvFile(ret.ToArray());
+                returnCode = CreateCsvFile(operations.ToArray());
             }
 
             return returnCode;

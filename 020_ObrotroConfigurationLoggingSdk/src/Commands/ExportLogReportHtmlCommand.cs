@@ -47,7 +47,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
 
         protected override Fma.Sdk.CommonCmdlets.ReturnRecord Process()
         {
-            var ret = new System.Collections.Generic.List<HighLevelOperation>();
+            var operations = new System.Collections.Generic.List<HighLevelOperation>();
             var returnCode = Fma.Sdk.CommonCmdlets.ReturnRecord.CreateRecord(Fma.Sdk.CommonCmdlets.ReturnCode.Success);
             // The site name stays empty when no service instance is returned. Otherwise the first
             // instance's group name is used.
@@ -73,7 +73,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
 
                 if (values != null)
                 {
-                    ret.AddRange(values);
+                    operations.AddRange(values);
                 }
             }
 
@@ -81,8 +81,8 @@ namespace Obrotro.ConfigurationLogging.Sdk.Commands
             {
                 // The cast only succeeds if the array that comes back has HighLevelOperation[] as
                 // its runtime type.
-                var ret2 = (HighLevelOperation[])PerformClientSideConversion(ret.ToArray());
-                returnCode = CreateHtmlReport(ret2, siteName);
+                var convertedOperations = (HighLevelOperation[])PerformClientSideConversion(operations.ToArray());
+                returnCode = CreateHtmlReport(convertedOperations, siteName);
             }
 
             return returnCode;

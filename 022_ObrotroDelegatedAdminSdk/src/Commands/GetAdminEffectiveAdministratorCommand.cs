@@ -28,21 +28,21 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
             var ret = Proxy.CommonGet(out int _, out object[] output, "GetAdministrator",
                 new Dictionary<string, object> { { "Name", Name } }, null,
                 extraProps, 0, 1, false);
-            UserIdentityType uit;
-            string ui;
+            UserIdentityType userIdentityType;
+            string userIdentity;
 
             if (ret.IsSuccess && output.Length == 1)
             {
                 var administrator = (Administrator)output[0];
-                uit = administrator.UserIdentityType;
-                ui = administrator.UserIdentity;
+                userIdentityType = administrator.UserIdentityType;
+                userIdentity = administrator.UserIdentity;
             }
             else if (ret.Matches(ReturnCode.PermissionDenied)
                      || ret.Matches(ReturnCode.ObjectDoesNotExist))
             {
-                uit = UserIdentityType.Sid;
-                ui = SidHelper.ConvertNameToSid(Name);
-                if (String.IsNullOrEmpty(ui))
+                userIdentityType = UserIdentityType.Sid;
+                userIdentity = SidHelper.ConvertNameToSid(Name);
+                if (String.IsNullOrEmpty(userIdentity))
                 {
                     return ReturnRecord.CreateRecord(ReturnCode.ObjectDoesNotExist);
                 }
@@ -60,9 +60,9 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
 
             // Only a SID identity is expanded to the user and group SIDs; other identity types are
             // matched as they are.
-            if (uit == UserIdentityType.Sid)
+            if (userIdentityType == UserIdentityType.Sid)
             {
-                var sids = LookupUserSids(ui);
+                var sids = LookupUserSids(userIdentity);
                 if (sids == null)
                 {
                     return ReturnRecord.CreateRecord(ReturnCode.ObjectDoesNotExist);
@@ -89,7 +89,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 };
                 filterValues = new Dictionary<string, object>
                 {
-                    { "$userIdentity", ui }
+                    { "$userIdentity", userIdentity }
                 };
             }
 
@@ -142,19 +142,19 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
             {
                 // Building a WindowsIdentity from a UPN gives a token whose group list holds
                 // nested groups as well.
-                using (var windowsIdenity = new WindowsIdentity(upn))
+                using (var windowsIdentity = new WindowsIdentity(upn))
                 {
-                    var ret = new List<string>();
-                    if (windowsIdenity.User != null)
+                    var sids = new List<string>();
+                    if (windowsIdentity.User != null)
                     {
-                        ret.Add(windowsIdenity.User.Value);
+                        sids.Add(windowsIdentity.User.Value);
                     }
-                    if (windowsIdenity.Groups != null)
+                    if (windowsIdentity.Groups != null)
                     {
-                        ret.AddRange(windowsIdenity.Groups.Select(g => g.Value));
+                        sids.AddRange(windowsIdentity.Groups.Select(g => g.Value));
                     }
 
-                    return ret.ToArray();
+                    return sids.ToArray();
                 }
             }
             catch (System.Security.SecurityException)

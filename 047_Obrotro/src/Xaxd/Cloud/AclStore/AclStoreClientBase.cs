@@ -131,11 +131,11 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                                                                            _logger ?? configuration.Logger);
         }
 
-        private Task<IDictionary<string, Tuple<Acl, StoreCacheObjectState>>> RefreshFuncAsync(PerpetualStoreCache<Acl, AclStoreClientException> perpetualStoreCache, IEnumerable<string> list)
+        private Task<IDictionary<string, Tuple<Acl, StoreCacheObjectState>>> RefreshFuncAsync(PerpetualStoreCache<Acl, AclStoreClientException> perpetualStoreCache, IEnumerable<string> identities)
         {
             // The whole batch refresh runs under the configured policy. A retry repeats both the
             // cache lookups and the RPC.
-            return _cache.Settings.Policy.ExecuteAsync(() => RefreshInternalAsync(list));
+            return _cache.Settings.Policy.ExecuteAsync(() => RefreshInternalAsync(identities));
         }
 
         /// <summary>
@@ -143,18 +143,18 @@ namespace Obrotro.Xaxd.Cloud.AclStore
         /// cached are left out of the request, and nothing is returned if the client is not a
         /// Client.
         /// </summary>
-        private async Task<IDictionary<string, Tuple<Acl, StoreCacheObjectState>>> RefreshInternalAsync(IEnumerable<string> list)
+        private async Task<IDictionary<string, Tuple<Acl, StoreCacheObjectState>>> RefreshInternalAsync(IEnumerable<string> identities)
         {
-            _logger?.LogInformation($"RefreshInternalAsync: Refreshing the acls for '{string.Join(",", list)}'");
+            _logger?.LogInformation($"RefreshInternalAsync: Refreshing the acls for '{string.Join(",", identities)}'");
 
-            var ret = new Dictionary<string, Tuple<Acl, StoreCacheObjectState>>();
+            var refreshedAcls = new Dictionary<string, Tuple<Acl, StoreCacheObjectState>>();
             var cacheClient = _cache.Settings.Client;
 
             if (cacheClient is Client client)
             {
                 var getAclsRequest = new GetAclsRequest();
 
-                foreach (var identity in list)
+                foreach (var identity in identities)
                 {
                     // The ETag of each cached entry goes with its key, so the server can answer
                     // NotModified for entries that have not changed.
@@ -178,12 +178,12 @@ namespace Obrotro.Xaxd.Cloud.AclStore
                     {
                         var parsedAcl = await ParseBatchAclResponseAsync(acl).ConfigureAwait(false);
 
-                        ret[acl.Key] = new Tuple<Acl, StoreCacheObjectState>(parsedAcl.Item1, parsedAcl.Item2);
+                        refreshedAcls[acl.Key] = new Tuple<Acl, StoreCacheObjectState>(parsedAcl.Item1, parsedAcl.Item2);
                     }
                 }
             }
 
-            return ret;
+            return refreshedAcls;
         }
 
         /// <summary>

@@ -537,7 +537,7 @@ namespace Obrotro.ADIdentity.Sdk.Commands
                     // If it is a domain joined machine then we want to use the DC to delete the account as we cannot delete accounts if the machine account secret is incorrect so instead we'll use PDC
                     // if it is a workgroup machine we  delete the account using the client as in this case the PDC does nto have the account at all
                     if ( !accountDetails.WorkgroupMachine &&
-                         (int)RemovalOption != 0 && !string.IsNullOrEmpty( accountDetails.ADAccountName ) )
+                         RemovalOption != ADIdentityRemoveAccountOption.None && !string.IsNullOrEmpty( accountDetails.ADAccountName ) )
                     {
                         switch ( RemovalOption )
                         {

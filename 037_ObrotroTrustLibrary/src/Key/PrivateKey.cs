@@ -89,13 +89,13 @@ namespace Obrotro.Trust.Library.Key
         /// </summary>
         /// <param name="keyLength">Length of the key.</param>
         /// <returns>a private key for us to use to generate encrypted, cloud safe, tokens</returns>
-        public static PrivateKey Create(int keyLength = 4096)
+        public static PrivateKey Create(int keyLength = Constants.DefaultKeyLength)
         {
             // Keys under 2048 bits are rejected. For example, 1024 throws, while 2048 and the
             // default 4096 are accepted.
-            if (keyLength < 2048)
+            if (keyLength < Constants.MinimumKeyLength)
             {
-                throw new ArgumentOutOfRangeException("keyLength", keyLength, string.Format(CultureInfo.InvariantCulture, "keyLength is smaller than the minimum key length of {0}", 2048));
+                throw new ArgumentOutOfRangeException("keyLength", keyLength, string.Format(CultureInfo.InvariantCulture, "keyLength is smaller than the minimum key length of {0}", Constants.MinimumKeyLength));
             }
 
             // The new provider is owned by this instance and is disposed with it.

@@ -148,8 +148,8 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
         [Parameter(Mandatory = true, ParameterSetName = "NewByUidNowXmlIncludeExclude")]
         [Parameter(Mandatory = true, ParameterSetName = "NewByUuidNowXmlIncludeExclude")]
         [Parameter(Mandatory = true, ParameterSetName = "NewByNameNowXmlIncludeExclude")]
-        [ValidateRange(1, 24)]
-        public int DurationInHours { get; set; } = -2147483648;
+        [ValidateRange(1, Constants.MaxScheduleDurationInHours)]
+        public int DurationInHours { get; set; } = Int32.MinValue;
 
         /// <summary>
         /// These typed component arrays exist only in the six non-Xml sets, so they cannot be

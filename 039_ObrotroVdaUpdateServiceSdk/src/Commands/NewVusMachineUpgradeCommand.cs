@@ -61,7 +61,7 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
         [Parameter(Mandatory = true, ParameterSetName = "NewByUuidFuture")]
         [Parameter(Mandatory = true, ParameterSetName = "NewByNameFuture")]
         [Parameter(Mandatory = true, ParameterSetName = "NewByUidFuture")]
-        [ValidateRange(1, 24)]
+        [ValidateRange(1, Constants.MaxScheduleDurationInHours)]
         public int DurationInHours { get; set; } = Int32.MinValue;
 
         /// <summary>

@@ -54,8 +54,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Reports
 
         private static string GetReportingUser()
         {
-            string reportingUser = string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", Environment.UserDomainName, Environment.UserName);
-            return reportingUser;
+            return string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", Environment.UserDomainName, Environment.UserName);
         }
     }
 }

@@ -119,8 +119,7 @@ namespace Obrotro.Trust.Library.BearerToken
 
             _log.Write("Writing token.");
 
-            string token = _tokenHandler.WriteToken(securityToken);
-            return token;
+            return _tokenHandler.WriteToken(securityToken);
         }
 
         /// <summary>

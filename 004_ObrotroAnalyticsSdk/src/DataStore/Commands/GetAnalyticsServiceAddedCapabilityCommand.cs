@@ -18,8 +18,7 @@ namespace Obrotro.Analytics.Sdk.DataStore.Commands
         /// </summary>
         protected override IList<string> PlugInSupportedCapabilities()
         {
-            IList<string> list = new List<string>(base.PlugInSupportedCapabilities()){"FeatureToggle"}.AsReadOnly();
-            return list;
+            return new List<string>(base.PlugInSupportedCapabilities()){"FeatureToggle"}.AsReadOnly();
         }
     }
 }

@@ -244,18 +244,18 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory {
       if (sid == null) {
         return null;
       }
-      DomainInfo res;
+      DomainInfo domainInfo;
       lock (TrustingDomains) {
-        TrustingDomains.TryGetValue(sid, out res);
+        TrustingDomains.TryGetValue(sid, out domainInfo);
 
         // Default to the primary domain
-        if (res == null) {
+        if (domainInfo == null) {
           // Unknown domain SIDs fall back to the default domain, so this returns null only when
           // the SID has no account domain. It throws if unconfigured.
-          res = GetDefaultDomainInfo();
+          domainInfo = GetDefaultDomainInfo();
         }
       }
-      return res;
+      return domainInfo;
     }
 
     /// <summary>
@@ -729,10 +729,10 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory {
           using (DirectorySearcher directorySearcher = new DirectorySearcher(directoryEntry)) {
             directorySearcher.PropertiesToLoad.Add("objectSid");
             directorySearcher.PropertiesToLoad.Add("objectGuid");
-            var res = directorySearcher.FindOne();
-            // An empty result makes res null. The NullReferenceException is caught and leaves sid
+            var searchResult = directorySearcher.FindOne();
+            // An empty result makes searchResult null. The NullReferenceException is caught and leaves sid
             // null, which drives the caller's fallback.
-            var sidBinary = res.Properties["objectSid"][0];
+            var sidBinary = searchResult.Properties["objectSid"][0];
             domainSid = new SecurityIdentifier((byte[])sidBinary, 0);
             // The GUID is read from the bound entry, not the search result.
             var guidBinary = (byte[])directoryEntry.Properties["objectGuid"].Value;

@@ -84,36 +84,36 @@ namespace Obrotro.Fma.Sdk.Filtering
 			{
 				if (token is VariableToken variableToken)
 				{
-					string text = variableToken.VariablePath.ToString();
+					string variableName = variableToken.VariablePath.ToString();
 					// $null, $true and $false tokenize as variables but are literals, so they are
 					// never looked up.
-					if (!text.Equals("null", StringComparison.OrdinalIgnoreCase) && !text.Equals("true", StringComparison.OrdinalIgnoreCase) && !text.Equals("false", StringComparison.OrdinalIgnoreCase))
+					if (!variableName.Equals("null", StringComparison.OrdinalIgnoreCase) && !variableName.Equals("true", StringComparison.OrdinalIgnoreCase) && !variableName.Equals("false", StringComparison.OrdinalIgnoreCase))
 					{
-						object obj = UnwrapPSObject(cmdlet.GetVariableValue(text));
+						object variableValue = UnwrapPSObject(cmdlet.GetVariableValue(variableName));
 						// Only an exact object[] is retyped; already typed arrays such as int[]
 						// pass through unchanged.
-						if (obj != null && obj.GetType() == typeof(object[]))
+						if (variableValue != null && variableValue.GetType() == typeof(object[]))
 						{
-							obj = MakeExplicitlyTypedArray((object[])obj);
+							variableValue = MakeExplicitlyTypedArray((object[])variableValue);
 						}
 						// Guid arrays are sent as string arrays, with null entries of Guid?[] kept
 						// as null.
-						if (obj is Guid[] source)
+						if (variableValue is Guid[] guids)
 						{
-							obj = source.Select((Guid g) => g.ToString()).ToArray();
+							variableValue = guids.Select((Guid g) => g.ToString()).ToArray();
 						}
-						if (obj is Guid?[] source2)
+						if (variableValue is Guid?[] nullableGuids)
 						{
-							obj = source2.Select((Guid? g) => g?.ToString()).ToArray();
+							variableValue = nullableGuids.Select((Guid? g) => g?.ToString()).ToArray();
 						}
 						// Anything the service cannot take is sent as its ToString() text instead
 						// of failing the call.
-						if (obj != null && !IsTransferrable(obj))
+						if (variableValue != null && !IsTransferrable(variableValue))
 						{
-							cmdlet.WriteDebug(string.Format(CultureInfo.InvariantCulture, "Unable to transfer ${0} as type {1}", new object[2] { text, obj.GetType() }));
-							obj = obj.ToString();
+							cmdlet.WriteDebug(string.Format(CultureInfo.InvariantCulture, "Unable to transfer ${0} as type {1}", new object[2] { variableName, variableValue.GetType() }));
+							variableValue = variableValue.ToString();
 						}
-						dictionary["$" + text] = obj;
+						dictionary["$" + variableName] = variableValue;
 					}
 				}
 				// Every string literal that parses as a date is also sent under "$$date:" plus its
@@ -158,29 +158,29 @@ namespace Obrotro.Fma.Sdk.Filtering
 				return;
 			}
 			Type type = null;
-			string text = string.Empty;
+			string typeName = string.Empty;
 			List<PropertyInfo> list = new List<PropertyInfo>();
 			for (int i = 0; i < objects.Length; i++)
 			{
-				object obj = objects[i];
-				if (obj == null)
+				object element = objects[i];
+				if (element == null)
 				{
 					continue;
 				}
-				Type type2 = obj.GetType();
+				Type elementType = element.GetType();
 				// Property lookup and the type name are cached per run of same-typed elements and
 				// rebuilt only when the type changes.
-				if (type2 != type)
+				if (elementType != type)
 				{
 					// The type name has the form "Full.Type.Name#Prop1,Prop2", using the
 					// properties' declared casing, so formatting can tell different subsets apart.
-					StringBuilder stringBuilder = new StringBuilder(type2.FullName);
+					StringBuilder stringBuilder = new StringBuilder(elementType.FullName);
 					stringBuilder.Append('#');
-					type = type2;
+					type = elementType;
 					list.Clear();
 					foreach (string name in properties)
 					{
-						PropertyInfo nearestProperty = GetNearestProperty(type2, name, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty);
+						PropertyInfo nearestProperty = GetNearestProperty(elementType, name, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty);
 						if (!(nearestProperty == null))
 						{
 							if (list.Count > 0)
@@ -191,15 +191,15 @@ namespace Obrotro.Fma.Sdk.Filtering
 							list.Add(nearestProperty);
 						}
 					}
-					text = stringBuilder.ToString();
+					typeName = stringBuilder.ToString();
 				}
-				PSObject pSObject = new PSObject(new SubsetOfProperties(obj));
+				PSObject pSObject = new PSObject(new SubsetOfProperties(element));
 				foreach (PropertyInfo item in list)
 				{
-					object obj2 = item.GetValue(obj, null);
-					pSObject.Properties.Add(new PSNoteProperty(item.Name, obj2));
+					object propertyValue = item.GetValue(element, null);
+					pSObject.Properties.Add(new PSNoteProperty(item.Name, propertyValue));
 				}
-				pSObject.TypeNames.Insert(0, text);
+				pSObject.TypeNames.Insert(0, typeName);
 				objects[i] = pSObject;
 			}
 		}
@@ -231,10 +231,10 @@ namespace Obrotro.Fma.Sdk.Filtering
 			source = Array.ConvertAll(source, (object val) => UnwrapPSObject(val));
 			// The first non-null element sets the element type; with all nulls or no elements, a
 			// string array results.
-			object obj = Array.Find(source, (object val) => val != null) ?? string.Empty;
+			object firstElement = Array.Find(source, (object val) => val != null) ?? string.Empty;
 			try
 			{
-				Array array = Array.CreateInstance(obj.GetType(), source.Length);
+				Array array = Array.CreateInstance(firstElement.GetType(), source.Length);
 				source.CopyTo(array, 0);
 				return array;
 			}

@@ -105,7 +105,7 @@ namespace Obrotro.Fma.Sdk.Identity
         /// <returns><c>true</c>, if the incoming call has the CC Auth headers, <c>false</c> otherwise.</returns>
         protected override async ValueTask<bool> CheckAccessCoreAsync(OperationContext operationContext)
         {
-            bool ret = false;
+            bool authorized = false;
             bool isTrustBearerToken = false;
             bool hasXforwardedProto = false;
             bool hasXforwardedHost = false;
@@ -152,17 +152,17 @@ namespace Obrotro.Fma.Sdk.Identity
                     headerVal.StartsWith("CWSAuth", StringComparison.OrdinalIgnoreCase) &&
                     (headerVal.IndexOf("Service=", StringComparison.OrdinalIgnoreCase) != -1))
                 {
-                    ret = HandleObviNexServiceKey(new Uri(uri), headerVal, operationContext);
+                    authorized = HandleObviNexServiceKey(new Uri(uri), headerVal, operationContext);
                 }
                 else if (!string.IsNullOrEmpty(headerVal) &&
                     headerVal.StartsWith("CWSAuth", StringComparison.OrdinalIgnoreCase) &&
                     (headerVal.IndexOf("Bearer=", StringComparison.OrdinalIgnoreCase) != -1))
                 {
-                    ret = true;
+                    authorized = true;
                 }
                 else if (isTrustBearerToken)
                 {
-                    ret = true;
+                    authorized = true;
                 }
                 else
                 {
@@ -170,19 +170,19 @@ namespace Obrotro.Fma.Sdk.Identity
                     var copy = operationContext.RequestContext.RequestMessage.CreateBufferedCopy(Int32.MaxValue);
                     var cpMsg = copy.CreateMessage();
                     _log.TraceErr("ObviNexServiceAuthorizationManager.CheckAccessCore[{0}]: {1}", headers.Action, cpMsg.ToString());
-                    ret = false;
+                    authorized = false;
                 }
 
-                if (ret && this._nestedAuthorizationManager != null)
+                if (authorized && this._nestedAuthorizationManager != null)
                 {
-                    ret = await this._nestedAuthorizationManager.CheckAccessAsync(operationContext).ConfigureAwait(false);
-                    if (!ret)
+                    authorized = await this._nestedAuthorizationManager.CheckAccessAsync(operationContext).ConfigureAwait(false);
+                    if (!authorized)
                     {
                         _log.TraceErr("ObviNexServiceAuthorizationManager.CheckAccessCore[{0}]: The nested auth manager '{1}' failed authentication for {2}", headers.Action, this._nestedAuthorizationManager.GetType(), uri);
                     }
                 }
 
-                return ret;
+                return authorized;
             }
 			catch (Exception e)
 			{
@@ -191,7 +191,7 @@ namespace Obrotro.Fma.Sdk.Identity
 			finally
 			{
                 _log.TraceEntryExit("ObviNexServiceAuthorizationManager.CheckAccessCore[{0}]: Checked CCAuth header for RemoteAddress: '{1}', Channel local Address: '{2}', HasXForwardProto: '{3}', HasXForwardHost: '{4}', HasXForwardPort: '{5}', Success:{6} >>>>>",
-                 headers.Action, uri, channel.LocalAddress.Uri, hasXforwardedProto, hasXforwardedHost, hasXforwardedPort, ret);
+                 headers.Action, uri, channel.LocalAddress.Uri, hasXforwardedProto, hasXforwardedHost, hasXforwardedPort, authorized);
             }
             return false;
 		}
@@ -204,28 +204,28 @@ namespace Obrotro.Fma.Sdk.Identity
         /// <returns>true if the authentication was authenticated, false otherwise.</returns>
         private bool HandleObviNexServiceKey(Uri uri, string authHeader, OperationContext operationContext)
 		{
-			bool ret = false;
+			bool authenticated = false;
 			var authParams = string.Empty;
 			AuthHandle.ParseAuthorizationHeader(authHeader, out var authScheme, out authParams);
 			var svKey = AuthHandle.DecodeServiceKey(authParams);
 			if (svKey.ServiceName.Equals("XDDDC", StringComparison.OrdinalIgnoreCase))
 			{
 				// Use FMA trust for services not offered by Obrotro, as CCAuth isn't supporting public keys for PlugIIn SDK Auth for some reason.
-				ret = _selfSignedAuthPolicy.Execute(context =>
+				authenticated = _selfSignedAuthPolicy.Execute(context =>
 					HandleObviNexServiceKey((Uri)context["uri"], (string)context["authHeader"], (OperationContext)context["operationContext"], true),
 					new Dictionary<string, object>() { { "uri", uri }, { "authHeader", authHeader }, { "operationContext", operationContext } });
 			}
 			else
 			{
-				ret = HandleObviNexServiceKey(uri, authHeader, operationContext, false);
+				authenticated = HandleObviNexServiceKey(uri, authHeader, operationContext, false);
 			}
 
-			return ret;
+			return authenticated;
 		}
 
 		private bool HandleObviNexServiceKey(Uri uri, string authHeader, OperationContext operationContext, bool useFmaTrust)
 		{
-			bool ret = useFmaTrust; // False for CCAuth validations and true when using FMA Trust
+			bool ccAuthErrorsAsWarning = useFmaTrust; // False for CCAuth validations and true when using FMA Trust
 			MessageHeaders headers = operationContext.IncomingMessageHeaders;
 			var signedUrl = string.Empty;
 			try
@@ -262,7 +262,7 @@ namespace Obrotro.Fma.Sdk.Identity
                         AllowCustomAdmin = true,
                         UseFmaRouteTemplate = useFmaTrust,
                         CustomerId = string.IsNullOrEmpty(customerId) ? "root" : customerId,
-                        CCAuthErrorsAsWarning = ret
+                        CCAuthErrorsAsWarning = ccAuthErrorsAsWarning
                     }, 
                     uri,
                     new System.Net.Http.HttpMethod(method),
@@ -364,16 +364,16 @@ namespace Obrotro.Fma.Sdk.Identity
             var uriBuilder = new UriBuilder(channel.LocalAddress.Uri);
             string scheme = null, forwardedHost = null, forwardedPort = null;
 
-            if (operationContext.IncomingMessageProperties.TryGetValue(HttpRequestMessageProperty.Name, out var obj))
+            if (operationContext.IncomingMessageProperties.TryGetValue(HttpRequestMessageProperty.Name, out var messageProperty))
             {
-                var request = (HttpRequestMessageProperty)obj;
+                var request = (HttpRequestMessageProperty)messageProperty;
                 scheme = request.Headers["X-Forwarded-Proto"];
                 forwardedHost = request.Headers["X-Forwarded-Host"];
                 forwardedPort = request.Headers["X-Forwarded-Port"];
             }
-            else if (operationContext.IncomingMessageProperties.TryGetValue("WebSocketMessageProperty", out obj))
+            else if (operationContext.IncomingMessageProperties.TryGetValue("WebSocketMessageProperty", out messageProperty))
             {
-                var request = ((WebSocketMessageProperty)obj).WebSocketContext;
+                var request = ((WebSocketMessageProperty)messageProperty).WebSocketContext;
                 scheme = request.Headers["X-Forwarded-Proto"];
                 forwardedHost = request.Headers["X-Forwarded-Host"];
                 forwardedPort = request.Headers["X-Forwarded-Port"];

@@ -41,46 +41,46 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
             return userTraceString.ToString();
         }
 
-        private static StringBuilder BuildUserTrace(ApiGetUsersResult obj, ref StringBuilder str)
+        private static StringBuilder BuildUserTrace(ApiGetUsersResult user, ref StringBuilder userTrace)
         {
             // An object without a SecurityId is traced as "**Failed**" even when its other fields
             // are filled.
-            if (obj != null &&
-                obj.SecurityId != null)
+            if (user != null &&
+                user.SecurityId != null)
             {
-                str.Append("AccountName=" + obj.AccountName + ",");
-                str.Append("CanonicalName=" + ((BaseApi)obj).CanonicalName + ",");
-                str.Append("City=" + obj.City + ",");
-                str.Append("Country=" + obj.Country + ",");
-                str.Append("DaysUntilPasswordExpiry=" + obj.DaysUntilPasswordExpiry.ToString() + ",");
-                str.Append("DisplayName=" + obj.DisplayName + ",");
-                str.Append("DistinguishedName=" + ((BaseApi)obj).DistinguishedName + ",");
-                str.Append("DomainName=" + ((AdBaseObject)obj).DomainName + ",");
-                str.Append("Email=" + obj.Email + ",");
-                str.Append("ForestName=" + ((AdBaseObject)obj).ForestName + ",");
-                str.Append("GroupScope=" + obj.GroupScope + ",");
-                str.Append("Guid=" + ((BaseApi)obj).Guid.ToString() + ",");
-                str.Append("HomePhone=" + obj.HomePhone + ",");
-                str.Append("IsGroup=" + obj.IsGroup.ToString() + ",");
-                str.Append("IsSecurityGroup=" + obj.IsSecurityGroup.ToString() + ",");
-                str.Append("MobilePhone=" + obj.MobilePhone + ",");
-                str.Append("Name=" + ((BaseApi)obj).Name + ",");
-                str.Append("PasswordNeverExpires=" + obj.PasswordNeverExpires.ToString() + ",");
-                str.Append("SecurityId=" + obj.SecurityId + ",");
-                str.Append("State=" + obj.State + ",");
-                str.Append("StreetAddress=" + obj.StreetAddress + ",");
+                userTrace.Append("AccountName=" + user.AccountName + ",");
+                userTrace.Append("CanonicalName=" + ((BaseApi)user).CanonicalName + ",");
+                userTrace.Append("City=" + user.City + ",");
+                userTrace.Append("Country=" + user.Country + ",");
+                userTrace.Append("DaysUntilPasswordExpiry=" + user.DaysUntilPasswordExpiry.ToString() + ",");
+                userTrace.Append("DisplayName=" + user.DisplayName + ",");
+                userTrace.Append("DistinguishedName=" + ((BaseApi)user).DistinguishedName + ",");
+                userTrace.Append("DomainName=" + ((AdBaseObject)user).DomainName + ",");
+                userTrace.Append("Email=" + user.Email + ",");
+                userTrace.Append("ForestName=" + ((AdBaseObject)user).ForestName + ",");
+                userTrace.Append("GroupScope=" + user.GroupScope + ",");
+                userTrace.Append("Guid=" + ((BaseApi)user).Guid.ToString() + ",");
+                userTrace.Append("HomePhone=" + user.HomePhone + ",");
+                userTrace.Append("IsGroup=" + user.IsGroup.ToString() + ",");
+                userTrace.Append("IsSecurityGroup=" + user.IsSecurityGroup.ToString() + ",");
+                userTrace.Append("MobilePhone=" + user.MobilePhone + ",");
+                userTrace.Append("Name=" + ((BaseApi)user).Name + ",");
+                userTrace.Append("PasswordNeverExpires=" + user.PasswordNeverExpires.ToString() + ",");
+                userTrace.Append("SecurityId=" + user.SecurityId + ",");
+                userTrace.Append("State=" + user.State + ",");
+                userTrace.Append("StreetAddress=" + user.StreetAddress + ",");
                 // The group list is left out of the trace entirely when null, rather than printed
                 // as empty.
-                if (obj.UserGroupList != null)
-                    str.Append("UserGroupList=" + string.Join(",", obj.UserGroupList) + ",");
-                str.Append("UserPrincipalName=" + obj.UserPrincipalName + ",");
-                str.Append("WorkPhone=" + obj.WorkPhone);
+                if (user.UserGroupList != null)
+                    userTrace.Append("UserGroupList=" + string.Join(",", user.UserGroupList) + ",");
+                userTrace.Append("UserPrincipalName=" + user.UserPrincipalName + ",");
+                userTrace.Append("WorkPhone=" + user.WorkPhone);
             }
             else
             {
-                str.Append("**Failed**");
+                userTrace.Append("**Failed**");
             }
-            return str;
+            return userTrace;
         }
 
         public static string Trace(this ApiAuthenticateUserResult obj)

@@ -302,18 +302,18 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             string initialRefreshDurationStr = ConfigurationManager.AppSettings["IsmInitialRefreshDurationSeconds"];
             if (initialRefreshDurationStr != null)
             {
-                if (int.TryParse(initialRefreshDurationStr, out int temp))
+                if (int.TryParse(initialRefreshDurationStr, out int parsedInitialRefreshDuration))
                 {
-                    initialRefreshDuration = temp;
+                    initialRefreshDuration = parsedInitialRefreshDuration;
                 }
             }
             int initialRefreshPeriod = IsmConstants.DefaultInitialRefreshSeconds;
             string initialRefreshPeriodStr = ConfigurationManager.AppSettings["IsmInitialRefreshPeriodSeconds"];
             if (initialRefreshPeriodStr != null)
             {
-                if (int.TryParse(initialRefreshPeriodStr, out int temp))
+                if (int.TryParse(initialRefreshPeriodStr, out int parsedInitialRefreshPeriod))
                 {
-                    initialRefreshPeriod = temp;
+                    initialRefreshPeriod = parsedInitialRefreshPeriod;
                 }
             }
 
@@ -321,9 +321,9 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             string suspensionDurationStr = ConfigurationManager.AppSettings["IsmSuspensionDurationSeconds"];
             if (suspensionDurationStr != null)
             {
-                if (int.TryParse(suspensionDurationStr, out int temp))
+                if (int.TryParse(suspensionDurationStr, out int parsedSuspensionDuration))
                 {
-                    suspensionDuration = temp;
+                    suspensionDuration = parsedSuspensionDuration;
                 }
             }
 
@@ -331,9 +331,9 @@ namespace Obrotro.Fma.Sdk.InterServiceManager
             string initialSuspensionDurationStr = ConfigurationManager.AppSettings["IsmInitialSuspensionDurationSeconds"];
             if (initialSuspensionDurationStr != null)
             {
-                if (int.TryParse(initialSuspensionDurationStr, out int temp))
+                if (int.TryParse(initialSuspensionDurationStr, out int parsedInitialSuspensionDuration))
                 {
-                    initialSuspensionDuration = temp;
+                    initialSuspensionDuration = parsedInitialSuspensionDuration;
                 }
             }
 

@@ -493,13 +493,13 @@ namespace Obrotro.Fma.Sdk.Dal
             using (Stream resourceStream = assembly.GetManifestResourceStream(typeof(SqlBuilder), name))
             using (var inputStream = new StreamReader(resourceStream, encoding))
             {
-                string text = inputStream.ReadToEnd();
+                string sqlText = inputStream.ReadToEnd();
                 // Launch conditional processing if any conditional symbols are passed.
                 if(conditionalSymbols != null)
                 {
-                    text = ProcessConditionalContent(name, text, conditionalSymbols);
+                    sqlText = ProcessConditionalContent(name, sqlText, conditionalSymbols);
                 }
-                return text;
+                return sqlText;
             }
         }
 

@@ -28,27 +28,27 @@ namespace Obrotro.Xaxd.Wcf.Client.Core
                 return;
             }
 
-            string text = formatter != null ? formatter(state, exception) : state?.ToString();
+            string message = formatter != null ? formatter(state, exception) : state?.ToString();
             if (exception != null)
             {
-                text += " " + exception;
+                message += " " + exception;
             }
 
             switch (logLevel)
             {
                 case LogLevel.Critical:
                 case LogLevel.Error:
-                    this.log.TraceErr("{0}: {1}", typeof(T).Name, text);
+                    this.log.TraceErr("{0}: {1}", typeof(T).Name, message);
                     break;
                 case LogLevel.Warning:
-                    this.log.TraceWarning("{0}: {1}", typeof(T).Name, text);
+                    this.log.TraceWarning("{0}: {1}", typeof(T).Name, message);
                     break;
                 case LogLevel.Trace:
                 case LogLevel.Debug:
-                    this.log.TraceMsg(FmaLog.SeverityLevel.Debug, "{0}: {1}", typeof(T).Name, text);
+                    this.log.TraceMsg(FmaLog.SeverityLevel.Debug, "{0}: {1}", typeof(T).Name, message);
                     break;
                 default:
-                    this.log.TraceMsg("{0}: {1}", typeof(T).Name, text);
+                    this.log.TraceMsg("{0}: {1}", typeof(T).Name, message);
                     break;
             }
         }

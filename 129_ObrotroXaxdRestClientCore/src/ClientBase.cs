@@ -57,8 +57,8 @@ namespace Obrotro.Xaxd.Rest.Client.Core
         {
             var content = body == null ? null : new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
             using var response = await SendRawAsync(method, relativeUrl, content, headers, cancellationToken).ConfigureAwait(false);
-            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-            return string.IsNullOrEmpty(text) ? default : Newtonsoft.Json.JsonConvert.DeserializeObject<TReply>(text);
+            var replyText = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+            return string.IsNullOrEmpty(replyText) ? default : Newtonsoft.Json.JsonConvert.DeserializeObject<TReply>(replyText);
         }
 
         /// <summary>
@@ -82,8 +82,8 @@ namespace Obrotro.Xaxd.Rest.Client.Core
             {
                 using (response)
                 {
-                    var text = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                    throw CreateException($"{method} {relativeUrl} failed.", (int)response.StatusCode, text);
+                    var replyText = response.Content == null ? null : await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
+                    throw CreateException($"{method} {relativeUrl} failed.", (int)response.StatusCode, replyText);
                 }
             }
             return response;

@@ -32,8 +32,7 @@ namespace Obrotro.Xaxd.Tenancy.Core
                 {
                     // Returns null if the header exists with no values, without trying later
                     // headers.
-                    var value = values.FirstOrDefault();
-                    return value;
+                    return values.FirstOrDefault();
                 }
             }
 

@@ -849,8 +849,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
         /// <returns>The property value or null if doesn't exist.</returns>
         private static string GetProperty(SearchResult result, string name)
         {
-            var ret = GetPropertyObject(result, name);
-            return ret?.ToString();
+            return GetPropertyObject(result, name)?.ToString();
         }
 
         /// <summary>

@@ -90,8 +90,7 @@ namespace Obrotro.Fma.Sdk.Dal
                     joint[n++] = b;
                 }
 
-                var entropy = sha.ComputeHash(joint);
-                return entropy;
+                return sha.ComputeHash(joint);
             }
         }
     }

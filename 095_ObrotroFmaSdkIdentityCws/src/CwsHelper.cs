@@ -875,8 +875,7 @@ internal class CwsHelper : IDisposable
                         Take = take,
                         Recursive = recursive
                     });
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -1029,8 +1028,7 @@ internal class CwsHelper : IDisposable
             {
                 var computerDetails = identityClient.GetForestComputer(forest, adminUserName, adminPasswordKey,
                     IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
-                var task = WaitForTask(computerDetails);
-                return task;
+                return WaitForTask(computerDetails);
             }
         }
         catch (AggregateException ae)
@@ -1090,8 +1088,7 @@ internal class CwsHelper : IDisposable
                         Take = take,
                         Filter = name.SearchPattern(patternMatchType)
                     });
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -1141,8 +1138,7 @@ internal class CwsHelper : IDisposable
             {
                 var computerDetails = identityClient.GetForestDomainComputer(forest, domain, adminUserName, adminPasswordKey,
                     id, IdentityProvider.AD, server: directoryServerHint, resourceLocationId: resourceLocation, includeNestedGroups: includeNestedGroups);
-                var task = WaitForTask(computerDetails);
-                return task;
+                return WaitForTask(computerDetails);
             }
         }
         catch (AggregateException ae)
@@ -1359,8 +1355,7 @@ internal class CwsHelper : IDisposable
                 var createDomainComputer = identityClient.ForestCreateDomainComputer(
                     IdentityProvider.AD, forest, domain, parentou, computerName, accountName, passwordKey,
                     adminUserName, adminPasswordKey, CancellationToken.None, sid, ddnsDnsName, additionalDnsNames, resourceLocationId: resourceLocation);
-                var task = WaitForTask(createDomainComputer);
-                return task;
+                return WaitForTask(createDomainComputer);
             }
         }
         catch (AggregateException ae)
@@ -1419,8 +1414,7 @@ internal class CwsHelper : IDisposable
                 var updateDomainComputer = identityClient.ForestUpdateDomainComputer(
                     forest, domain, computerId, adminUserName, storedPasswordKey, IdentityProvider.AD,
                     userCertificate, null, null, directoryServerHint, CancellationToken.None);
-                var task = WaitForTask(updateDomainComputer);
-                return task;
+                return WaitForTask(updateDomainComputer);
             }
         }
         catch (AggregateException ae)
@@ -1699,8 +1693,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var result = identityClient.GetPreferredForestDomainServer(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -1746,8 +1739,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var result = identityClient.GetForestDomainServersV2(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -1798,8 +1790,7 @@ internal class CwsHelper : IDisposable
                         Skip = skip,
                         Take = limit
                     });
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -2061,8 +2052,7 @@ internal class CwsHelper : IDisposable
                         Skip = skip,
                         Take = take
                     });
-                var task = WaitForTask(result);
-                return task;
+                return WaitForTask(result);
             }
         }
         catch (AggregateException ae)
@@ -2105,8 +2095,7 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var containerDetails = identityClient.GetForestContainer(forest, dn, adminUserName, adminPasswordKey, IdentityProvider.AD);
-                var task = WaitForTask(containerDetails);
-                return task;
+                return WaitForTask(containerDetails);
             }
         }
         catch (AggregateException ae)
@@ -2154,8 +2143,7 @@ internal class CwsHelper : IDisposable
             {
                 var containerDetails = identityClient.GetForestDomainContainer(forest, domain, adminUserName, adminPasswordKey,
                     dn, IdentityProvider.AD); 
-                var task = WaitForTask(containerDetails);
-                return task;
+                return WaitForTask(containerDetails);
             }
         }
         catch (AggregateException ae)

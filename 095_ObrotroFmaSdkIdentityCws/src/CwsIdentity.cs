@@ -520,8 +520,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
         /// </summary>
         public string GetServiceDetails(string serviceName, string requestJson, string transactionId)
         {
-            var serviceResponse = _objectDetailsProvider.GetServiceDetails(serviceName, requestJson, transactionId);
-            return serviceResponse;
+            return _objectDetailsProvider.GetServiceDetails(serviceName, requestJson, transactionId);
         }
 
         public string StorePassword(SecureString password, bool isSingleUse, int lifeTime, string transactionId)

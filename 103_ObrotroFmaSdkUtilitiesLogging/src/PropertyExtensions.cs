@@ -24,8 +24,7 @@ namespace Obrotro.Fma.Sdk.Utilities.Logging
     {
       if (traceProperties != null && traceProperties.Count != 0)
       {
-        IFmaLog fmaLog = new PropertiesLogger(logTo, traceProperties);
-        return fmaLog;
+        return new PropertiesLogger(logTo, traceProperties);
       }
       return logTo;
     }
@@ -47,8 +46,7 @@ namespace Obrotro.Fma.Sdk.Utilities.Logging
       {
         return logTo;
       }
-      IFmaLog fmaLog = new PropertyMappingLogger(logTo, parameters, propertyMapper);
-      return fmaLog;
+      return new PropertyMappingLogger(logTo, parameters, propertyMapper);
     }
 
     /// <summary>

@@ -865,8 +865,7 @@ namespace Obrotro.Fma.Sdk.Dal.Probe
         {
             // The name is escaped for the URN filter, so quotes in a database name do not break
             // the expression.
-            var smoDb = (Database)server.GetSmoObject($"{server.Urn}/Database[@Name='{Urn.EscapeString(databaseName)}']");
-            return smoDb;
+            return (Database)server.GetSmoObject($"{server.Urn}/Database[@Name='{Urn.EscapeString(databaseName)}']");
         }
 
         /// <summary>

@@ -452,8 +452,7 @@ namespace Obrotro.Fma.Sdk.Dal
             using (DeflateStream decompressionStream = new DeflateStream(stream, CompressionMode.Decompress))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                ComponentSchema componentSchema = (ComponentSchema)bf.Deserialize(decompressionStream);
-                return componentSchema;
+                return (ComponentSchema)bf.Deserialize(decompressionStream);
             }
         }
 

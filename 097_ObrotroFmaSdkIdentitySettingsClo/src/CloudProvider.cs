@@ -263,10 +263,9 @@ namespace Obrotro.Fma.Sdk.Identity.Settings.Cloud
                 {
                     try
                     {
-                        // An empty result counts as a failure. A result that is not a
-                        // Dictionary<string, object> throws InvalidCastException here, and both go
-                        // to the fallback below like any other cloud error.
-                        tenantConfiguration = (Dictionary<string, object>)dataStoreClient.GetCwcSettings();
+                        // An empty result counts as a failure and goes to the fallback below like any
+                        // other cloud error.
+                        tenantConfiguration = dataStoreClient.GetCwcSettings();
 
                         if (tenantConfiguration == null || tenantConfiguration.Count == 0)
                         {

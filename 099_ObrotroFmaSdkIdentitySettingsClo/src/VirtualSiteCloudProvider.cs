@@ -243,9 +243,8 @@ namespace Obrotro.Fma.Sdk.Identity.Settings.Cloud.VirtualSite
 
 					try
 					{
-						// An empty result counts as a failure, the same as a fetch error. A result
-						// that is not a Dictionary fails the cast and lands in the same catch.
-						configKeyValues = (Dictionary<string, object>)dsClient.GetCwcSettings();
+						// An empty result counts as a failure, the same as a fetch error.
+						configKeyValues = dsClient.GetCwcSettings();
 
 						//Throw not found exception
 						if (configKeyValues == null || configKeyValues.Count == 0)

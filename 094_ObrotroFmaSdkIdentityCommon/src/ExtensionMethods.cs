@@ -256,7 +256,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((ContainerProperties)(-1));
             }
 
-            var prop = (ContainerProperties)0;
+            var prop = ContainerProperties.None;
 
             // A string field counts as differing only when at least one side has text. Null and
             // empty are treated as the same, so a null name against an empty name sets no bit, and
@@ -323,7 +323,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((ControllerProperties)(-1));
             }
 
-            var prop = (ControllerProperties)0;
+            var prop = ControllerProperties.None;
 
             if (!string.IsNullOrEmpty(obj1.SamName) || !string.IsNullOrEmpty(obj2.SamName))
             {
@@ -358,7 +358,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((DomainProperties)(-1));
             }
 
-            var prop = (DomainProperties)0;
+            var prop = DomainProperties.None;
 
             if (!string.IsNullOrEmpty(obj1.Name) || !string.IsNullOrEmpty(obj2.Name))
             {
@@ -450,7 +450,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((ForestProperties)(-1));
             }
 
-            var prop = (ForestProperties)0;
+            var prop = ForestProperties.None;
 
             if (!string.IsNullOrEmpty(obj1.Name) || !string.IsNullOrEmpty(obj2.Name))
             {
@@ -495,7 +495,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((MachineProperties)(-1));
             }
 
-            var prop = (MachineProperties)0;
+            var prop = MachineProperties.None;
 
             if (!string.IsNullOrEmpty(obj1.SamName) || !string.IsNullOrEmpty(obj2.SamName))
             {
@@ -601,7 +601,7 @@ namespace Obrotro.Fma.Sdk.Identity.Common
                 return unchecked((UserProperties)(-1L));
             }
 
-            UserProperties prop = (UserProperties)0L;
+            UserProperties prop = UserProperties.None;
 
             if (!string.IsNullOrEmpty(obj1.SamName) || !string.IsNullOrEmpty(obj2.SamName))
             {

@@ -266,25 +266,25 @@ namespace Obrotro.Fma.Sdk.Dal
 
             switch (number)
             {
-                case 10936:
+                case (int)SqlError.ElasticPoolLimitReached:
                     return DBErrorType.ResourceLimitReached;
-                case 18452:
-                case 18456:
+                case (int)SqlError.UntrustedDomainLogin:
+                case (int)SqlError.LoginFailed:
                     return DBErrorType.AuthenticationFailed;
-                case 4060:
+                case (int)SqlError.CannotOpenDatabase:
                     return DBErrorType.DatabaseNotFound;
-                case 2812:
+                case (int)SqlError.ProcedureNotFound:
                     return DBErrorType.ProcedureNotFound;
-                case 229:
+                case (int)SqlError.PermissionDenied:
                     return DBErrorType.PermissionDenied;
-                case 547:
+                case (int)SqlError.ConstraintViolation:
                     return DBErrorType.ConstraintViolation;
-                case 2601:
-                case 2627:
+                case (int)SqlError.DuplicateIndexKey:
+                case (int)SqlError.DuplicatePrimaryKey:
                     return DBErrorType.DuplicateRecord;
                 // 50000 is a user-defined error; only the duplicate-record state has its own
                 // category, any other state falls through to GeneralDatabaseError.
-                case 50000:
+                case (int)SqlError.UserDefinedError:
                     if (sqlEx.State == SqlUDEDuplicateRecordException)
                         return DBErrorType.DuplicateRecord;
 

@@ -691,8 +691,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
         {
             var adProperty = GetADObjectProperty(adObject, propertyName);
 
-            // For some reason 'servicePrincipalName' property is showing Value == null but adProperty != null;
-            // see CSG-9336, CSG-9337
+            // For some reason 'servicePrincipalName' property is showing Value == null but adProperty != null.
             var value = adProperty.Value;
             if (allowNullValue ||
                 value != null)

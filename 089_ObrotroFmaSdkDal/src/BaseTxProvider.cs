@@ -312,7 +312,7 @@ namespace Obrotro.Fma.Sdk.Dal
                 BatchStatus batchStatus = BatchStatus.Retry;
                 bool handled = false;
 
-                // EXCEL-84597: If the tx has been tagged 'RegisterDb = off', we don't care that the DB says it already has the data
+                // If the tx has been tagged 'RegisterDb = off', we don't care that the DB says it already has the data
                 if (ex is DalDuplicateRecordException)
                 {
                     if (!tx.IsSet(CdsTxOptions.RegisterDb))

@@ -525,7 +525,7 @@ namespace Obrotro.Fma.Sdk.Dal
                         throw new ArgumentException("Integrated security setting conflicts with SQL authentication");
 
                     // Modify connection string to use SqlCredentials rather than UID/PWD (OpenAsync will complain otherwise)
-                    // Prevent credentials from appearing in SDT logs with unsubstituted patterns (CR-708474, CR-716246).
+                    // Prevent credentials from appearing in SDT logs with unsubstituted patterns.
                     sqlCredentials = GetSqlCredentialsFromConnectionString(scb);
                     // Credentials move into SqlCredential and are then removed from the string
                     // below.
@@ -538,7 +538,7 @@ namespace Obrotro.Fma.Sdk.Dal
                 log.TraceMsg("ValidateConnectionString: Normalized connection string: '{0}' ({1})",
                     ConnectionStringForTracing(connectionString), AuthName(sqlCredentials));
                 // Hack for Mirror DB failover scenario
-                // (WARNING: Mirror DR/LogShipping feature requires ApplicationIntent to be lost for Azure to honour it! See CR-148335).
+                // (WARNING: Mirror DR/LogShipping feature requires ApplicationIntent to be lost for Azure to honour it!).
                 if (String.IsNullOrEmpty(scb.FailoverPartner))
                 {
                     // With a FailoverPartner set, the read-only string is left the same as the
@@ -598,7 +598,7 @@ namespace Obrotro.Fma.Sdk.Dal
         {
             // Extract 'Integrated/Trusted' setting; default is 'false' if unspecified
             return cs.IndexOf("Integrated Security", StringComparison.OrdinalIgnoreCase) < 0
-                ? (cs.IndexOf("Trusted_Connection", StringComparison.OrdinalIgnoreCase) < 0 ? false : true)  // MDSDK-18227: MS SQLBU-578  support "Trusted_Connection"
+                ? (cs.IndexOf("Trusted_Connection", StringComparison.OrdinalIgnoreCase) < 0 ? false : true)  // support "Trusted_Connection"
                 : true;
         }
 

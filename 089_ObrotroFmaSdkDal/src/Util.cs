@@ -26,7 +26,7 @@ namespace Obrotro.Fma.Sdk.Dal
             return String.Format(CultureInfo.InvariantCulture, fmt, args);
         }
 
-        /// <summary>Convert from PowerShell wildcards to SQL's LIKE/PATINDEX wildcards (rules largely based on CR-410276, CR-849676).</summary>
+        /// <summary>Convert from PowerShell wildcards to SQL's LIKE/PATINDEX wildcards.</summary>
         /// <param name="psForm">String consisting of text and wildcards, as per PowerShell pattern (ref: https://technet.microsoft.com/en-us/library/jj556307.aspx). </param>
         /// <returns>String consisting of text and wildcards, as per pattern accepted by SQL LIKE and PATINDEX (ref: https://msdn.microsoft.com/en-us/library/ms179859.aspx).</returns>
         /// <remarks>
@@ -59,7 +59,7 @@ namespace Obrotro.Fma.Sdk.Dal
                         case '[':
                         case '%':
                         case '_':
-                            // MI-6828 Escape pattern-match characters recognized by the SQL engine.
+                            // Escape pattern-match characters recognized by the SQL engine.
                             sbSQLWildcardForm.Append("[" + c + "]");
                             break;
                         default:
@@ -100,7 +100,7 @@ namespace Obrotro.Fma.Sdk.Dal
                         case '?':
                             sbSQLWildcardForm.Append('_');
                             break;
-                        // MI-6828 Escape pattern-match characters recognized by the SQL engine.
+                        // Escape pattern-match characters recognized by the SQL engine.
                         case '%':
                             sbSQLWildcardForm.Append("[" + "%" + "]");
                             break;

@@ -296,9 +296,9 @@ namespace Obrotro.Fma.Sdk.Dal.Probe
             {
                 return SchemaStatus.ProcedureNotFound;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                TraceErr("GetSchemaInfo: Failed: {0}", ex2);
+                TraceErr("GetSchemaInfo: Failed: {0}", ex);
                 return SchemaStatus.UnknownError;
             }
         }

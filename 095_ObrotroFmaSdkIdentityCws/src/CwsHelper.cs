@@ -531,16 +531,16 @@ internal class CwsHelper : IDisposable
                 var userDetails = identityClient.GetForestUser(
                     forest, adminUserName, adminPasswordKey, IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
 
-                var task = WaitForTask(userDetails);
+                var user = WaitForTask(userDetails);
                 // A user returned without a SID is treated as missing and raised as
                 // IdentityNotFoundException. A null result is returned as null.
-                if (task != null && string.IsNullOrEmpty(task.SecurityId))
+                if (user != null && string.IsNullOrEmpty(user.SecurityId))
                 {
                     mtTraceErr(
-                        $"CwsHelper.CallGetForestUser: Found user Name: {task.Name}, CN: {task.CanonicalName}, DN: {task.DistinguishedName}, Domain: {task.DomainName}, Forest: {task.ForestName} without SID, treating it as non-existent user");
+                        $"CwsHelper.CallGetForestUser: Found user Name: {user.Name}, CN: {user.CanonicalName}, DN: {user.DistinguishedName}, Domain: {user.DomainName}, Forest: {user.ForestName} without SID, treating it as non-existent user");
                     throw new IdentityNotFoundException("Lookup found the user object requested, but it does not have the needed attributes for this to usable, so treating it as non-existent user object");
                 }
-                return task;
+                return user;
             }
         }
         catch (AggregateException ae)
@@ -590,15 +590,15 @@ internal class CwsHelper : IDisposable
             {
                 var userDetails = identityClient.GetForestDomainUser(forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD, id, includeNestedGroups: includeNestedGroups);
 
-                var task = WaitForTask(userDetails);
+                var user = WaitForTask(userDetails);
                 // Same rule as CallGetForestUser: a user with no SID is reported as not found.
-                if (task != null && string.IsNullOrEmpty(task.SecurityId))
+                if (user != null && string.IsNullOrEmpty(user.SecurityId))
                 {
                     mtTraceErr(
-                        $"CwsHelper.CallGetForestDomainUser: Found user Name: {task.Name}, CN: {task.CanonicalName}, DN: {task.DistinguishedName}, Domain: {task.DomainName}, Forest: {task.ForestName} without SID, treating it as non-existent user");
+                        $"CwsHelper.CallGetForestDomainUser: Found user Name: {user.Name}, CN: {user.CanonicalName}, DN: {user.DistinguishedName}, Domain: {user.DomainName}, Forest: {user.ForestName} without SID, treating it as non-existent user");
                     throw new IdentityNotFoundException("Lookup found the user object requested, but it does not have the needed attributes for this to usable, so treating it as non-existent user object");
                 }
-                return task;
+                return user;
             }
         }
         catch (AggregateException ae)
@@ -716,9 +716,9 @@ internal class CwsHelper : IDisposable
                                                 Take = take,
                                                 Recursive = recursive
                     });
-                var task = WaitForTask(result);
+                var response = WaitForTask(result);
                 // A null response gives null, not an empty sequence.
-                return task?.Items;
+                return response?.Items;
             }
         }
         catch (AggregateException ae)
@@ -1202,8 +1202,8 @@ internal class CwsHelper : IDisposable
                         Take = take,
                         Recursive = recursive
                     }, directoryServerHint);
-                var task = WaitForTask(result);
-                return task?.Items;
+                var response = WaitForTask(result);
+                return response?.Items;
             }
         }
         catch (AggregateException ae)
@@ -1464,9 +1464,9 @@ internal class CwsHelper : IDisposable
                 var deleteComputer = identityClient.ForestDeleteDomainComputer(
                     IdentityProvider.AD, forest, domain, id, adminUserName, adminPasswordKey,
                     CancellationToken.None, server: directoryServerHint);
-                var task = WaitForTask(deleteComputer);
+                var deleteResult = WaitForTask(deleteComputer);
                 // A null result counts as failure.
-                return task != null && task.IsSuccessful;
+                return deleteResult != null && deleteResult.IsSuccessful;
             }
         }
         catch (AggregateException ae)
@@ -1516,8 +1516,8 @@ internal class CwsHelper : IDisposable
                 var enableComputer = identityClient.ForestEnableDisableDomainComputer(
                     IdentityProvider.AD, forest, domain, id, true, adminUserName,
                     adminPasswordKey, CancellationToken.None, server: directoryServerHint);
-                var task = WaitForTask(enableComputer);
-                return task != null && task.IsSuccessful;
+                var enableResult = WaitForTask(enableComputer);
+                return enableResult != null && enableResult.IsSuccessful;
             }
         }
         catch (AggregateException ae)
@@ -1567,8 +1567,8 @@ internal class CwsHelper : IDisposable
                 var disableComputer = identityClient.ForestEnableDisableDomainComputer(
                     IdentityProvider.AD, forest, domain, id, false, adminUserName,
                     adminPasswordKey, CancellationToken.None, server: directoryServerHint);
-                var task = WaitForTask(disableComputer);
-                return task != null && task.IsSuccessful;
+                var disableResult = WaitForTask(disableComputer);
+                return disableResult != null && disableResult.IsSuccessful;
             }
         }
         catch (AggregateException ae)
@@ -1962,8 +1962,8 @@ internal class CwsHelper : IDisposable
             using (identityClient)
             {
                 var result = identityClient.GetForests();
-                var task = WaitForTask(result);
-                return task?.Items;
+                var response = WaitForTask(result);
+                return response?.Items;
             }
         }
         catch (AggregateException ae)
@@ -2206,8 +2206,8 @@ internal class CwsHelper : IDisposable
                         Take = take,
                         Recursive = recursive
                     }, forest, domain, adminUserName, adminPasswordKey, IdentityProvider.AD);
-                var task = WaitForTask(result);
-                return task?.Items;
+                var response = WaitForTask(result);
+                return response?.Items;
             }
         }
         catch (AggregateException ae)

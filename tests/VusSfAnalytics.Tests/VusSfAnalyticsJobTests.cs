@@ -9,20 +9,20 @@ using System.Text;
 using SnapIn.Tests;
 using Xunit;
 
-namespace Snapins8.Tests
+namespace VusSfAnalytics.Tests
 {
-    public sealed class Snapins8Host : IDisposable
+    public sealed class VusSfAnalyticsHost : IDisposable
     {
         public SnapInHost Host { get; } = new SnapInHost("Obrotro.VdaUpdateService.Sdk.dll", "Obrotro.Storefront.Sdk.dll", "Obrotro.Analytics.Sdk.dll");
 
         public void Dispose() => Host.Dispose();
     }
 
-    public class Snapins8JobTests : IClassFixture<Snapins8Host>
+    public class VusSfAnalyticsJobTests : IClassFixture<VusSfAnalyticsHost>
     {
         private readonly SnapInHost ps;
 
-        public Snapins8JobTests(Snapins8Host fixture) => ps = fixture.Host;
+        public VusSfAnalyticsJobTests(VusSfAnalyticsHost fixture) => ps = fixture.Host;
 
         private string Text(string script) => ps.Run(script).Single()?.ToString();
 

@@ -138,6 +138,16 @@ public class PolicySettingTests
     }
 
     [Fact]
+    public void IntegerSettingKeepsItsValueWhenGivenTextThatIsNoNumber()
+    {
+        var timeout = SettingDefinition.GetSetting("IcaKeepAliveTimeout").CreateInstance(CultureInfo.InvariantCulture, "0x78");
+        timeout.Initialize("two minutes");
+
+        Assert.Equal("0x78", timeout.CurrentValue.GetValue());
+        Assert.Equal(new byte[] { 120, 0, 0, 0 }, timeout.RegistryValue);
+    }
+
+    [Fact]
     public void StreamAssignmentsSaveChannelNamesInTheirPaddedForm()
     {
         var assignment = new MultiStreamAssignment();

@@ -39,7 +39,7 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Definitions
                 {
                     // If parsing fails, the catch below keeps the previous bytes, value and state,
                     // and only logs.
-                    int settingValue = IntegerValue.ToInteger(value);
+                    int settingValue = IntegerValue.Validate(value);
                     //  encode the Dword value
                     ValueBytes = BitConverter.GetBytes(settingValue);
                     GpfxState = 1;

@@ -135,6 +135,8 @@ public class PolicySettingTests
     {
         Assert.Equal(UniversalDriverPriority.ReadMetadata()["default"], new UniversalDriverPriority().Value);
         Assert.Equal(UplRepositoryPath.ReadMetadata()["default"], new UplRepositoryPath().Value);
+        var printer = new DefaultClientPrinter();
+        Assert.Equal((DefaultClientPrinter.ReadMetadata()["default"], Obrotro.GroupPolicy.GpfxObjects.Contracts.DefaultPrinterOption.ClientDefault), (printer.Value, printer.DefaultPrinterOption));
     }
 
     [Fact]

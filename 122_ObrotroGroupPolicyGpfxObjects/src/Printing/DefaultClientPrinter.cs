@@ -234,12 +234,10 @@ namespace Obrotro.GroupPolicy.GpfxObjects.Printing
 
         private void OnInitialize()
         {
-            // Order matters: this writes "ClientDefault" to Value, and the next line then
-            // overwrites Value.
-            DefaultPrinterOption = DefaultPrinterOption.ClientDefault;
-            // An empty string passes DoValidation, so this never throws, and it leaves Value
-            // empty.
+            // An empty string passes DoValidation, so this never throws.
             SpecificDefaultPrinter = string.Empty;
+            // Order matters: this runs last, so Value starts as "ClientDefault".
+            DefaultPrinterOption = DefaultPrinterOption.ClientDefault;
         }
         /// <summary>
         /// Specify the default printer used upon session launch. 'Not configured' means the default printer is left as is.

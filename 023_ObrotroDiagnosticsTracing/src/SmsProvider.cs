@@ -348,6 +348,7 @@ namespace Obrotro.Diagnostics.Tracing
             public const UInt32 TIME_ZONE_ID_UNKNOWN = 0;
             public const UInt32 TIME_ZONE_ID_STANDARD = 1;
             public const UInt32 TIME_ZONE_ID_DAYLIGHT = 2;
+            public const UInt32 TIME_ZONE_ID_INVALID = 0xFFFFFFFF;
 
             [DllImport("kernel32.dll", EntryPoint = "GetTimeZoneInformation")]
             public static extern UInt32 GetTimeZoneInformation(
@@ -365,9 +366,10 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 NativeMethods.TIME_ZONE_INFORMATION lpTimeZoneInformation;
 
-                // A return of 0 is handled as a failure here. The error is traced and the bias
-                // falls back to "+000", so the type initializer never throws on this path.
-                if (NativeMethods.GetTimeZoneInformation(out lpTimeZoneInformation) == 0)
+                // Only TIME_ZONE_ID_INVALID means failure; 0 (TIME_ZONE_ID_UNKNOWN) is the success
+                // value for a zone without daylight saving time. On failure the error is traced and
+                // the bias falls back to "+000", so the type initializer never throws on this path.
+                if (NativeMethods.GetTimeZoneInformation(out lpTimeZoneInformation) == NativeMethods.TIME_ZONE_ID_INVALID)
                 {
                     Trace.TraceError(new System.ComponentModel.Win32Exception().ToString());
                     s_timeZoneBias = "+000";

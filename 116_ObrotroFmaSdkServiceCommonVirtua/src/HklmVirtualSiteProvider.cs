@@ -216,9 +216,9 @@ public sealed class HklmVirtualSiteProvider : IVirtualSiteProvider
             }
         }
 
-        // A cached default descriptor makes the read count as unchanged. This check runs after a
-        // new tenant descriptor is built, so it can override the earlier false.
-        if (_virtualSites?.FirstOrDefault() is { } existingVsd1)
+        // A read that gives the default descriptor again counts as unchanged while the cached
+        // descriptor is the default too.
+        if (tenantDescriptor == _onPremVirtualSiteDescriptor && _virtualSites?.FirstOrDefault() is { } existingVsd1)
         {
             if (existingVsd1.VirtualSiteId.Equals(_onPremVirtualSiteDescriptor.VirtualSiteId) && existingVsd1.SiteDBConnectionString.Equals(_onPremVirtualSiteDescriptor.SiteDBConnectionString, StringComparison.Ordinal))
             {

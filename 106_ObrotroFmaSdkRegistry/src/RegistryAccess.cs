@@ -240,8 +240,9 @@ namespace Obrotro.Fma.Sdk.Registry
                         }
                     }
 
-                    if (keyDeleted)
+                    if (keyDeleted || cacheValid)
                     {
+                        // Values cached while the root was missing are dropped once it opens.
                         this.parent.ClearCache();
                     }
                 }

@@ -8,13 +8,12 @@ using Obrotro.Fma.Sdk.Registry;
 namespace Platform.Tests
 {
     /// <summary>
-    /// Test stand-in for the Windows registry: an in-memory HKEY_LOCAL_MACHINE tree. Any change
-    /// wakes every key waiting in WaitForKeyValuesChange.
+    /// Test stand-in for the Windows registry: an in-memory HKEY_LOCAL_MACHINE tree. A change
+    /// wakes the keys waiting in WaitForKeyValuesChange on the changed key or a key above it.
     /// </summary>
     internal sealed class MemoryRegistry : IRegistry
     {
         internal readonly object Gate = new object();
-        internal int Version;
         internal int Waiters;
         private readonly Node root = new Node("HKEY_LOCAL_MACHINE");
 
@@ -35,19 +34,24 @@ namespace Platform.Tests
         {
             lock (this.Gate)
             {
-                this.Create(this.root, path).Values[name] = value;
-                this.Changed();
+                var node = this.Create(this.root, path);
+                node.Values[name] = value;
+                this.Changed(node);
             }
         }
 
         /// <summary>Waits until count keys are blocked in WaitForKeyValuesChange.</summary>
         public void AwaitWatchers(int count) => Eventually.True(() => { lock (this.Gate) { return this.Waiters >= count; } });
 
-        internal void Changed()
+        internal void Changed(Node node)
         {
             lock (this.Gate)
             {
-                this.Version++;
+                for (; node != null; node = node.Parent)
+                {
+                    node.Version++;
+                }
+
                 Monitor.PulseAll(this.Gate);
             }
         }
@@ -71,7 +75,7 @@ namespace Platform.Tests
             {
                 if (!from.Children.TryGetValue(part, out var child))
                 {
-                    from.Children[part] = child = new Node(from.Name + "\\" + part);
+                    from.Children[part] = child = new Node(from.Name + "\\" + part, from);
                 }
 
                 from = child;
@@ -82,8 +86,15 @@ namespace Platform.Tests
 
         internal sealed class Node
         {
-            public Node(string name) => this.Name = name;
+            public Node(string name, Node parent = null)
+            {
+                this.Name = name;
+                this.Parent = parent;
+            }
+
             public string Name { get; }
+            public Node Parent { get; }
+            public int Version { get; set; }
             public Dictionary<string, Node> Children { get; } = new Dictionary<string, Node>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, object> Values { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         }
@@ -107,7 +118,7 @@ namespace Platform.Tests
                 lock (this.registry.Gate)
                 {
                     var key = new MemoryKey(this.registry, this.registry.Create(this.node, name));
-                    this.registry.Changed();
+                    this.registry.Changed(key.node);
                     return key;
                 }
             }
@@ -149,7 +160,7 @@ namespace Platform.Tests
                 lock (this.registry.Gate)
                 {
                     this.node.Values[valueName] = value;
-                    this.registry.Changed();
+                    this.registry.Changed(this.node);
                 }
             }
 
@@ -176,9 +187,9 @@ namespace Platform.Tests
                         throw new ObjectDisposedException("key");
                     }
 
-                    int version = this.registry.Version;
+                    int version = this.node.Version;
                     this.registry.Waiters++;
-                    while (version == this.registry.Version && !this.closed)
+                    while (version == this.node.Version && !this.closed)
                     {
                         Monitor.Wait(this.registry.Gate);
                     }

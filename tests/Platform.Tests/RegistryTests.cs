@@ -89,6 +89,23 @@ namespace Platform.Tests
         }
 
         [Fact]
+        public void CreatedRootReplacesCachedDefaults()
+        {
+            var registry = new MemoryRegistry();
+            registry.Set(@"Software\Obrotro", "Unrelated", 0);
+            registry.Set(PolicyRoot, "Other", 0);
+            using (var access = Open(registry))
+            {
+                // With the policy root present, a default read while the root is missing is cached.
+                Assert.Equal("default", access.ReadValue("Name", RegistryAccessCacheSetting.AutomaticUpdate, "default"));
+
+                registry.AwaitWatchers(2);
+                registry.Set(Root, "Name", "created");
+                Eventually.True(() => "created".Equals(access.ReadValue("Name", RegistryAccessCacheSetting.AutomaticUpdate, "default")));
+            }
+        }
+
+        [Fact]
         public void SettingsClampConvertAndFallBack()
         {
             var registry = new MemoryRegistry();

@@ -63,11 +63,23 @@ namespace Obrotro.Host.Sdk.Commands
                         // admin binding.
                         hypervisorDrive.AdminBinding = SdkBinding.HttpAuthenticatedAdmin;
                     }
-                    // On the current drive an explicitly bound null token is still assigned, which
-                    // clears it.
+                    // On the current drive an explicitly bound null token, client IP or trace value is
+                    // still assigned, which clears it.
                     if (this.MyInvocation.BoundParameters.ContainsKey(nameof(this.BearerToken)))
                     {
                         hypervisorDrive.BearerToken = this.BearerToken;
+                    }
+                    if (this.MyInvocation.BoundParameters.ContainsKey(nameof(this.AdminClientIP)))
+                    {
+                        hypervisorDrive.AdminClientIP = this.AdminClientIP;
+                    }
+                    if (this.MyInvocation.BoundParameters.ContainsKey(nameof(this.TraceParent)))
+                    {
+                        hypervisorDrive.TraceParent = this.TraceParent;
+                    }
+                    if (this.MyInvocation.BoundParameters.ContainsKey(nameof(this.TraceState)))
+                    {
+                        hypervisorDrive.TraceState = this.TraceState;
                     }
                 }
 
@@ -83,11 +95,23 @@ namespace Obrotro.Host.Sdk.Commands
                             hypervisorPsDrive.AdminBinding =
                                 SdkBinding.HttpAuthenticatedAdmin;
                         }
-                        // Unlike the current drive, a null or empty token never clears the token
-                        // on other drives.
+                        // Unlike the current drive, a null or empty token, client IP or trace value
+                        // never clears the one on other drives.
                         if (!string.IsNullOrEmpty(this.BearerToken))
                         {
                             hypervisorPsDrive.BearerToken = this.BearerToken;
+                        }
+                        if (!string.IsNullOrEmpty(this.AdminClientIP))
+                        {
+                            hypervisorPsDrive.AdminClientIP = this.AdminClientIP;
+                        }
+                        if (!string.IsNullOrEmpty(this.TraceParent))
+                        {
+                            hypervisorPsDrive.TraceParent = this.TraceParent;
+                        }
+                        if (!string.IsNullOrEmpty(this.TraceState))
+                        {
+                            hypervisorPsDrive.TraceState = this.TraceState;
                         }
                     }
                 }

@@ -64,7 +64,7 @@ namespace Obrotro.Host.Sdk
             }
             else
             {
-                results = GetHypervisorItemContents(hypervisorPath, hypervisorPath, connection, hypervisorPassword);
+                results = GetHypervisorItemContents(hypervisorPath, rootPath, connection, hypervisorPassword);
             }
 
             // The results may be null, and individual entries may be null too when a lookup fails
@@ -73,10 +73,10 @@ namespace Obrotro.Host.Sdk
             {
                 if (x != null)
                 {
-                    // When the root is "/", removing it would delete every slash in the path, so
-                    // the object path is kept unchanged. Otherwise the root is removed wherever it
-                    // occurs in the object path, not only at the start.
-                    var relativePath = string.Equals(rootPath, "/") ? x.ObjectPath : x.ObjectPath.Replace(rootPath, string.Empty);
+                    // When the root is "/", removing it would delete the leading slash, so the
+                    // object path is kept unchanged. Otherwise the root is removed from the start
+                    // of the object path only.
+                    var relativePath = string.Equals(rootPath, "/") ? x.ObjectPath : x.ObjectPath.RemoveDriveRootFromPath(rootPath);
                     // Hypervisor separators are turned into provider separators, so "/vm1/disk"
                     // becomes "\vm1\disk" after the current location prefix.
                     x.FullPath = currentPathPrefix + relativePath.EscapeAwareReplace('/', '\\');

@@ -135,6 +135,26 @@ namespace Hyp.Tests
         }
 
         [Fact]
+        public void TheDriveKeepsTheClientIPAndTraceContextSetOnIt()
+        {
+            var (connection, _, _) = Unit();
+            ps.Run($"Set-HypAdminConnection -AdminAddress {ps.AdminAddress} -AdminClientIP 10.0.0.7 -TraceParent 00-0af7651916cd43dd8448eb211c80319c-b7ad6b7169203331-01 -TraceState vendor=t1");
+            Assert.Equal(new[] { "10.0.0.7", "00-0af7651916cd43dd8448eb211c80319c-b7ad6b7169203331-01", "vendor=t1" },
+                ps.Run("$d = Get-PSDrive XDHyp; $d.AdminClientIP; $d.TraceParent; $d.TraceState").Select(o => o.ToString()));
+            Assert.Contains(connection, ps.Run(@"Get-ChildItem XDHyp:\Connections | % HypervisorConnectionName").Select(o => o.ToString()));
+            ps.Run("$d = Get-PSDrive XDHyp; $d.AdminAddress = $null; $d.AdminBinding = $null; $d.AdminClientIP = $null; $d.TraceParent = $null; $d.TraceState = $null");
+        }
+
+        [Fact]
+        public void AHostingUnitListsAChildNamedAfterItsRootUnderTheChildsOwnPath()
+        {
+            var (connection, unit, _) = Unit();
+            var snapshot = $@"XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot";
+            ps.Run($@"New-HypVMSnapshot -LiteralPath XDHyp:\HostingUnits\{unit}\Master.vm -SnapshotName 'h{connection}.cluster copy'");
+            Assert.Equal($@"{snapshot}\h{connection}.cluster copy.snapshot", ps.Run($"Get-ChildItem '{snapshot}' | % FullPath").Single().ToString());
+        }
+
+        [Fact]
         public void InventoryQueriesAnswerFromTheHypervisor()
         {
             var (connection, unit, cluster) = Unit();

@@ -28,7 +28,13 @@ namespace Obrotro.Fma.Sdk.CommonCmdlets
         /// <summary>
         /// Gets or sets the data store to apply changes to
         /// </summary>
-        [Parameter(Position = 2)]
+        /// <remarks>
+        /// Position differs per parameter set because the login and password set takes one more
+        /// positional argument before DataStore.
+        /// </remarks>
+        [Parameter(Position = 2, ParameterSetName = "DB Connections")]
+        [Parameter(Position = 2, ParameterSetName = "SqlCredentials")]
+        [Parameter(Position = 3, ParameterSetName = "SqlLoginAndPassword")]
         [AllowNull]
         public string DataStore { get; set; }
 

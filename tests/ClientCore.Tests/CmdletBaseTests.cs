@@ -3,6 +3,8 @@ using System.Globalization;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using System.Net;
+using System.Xml.Linq;
 using Obrotro.Fma.Sdk.CommonCmdlets;
 using Obrotro.Fma.Sdk.Utilities.Logging;
 using Xunit;
@@ -42,6 +44,12 @@ namespace ClientCore.Tests
             public GetCcDBConnectionCommand() : base(CcConstants.Instance) { }
         }
 
+        [Cmdlet(VerbsDiagnostic.Test, "CcDBConnection", DefaultParameterSetName = "DB Connections")]
+        public sealed class TestCcDBConnectionCommand : TestDBConnectionMultipleCommand
+        {
+            public TestCcDBConnectionCommand() : base(CcConstants.Instance) { }
+        }
+
         [Cmdlet(VerbsLifecycle.Stop, "CcTask")]
         public sealed class StopCcTaskCommand : StopTaskCommand
         {
@@ -51,7 +59,7 @@ namespace ClientCore.Tests
         private static PowerShell Shell()
         {
             var state = InitialSessionState.CreateDefault();
-            foreach (var type in new[] { typeof(GetCcServiceStatusCommand), typeof(GetCcDBConnectionCommand), typeof(StopCcTaskCommand) })
+            foreach (var type in new[] { typeof(GetCcServiceStatusCommand), typeof(GetCcDBConnectionCommand), typeof(TestCcDBConnectionCommand), typeof(StopCcTaskCommand) })
             {
                 var attribute = (CmdletAttribute)Attribute.GetCustomAttribute(type, typeof(CmdletAttribute));
                 state.Commands.Add(new SessionStateCmdletEntry(attribute.VerbName + "-" + attribute.NounName, type, null));
@@ -87,6 +95,23 @@ namespace ClientCore.Tests
             var failed = new PSDataCollection<PSObject>();
             Assert.Throws<CmdletInvocationException>(() => ps.Invoke(null, failed));
             Assert.Empty(failed);
+        }
+
+        [Fact]
+        public void TestDBConnection_TakesLoginPasswordAndDataStoreByPosition()
+        {
+            using var service = new LoopbackService();
+            service.Reply("TestDBConnection", LoopbackService.SuccessRecord, "<status>OK</status>");
+            using var ps = Shell();
+            var password = new NetworkCredential(string.Empty, "pw").SecurePassword;
+
+            var output = ps.AddCommand("Test-CcDBConnection").AddArgument("Server=db1;Database=Cc").AddArgument("sa").AddArgument(password).AddArgument("Logging")
+                .AddParameter("AdminAddress", service.Address).Invoke();
+
+            Assert.Equal("OK", output.Single().Properties["ServiceStatus"].Value.ToString());
+            XNamespace tempuri = "http://tempuri.org/";
+            var call = service.Requests.Take().Envelope.Root.Element(LoopbackService.Soap + "Body").Element(tempuri + "TestDBConnection");
+            Assert.Equal(new[] { "sa", "Logging" }, new[] { call.Element(tempuri + "login").Value, call.Element(tempuri + "dataStore").Value });
         }
 
         [Fact]

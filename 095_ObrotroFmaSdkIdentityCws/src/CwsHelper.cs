@@ -1879,19 +1879,14 @@ internal class CwsHelper : IDisposable
             }
             var allDomains = new ConcurrentBag<ApiGetDomainsResult>();
             var knownForests = CallGetForests(transactionId).ToList();
-            // Forests are enumerated in parallel. Each forest stores its own admin password ticket
-            // and builds its own client, because a single-use ticket key cannot be shared across
-            // the parallel requests.
+            // Forests are enumerated in parallel. Each forest builds its own client, and each page
+            // request stores its own admin password ticket, because a single-use ticket key cannot
+            // be shared across requests.
             Parallel.ForEach(knownForests, (forest, pls) =>
             {
                 try
                 {
                     string adminPasswordKey = null;
-                    if (!string.IsNullOrEmpty(adminUserName))
-                    {
-                        Task<string> adminPasswordKeyTask = StorePasswordAsync(adminPassword, transactionId);
-                        adminPasswordKey = WaitForTask(adminPasswordKeyTask);
-                    }
                     var identityClient = GetIdentityClient("GetAllDomainsAmongKnownForests", null, true,
                         transactionId);
                     using (identityClient)
@@ -1904,6 +1899,11 @@ internal class CwsHelper : IDisposable
                         // most its first 100 domains.
                         do
                         {
+                            if (!string.IsNullOrEmpty(adminUserName))
+                            {
+                                Task<string> adminPasswordKeyTask = StorePasswordAsync(adminPassword, transactionId);
+                                adminPasswordKey = WaitForTask(adminPasswordKeyTask);
+                            }
                             var domainsInForestTask = identityClient.GetForestDomains(forest.ForestName, adminUserName, adminPasswordKey, IdentityProvider.AD, null,
                                 new RequestQueryOptions()
                                 {

@@ -69,6 +69,27 @@ namespace CwsIdentity.Tests
         }
 
         [Fact]
+        public void GetForest_WithAdminAndAllForestDomains_PagesWithAFreshSingleUseTicketEach()
+        {
+            _standIn.Send(HttpMethod.Post, "e/identity/forests", "{\"Id\":\"big.com\",\"ForestName\":\"big.com\",\"Provider\":\"AD\"}");
+            for (var i = 0; i < 250; i++)
+            {
+                _standIn.Send(HttpMethod.Post, "e/identity/forests/big.com/domains",
+                    $"{{\"Id\":\"d{i}.big.com\",\"Name\":\"d{i}.big.com\",\"ForestName\":\"big.com\",\"NetBiosName\":\"D{i}\",\"SecurityId\":\"S-1-5-21-9-9-{i}\"}}");
+            }
+            var settings = Settings("e/");
+            settings["CacheAllForestDomains"] = "true";
+            using var identity = new Obrotro.Fma.Sdk.Identity.Cws.CwsIdentity();
+            identity.Initialize(settings);
+
+            var forest = identity.GetForest("big.com", ForestProperties.Name | ForestProperties.Domains, "admin", new NetworkCredential("", "Secret1!").SecurePassword);
+
+            // Pages of 100, 100 and 50, each request unlocked by its own ticket.
+            Assert.Equal(250, forest.Domains.Length);
+            Assert.Equal(3, ((JArray)JObject.Parse(_standIn.Get("e/ticketing/tickets"))["Items"]).Count);
+        }
+
+        [Fact]
         public void Initialize_NeedsIdentityAndTicketingUris_AndLookupsNeedInitialize()
         {
             using var identity = new Obrotro.Fma.Sdk.Identity.Cws.CwsIdentity();

@@ -121,7 +121,6 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                _domainRefreshTimer.Change(-1, -1);
                _domainRefreshTimer.Dispose();
                _domainRefreshTimer = null;
-               _domainRefreshSemaphore.Dispose();
             }
          }
       }
@@ -2115,6 +2114,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
          if (disposing)
          {
             Shutdown();
+            _domainRefreshSemaphore.Dispose();
          }
 
          _disposed = true;

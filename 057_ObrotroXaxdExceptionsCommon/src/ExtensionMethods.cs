@@ -64,6 +64,9 @@ namespace Obrotro.Xaxd.Exceptions.Common
                     return new RpcException(
                         new Status(StatusCode.PermissionDenied, $"Encountered authorization exception '{ex.Message}'"),
                         new Metadata { { MetadataName.TransactionId, transactionId ?? string.Empty } });
+                // Any other exception that knows its own mapping keeps its status, message and trailers.
+                case IRpcException rpcException:
+                    return rpcException.ToRpcException(transactionId ?? string.Empty);
                 // The internal status is the type name with "Exception" removed, e.g.
                 // TimeoutException becomes "Timeout". Replace removes every occurrence, not only
                 // the suffix.

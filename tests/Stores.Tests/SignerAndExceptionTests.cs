@@ -77,6 +77,19 @@ namespace Stores.Tests
         }
 
         [Fact]
+        public void Extension_method_keeps_the_mapping_an_exception_carries()
+        {
+            var exists = new ObjectAlreadyExistsException("Exists", "42", "App").GetRpcException("tx-3");
+            Assert.Equal(StatusCode.AlreadyExists, exists.StatusCode);
+            Assert.Equal("Exists (Object type: 'App' Object id: '42')", exists.Status.Detail);
+            Assert.Equal(("42", "tx-3"), (exists.Trailers.GetValue(MetadataName.ObjectIdMetadataName), exists.Trailers.GetValue(MetadataName.TransactionId)));
+
+            var notFound = new ObjectNotFoundException("gone").GetRpcException(null);
+            Assert.Equal(StatusCode.NotFound, notFound.StatusCode);
+            Assert.Equal(string.Empty, notFound.Trailers.GetValue(MetadataName.TransactionId));
+        }
+
+        [Fact]
         public void Grpc_channel_is_built_from_the_client_configuration()
         {
             var config = new Obrotro.Xaxd.Cloud.ServiceRegistry.ServiceRegistryClientConfiguration { BaseAddress = new Uri("http://127.0.0.1:1/"), RequestSigner = new NullRequestSigner() };

@@ -301,7 +301,7 @@ namespace Obrotro.Xaxd.Logging.Cdf
                 // static metadata, then scopes (outer to inner), then named placeholders. Entries
                 // already on the transaction then win over all of these.
                 var props = new SortedDictionary<string, string?>(StringComparer.Ordinal);
-                var transaction = cdfLoggerState.Tc;
+                var transaction = cdfLoggerState.Tc == null ? null : new TC(default(TC.Empty), cdfLoggerState.Tc.InternalToString());
 
                 // capture event-related log properties
                 if (cdfLoggerState.EventId.Name != null) props.Add("EventId", cdfLoggerState.EventId.Name);
@@ -504,10 +504,10 @@ namespace Obrotro.Xaxd.Logging.Cdf
         {
             try
             {
-                // In the no-scope paths the event's own TC, when present, is modified directly,
-                // not copied; properties therefore become part of that transaction. Add throws
-                // when a key already exists there, and that failure is sent to Write_Catch.
-                var props = cdfLoggerState.Tc ?? new TC(default(TC.Empty));
+                // In the no-scope paths the properties go into a copy of the event's own TC, so the
+                // caller's transaction is left as it was. Add throws when that TC already holds a
+                // key, and that failure is sent to Write_Catch.
+                var props = new TC(default(TC.Empty), cdfLoggerState.Tc?.InternalToString());
 
                 // capture event-related log properties
                 if (cdfLoggerState.EventId.Name != null) props.Add("EventId", cdfLoggerState.EventId.Name);
@@ -621,7 +621,7 @@ namespace Obrotro.Xaxd.Logging.Cdf
             try
             {
                 var props = new SortedDictionary<string, string?>(StringComparer.Ordinal);
-                var transaction = cdfLoggerState.Tc;
+                var transaction = cdfLoggerState.Tc == null ? null : new TC(default(TC.Empty), cdfLoggerState.Tc.InternalToString());
 
                 // capture event-related log properties
                 if (cdfLoggerState.EventId.Name != null) props.Add("EventId", cdfLoggerState.EventId.Name);
@@ -794,9 +794,9 @@ namespace Obrotro.Xaxd.Logging.Cdf
         {
             try
             {
-                // Same as the queued no-scope path: the event's TC gets written into directly,
+                // Same as the queued no-scope path: a copy of the event's TC gets written into,
                 // with Add throwing if a key already exists.
-                var props = cdfLoggerState.Tc ?? new TC(default(TC.Empty));
+                var props = new TC(default(TC.Empty), cdfLoggerState.Tc?.InternalToString());
 
                 // capture event-related log properties
                 if (cdfLoggerState.EventId.Name != null) props.Add("EventId", cdfLoggerState.EventId.Name);
@@ -915,7 +915,7 @@ namespace Obrotro.Xaxd.Logging.Cdf
         {
             try
             {
-                var props = cdfLoggerState.Tc ?? new TC(default(TC.Empty));
+                var props = new TC(default(TC.Empty), cdfLoggerState.Tc?.InternalToString());
 
                 // capture event-related log properties
                 props.Add("Guid", "54F08D22-9738-4BD9-8F71-5266EBF92C48")

@@ -169,6 +169,55 @@ namespace Tracing.Tests
         }
 
         [Fact]
+        public void ILogger_Version2_LeavesTheCallersTraceContextUnchanged()
+        {
+            string category = NewModule("V2");
+            _settings["TraceProvider.Type"] = "LogFileProvider"; // a CDF provider would turn the queue off
+            _settings[$"TraceProvider.{category}.Type"] = "LogFileProvider";
+            _settings[$"TraceProvider.{category}.baseFilename"] = Path.Combine(_dir, "v2.log");
+            var events = new TC { { "Step", "1" } };
+            var failures = new TC { { "Step", "2" } };
+            var scoped = new TC { { "Step", "3" } };
+
+            CdfLogger.LoggerVersion = 2;
+            CdfLogger.IncludeScopes = false;
+            try
+            {
+                using (var provider = new CdfLoggerProvider(Getter))
+                {
+                    // Without scopes, first through the queue, then written directly.
+                    var logger = provider.CreateLogger(category);
+                    logger.LogInformation(events, new EventId(7), "queued first");
+                    logger.LogInformation(events, new EventId(8), "queued second");
+                    CdfLogger.QueueWait(Timeout.Infinite);
+                    CdfLogger.QueueingEnabled = false;
+                    logger.LogInformation(events, new EventId(9), "direct third");
+                    // An invalid format specifier is written as an error record, each time.
+                    logger.LogInformation(failures, "{Count:Q} left", 3);
+                    logger.LogInformation(failures, "{Count:Q} left", 4);
+
+                    CdfLogger.IncludeScopes = true;
+                    var scopedLogger = provider.CreateLogger(category);
+                    scopedLogger.LogInformation(scoped, new EventId(10), "scoped first");
+                    scopedLogger.LogInformation(scoped, new EventId(11), "scoped second");
+                }
+            }
+            finally
+            {
+                CdfLogger.QueueingEnabled = true;
+                CdfLogger.IncludeScopes = true;
+                CdfLogger.LoggerVersion = 1;
+            }
+
+            Assert.Equal(("Step=\"1\"", "Step=\"2\"", "Step=\"3\""), (events.ToString(), failures.ToString(), scoped.ToString()));
+            string text = ReadLog(new TraceModule(category, Getter));
+            Assert.Contains("queued second [Step=\"1\", EventId=\"8\"]", text);
+            Assert.Contains("direct third [Step=\"1\", EventId=\"9\"]", text);
+            Assert.Equal(2, text.Split("Message=\"{Count:Q} left\"").Length - 1);
+            Assert.Contains("scoped second [Step=\"3\", EventId=\"11\"]", text);
+        }
+
+        [Fact]
         public void ServiceRegistrationModule_WritesThroughFactorySettings()
         {
             // The [TraceModule] of 077 takes its settings from the factory-wide setting getter.

@@ -88,6 +88,19 @@ namespace Prov.Tests
         }
 
         [Fact]
+        public void WarningsOfOneSchemeAreRemovedByIdOrAll()
+        {
+            var (scheme, unit, _) = Catalog();
+            var publish = $@"1..3 | % {{ Publish-ProvMasterVMImage -ProvisioningSchemeName {scheme} -MasterImageVM 'XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot' }}";
+            ps.Run(publish);
+            ps.Run($"Remove-ProvSchemeWarning -ProvisioningSchemeName {scheme} -WarningId ([int](Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}).WarningId)");
+            Assert.Empty(ps.Run($"Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}"));
+            ps.Run(publish);
+            ps.Run($"Remove-ProvSchemeWarning -ProvisioningSchemeName {scheme} -All");
+            Assert.Empty(ps.Run($"Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}"));
+        }
+
+        [Fact]
         public void SchemesAreExportedAndImported()
         {
             var (scheme, _, _) = Catalog();

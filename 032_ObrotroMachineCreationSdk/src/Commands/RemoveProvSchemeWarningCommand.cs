@@ -27,7 +27,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
     ///         This example removes all warning associated with a provisioning scheme.
     ///     </para>
     /// </example>
-    [Cmdlet(VerbsCommon.Remove, "ProvSchemeWarning")]
+    [Cmdlet(VerbsCommon.Remove, "ProvSchemeWarning", DefaultParameterSetName = "byName")]
     [OutputType(typeof(void))]
     public class RemoveProvSchemeWarningCommand : LoggingCmdletBase
     {
@@ -54,7 +54,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         ///         Specifies the Id of the provisioning scheme warning , If no value specified all the warning will be removed.
         ///     </para>
         /// </summary>
-        [Parameter(ParameterSetName = "byWarningId", Mandatory = false, ValueFromPipelineByPropertyName = true)]
+        [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = true)]
         public int WarningId { get; set; }
 
         /// <summary>
@@ -62,15 +62,15 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         ///         Delete all provisioning scheme warning.
         ///     </para>
         /// </summary>
-        [Parameter(ParameterSetName = "byAll", Mandatory = false)]
+        [Parameter(Mandatory = false)]
         public SwitchParameter All { get; set; }
 
 
         /// <summary>
-        /// All four values are forwarded unchanged. Every parameter is optional and each belongs to
-        /// a different set, so the service gets defaults (null, Guid.Empty, 0, false) for the ones
-        /// that were not bound. Deciding between one warning and all warnings is left to the
-        /// service.
+        /// All four values are forwarded unchanged. Every parameter is optional; the scheme name and
+        /// uid are separate sets and WarningId and All go with either, so the service gets defaults
+        /// (null, Guid.Empty, 0, false) for the ones that were not bound. Deciding between one
+        /// warning and all warnings is left to the service.
         /// </summary>
         protected override ReturnRecord Process()
         {

@@ -68,6 +68,22 @@ namespace MonXd.Tests
         }
 
         [Fact]
+        public void Policy_EmailAddressAddedTwiceIsKeptOnceAndUnknownCultureIsRefused()
+        {
+            var uid = host.Run("(New-MonitorNotificationPolicy -Name Recipients -Enabled $true).Uid").Single().BaseObject;
+            string[] Emails() => (string[])host.Run($"Get-MonitorNotificationPolicy -Uid {uid}").Single().Properties["EmailAddresses"].Value;
+            host.Run($"Add-MonitorNotificationPolicyCondition -Uid {uid} -ConditionType CpuUsage -AlertThreshold 70 -AlarmThreshold 90");
+            host.Run($"Add-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test -EmailCultureName en-US");
+            host.Run($"Add-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test, ops@example.test -EmailCultureName en-US");
+            Assert.Equal(new[] { "admin@example.test", "ops@example.test" }, Emails());
+            host.Run($"Remove-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses admin@example.test");
+            Assert.Equal(new[] { "ops@example.test" }, Emails());
+
+            Assert.Contains("Invalid Format for Email Culture Name", Message($"Add-MonitorNotificationPolicyEmailAddresses -Uid {uid} -EmailAddresses dev@example.test -EmailCultureName xx-nowhere"));
+            Assert.Equal(new[] { "ops@example.test" }, Emails());
+        }
+
+        [Fact]
         public void Servers_KeepPasswordsApartAndTestSendsMail()
         {
             using var sink = new SmtpSink();

@@ -125,10 +125,9 @@ namespace Obrotro.Monitor.Sdk.Commands
                     MonitorNotificationActionEmail emailActionToModify = emailActions.FirstOrDefault(x => x.RuleAction.Id == ruleActionId);
                     if (emailActionToModify != null)
                     {
-                        // Duplicates are not removed: adding an address already present stores it
-                        // twice.
+                        // Addresses already on the list are not added again.
                         var modifiedEmailList = emailActionToModify.EmailAddressList != null ? emailActionToModify.EmailAddressList.ToList() : new List<string>();
-                        modifiedEmailList.AddRange(this.EmailAddresses);
+                        modifiedEmailList.AddRange(this.EmailAddresses.Where(emailAddress => !modifiedEmailList.Contains(emailAddress)).ToList());
                         emailActionToModify.EmailAddressList = modifiedEmailList.ToArray();
                         MonitorNotificationActionEmail modifiedEmailActionResult;
                         returnRecord = this.Proxy.SetMonitorNotificationActionEmail(out modifiedEmailActionResult, emailActionToModify);
@@ -151,9 +150,9 @@ namespace Obrotro.Monitor.Sdk.Commands
 
             try
             {
-                // Any exception from the culture lookup, such as an unknown name, becomes a single
-                // ArgumentException.
-                CultureInfo.GetCultureInfo(this.EmailCultureName);
+                // Only predefined cultures are found. Any exception from the culture lookup, such as
+                // an unknown name, becomes a single ArgumentException.
+                CultureInfo.GetCultureInfo(this.EmailCultureName, true);
             }
             catch
             {

@@ -61,6 +61,8 @@ namespace VusSfAnalytics.Tests
             Assert.Contains("Status.UnknownObject", Error("Remove-VusCatalogUpgrade -CatalogName Nowhere"));
             Assert.Contains("Status.UnknownObject", Error("Set-VusCatalogUpgradeType -CatalogUid 99 -UpgradeType CR"));
             Assert.Contains("DurationInHours", Error("New-VusCatalogSchedule -CatalogName Developers -UpgradeNow -DurationInHours 30"));
+            Assert.Contains("Status.UnknownObject", Error("Get-VusComponents -CatalogName Nowhere"));
+            Assert.Contains("Status.UnknownObject", Error("Get-VusComponents -CatalogUid 99"));
         }
 
         [Fact]

@@ -39,28 +39,30 @@ namespace Obrotro.VdaUpdateService.Sdk.Commands
         /// </summary>
         protected override ReturnRecord Process()
         {
-            // Stays null if no branch matches or the service returns nothing. It is still written
-            // below.
+            // Stays null if no branch matches or the service returns nothing.
             CatalogComponent returnValue = null;
+            var rc = ReturnRecord.CreateRecord(ReturnCode.Success);
             if (ParameterSetName.Equals("SearchByUid", StringComparison.Ordinal))
             {
-                // The return value of the proxy call is discarded. Success is reported regardless
-                // of what the service returned.
-                this.Proxy.GetVusComponents(out returnValue, "EntityUid", CatalogUid.ToString(CultureInfo.InvariantCulture));
+                rc = this.Proxy.GetVusComponents(out returnValue, "EntityUid", CatalogUid.ToString(CultureInfo.InvariantCulture));
             }
             else if (ParameterSetName.Equals("SearchByUuid", StringComparison.Ordinal))
             {
-                this.Proxy.GetVusComponents(out returnValue, "EntityUUID", CatalogUuid);
+                rc = this.Proxy.GetVusComponents(out returnValue, "EntityUUID", CatalogUuid);
             }
             else if (ParameterSetName.Equals("SearchByName", StringComparison.Ordinal))
             {
-                this.Proxy.GetVusComponents(out returnValue, "EntityName", CatalogName);
+                rc = this.Proxy.GetVusComponents(out returnValue, "EntityName", CatalogName);
             }
 
-            // With enumeration on, a CatalogComponent that is enumerable is written one item at a
-            // time. Otherwise it is written as a single object.
-            this.WriteObject(returnValue, true);
-            return ReturnRecord.CreateRecord(ReturnCode.Success);
+            // The components are written only when the call succeeds; on failure only the return
+            // record is passed back. With enumeration on, a CatalogComponent that is enumerable is
+            // written one item at a time. Otherwise it is written as a single object.
+            if (rc.IsSuccess)
+            {
+                this.WriteObject(returnValue, true);
+            }
+            return rc;
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Obrotro.Monitor.Sdk.Commands
             // Retrieve first rule action from first rule in rule group
             MonitorNotificationRule firstRule = policy.NotificationRules.First();
             // Add email action to policy if it does not have one already
-            if (firstRule.NotificationRuleActions == null || !firstRule.NotificationRuleActions.Any())
+            if (firstRule.NotificationRuleActions == null || !firstRule.NotificationRuleActions.Any(ruleAction => ruleAction.NotificationActionType == NotificationRuleActionType.Email.ToString()))
             {
                 // Retrieve first existing email action to create new email action
                 MonitorNotificationEmailServerConfiguration[] emailConfigs;
@@ -97,9 +97,8 @@ namespace Obrotro.Monitor.Sdk.Commands
                     // Add this email action to all rules in the policy
                     foreach (MonitorNotificationRule rule in policy.NotificationRules)
                     {
-                        // Replaces, not appends, the rule's actions, since the branch is only
-                        // entered when the first rule had none.
-                        rule.NotificationRuleActions = new List<MonitorNotificationRuleAction> { newEmailActionResult.RuleAction }.ToArray();
+                        // Appends to the rule's actions, which hold no email action yet.
+                        rule.NotificationRuleActions = (rule.NotificationRuleActions ?? new MonitorNotificationRuleAction[0]).Append(newEmailActionResult.RuleAction).ToArray();
                         // Only the result of the last rule update is returned; earlier failures
                         // are overwritten.
                         MonitorNotificationRule result;
@@ -119,8 +118,7 @@ namespace Obrotro.Monitor.Sdk.Commands
                 }
                 if (emailActions != null && emailActions.Any())
                 {
-                    // Yields zero when the first rule has no email action, which then matches no
-                    // email action and leaves the list unchanged with a Success record.
+                    // The first rule has an email action here; the one it names is modified.
                     long ruleActionId = firstRule.NotificationRuleActions.Where(ruleAction => ruleAction.NotificationActionType == NotificationRuleActionType.Email.ToString()).Select(ruleAction => ruleAction.Id).FirstOrDefault();
                     MonitorNotificationActionEmail emailActionToModify = emailActions.FirstOrDefault(x => x.RuleAction.Id == ruleActionId);
                     if (emailActionToModify != null)

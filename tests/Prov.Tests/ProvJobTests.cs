@@ -93,6 +93,8 @@ namespace Prov.Tests
             var (scheme, unit, _) = Catalog();
             var publish = $@"1..3 | % {{ Publish-ProvMasterVMImage -ProvisioningSchemeName {scheme} -MasterImageVM 'XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot' }}";
             ps.Run(publish);
+            ps.Run($"Set-ProvSchemeWarning -ProvisioningSchemeName {scheme} -WarningId ([int](Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}).WarningId)");
+            Assert.Equal("Acknowledged", One($"(Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}).WarningData.WarningStateType"));
             ps.Run($"Remove-ProvSchemeWarning -ProvisioningSchemeName {scheme} -WarningId ([int](Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}).WarningId)");
             Assert.Empty(ps.Run($"Get-ProvSchemeWarning -ProvisioningSchemeName {scheme}"));
             ps.Run(publish);

@@ -6,10 +6,10 @@ using System.Management.Automation;
 namespace Obrotro.MachineCreation.Sdk.Commands
 {
     /// <summary>
-    /// Sets provisioning scheme warnings, chosen by scheme name, scheme uid, warning id or All.
-    /// Each is a separate parameter set and none is mandatory.
+    /// Sets provisioning scheme warnings, chosen by scheme name or scheme uid, each a separate
+    /// parameter set, with a warning id or All in either. None is mandatory.
     /// </summary>
-    [Cmdlet("Set", "ProvSchemeWarning")]
+    [Cmdlet("Set", "ProvSchemeWarning", DefaultParameterSetName = "byName")]
     [OutputType(typeof(ProvWarning))]
     public class SetProvSchemeWarningCommand : LoggingCmdletBase
     {
@@ -35,7 +35,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         /// Warning Id of the scheme.
         /// </para>
         /// </summary>
-        [Parameter(ParameterSetName = "byWarningId", Mandatory = false, ValueFromPipelineByPropertyName = true)]
+        [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = true)]
         public int WarningId { get; set; }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Obrotro.MachineCreation.Sdk.Commands
         /// All to set all the warnings.
         /// </para>
         /// </summary>
-        [Parameter(ParameterSetName = "byAll", Mandatory = false)]
+        [Parameter(Mandatory = false)]
         public SwitchParameter All { get; set; }
 
         #endregion parameters

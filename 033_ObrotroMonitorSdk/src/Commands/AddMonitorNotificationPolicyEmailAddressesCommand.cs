@@ -12,7 +12,8 @@ namespace Obrotro.Monitor.Sdk.Commands
 {
     /// <summary>
     /// Adds email recipients to every rule of one notification policy, creating a shared email
-    /// action when the policy's first rule has none, otherwise appending to the existing one.
+    /// action when the policy's first rule has no email action, otherwise appending to the
+    /// existing one.
     /// </summary>
     [Cmdlet(VerbsCommon.Add, "MonitorNotificationPolicyEmailAddresses", DefaultParameterSetName = "NoDefinitions")]
     [OutputType(typeof(MonitorNotificationPolicy))]

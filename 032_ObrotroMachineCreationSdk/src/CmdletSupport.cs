@@ -182,7 +182,7 @@ namespace Obrotro.MachineCreation.Sdk
             mappings = Array.Empty<NetworkMap>();
 
             var status = ResolveRequestedNetworkConnections(networkMapping, logger, context, out (string, NetworkMap)[] networkMaps);
-            if (networkMaps is null || networkMaps.Length == 0)
+            if (!status.Matches(MachineCreationStatus.Success) || networkMaps is null || networkMaps.Length == 0)
             {
                 return status;
             }

@@ -211,6 +211,7 @@ namespace Prov.Tests
             ps.Run($"New-ProvImageDefinition -ImageDefinitionName {definition} -OsType Windows -VDASessionSupport MultiSession; New-ProvImageVersion -ImageDefinitionName {definition} -Description first");
             Assert.Equal(new object[] { false, 1 }, ps.Run($"(Test-ProvImageDefinitionNameAvailable -ImageDefinitionName {definition}).Available; (Get-ProvImageDefinition -ImageDefinitionName {definition}).LatestVersion").Select(o => o.BaseObject));
             ps.Run($@"$master = Add-ProvImageVersionSpec -ImageDefinitionName {definition} -ImageVersionNumber 1 -HostingUnitName {unit} -MasterImagePath 'XDHyp:\HostingUnits\{unit}\Master.vm\Base.snapshot'");
+            Assert.StartsWith("Obrotro.XDPowerShell.MachineCreationStatus.NetworkPathResolutionFailed", Error($@"New-ProvImageVersionSpec -SourceImageVersionSpecUid $master.ImageVersionSpecUid -NetworkMapping @{{'0'='XDHyp:\HostingUnits\{unit}\Network 0.network';'1'='XDHyp:\Nope\x.network'}}"));
             ps.Run($@"New-ProvImageVersionSpec -SourceImageVersionSpecUid $master.ImageVersionSpecUid -NetworkMapping @{{'0'='XDHyp:\HostingUnits\{unit}\Network 0.network'}}");
             ps.Run($"$prepared = Get-ProvImageVersionSpec -ImageDefinitionName {definition} | ? IsPrepared; Set-ProvSchemeImage -ProvisioningSchemeName {scheme} -ImageVersionSpecUid $prepared.ImageVersionSpecUid");
             Assert.Equal(new object[] { definition, 1 }, ps.Run($"$s = Get-ProvScheme {scheme}; $s.ImageDefinitionName; $s.ImageVersionNumber").Select(o => o.BaseObject));

@@ -972,7 +972,7 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                 case IdentityProviderType.AD:
                     // Only the AD provider derives the Sid, taking the text after the last "/" of
                     // the sid claim.
-                    xdUser.Sid = GetPropertyFromClaim(xdUser.IdentityClaims.Sid);
+                    xdUser.Sid = GetPropertyFromClaim(xdUser.IdentityClaims?.Sid);
 
                     xdUser.DomainName = xdUser.DirectoryContext?.Domain;
                     xdUser.PropertiesFetched |= UserProperties.DomainName;
@@ -995,9 +995,8 @@ namespace Obrotro.Fma.Sdk.Identity.Cws
                     xdUser.ForestName = "Google";
                     // The Google oid claim is split on ':' and its last part is used as both the
                     // account name and the principal name. For example, "x:y:12345" gives "12345".
-                    // This dereferences IdentityClaims, which is null when the user has no oid
-                    // claim.
-                    xdUser.SamAccountName = xdUser.PrincipalName = xdUser.IdentityClaims.Oid.Split(':').Last();
+                    // A user with no oid claim has no IdentityClaims, and both names stay null.
+                    xdUser.SamAccountName = xdUser.PrincipalName = xdUser.IdentityClaims?.Oid.Split(':').Last();
                     xdUser.PropertiesFetched |= UserProperties.ForestName;
                     xdUser.PropertiesFetched |= UserProperties.SamAccountName;
                     xdUser.PropertiesFetched |= UserProperties.PrincipalName;

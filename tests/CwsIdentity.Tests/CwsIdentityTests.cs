@@ -69,6 +69,20 @@ namespace CwsIdentity.Tests
         }
 
         [Fact]
+        public void DirectoryUserWithoutAnOidClaimConvertsWithNoClaims()
+        {
+            var ccUser = new Obrotro.CloudServices.Directory.Api.Client.Models.UserModel
+            {
+                Identity = new Dictionary<string, string> { ["sid"] = "ad/S-1-5-21-1-2-3-1104" },
+                DirectoryContext = new Obrotro.CloudServices.Directory.Api.Client.DirectoryContextAd { Forest = "contoso.com", Domain = "contoso.com" },
+            };
+
+            var user = ccUser.ConvertToXdUserModel(null);
+
+            Assert.Equal((null, null, "contoso.com"), (user.IdentityClaims, user.Sid, user.ForestName));
+        }
+
+        [Fact]
         public void GetForest_WithAdminAndAllForestDomains_PagesWithAFreshSingleUseTicketEach()
         {
             _standIn.Send(HttpMethod.Post, "e/identity/forests", "{\"Id\":\"big.com\",\"ForestName\":\"big.com\",\"Provider\":\"AD\"}");

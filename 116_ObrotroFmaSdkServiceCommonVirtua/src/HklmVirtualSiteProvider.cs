@@ -55,9 +55,7 @@ public sealed class HklmVirtualSiteProvider : IVirtualSiteProvider
         // Builds a whole provider, which already runs a full Refresh, and then reads the
         // single-tenant descriptor again.
         var provider = new HklmVirtualSiteProvider(registry);
-        // Passing null means the connection string is never read here, so a configured site gets
-        // an empty connection string.
-        var descriptor = provider.ReadSingleVirtualSiteDescriptorFromHklm(null, out var _);
+        var descriptor = provider.ReadSingleVirtualSiteDescriptorFromHklm(registry, out var _);
         StaticLogHelper<StaticFmaLogBuilder>.TraceEntryExit("HklmVirtualSiteProvider.SingleTenantVirtualSiteDescriptor returning descriptor: {0}", descriptor);
         return descriptor;
     }

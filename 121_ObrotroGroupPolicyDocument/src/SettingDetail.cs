@@ -49,14 +49,14 @@ namespace Obrotro.GroupPolicy.Document
             
             var settingValue = setting.SettingValue;
             // Booleans accept "1" or "true" in any case as true, anything else as false, and the
-            // state follows the value: false is stored as NotConfigured, not as a disabled value.
-            // Example: "TRUE" becomes "True" with state Enabled; "0" becomes "False" with state
-            // NotConfigured.
+            // state follows the value: true is Enabled, false is 2 (the gpfx state for false), or
+            // NotConfigured when the default is used. Example: "TRUE" becomes "True" with state
+            // Enabled; "0" becomes "False" with state 2.
             if (def.SettingType == SettingType.SimpleBoolean && !String.IsNullOrEmpty(settingValue))
             {
                 var isTrue = settingValue == "1" || settingValue.ToUpper(CultureInfo.InvariantCulture) == Boolean.TrueString.ToUpper(CultureInfo.InvariantCulture);
                 settingValue = isTrue ? Boolean.TrueString : Boolean.FalseString;
-                this.SettingState = isTrue ? (int)Contracts.SettingState.Enabled : (int)Contracts.SettingState.NotConfigured;
+                this.SettingState = isTrue ? (int)Contracts.SettingState.Enabled : setting.UseDefault ? (int)Contracts.SettingState.NotConfigured : 2;
             }
             // Parsed with the invariant culture so stored bytes do not depend on the machine's
             // locale.

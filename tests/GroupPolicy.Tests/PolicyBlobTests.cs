@@ -97,6 +97,16 @@ public class PolicyBlobTests
     }
 
     [Fact]
+    public void BooleanSetFalseOverATrueDefaultStaysSetThroughTheDocument()
+    {
+        var facade = new PolicyFacade { PolicyName = "Lab", IsEnabled = true, Settings = new[] { new SettingFacade { SettingName = "SessionReliabilityConnections", SettingValue = "0" } } };
+
+        var setting = Assert.Single(new PolicyFacade(new PolicyDetail(facade)).Settings);
+
+        Assert.Equal((false, "False"), (setting.UseDefault, setting.SettingValue));
+    }
+
+    [Fact]
     public void UserAndComputerPartsMergeByNameAndUnsetPrioritiesGoLast()
     {
         var computer = Cabinet(Policy("Shared", 0, Filter(FilterType.DesktopKind, "Shared")), Policy("Machines", 5));
